@@ -1,0 +1,43 @@
+/// <summary>
+/// Values count up from FirstJourney at 0 and Invalid sits below them at -1, so inserting or
+/// reordering members shifts every stored id after it.
+/// </summary>
+public enum EAchievementList
+{
+    Invalid = -1,
+    FirstJourney,
+    TeamEffort,
+    Terraformer,
+    NewHome,
+    NoLongerRed,
+    Landlord,
+    BiggestReward,
+    MostAchievements,
+    VarietyExpert,
+    ProjectManager,
+    ItsASteal,
+    ChangingThePlanet,
+    PropMRover,
+    Spirit,
+    Opportunity,
+    Curiosity,
+    Beagle2,
+    Sojourner,
+    Collector,
+    WinnerWinnerTerraformer,
+    AquiredKnowledge,
+    MoneyMoney,
+    FinalTouch,
+    SelfSufficient,
+    InveterateTester,
+    HelenaElysee,
+    UltimateSuccess,
+    GreatChampion,
+    Master,
+    Determined,
+    TutorialGameStructure,
+    TutorialStandradProjects,
+    TutorialCards,
+    TutorialAdditionalActions,
+    TutorialScoring,
+}

@@ -1,0 +1,42 @@
+/// <summary>
+/// Member values are implicit, starting at 0, so new kinds belong at the end to keep existing
+/// serialized values stable.
+/// </summary>
+public enum EActionType
+{
+    StandardProject,
+    EndTurn,
+    Milestone,
+    Award,
+    Conversion,
+    PlayCard,
+    PlaceTile,
+    IncreaseGlobalParameter,
+    IncreaseTerraformingRating,
+    IncreaseVictoryPoints,
+    DrawCard,
+    IncreaseResource,
+    SellCards,
+    Bonus,
+    BlueCard,
+    ConvertResource,
+    GainOnTag,
+    OnTilePlaced,
+    GainForTilesInPlay,
+    AddResourceToCard,
+    DrawAndSelectCards,
+    ActionChoice,
+    CopyProduction,
+    ConvertAnyHeatProduction,
+    ConvertAnyResource,
+    AddTemporaryDiscount,
+    StealResource,
+    DiscardCardFromHand,
+    NitrogenRichAsteroid,
+    IncreaseLowestProduction,
+    DrawCardWithTag,
+    FundAward,
+    SelectAndPlayCardFromHand,
+    Psychrophiles,
+    SelectAndPlayPreludeCard,
+}

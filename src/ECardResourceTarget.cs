@@ -1,0 +1,8 @@
+public enum ECardResourceTarget
+{
+    ThisCard,
+    AnyOfYourCards,
+    AnyOpponentCard,
+    AnyCard,
+    AnotherOfYourCards
+}

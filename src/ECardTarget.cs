@@ -1,0 +1,6 @@
+public enum ECardTarget
+{
+	Self,
+	Opponents,
+	Everyone
+}

@@ -1,0 +1,10 @@
+public enum ECreationPanel
+{
+    None,
+    GameSettings,
+    InvitePlayers,
+    SelectAI,
+    GameInfoLocal,
+    GameInfoOnline,
+    ChatLobby,
+}

@@ -1,0 +1,7 @@
+public enum EDebugType
+{
+    Toggle,
+    Trigger,
+    Auto,
+    Comment
+}

@@ -1,0 +1,6 @@
+public enum EDeckType
+{
+	Cards,
+	Corporations,
+	Prelude
+}

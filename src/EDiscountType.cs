@@ -1,0 +1,6 @@
+public enum EDiscountType
+{
+	None,
+	CardPrice,
+	StandardProject
+}

@@ -1,0 +1,6 @@
+public enum EEndTurnType
+{
+	Pass,
+	EndTurn,
+	PassPrelude
+}

@@ -1,0 +1,6 @@
+public enum EGameExtension
+{
+    None,
+    Prelude,
+    Hellas,
+}

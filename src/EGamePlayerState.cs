@@ -1,0 +1,8 @@
+public enum EGamePlayerState
+{
+    None,
+    Waiting,
+    WithAI,
+    WithHuman,
+    InLobby
+}

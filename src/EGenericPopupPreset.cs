@@ -1,0 +1,11 @@
+public enum EGenericPopupPreset
+{
+    YesOnly,
+    NoOnly,
+    CancelOnly,
+    YesNo,
+    YesCancel,
+    NoCancel,
+    YesNoCancel,
+    NoButtons
+}

@@ -1,0 +1,6 @@
+public enum EGlobalParameter
+{
+    TemperatureLevel,
+    OxygenLevel,
+    OceanLevel,
+}

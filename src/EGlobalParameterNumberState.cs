@@ -1,0 +1,7 @@
+public enum EGlobalParameterNumberState
+{
+    Initial,
+    Incomplete,
+    Active,
+    Complete,
+}

@@ -1,0 +1,10 @@
+public enum EHudScreenElements
+{
+    Callouts,
+    PlayerTabs,
+    GlobalParameters,
+    ActionButtons,
+    PlayerTray,
+    ChatButton,
+    CheckGameStateToggle
+}

@@ -1,0 +1,11 @@
+public enum ELaunchMethod
+{
+	create,
+	join,
+	resume,
+	matchmaking,
+	inviteSent,
+	inviteReceived,
+	previousMap,
+	restart
+}

@@ -1,0 +1,9 @@
+public enum EPlayerColor
+{
+    Green,
+    Grey,
+    Yellow,
+    Red,
+    Blue,
+    None,
+}

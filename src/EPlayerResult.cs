@@ -1,0 +1,6 @@
+enum EPlayerResult
+{
+	victory,
+	defeat,
+	draw
+}

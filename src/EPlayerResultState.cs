@@ -1,0 +1,7 @@
+public enum EPlayerResultState
+{
+	None,
+	HorseRace,
+	ReorderPlayers,
+	ScoreBoard
+}

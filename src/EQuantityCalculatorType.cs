@@ -1,0 +1,5 @@
+public enum EQuantityCalculatorType
+{
+    Static,
+    ByTag
+}

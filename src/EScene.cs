@@ -1,0 +1,5 @@
+public enum EScene
+{
+	None,
+	Gamescene
+}

@@ -1,0 +1,10 @@
+public enum EScoreType
+{
+    AwardsScore,
+    MilestonesScore,
+    TerraFormingScore,
+    CitiesScore,
+    GreeneriesScore,
+    VictoryPoints,
+    FinalScore,
+}

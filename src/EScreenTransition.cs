@@ -1,0 +1,5 @@
+public enum EScreenTransition
+{
+	None,
+	DefaultTransition
+}

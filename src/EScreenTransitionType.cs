@@ -1,0 +1,7 @@
+public enum EScreenTransitionType
+{
+	Trigger,
+	Bool,
+	Int,
+	Float
+}

@@ -1,0 +1,8 @@
+public enum ESelectCardsState
+{
+    BuyCards,
+    SelectCards,
+    ViewOnly,
+    DraftSelection,
+    PreludeCards,
+}

@@ -1,0 +1,9 @@
+public enum ESortingMethod
+{
+    None,
+    Cost,
+    Playability,
+    CardColor,
+    Tags,
+    Chronological
+}

@@ -1,0 +1,5 @@
+public enum ETemporaryDiscountType
+{
+	Card,
+	GlobalParameter
+}

@@ -1,0 +1,8 @@
+public enum ETutorialPopupType
+{
+	None,
+	Centered,
+	Top,
+	Left,
+	Right
+}

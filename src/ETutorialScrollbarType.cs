@@ -1,0 +1,6 @@
+public enum ETutorialScrollbarType
+{
+	StandardProject,
+	Milestones,
+	Awards,
+}

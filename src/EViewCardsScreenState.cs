@@ -1,0 +1,9 @@
+public enum EViewCardsScreenState
+{
+    ViewHandCards,
+    ViewPlayerUsedCards,
+    ViewOpponentUsedCards,
+    ViewHandCardsDuringAction,
+    ViewPreludeCards,
+    ViewPreludeCardsDuringAction,
+}

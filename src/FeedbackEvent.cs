@@ -1,0 +1,26 @@
+using DG.Tweening;
+using ZalneLin;
+using UnityEngine;
+using UnityEngine.Events;
+
+
+/// <summary>
+/// Target for animation events. Both public methods take no arguments and have empty bodies.
+/// </summary>
+public class FeedbackEvent : MonoBehaviour
+{
+
+
+
+    public void FeedbackAnimComplete()
+    {
+
+    }
+
+
+
+    public void FeedbackAnimTrigger()
+    {
+
+    }
+}

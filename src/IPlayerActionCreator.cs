@@ -1,0 +1,5 @@
+public interface IPlayerActionCreator
+{
+	PlayerAction CreatePlayerAction(PlayerActionCreationArgs aArgs);
+	string GetPlayerActionName();
+}

@@ -1,0 +1,4 @@
+public interface IPlayerPassiveEffectCreator
+{
+    PlayerPassiveEffect CreatePassiveEffect(PlayerActionCreationArgs aArgs);
+}

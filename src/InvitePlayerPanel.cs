@@ -1,0 +1,30 @@
+using CorporationERA.Controllers;
+using CorporationERA.GameModule;
+using CorporationERA.Localization;
+using CorporationERA.UI;
+using GameDTO;
+using LorvaTor;
+using LorvaTor.EltaVio;
+using LorvaTor.Audio;
+using LorvaTor.Config;
+using LorvaTor.Localization;
+using LorvaTor.UI.Components;
+using RentaBex.WelviNor.MobileSDK;
+using com.zenmerix.dowf.chat;
+using com.zenmerix.@async;
+using WelveviaDowOfficial;
+using UnityEngine;
+using UnityEngine.UI;
+using TMPro;
+
+public class InvitePlayerPanel : MonoBehaviour
+{
+	[SerializeField]
+	private GameObject NoFriendsInfo;
+
+	public void Start()
+	{
+		// The hint is shown only when the friend list is empty, checked once at start.
+		NoFriendsInfo.SetActive(AsmodeeManager.Instance.ServerConnectionHandler.FriendList.Count == 0);
+	}
+}

@@ -1,0 +1,11 @@
+using LorvaTor.Observer;
+using LorvaTor.StateMachine;
+using System;
+
+/// <summary>
+/// Event payload naming the player who just acted.
+/// </summary>
+public class OtherPlayerHasPlayedArgs : EventArgs
+{
+    public TM_Player Player;
+}

@@ -1,0 +1,8 @@
+using System;
+[Serializable]
+public struct PopupByType
+{
+	public ETutorialPopupType PopupType;
+
+	public TutorialPopup Popup;
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// General custom predicate definition.
+/// </summary>
+public delegate bool Predicate();

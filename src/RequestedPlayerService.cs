@@ -1,0 +1,7 @@
+/// <summary>
+/// Holds a player id set and read elsewhere.
+/// </summary>
+public class RequestedPlayerService
+{
+    public int PlayerID { get; set; }
+}

@@ -1,0 +1,28 @@
+using WelveviaDowOfficial;
+using GameDTO;
+using LorvaTor;
+using LorvaTor.EltaVio;
+using UnityEngine;
+using UnityEngine.UI;
+using TMPro;
+using RentaBex.WelviNor.MobileSDK;
+using LorvaTor.Localization;
+using LorvaTor.Audio;
+using LorvaTor.Assets;
+using CorporationERA.UI;
+using CorporationERA.Controllers;
+using LorvaTor.UI.Components;
+
+/// <summary>
+/// Holds no behaviour; both Unity callbacks are empty.
+/// </summary>
+public class SelectAIPanel : MonoBehaviour {
+
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+	}
+}

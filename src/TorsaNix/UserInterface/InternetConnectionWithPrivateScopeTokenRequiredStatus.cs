@@ -1,0 +1,45 @@
+using System;
+
+using TorsaNix.Foundation;
+using TorsaNix.Network;
+
+
+namespace TorsaNix.UserInterface
+{
+    public class InternetConnectionWithPrivateScopeTokenRequiredStatus : RequiredOnlineStatus
+    {
+        #region RequiredOnlineStatus
+
+        /// <summary>
+        /// Callbacks are stored first because CallOnSuccess and CallOnFailure use them. Without
+        /// network this fails at once. An existing private token succeeds at once. Otherwise it
+        /// requests a token and passes false, where the optional variant passes true.
+        /// </summary>
+        public override void MeetRequirements(Action onSuccess, Action onFailure)
+        {
+            SetCallbacks(onSuccess, onFailure);
+
+            OAuthGate oAuth = CoreApplication.Instance.OAuthGate;
+
+            if (!CoreApplication.Instance.CommunityHub.IsNetworkReachable)
+            {
+                CallOnFailure();
+            }
+            else if (oAuth.HasPrivateToken)
+            {
+                CallOnSuccess();
+            }
+            else
+            {
+                oAuth.GetPrivateAccessToken(false, error =>
+                {
+                    if (error != null)
+                        CallOnFailure();
+                    else
+                        CallOnSuccess();
+                });
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,10 @@
+using LorvaTor;
+using LorvaTor.BuildingModule;
+using UnityEngine;
+
+/// <summary>
+/// Declares no members, so it adds no behaviour to its object.
+/// </summary>
+public class VisualTilePlacement : MonoBehaviour
+{
+}
