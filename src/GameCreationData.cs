@@ -1,11 +1,6 @@
 using RentaBex.WelviNor.MobileSDK;
 using com.zenmerix.dowf.chat;
-using CorporationERA.Controllers;
 using com.zenmerix.@async;
-using CorporationERA.GameCenter;
-using CorporationERA.GameModule;
-using CorporationERA.Localization;
-using CorporationERA.UI;
 using WelveviaDowOfficial;
 using GameDTO;
 using LorvaTor;

@@ -1,12 +1,7 @@
 using System;
 using RentaBex.WelviNor.MobileSDK;
 using com.zenmerix.dowf.chat;
-using CorporationERA.Controllers;
 using com.zenmerix.@async;
-using CorporationERA.GameCenter;
-using CorporationERA.GameModule;
-using CorporationERA.Localization;
-using CorporationERA.UI;
 using WelveviaDowOfficial;
 using GameDTO;
 using LorvaTor;

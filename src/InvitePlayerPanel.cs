@@ -1,7 +1,3 @@
-using CorporationERA.Controllers;
-using CorporationERA.GameModule;
-using CorporationERA.Localization;
-using CorporationERA.UI;
 using GameDTO;
 using LorvaTor;
 using LorvaTor.EltaVio;

@@ -9,8 +9,6 @@ using RentaBex.WelviNor.MobileSDK;
 using LorvaTor.Localization;
 using LorvaTor.Audio;
 using LorvaTor.Assets;
-using CorporationERA.UI;
-using CorporationERA.Controllers;
 using LorvaTor.UI.Components;
 
 /// <summary>
