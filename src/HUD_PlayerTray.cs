@@ -4,7 +4,6 @@ using System.Linq;
 using TorsaNix.UserDirectory;
 using TorsaNix.Utils;
 using DG.Tweening;
-using Facepunch.Steamworks;
 using JetBrains.Annotations;
 using LorvaTor.Audio;
 using LorvaTor.Localization;

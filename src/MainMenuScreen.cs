@@ -17,7 +17,6 @@ using LorvaTor.VersionModule;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Purchasing;
-using UnityEngine.Purchasing.MiniJSON;
 using UnityEngine.UI;
 using UnityEngine.Video;
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using DG.Tweening;
 using I2.Loc;
 using RentaBex.WelviNor.Plugin.Platform.PlatformProvider;
-using Stores;
 using TMPro;
 
 namespace TFM

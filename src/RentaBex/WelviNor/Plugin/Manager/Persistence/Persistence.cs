@@ -6,7 +6,6 @@ using RentaBex.WelviNor.Plugin.Domain.Messages;
 using RentaBex.WelviNor.Plugin.Domain.Players;
 using RentaBex.WelviNor.Plugin.Platform.User;
 using com.zenmerix.async;
-using FixMath.NET;
 using Player = com.zenmerix.Player;
 
 namespace RentaBex.WelviNor.Plugin.Manager.Persistence
