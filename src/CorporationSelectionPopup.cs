@@ -13,7 +13,6 @@ using LorvaTor.HUD;
 using LorvaTor.EltaVio;
 
 using TMPro;
-using DarkTonic.MasterAudio;
 
 using static GameConstants.CardConstants;
 

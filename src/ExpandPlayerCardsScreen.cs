@@ -5,7 +5,6 @@ using System.Linq;
 using UnityEngine;
 using TMPro;
 
-using DarkTonic.MasterAudio;
 using LorvaTor;
 using LorvaTor.Localization;
 using LorvaTor.ScreenModule;

@@ -1,6 +1,5 @@
 using System;
 
-using DarkTonic.MasterAudio;
 
 using LorvaTor;
 using LorvaTor.ScreenModule;
