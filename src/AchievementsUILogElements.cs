@@ -2,9 +2,6 @@ using LorvaTor;
 
 using UnityEngine;
 using UnityEngine.UI;
-using RentaBex.WelviNor.Game.Domain.GameState.StatesImplementation;
-using RentaBex.WelviNor.Game.Domain.GameState.Game.Data;
-using RentaBex.WelviNor.Game.Domain.GameState.Game;
 using TMPro;
 using LorvaTor.Localization;
 

@@ -1,4 +1,3 @@
-using RentaBex.WelviNor.MobileSDK;
 using com.zenmerix.dowf.chat;
 using com.zenmerix.@async;
 using WelveviaDowOfficial;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using RentaBex.WelviNor.Game.Domain;
 using RentaBex.WelviNor.Game.Domain.GameState.Events;
-using RentaBex.WelviNor.Plugin.Data.Global;
 using TorsaNix.Utils;
 using DG.Tweening;
 using LorvaTor;

@@ -1,6 +1,5 @@
 using System;
 using RentaBex.WelviNor.Game.Domain.GameState.Events;
-using RentaBex.WelviNor.Plugin.Data.Global;
 using RentaBex.WelviNor.Plugin.Domain.GameState;
 using LorvaTor;
 

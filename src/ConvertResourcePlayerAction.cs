@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using RentaBex.WelviNor.Game.Domain.GameState.Events;
 using RentaBex.WelviNor.Plugin.Domain.GameState;
-using RentaBex.WelviNor.Unity.NetworkInstanceManager;
 
 /// <summary>
 /// Pays a fixed conversion cost in one resource or production, using an optional resource and heat

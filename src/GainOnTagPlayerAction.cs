@@ -1,26 +1,13 @@
 using System;
 using System.Collections.Generic;
 using RentaBex.WelviNor.Game.Domain.GameState.Events;
-using RentaBex.WelviNor.Plugin.BackOfficeData.Game.Data;
 using RentaBex.WelviNor.Plugin.Domain.GameState;
 using LorvaTor;
 using UnityEngine;
 using LorvaTor.Audio;
 using TorsaNix.Utils;
 using LorvaTor.Configuration;
-using RentaBex.WelviNor.Game.Data.Cards;
-using RentaBex.WelviNor.Game.Data.GameModes;
-using RentaBex.WelviNor.Game.Domain.Cards;
-using RentaBex.WelviNor.Game.Domain.Cards.Base;
-using RentaBex.WelviNor.Game.Domain.Cards.Effects;
-using RentaBex.WelviNor.Game.Domain.Factories;
 using RentaBex.WelviNor.Game.Domain.GameState.Events;
-using RentaBex.WelviNor.Game.Domain.GameState.Services;
-using RentaBex.WelviNor.Game.Exception;
-using RentaBex.WelviNor.Plugin.BackOfficeData;
-using RentaBex.WelviNor.Plugin.BackOfficeData.Game;
-using RentaBex.WelviNor.Plugin.BackOfficeData.Game.Boards;
-using RentaBex.WelviNor.Plugin.BackOfficeData.Game.Map;
 using RentaBex.WelviNor.Plugin.Domain.GameState;
 
 /// <summary>

@@ -1,8 +1,5 @@
 using System.Collections.Generic;
-using RentaBex.WelviNor.Foundation.Domain.Players;
 using RentaBex.WelviNor.Game.Domain.GameState.Events;
-using RentaBex.WelviNor.Plugin.Domain.Actions.List;
-using RentaBex.WelviNor.Plugin.Domain.Cards;
 using RentaBex.WelviNor.Plugin.Domain.GameState;
 using TerraformingMars.EffectDescriptors;
 

@@ -1,12 +1,7 @@
 using System;
 using System.Collections.Generic;
 using RentaBex.WelviNor.Game.Domain.GameState.Events;
-using RentaBex.WelviNor.Plugin.BackOfficeData;
-using RentaBex.WelviNor.Plugin.BackOfficeData.Game;
-using RentaBex.WelviNor.Plugin.BackOfficeData.Game.Cards.Data.Bases;
-using RentaBex.WelviNor.Plugin.BackOfficeData.Game.Cards.Data.Effects;
 using RentaBex.WelviNor.Plugin.Domain.GameState;
-using RentaBex.WelviNor.Plugin.Domain.GameState.Players;
 using TorsaNix.Utils;
 using LorvaTor;
 using LorvaTor.UI;

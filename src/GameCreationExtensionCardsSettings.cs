@@ -1,5 +1,4 @@
 using System;
-using RentaBex.WelviNor.MobileSDK;
 using com.zenmerix.dowf.chat;
 using com.zenmerix.@async;
 using WelveviaDowOfficial;

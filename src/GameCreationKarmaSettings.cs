@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using RentaBex.WelviNor.MobileSDK;
 using com.zenmerix.dowf.chat;
 using com.zenmerix.@async;
 using WelveviaDowOfficial;

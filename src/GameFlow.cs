@@ -1,6 +1,5 @@
 using System;
 using RentaBex.WelviNor.Game.Domain.GameState.Events;
-using RentaBex.WelviNor.Plugin.Domain.Cards;
 using RentaBex.WelviNor.Plugin.Domain.Players;
 using RentaBex.WelviNor.Plugin.Domain.GameState;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using RentaBex.WelviNor.Tools;
 using com.zenmerix.@async;
 using GameDTO;
 using LorvaTor;

@@ -1,17 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using RentaBex.WelviNor.Game.DTO;
 using RentaBex.WelviNor.Game.Domain;
-using RentaBex.WelviNor.Game.Domain.CardCatalog.Data;
-using RentaBex.WelviNor.Game.Domain.CardCatalog.Payload;
-using RentaBex.WelviNor.Game.Domain.CardCatalog.Service;
-using RentaBex.WelviNor.Game.Domain.GameState.Data;
 using RentaBex.WelviNor.Game.Domain.GameState.Events;
-using RentaBex.WelviNor.Game.Domain.GameState.Service;
-using RentaBex.WelviNor.Game.Domain.GameState.StateMachine;
 using RentaBex.WelviNor.Plugin.Domain.GameState;
-using RentaBex.WelviNor.Plugin.UnityNetworkManager;
 using DG.Tweening;
 using LorvaTor;
 using LorvaTor.Localization;

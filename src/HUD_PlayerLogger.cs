@@ -1,4 +1,3 @@
-using RentaBex.WelviNor.Game.Domain.CardSets;
 using RentaBex.WelviNor.Game.Domain.GameState.Events;
 using LorvaTor;
 using LorvaTor.Localization;

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using RentaBex.WelviNor.Game.Domain.GameState.Events;
-using RentaBex.WelviNor.Plugin.BackOfficeData.Game.Data;
 using RentaBex.WelviNor.Plugin.Domain.GameState;
 using DG.Tweening;
 using LorvaTor;
@@ -9,19 +8,7 @@ using UnityEngine;
 using LorvaTor.Audio;
 using TorsaNix.Utils;
 using LorvaTor.Configuration;
-using RentaBex.WelviNor.Game.Data.Cards;
-using RentaBex.WelviNor.Game.Data.GameModes;
-using RentaBex.WelviNor.Game.Domain.Cards;
-using RentaBex.WelviNor.Game.Domain.Cards.Base;
-using RentaBex.WelviNor.Game.Domain.Cards.Effects;
-using RentaBex.WelviNor.Game.Domain.Factories;
 using RentaBex.WelviNor.Game.Domain.GameState.Events;
-using RentaBex.WelviNor.Game.Domain.GameState.Services;
-using RentaBex.WelviNor.Game.Exception;
-using RentaBex.WelviNor.Plugin.BackOfficeData;
-using RentaBex.WelviNor.Plugin.BackOfficeData.Game;
-using RentaBex.WelviNor.Plugin.BackOfficeData.Game.Boards;
-using RentaBex.WelviNor.Plugin.BackOfficeData.Game.Map;
 using RentaBex.WelviNor.Plugin.Domain.GameState;
 
 /// <summary>

@@ -5,7 +5,6 @@ using LorvaTor.Audio;
 using LorvaTor.Config;
 using LorvaTor.Localization;
 using LorvaTor.UI.Components;
-using RentaBex.WelviNor.MobileSDK;
 using com.zenmerix.dowf.chat;
 using com.zenmerix.@async;
 using WelveviaDowOfficial;

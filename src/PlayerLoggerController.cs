@@ -3,8 +3,6 @@ using System.Collections.Generic;
 
 using RentaBex.WelviNor.Game.Domain.GameState.Events;
 using RentaBex.WelviNor.Plugin.Domain.GameState;
-using RentaBex.WelviNor.Plugin.Domain.Cards;
-using RentaBex.WelviNor.Plugin.Domain.Actions.List;
 
 using TorsaNix.Utils;
 using LorvaTor;

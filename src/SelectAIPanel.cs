@@ -5,7 +5,6 @@ using LorvaTor.EltaVio;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
-using RentaBex.WelviNor.MobileSDK;
 using LorvaTor.Localization;
 using LorvaTor.Audio;
 using LorvaTor.Assets;

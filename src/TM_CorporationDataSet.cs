@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using RentaBex.WelviNor.Plugin.Data;
 using LorvaTor;
 using RentaBex.WelviNor.Plugin.Domain.GameState;
 using System;

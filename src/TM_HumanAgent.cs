@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Asmodee.Adreama;
 using RentaBex.WelviNor.Game.Domain.GameState.Events;
-using RentaBex.WelviNor.Game.Domain.GameState.Events.Utils;
 using RentaBex.WelviNor.Plugin.Domain.GameState;
 using LorvaTor;
 using LorvaTor.EltaVio;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using DG.Tweening;
 using I2.Loc;
-using RentaBex.WelviNor.Plugin.Platform.PlatformProvider;
 using Stores;
 using TMPro;
 

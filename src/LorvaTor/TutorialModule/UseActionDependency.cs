@@ -1,5 +1,3 @@
-using RentaBex.WelviNor.Cards.Domain.Player;
-using RentaBex.WelviNor.Game.Core;
 using UnityEngine;
 
 namespace LorvaTor.TutorialModule

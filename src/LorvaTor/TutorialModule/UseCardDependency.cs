@@ -1,5 +1,3 @@
-using RentaBex.WelviNor.Cards.Domain.Action;
-using RentaBex.WelviNor.Cards.Domain.Player;
 using UnityEngine;
 
 namespace LorvaTor.TutorialModule

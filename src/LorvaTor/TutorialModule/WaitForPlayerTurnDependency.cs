@@ -1,5 +1,4 @@
 using RentaBex.WelviNor.Game.Domain.GameState.Events;
-using RentaBex.WelviNor.Game.View;
 using UnityEngine;
 
 namespace LorvaTor.TutorialModule

@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
-using RentaBex.WelviNor.Plugin.Domain.EntityId;
 using RentaBex.WelviNor.Plugin.Domain.GameState;
-using RentaBex.WelviNor.Plugin.Domain.Messages;
 using RentaBex.WelviNor.Plugin.Domain.Players;
-using RentaBex.WelviNor.Plugin.Platform.User;
 using com.zenmerix.async;
-using FixMath.NET;
 using Player = com.zenmerix.Player;
 
 namespace RentaBex.WelviNor.Plugin.Manager.Persistence

@@ -1,0 +1,140 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Newtonsoft.Json;
+using RentaBex.WelviNor.Game.Domain.GameState.Events;
+using RentaBex.WelviNor.Game.Domain.Message;
+using RentaBex.WelviNor.Plugin.Domain.GameState;
+using RentaBex.WelviNor.Plugin.Domain.Message;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class WelviNorTests
+    {
+        static T SerializerRoundTrip<T>(object aValue)
+        {
+            using (MemoryStream stream = new MemoryStream())
+            {
+                new TorsaNixSerializer().Serialize(stream, aValue);
+                stream.Position = 0;
+                return (T)new TorsaNixSerializer().Deserialize(stream, null, typeof(T));
+            }
+        }
+
+        static GameStateBase JsonRoundTrip(GameStateBase aState)
+        {
+            return JsonConvert.DeserializeObject<GameStateBase>(JsonConvert.SerializeObject(aState));
+        }
+
+        static GameStateBase PlayedAction()
+        {
+            GameActionEvent action = new GameActionEvent(2, 1, (int)EActionType.PlayCard) { GameActionID = "3", TargetChildActionID = 0 };
+            action.ResourcesToSpend.AddOrUpdate(EResourceType.MegaCredit, false, 12);
+            action.ResourcesToSpend.AddOrUpdate(EResourceType.Steel, false, 2);
+            action.SubActionEvents.Add(new GameActionEvent(2, 1, (int)EActionType.PlaceTile) { GameActionID = "3.0", TilePlacement = new TilePlacementInfo(0, 3) });
+            action.PassiveEffectsTriggered.Add(new GameActionEvent(3, 1, (int)EActionType.IncreaseResource) { GameActionID = "7.1", ResourceInfo = new ResourceInformation((int)EResourceType.Plant, true, 1), ActionHasBeenHandled = true });
+            GameStateBase state = new GameStateBase { NextPlayers = new List<int> { 2, 3 } };
+            state.Events.Add(action);
+            state.Events.Add(new PlayerChange(3, 1) { LastPlayingPlayerLocalID = 2 });
+            return state;
+        }
+
+        [Fact]
+        public void PlayedActionSurvivesTheSaveJsonAndTheStateSerializer()
+        {
+            GameStateBase played = PlayedAction();
+            foreach (GameStateBase loaded in new[] { JsonRoundTrip(played), SerializerRoundTrip<GameStateBase>(played) })
+            {
+                Assert.Equal(new[] { 2, 3 }, loaded.NextPlayers);
+                GameActionEvent action = Assert.IsType<GameActionEvent>(loaded.Events[0]);
+                Assert.Equal(2, loaded.Events.Count);
+                Assert.Equal(12, action.ResourcesToSpend.GetResource(EResourceType.MegaCredit, false).Quantity);
+                Assert.Equal(2, action.ResourcesToSpend.GetResource(EResourceType.Steel, false).Quantity);
+                Assert.Equal(0, action.TargetChildActionID);
+                Assert.Equal(played.Events[0].Time, action.Time);
+
+                GameActionEvent tile = Assert.Single(action.SubActionEvents);
+                Assert.Equal(("3.0", 0, 3, -1), (tile.GameActionID, tile.TilePlacement.TileID, tile.TilePlacement.TileType, tile.TargetChildActionID));
+                GameActionEvent passive = Assert.Single(action.PassiveEffectsTriggered);
+                Assert.True(passive.ActionHasBeenHandled);
+                Assert.Equal((3, (int)EResourceType.Plant, true, 1), (passive.PlayerLocalID, passive.ResourceInfo.ResourceType, passive.ResourceInfo.IsProdResource, passive.ResourceInfo.Quantity));
+                Assert.Equal(2, Assert.IsType<PlayerChange>(loaded.Events[1]).LastPlayingPlayerLocalID);
+            }
+        }
+
+        [Fact]
+        public void ChoicesLeftOpenStayOpenAndEmptyChoicesStayMade()
+        {
+            StartingCardEvent start = new StartingCardEvent(1, 1) { SelectedCards = new List<int>() };
+            GameStateBase state = new GameStateBase();
+            state.Events.Add(start);
+            state.Events.Add(new SelectResearchCardsEvent(2, 2));
+            state.Events.Add(new FinalPlantConversionEvent(2, 2) { GreeneryTilePositions = new List<int>() });
+
+            GameStateBase loaded = SerializerRoundTrip<GameStateBase>(state);
+
+            StartingCardEvent loadedStart = (StartingCardEvent)loaded.Events[0];
+            Assert.Empty(loadedStart.SelectedCards);
+            Assert.Null(loadedStart.SelectedPreludeCards);
+            Assert.Equal(-1, loadedStart.Corporation);
+            Assert.Null(((SelectResearchCardsEvent)loaded.Events[1]).SelectedCards);
+            Assert.Empty(((FinalPlantConversionEvent)loaded.Events[2]).GreeneryTilePositions);
+        }
+
+        [Fact]
+        public void StartIsGatheredFromItsPartsAndSplitBackIntoThem()
+        {
+            StartingCardEvent start = new StartingCardEvent(2, 1);
+            start.Copy(new StartingCorporationEvent(2, 1) { Corporation = 5 });
+            start.Copy(new SelectPreludeCardsEvent(2, 1) { SelectedPreludeCards = new List<int> { 301, 302 } });
+            start.Copy(new SelectResearchCardsEvent(2, 1) { SelectedCards = new List<int> { 17 } });
+
+            StartingCorporationEvent corporation = new StartingCorporationEvent(start);
+            SelectPreludeCardsEvent preludes = new SelectPreludeCardsEvent(start);
+            SelectResearchCardsEvent research = new SelectResearchCardsEvent(start);
+
+            Assert.Equal(5, corporation.Corporation);
+            Assert.Equal(new[] { 301, 302 }, preludes.SelectedPreludeCards);
+            Assert.Equal(new[] { 17 }, research.SelectedCards);
+            Assert.All(new IEvent[] { corporation, preludes, research }, part => Assert.Equal((2, 1, start.Time), (part.PlayerLocalID, part.ProxyPlayerLocalID, part.Time)));
+        }
+
+        [Fact]
+        public void DraftTurnCountsOnlyThisTurnsPicks()
+        {
+            DraftCardEvent draft = new DraftCardEvent(1, 1) { AvailableCards = new HashSet<int> { 10, 11, 12 }, SelectedCards = new HashSet<int> { 4, 5 } };
+            Assert.Empty(draft.TurnSelectedCards);
+
+            draft.SelectedCards.Add(11);
+
+            Assert.Equal(new[] { 11 }, draft.TurnSelectedCards);
+            Assert.Equal(new[] { 11 }, SerializerRoundTrip<DraftCardEvent>(draft).TurnSelectedCards);
+        }
+
+        [Fact]
+        public void CopyOfAnActionIsIndependent()
+        {
+            GameActionEvent action = (GameActionEvent)PlayedAction().Events[0];
+
+            GameActionEvent copy = (GameActionEvent)action.CreateCopy();
+            copy.SubActionEvents[0].TilePlacement.TileID = 40;
+            copy.ResourcesToSpend.AddOrUpdate(EResourceType.MegaCredit, false, 0);
+
+            Assert.Equal(action.Time, copy.Time);
+            Assert.Equal(0, action.SubActionEvents[0].TilePlacement.TileID);
+            Assert.Equal(12, action.ResourcesToSpend.GetResource(EResourceType.MegaCredit, false).Quantity);
+        }
+
+        [Fact]
+        public void MessagesAreReadBackAsTheirOwnType()
+        {
+            Message message = SerializerRoundTrip<IMessage>(new Message(PlayedAction(), MessageType.DoPlayerChange)) as Message;
+            PlayerReadyMessage ready = SerializerRoundTrip<IMessage>(new PlayerReadyMessage(3)) as PlayerReadyMessage;
+
+            Assert.Equal(MessageType.DoPlayerChange, message.MessageType);
+            Assert.IsType<PlayerChange>(message.GameState.Events[1]);
+            Assert.Equal(3, ready.PlayerLocalID);
+        }
+    }
+}
