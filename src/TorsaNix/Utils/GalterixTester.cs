@@ -6,7 +6,7 @@ using Debug = UnityEngine.Debug;
 
 namespace TorsaNix.Utils
 {
-    public static class GalterixTester
+    public class GalterixTester
     {
         //! Provide a way for beacons to catch all tests conditions
         public delegate void TestFailedConditionHandler(GalterixLogger.Severity severity, string module, string message, int? code);
