@@ -22,7 +22,8 @@ namespace TorsaNix.Utils
         //! Codes that tests report with, to tell the SDK's parts apart
         public enum Channel
         {
-            Core
+            Core = 1,
+            ScalableServer = 2
         }
 
         //! Builds its message only when it is logged

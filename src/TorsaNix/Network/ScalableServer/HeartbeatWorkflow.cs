@@ -168,9 +168,9 @@ namespace TorsaNix.Network.ScalableServer
 				StopPingTimer();
 				FailedPingCount++;
 				// With kMaxNumberOfFailedPing at 5 and a 5 s timeout, five missed replies in a
-				// row, about 25 s plus the ping delays, move the state to Timeout; any reply
+				// row, about 25 s plus the ping delays, move the state to Failure; any reply
 				// resets the count to 0.
-				HeartbeatState = FailedPingCount >= kMaxNumberOfFailedPing ? HeartbeatState.Timeout : HeartbeatState.Unstable;
+				HeartbeatState = FailedPingCount >= kMaxNumberOfFailedPing ? HeartbeatState.Failure : HeartbeatState.Unstable;
 			});
 		}
 	}
