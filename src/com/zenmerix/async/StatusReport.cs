@@ -98,7 +98,7 @@ public sealed partial class StatusReport : pb::IMessage<StatusReport> {
   /// <summary>
   /// NONE is the zero value. A report with that status writes no status field at all.
   /// </summary>
-  private global::com.zenmerix.async.GameStatus status_ = global::com.zenmerix.async.GameStatus.NONE;
+  private global::com.zenmerix.async.GameStatus status_ = global::com.zenmerix.async.GameStatus.Reserved;
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
   public global::com.zenmerix.async.GameStatus Status {
     get { return status_; }
@@ -143,31 +143,31 @@ public sealed partial class StatusReport : pb::IMessage<StatusReport> {
 
   /// <summary>Field number for the "players" field.</summary>
   public const int PlayersFieldNumber = 6;
-  private static readonly pb::FieldCodec<global::com.zenmerix.async.Player> _repeated_players_codec
-      = pb::FieldCodec.ForMessage(50, global::com.zenmerix.async.Player.Parser);
-  private readonly pbc::RepeatedField<global::com.zenmerix.async.Player> players_ = new pbc::RepeatedField<global::com.zenmerix.async.Player>();
+  private static readonly pb::FieldCodec<global::com.zenmerix.Player> _repeated_players_codec
+      = pb::FieldCodec.ForMessage(50, global::com.zenmerix.Player.Parser);
+  private readonly pbc::RepeatedField<global::com.zenmerix.Player> players_ = new pbc::RepeatedField<global::com.zenmerix.Player>();
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public pbc::RepeatedField<global::com.zenmerix.async.Player> Players {
+  public pbc::RepeatedField<global::com.zenmerix.Player> Players {
     get { return players_; }
   }
 
   /// <summary>Field number for the "rankingUpdate" field.</summary>
   public const int RankingUpdateFieldNumber = 7;
-  private static readonly pb::FieldCodec<global::com.zenmerix.async.PlayerRankingUpdate> _repeated_rankingUpdate_codec
-      = pb::FieldCodec.ForMessage(58, global::com.zenmerix.async.PlayerRankingUpdate.Parser);
-  private readonly pbc::RepeatedField<global::com.zenmerix.async.PlayerRankingUpdate> rankingUpdate_ = new pbc::RepeatedField<global::com.zenmerix.async.PlayerRankingUpdate>();
+  private static readonly pb::FieldCodec<global::com.zenmerix.PlayerRankingUpdate> _repeated_rankingUpdate_codec
+      = pb::FieldCodec.ForMessage(58, global::com.zenmerix.PlayerRankingUpdate.Parser);
+  private readonly pbc::RepeatedField<global::com.zenmerix.PlayerRankingUpdate> rankingUpdate_ = new pbc::RepeatedField<global::com.zenmerix.PlayerRankingUpdate>();
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public pbc::RepeatedField<global::com.zenmerix.async.PlayerRankingUpdate> RankingUpdate {
+  public pbc::RepeatedField<global::com.zenmerix.PlayerRankingUpdate> RankingUpdate {
     get { return rankingUpdate_; }
   }
 
   /// <summary>Field number for the "achievementsAwarded" field.</summary>
   public const int AchievementsAwardedFieldNumber = 8;
-  private static readonly pb::FieldCodec<global::com.zenmerix.async.PlayerAchievementUpdate> _repeated_achievementsAwarded_codec
-      = pb::FieldCodec.ForMessage(66, global::com.zenmerix.async.PlayerAchievementUpdate.Parser);
-  private readonly pbc::RepeatedField<global::com.zenmerix.async.PlayerAchievementUpdate> achievementsAwarded_ = new pbc::RepeatedField<global::com.zenmerix.async.PlayerAchievementUpdate>();
+  private static readonly pb::FieldCodec<global::com.zenmerix.PlayerAchievementUpdate> _repeated_achievementsAwarded_codec
+      = pb::FieldCodec.ForMessage(66, global::com.zenmerix.PlayerAchievementUpdate.Parser);
+  private readonly pbc::RepeatedField<global::com.zenmerix.PlayerAchievementUpdate> achievementsAwarded_ = new pbc::RepeatedField<global::com.zenmerix.PlayerAchievementUpdate>();
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public pbc::RepeatedField<global::com.zenmerix.async.PlayerAchievementUpdate> AchievementsAwarded {
+  public pbc::RepeatedField<global::com.zenmerix.PlayerAchievementUpdate> AchievementsAwarded {
     get { return achievementsAwarded_; }
   }
 
@@ -462,7 +462,7 @@ public sealed partial class StatusReport : pb::IMessage<StatusReport> {
     // equal to an absent field, so equal reports always hash alike.
     int hash = 1;
     if (GameId != 0L) hash ^= GameId.GetHashCode();
-    if (Status != global::com.zenmerix.async.GameStatus.NONE) hash ^= Status.GetHashCode();
+    if (Status != global::com.zenmerix.async.GameStatus.Reserved) hash ^= Status.GetHashCode();
     if (Data.Length != 0) hash ^= Data.GetHashCode();
     if (TurnId != 0) hash ^= TurnId.GetHashCode();
     // Repeated fields always mix in their hash, even when empty. The result is the same for any
@@ -512,7 +512,7 @@ public sealed partial class StatusReport : pb::IMessage<StatusReport> {
       output.WriteRawTag(8);
       output.WriteInt64(GameId);
     }
-    if (Status != global::com.zenmerix.async.GameStatus.NONE) {
+    if (Status != global::com.zenmerix.async.GameStatus.Reserved) {
       output.WriteRawTag(16);
       output.WriteEnum((int) Status);
     }
@@ -601,7 +601,7 @@ public sealed partial class StatusReport : pb::IMessage<StatusReport> {
       // field costs 3 bytes.
       size += 1 + pb::CodedOutputStream.ComputeInt64Size(GameId);
     }
-    if (Status != global::com.zenmerix.async.GameStatus.NONE) {
+    if (Status != global::com.zenmerix.async.GameStatus.Reserved) {
       size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) Status);
     }
     if (Data.Length != 0) {
@@ -677,7 +677,7 @@ public sealed partial class StatusReport : pb::IMessage<StatusReport> {
     if (other.GameId != 0L) {
       GameId = other.GameId;
     }
-    if (other.Status != global::com.zenmerix.async.GameStatus.NONE) {
+    if (other.Status != global::com.zenmerix.async.GameStatus.Reserved) {
       Status = other.Status;
     }
     if (other.Data.Length != 0) {
