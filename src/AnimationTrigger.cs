@@ -1,5 +1,4 @@
 using DG.Tweening;
-using ZalneLin;
 using UnityEngine;
 using UnityEngine.Events;
 

@@ -17,7 +17,6 @@ using TorsaNix.Network;
 using TorsaNix.Purchase;
 using TorsaNix.Utils;
 using TorsaNix.ScalableServer.DTO;
-using GameDTO.Type;
 
 /// <summary>
 /// Singleton that owns the saved player preferences (Configuration) and the settings event

@@ -4,7 +4,6 @@ using LorvaTor.Popup;
 using LorvaTor.Pooling;
 using System;
 using System.Collections.Generic;
-using TMechSerializer;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,9 +1,6 @@
 using System;
 using RentaBex.WelviNor.MobileSDK;
-using com.zenmerix.dowf.chat;
 using com.zenmerix.@async;
-using WelveviaDowOfficial;
-using GameDTO;
 using LorvaTor;
 using LorvaTor.Assets;
 using RentaBex.WelviNor.Plugin.Manager.Persistence;
@@ -14,7 +11,6 @@ using LorvaTor.Localization;
 using LorvaTor.UI.Components;
 using UnityEngine;
 using UnityEngine.Networking;
-using com.zenmerix.dowf.WWW;
 using TorsaNix.Analytics;
 using TorsaNix.Network.Tournaments;
 using TorsaNix.Network;

@@ -1,6 +1,5 @@
 using RentaBex.WelviNor.Tools;
 using com.zenmerix.@async;
-using GameDTO;
 using LorvaTor;
 using LorvaTor.EltaVio;
 using LorvaTor.Audio;

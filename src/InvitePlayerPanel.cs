@@ -1,4 +1,3 @@
-using GameDTO;
 using LorvaTor;
 using LorvaTor.EltaVio;
 using LorvaTor.Audio;
@@ -6,9 +5,7 @@ using LorvaTor.Config;
 using LorvaTor.Localization;
 using LorvaTor.UI.Components;
 using RentaBex.WelviNor.MobileSDK;
-using com.zenmerix.dowf.chat;
 using com.zenmerix.@async;
-using WelveviaDowOfficial;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;

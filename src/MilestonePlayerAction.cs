@@ -5,7 +5,6 @@ using RentaBex.WelviNor.Plugin.Domain.GameState;
 using TorsaNix.Utils;
 using DG.Tweening;
 using Eppy;
-using GameDTO;
 using LorvaTor;
 using LorvaTor.Authentication;
 using LorvaTor.Localization;

@@ -1,4 +1,3 @@
-using GameDTO.Enums;
 using LorvaTor;
 
 public class OnGlobalParameterIncreasePassiveEffect : PlayerPassiveEffect

@@ -3,7 +3,6 @@ using TorsaNix.Utils;
 using DG.Tweening;
 using LorvaTor;
 using LorvaTor.ScreenModule;
-using ZalneLin;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Events;

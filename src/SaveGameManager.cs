@@ -13,7 +13,6 @@ using Eppy;
 using Google.Protobuf;
 using LorvaTor;
 using LorvaTor.Localization;
-using TerraformingMarsDTO.GameDTO;
 using UnityEngine;
 using GameState = TerraformingMarsProto.GameState;
 using LorvaTor.EltaVio;

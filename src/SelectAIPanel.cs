@@ -1,5 +1,3 @@
-using WelveviaDowOfficial;
-using GameDTO;
 using LorvaTor;
 using LorvaTor.EltaVio;
 using UnityEngine;

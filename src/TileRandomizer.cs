@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using System;
 using LorvaTor;
-using ZalneLin;
 
 public class TileRandomizer : MonoBehaviour
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using DG.Tweening;
-using GameDTO;
 using LorvaTor;
 using LorvaTor.Audio;
 using LorvaTor.Localization;

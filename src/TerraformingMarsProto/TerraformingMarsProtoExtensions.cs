@@ -1,7 +1,6 @@
 using TFM;
 using DG.Tweening;
 using I2.Loc;
-using Stores;
 
 namespace TerraformingMarsProto {
     public static class TerraformingMarsProtoExtensions {

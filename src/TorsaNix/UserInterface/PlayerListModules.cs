@@ -11,7 +11,6 @@ using TorsaNix.Network;
 using TorsaNix.Network.ScalableServer;
 using TorsaNix.Network.RestApi;
 using TorsaNix.Utils;
-using com.zenmerix.util;
 
 #endregion
 
