@@ -1,5 +1,4 @@
 using com.zenmerix.@async;
-using GameDTO;
 using LorvaTor;
 using LorvaTor.EltaVio;
 using LorvaTor.Audio;

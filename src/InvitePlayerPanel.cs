@@ -1,13 +1,10 @@
-using GameDTO;
 using LorvaTor;
 using LorvaTor.EltaVio;
 using LorvaTor.Audio;
 using LorvaTor.Config;
 using LorvaTor.Localization;
 using LorvaTor.UI.Components;
-using com.zenmerix.dowf.chat;
 using com.zenmerix.@async;
-using WelveviaDowOfficial;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
