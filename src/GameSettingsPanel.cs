@@ -1,6 +1,4 @@
-using RentaBex.WelviNor.Tools;
 using com.zenmerix.@async;
-using GameDTO;
 using LorvaTor;
 using LorvaTor.EltaVio;
 using LorvaTor.Audio;

@@ -1,11 +1,8 @@
-using WelveviaDowOfficial;
-using GameDTO;
 using LorvaTor;
 using LorvaTor.EltaVio;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
-using RentaBex.WelviNor.MobileSDK;
 using LorvaTor.Localization;
 using LorvaTor.Audio;
 using LorvaTor.Assets;
