@@ -39,22 +39,16 @@ namespace TorsaNix.Utils
 
         public static void Log(Severity severity, string module, string message)
         {
-            Log(severity, module, message, null);
-        }
-
-        //! The context object is the one the editor highlights for the line
-        public static void Log(Severity severity, string module, string message, UnityEngine.Object context)
-        {
             if (severity < GlobalLogLevel)
                 return;
 
             string line = $"[{DateTime.Now:HH:mm:ss.fff}][{severity}][{module}] {message}";
             if (severity >= Severity.Error)
-                UnityEngine.Debug.LogError(line, context);
+                UnityEngine.Debug.LogError(line);
             else if (severity == Severity.Warning)
-                UnityEngine.Debug.LogWarning(line, context);
+                UnityEngine.Debug.LogWarning(line);
             else
-                UnityEngine.Debug.Log(line, context);
+                UnityEngine.Debug.Log(line);
         }
 
         public static void Log(Severity severity, string module, LazyString lazyMessage)
@@ -70,7 +64,8 @@ namespace TorsaNix.Utils
 
         public static void Trace(string module, string message) => Log(Severity.Trace, module, message);
         public static void Debug(string module, string message) => Log(Severity.Debug, module, message);
-        public static void Debug(string module, string message, UnityEngine.Object context) => Log(Severity.Debug, module, message, context);
+        //! The message is a format when arguments are given
+        public static void Debug(string module, string format, params object[] args) => Log(Severity.Debug, module, args == null || args.Length == 0 ? format : string.Format(format, args));
         public static void Info(string module, string message) => Log(Severity.Info, module, message);
         public static void Notice(string module, string message) => Log(Severity.Notice, module, message);
         public static void Warning(string module, string message) => Log(Severity.Warning, module, message);
