@@ -60,7 +60,7 @@ public class MilestonePlayerAction : PlayerAction
 		// Urgency grows as fewer claims remain. For example, with 1 left the weight is (3 - 1) =
 		// 2.
 		num += (float)(3 - MonoSingleton<GameManager>.Instance.Game.GameData.MilestonesData.AvailableNumberOfAchievements()) * this.m_PlayerDynamicValues.MilestonesPurchasedUrgency;
-		if (MonoSingleton<GameManager>.Instance.Game.GameInfo.GetPlayerWithLocalId(this.PlayerID).AIAgent.AILevel >= AI.EAILevel.Hard)
+		if (MonoSingleton<GameManager>.Instance.Game.GameInfo.GetPlayerWithLocalId(this.PlayerID).AIAgent.AILevel >= EAILevel.Hard)
 		{
 			int num2 = 0;
 			foreach (int num3 in MonoSingleton<GameManager>.Instance.Game.GameInfo.GetPlayersLocalIDs())

@@ -12,7 +12,7 @@ using LorvaTor.Localization;
 using LorvaTor.ScreenModule;
 using LorvaTor.InputModule;
 using UnityEngine;
-using PlayerAction = LorvaTor.EltaVio.PlayerAction;
+using PlayerAction = global::PlayerAction;
 
 
 public class TM_HumanAgent : HumanAgent, ITerraformingMarsAgent

@@ -3,6 +3,61 @@ using System;
 namespace Eppy
 {
     /// <summary>
+    /// Mutable two-item tuple with value equality based on its items.
+    /// </summary>
+    [System.Serializable]
+    public sealed class TupleLH<T1, T2>
+    {
+        T1 item1;
+        T2 item2;
+
+        public T1 Item1 { get { return item1; } set { item1 = value; } }
+        public T2 Item2 { get { return item2; } set { item2 = value; } }
+
+        public TupleLH(T1 item1, T2 item2)
+        {
+            this.item1 = item1;
+            this.item2 = item2;
+        }
+
+        public override int GetHashCode()
+        {
+            return (unchecked(17 * 23) + (item1 == null ? 0 : item1.GetHashCode())) * 23 + (item2 == null ? 0 : item2.GetHashCode());
+        }
+
+        public override bool Equals(object o)
+        {
+            if (!(o is TupleLH<T1, T2>)) {
+                return false;
+            }
+            return (this == (TupleLH<T1, T2>)o);
+        }
+
+        public static bool operator == (TupleLH<T1, T2> a, TupleLH<T1, T2> b)
+        {
+            if (object.ReferenceEquals(a, null))
+            {
+                return object.ReferenceEquals(b, null);
+            }
+            if (object.ReferenceEquals(b, null))
+            {
+                return false;
+            }
+            return object.Equals(a.item1, b.item1) && object.Equals(a.item2, b.item2);
+        }
+
+        public static bool operator != (TupleLH<T1, T2> a, TupleLH<T1, T2> b)
+        {
+            return !(a == b);
+        }
+
+        public void Unpack(Action<T1, T2> unpackerDelegate)
+        {
+            unpackerDelegate.Invoke(Item1, Item2);
+        }
+    }
+
+    /// <summary>
     /// Mutable three-item tuple with value equality based on its items.
     /// </summary>
     [System.Serializable]

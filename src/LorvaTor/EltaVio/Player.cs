@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using TorsaNix.Network.ScalableServer.GameWorkflow;
 using com.zenmerix.@async;
+using LorvaTor.NordadexModule;
 
 namespace LorvaTor.EltaVio
 {
