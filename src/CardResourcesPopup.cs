@@ -3,7 +3,7 @@ using UnityEngine;
 using LorvaTor;
 using TMPro;
 
-public class CardResourcesPopup : ScreenModule.BaseScreen
+public class CardResourcesPopup : LorvaTor.ScreenModule.BaseScreen
 {
 	[SerializeField] CardResourceElement	CardResourceElementPrefab;
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using RentaBex.WelviNor.Game.Domain.GameState.Events;
 using System;
-using Logs;
 
 /// <summary>
 /// Converts resources stored on a card by running its spending children and then its resulting

@@ -5,7 +5,6 @@ using LorvaTor.Extensions;
 using System.Collections;
 using System.Collections.Generic;
 using TorsaNix.Network.ScalableServer.GameWorkflow;
-using DebugSystem;
 using UnityEngine;
 using AsmodeeModule = LorvaTor.EltaVio;
 

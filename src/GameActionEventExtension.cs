@@ -4,7 +4,6 @@ using RentaBex.WelviNor.Game.Domain.GameState.Events;
 using RentaBex.WelviNor.Plugin.Domain.Actions.List;
 using RentaBex.WelviNor.Plugin.Domain.Cards;
 using RentaBex.WelviNor.Plugin.Domain.GameState;
-using TerraformingMars.EffectDescriptors;
 
 public static class GameActionEventExtension
 {

@@ -142,7 +142,7 @@ public class GameInfoUI : MonoBehaviour
         MonoSingleton<ScreenManager>.Instance.HideScreen(EScreen.ServerBrowserScreen, true);
         GameCreationData data = new GameCreationData(ECreationPanel.GameInfoOnline, true, false, new CommonGameDetails(m_GameDetails));
 
-        MonoSingleton<ScreenManager>.Instance.ShowScreen(EScreen.GameCreationScreenOnline, dataObject: data);
+        MonoSingleton<ScreenManager>.Instance.ShowScreen(EScreen.GameCreationScreenOnline, data: data);
     }
 
     public void OnJoin()

@@ -1,5 +1,4 @@
 using LorvaTor;
-using PolymorphicStateMachine;
 using System.Collections.Generic;
 using TMPro;
 using UnityEngine;

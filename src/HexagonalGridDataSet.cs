@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using UnityEngine;
 
-using TerraformingMars.TileModule;
 
 public class HexagonalGridDataSet : ScriptableObject
 {

@@ -19,7 +19,7 @@ public interface IServiceProvider
     TM_Game GetCurrentGame();
 
     //TorsaNix
-    LorvaTor.NordadexModule.ServerConnectionHandler GetServerConnectionHandler();
+    LorvaTor.EltaVio.ServerConnectionHandler GetServerConnectionHandler();
     OnlineSynchronizationService GetOnlineSynchronization();
 
     //StateMachine

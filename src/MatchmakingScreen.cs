@@ -1,4 +1,3 @@
-using AsmodeeModule;
 using TorsaNix.Foundation;
 using LorvaTor;
 using LorvaTor.EltaVio;

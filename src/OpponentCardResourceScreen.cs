@@ -16,7 +16,7 @@ internal class OpponentCardResourceScreenInfo
 	public Action<int, int> OnConfirmCallback;
 }
 
-public class OpponentCardResourceScreen : ScreenModule.BaseScreen
+public class OpponentCardResourceScreen : LorvaTor.ScreenModule.BaseScreen
 {
 	[SerializeField] PlayerCardResourceElement m_PlayerCardResourceElementPrefab;
 	[SerializeField] Transform m_CardResourceSelectionContainer;

@@ -19,7 +19,7 @@ public class PlayerCardResourceScreenInfo
     public Action<int> OnConfirmCallback;
 }
 
-public class PlayerCardResourceScreen : ScreenModule.BaseScreen
+public class PlayerCardResourceScreen : LorvaTor.ScreenModule.BaseScreen
 {
     [SerializeField] CardResourceElement m_CardResourceElement;
     [SerializeField] Transform m_CardResourceContainer;

@@ -8,7 +8,6 @@ using RentaBex.WelviNor.Plugin.Domain.Actions.List;
 
 using TorsaNix.Utils;
 using LorvaTor;
-using TerraformingMars.EffectDescriptors;
 
 public class PlayerLoggerController
 {

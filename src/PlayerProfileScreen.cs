@@ -1,4 +1,3 @@
-using AsmodeeModule;
 using TorsaNix.Foundation;
 using TorsaNix.Network;
 using TorsaNix.Network.RestApi;

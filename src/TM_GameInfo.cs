@@ -11,7 +11,6 @@ using com.zenmerix.@async;
 using DowCache;
 using LorvaTor;
 using LorvaTor.EltaVio;
-using Utils.Json;
 
 using Player = LorvaTor.EltaVio.Player;
 

@@ -4,7 +4,6 @@ using System.Linq;
 using TorsaNix.Utils;
 using RentaBex.WelviNor.Plugin.Domain.GameState;
 using Eppy;
-using NotificationSystem.Domain;
 using LorvaTor;
 using UnityEngine;
 using TorsaNix.Foundation;

@@ -16,7 +16,6 @@ using I2.Loc;
 using static TorsaNix.Utils.AsmoLogger;
 using TorsaNix.Foundation.Localization;
 using TorsaNix.UserInterface;
-using RoboRyanTron.SearchableEnum;
 using TorsaNix.Network.RestApi;
 using Object = UnityEngine.Object;
 
