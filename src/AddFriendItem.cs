@@ -1,4 +1,3 @@
-using RentaBex.WelviNor.MobileSDK;
 using com.zenmerix.@async;
 using LorvaTor;
 using LorvaTor.Assets;
