@@ -6,7 +6,6 @@ using RentaBex.WelviNor.Plugin.Domain.GameState;
 
 using TorsaNix.Utils;
 using LorvaTor;
-using TerraformingMars.EffectDescriptors;
 
 public class PlayerLoggerController
 {
