@@ -1,5 +1,4 @@
 using System;
-using RentaBex.WelviNor.MobileSDK;
 using com.zenmerix.@async;
 using LorvaTor;
 using LorvaTor.Assets;

@@ -4,7 +4,6 @@ using LorvaTor.Audio;
 using LorvaTor.Config;
 using LorvaTor.Localization;
 using LorvaTor.UI.Components;
-using RentaBex.WelviNor.MobileSDK;
 using com.zenmerix.@async;
 using UnityEngine;
 using UnityEngine.UI;

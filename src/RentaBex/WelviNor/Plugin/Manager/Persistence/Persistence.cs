@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using RentaBex.WelviNor.Plugin.Domain.EntityId;
 using RentaBex.WelviNor.Plugin.Domain.GameState;
-using RentaBex.WelviNor.Plugin.Domain.Messages;
 using RentaBex.WelviNor.Plugin.Domain.Players;
-using RentaBex.WelviNor.Plugin.Platform.User;
 using com.zenmerix.async;
 using Player = com.zenmerix.Player;
 
