@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Asmodee.Adreama;
 using RentaBex.WelviNor.Game.Domain.GameState.Events;
-using RentaBex.WelviNor.Game.Domain.GameState.Events.Utils;
 using RentaBex.WelviNor.Plugin.Domain.GameState;
 using LorvaTor;
 using LorvaTor.EltaVio;
@@ -12,7 +11,7 @@ using LorvaTor.Localization;
 using LorvaTor.ScreenModule;
 using LorvaTor.InputModule;
 using UnityEngine;
-using PlayerAction = LorvaTor.EltaVio.PlayerAction;
+using PlayerAction = global::PlayerAction;
 
 
 public class TM_HumanAgent : HumanAgent, ITerraformingMarsAgent
