@@ -38,7 +38,7 @@ namespace UnityEngine
                 Vector3 local = new Vector3(x * orthographicSize * aspect, y * orthographicSize, nearClipPlane);
                 return new Ray(t.position + t.rotation * local, t.forward);
             }
-            float tan = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+            float tan = (float)System.Math.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
             Vector3 dir = t.rotation * new Vector3(x * tan * aspect, y * tan, 1f);
             return new Ray(t.position + dir * nearClipPlane, dir);
         }

@@ -44,7 +44,7 @@ namespace UnityEngine
         {
             get
             {
-                Vector2 parentSize = parent is RectTransform p ? p.rect.size : Vector2.zero;
+                Vector2 parentSize = parent is RectTransform p ? new Vector2(p.rect.width, p.rect.height) : Vector2.zero;
                 Vector2 size = m_SizeDelta + Vector2.Scale(parentSize, m_AnchorMax - m_AnchorMin);
                 return new Rect(-m_Pivot.x * size.x, -m_Pivot.y * size.y, size.x, size.y);
             }
