@@ -1,8 +1,10 @@
 using System.Collections;
 using System.Reflection;
+using LorvaTor.ScreenModule;
 using TFM;
 using TorsaNix.Utils;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 // The engine stand-in keeps its scenes and clocks in static state: tests run one at a time.
@@ -71,6 +73,31 @@ namespace Game.Tests
             EngineLoop.Tick(0.6f);
             Assert.True(done);
             Assert.False(stoppedDone);
+        }
+
+        [Fact]
+        public void GameSceneLoadsOnTheNextFrameAndItsUnloadDestroysItsObjects()
+        {
+            var map = ScriptableObject.CreateInstance<SceneMap>();
+            map.SceneList.Add(new SceneElement { SceneType = EScene.Gamescene, SceneName = "Game" });
+            GameObject board = null;
+            EngineLoop.BuildScene = name => board = new GameObject(name + " board");
+            var scenes = LorvaTor.ScreenModule.SceneManager.Instance;
+            scenes.Initialize(map);
+            bool loaded = false, unloaded = false;
+
+            scenes.LoadScene(EScene.Gamescene, LoadSceneMode.Additive, () => loaded = true);
+            Assert.False(loaded);
+            EngineLoop.Tick(0.02f);
+            Assert.True(loaded);
+            Assert.Equal("Game", board.scene.name);
+
+            scenes.UnloadScene(EScene.Gamescene, () => unloaded = true);
+            EngineLoop.Tick(0.02f);
+            EngineLoop.BuildScene = null;
+            Assert.True(unloaded);
+            Assert.True(board == null);
+            Assert.True(scenes != null);
         }
 
         private static IEnumerator Wait(float seconds) { yield return new WaitForSeconds(seconds); }

@@ -44,6 +44,7 @@ namespace UnityEngine
 
         #region Activation
         public bool activeSelf { get { return m_ActiveSelf; } }
+        public bool active { get { return activeInHierarchy; } }
         public bool activeInHierarchy
         {
             get { return m_ActiveSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
