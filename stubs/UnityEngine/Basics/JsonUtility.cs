@@ -20,7 +20,7 @@ namespace UnityEngine
                 {
                     foreach (FieldInfo field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     {
-                        if (field.IsInitOnly || field.IsNotSerialized) continue;
+                        if (field.IsInitOnly || field.IsDefined(typeof(NonSerializedAttribute), false)) continue;
                         if (!field.IsPublic && field.GetCustomAttribute<SerializeField>() == null) continue;
                         if (!names.Add(field.Name)) continue;
                         JsonProperty property = CreateProperty(field, memberSerialization);
