@@ -14,6 +14,8 @@ namespace UnityEngine
         public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
 
         /// <summary>Inside the rectangle (its far edges excluded); z is ignored. Works for negative sizes too.</summary>
+        public Vector2 size { get { return new Vector2(width, height); } set { width = value.x; height = value.y; } }
+
         public bool Contains(Vector3 point)
         {
             float xMin = Math.Min(x, x + width), xMax = Math.Max(x, x + width);
