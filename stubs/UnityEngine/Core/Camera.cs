@@ -15,13 +15,14 @@ namespace UnityEngine
         }
 
         [SerializeField] private bool m_Orthographic;
-        [SerializeField] private float m_OrthographicSize = 5f, m_FieldOfView = 60f, m_NearClipPlane = 0.3f;
+        [SerializeField] private float m_OrthographicSize = 5f, m_FieldOfView = 60f, m_NearClipPlane = 0.3f, m_FarClipPlane = 1000f;
         [SerializeField] private RenderTexture m_TargetTexture;
 
         public bool orthographic { get { return m_Orthographic; } set { m_Orthographic = value; } }
         public float orthographicSize { get { return m_OrthographicSize; } set { m_OrthographicSize = value; } }
         public float fieldOfView { get { return m_FieldOfView; } set { m_FieldOfView = value; } }
         public float nearClipPlane { get { return m_NearClipPlane; } set { m_NearClipPlane = value; } }
+        internal float FarClipPlane { get { return m_FarClipPlane; } }
         public DepthTextureMode depthTextureMode { get; set; }
         public RenderTexture targetTexture { get { return m_TargetTexture; } set { m_TargetTexture = value; } }
         public int pixelWidth { get { return targetTexture != null ? targetTexture.width : Screen.width; } }
