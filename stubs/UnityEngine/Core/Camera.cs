@@ -8,21 +8,20 @@ namespace UnityEngine
 
     public class Camera : Behaviour
     {
-        public static Camera main { get { return allCameras.FirstOrDefault(c => c.CompareTag("MainCamera")); } }
+        public static Camera main { get { return allCameras.FirstOrDefault(c => c.gameObject.tag == "MainCamera"); } }
         public static Camera[] allCameras
         {
             get { return GameObject.AllLive().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<Camera>()).Where(c => c.enabled).ToArray(); }
         }
 
         [SerializeField] private bool m_Orthographic;
-        [SerializeField] private float m_OrthographicSize = 5f, m_FieldOfView = 60f, m_NearClipPlane = 0.3f, m_FarClipPlane = 1000f;
+        [SerializeField] private float m_OrthographicSize = 5f, m_FieldOfView = 60f, m_NearClipPlane = 0.3f;
         [SerializeField] private RenderTexture m_TargetTexture;
 
-        public bool orthographic { get { return m_Orthographic; } set { m_Orthographic = value; } }
         public float orthographicSize { get { return m_OrthographicSize; } set { m_OrthographicSize = value; } }
-        public float fieldOfView { get { return m_FieldOfView; } set { m_FieldOfView = value; } }
         public float nearClipPlane { get { return m_NearClipPlane; } set { m_NearClipPlane = value; } }
-        internal float FarClipPlane { get { return m_FarClipPlane; } }
+        public bool orthographic { get { return m_Orthographic; } set { m_Orthographic = value; } }
+        public float fieldOfView { get { return m_FieldOfView; } set { m_FieldOfView = value; } }
         public DepthTextureMode depthTextureMode { get; set; }
         public RenderTexture targetTexture { get { return m_TargetTexture; } set { m_TargetTexture = value; } }
         public int pixelWidth { get { return targetTexture != null ? targetTexture.width : Screen.width; } }
@@ -36,12 +35,12 @@ namespace UnityEngine
         {
             float x = pos.x / pixelWidth * 2f - 1f, y = pos.y / pixelHeight * 2f - 1f;
             Transform t = transform;
-            if (orthographic)
+            if (m_Orthographic)
             {
                 Vector3 local = new Vector3(x * orthographicSize * aspect, y * orthographicSize, nearClipPlane);
                 return new Ray(t.position + t.rotation * local, t.forward);
             }
-            float tan = (float)System.Math.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+            float tan = (float)System.Math.Tan(m_FieldOfView * 0.5f * Mathf.Deg2Rad);
             Vector3 dir = t.rotation * new Vector3(x * tan * aspect, y * tan, 1f);
             return new Ray(t.position + dir * nearClipPlane, dir);
         }

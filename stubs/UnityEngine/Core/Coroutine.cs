@@ -1,7 +1,6 @@
 // Stand-in for UnityEngine.Coroutine (Unity engine): a running coroutine of a MonoBehaviour. Runs to its
-// first yield at once, then on later frames as its yields allow (null, WaitForSeconds,
-// WaitForSecondsRealtime, WaitForEndOfFrame, WaitUntil/WaitWhile and other nested IEnumerators,
-// another Coroutine, AsyncOperation).
+// first yield at once, then on later frames as its yields allow (null, WaitForSeconds, WaitForEndOfFrame,
+// WaitUntil and other nested IEnumerators, another Coroutine, AsyncOperation).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -13,7 +12,6 @@ namespace UnityEngine
     {
         private static readonly List<Coroutine> s_Running = new List<Coroutine>();
         internal MonoBehaviour m_Owner;
-        internal IEnumerator m_Routine;
         internal string m_MethodName;
         private readonly Stack<IEnumerator> m_Stack = new Stack<IEnumerator>();
         private int m_ResumeFrame;
@@ -26,7 +24,7 @@ namespace UnityEngine
 
         internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine)
         {
-            var c = new Coroutine { m_Owner = owner, m_Routine = routine, m_MethodName = MethodNameOf(routine) };
+            var c = new Coroutine { m_Owner = owner, m_MethodName = MethodNameOf(routine) };
             c.m_Stack.Push(routine);
             s_Running.Add(c);
             c.Step();

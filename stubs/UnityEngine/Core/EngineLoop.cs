@@ -1,5 +1,5 @@
 // The frame loop of the Unity engine stand-in: the one entry a host calls that the real engine does not
-// have. Tick(deltaTime) runs one frame: time, scene loads, Start, FixedUpdate, Update, Invokes, coroutines,
+// have. Tick(deltaTime) runs one frame: time, scene loads, Start, FixedUpdate, Update, coroutines,
 // the per-frame hooks of the other stand-ins (Updating), LateUpdate, end-of-frame coroutines, destroys.
 using System;
 using System.Collections.Generic;
@@ -32,7 +32,6 @@ namespace UnityEngine
             for (s_FixedTime += Time.deltaTime; s_FixedTime >= Time.fixedDeltaTime && Time.fixedDeltaTime > 0f; s_FixedTime -= Time.fixedDeltaTime)
                 Run("FixedUpdate");
             Run("Update");
-            MonoBehaviour.RunInvokes();
             Coroutine.RunAll(false);
             Updating?.Invoke();
             Run("LateUpdate");
@@ -53,7 +52,6 @@ namespace UnityEngine
             SceneManager.Reset();
             foreach (ScriptableObject so in ScriptableObject.s_Live.ToList()) so.DestroyNow();
             Coroutine.Clear();
-            MonoBehaviour.ClearInvokes();
             Object.ClearPendingDestroys();
             Time.Reset();
             s_FixedTime = 0f;

@@ -40,7 +40,6 @@ namespace UnityEngine
         public Scene scene { get { return new Scene(transform.root.gameObject.m_Scene); } }
         public int layer { get; set; }
         public string tag { get { return m_Tag; } set { m_Tag = value; } }
-        public bool CompareTag(string tag) { return m_Tag == tag; }
 
         #region Activation
         public bool activeSelf { get { return m_ActiveSelf; } }
@@ -64,9 +63,12 @@ namespace UnityEngine
         {
             if (!IsLive) return;
             foreach (Component c in m_Components.ToList())
+            {
+                if (m_Destroyed || activeInHierarchy != nowActive) return;   // a script switched it back
                 if (c is MonoBehaviour mb && !mb.m_Destroyed) { if (nowActive) mb.OnBecameActive(); else mb.OnBecameInactive(); }
+            }
             foreach (Transform child in transform.Children)
-                if (child.gameObject.m_ActiveSelf) child.gameObject.ActivationChanged(nowActive);
+                if (child.gameObject.m_ActiveSelf && activeInHierarchy == nowActive) child.gameObject.ActivationChanged(nowActive);
         }
         #endregion
 
@@ -98,39 +100,17 @@ namespace UnityEngine
 
         public T GetComponent<T>() { return m_Components.OfType<T>().FirstOrDefault(); }
         public Component GetComponent(Type type) { return m_Components.FirstOrDefault(type.IsInstanceOfType); }
-        public Component GetComponent(string type) { return m_Components.FirstOrDefault(c => c.GetType().Name == type); }
-        public bool TryGetComponent<T>(out T component) { component = GetComponent<T>(); return component != null; }
         public T[] GetComponents<T>() { return m_Components.OfType<T>().ToArray(); }
-        public Component[] GetComponents(Type type) { return m_Components.Where(type.IsInstanceOfType).ToArray(); }
         public void GetComponents<T>(List<T> results) { results.Clear(); results.AddRange(m_Components.OfType<T>()); }
 
         public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
         public T GetComponentInChildren<T>(bool includeInactive) { return GetComponentsInChildren<T>(includeInactive).FirstOrDefault(); }
-        public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
-        public Component GetComponentInChildren(Type type, bool includeInactive)
-        {
-            return (Component)InChildren(includeInactive).SelectMany(g => g.m_Components).FirstOrDefault(type.IsInstanceOfType);
-        }
         public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
         public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
             return InChildren(includeInactive).SelectMany(g => g.m_Components.OfType<T>()).ToArray();
         }
-        public void GetComponentsInChildren<T>(bool includeInactive, List<T> results)
-        {
-            results.Clear(); results.AddRange(GetComponentsInChildren<T>(includeInactive));
-        }
-
-        public T GetComponentInParent<T>() { return GetComponentsInParent<T>(false).FirstOrDefault(); }
-        public Component GetComponentInParent(Type type)
-        {
-            return InParents(false).SelectMany(g => g.m_Components).FirstOrDefault(type.IsInstanceOfType);
-        }
-        public T[] GetComponentsInParent<T>() { return GetComponentsInParent<T>(false); }
-        public T[] GetComponentsInParent<T>(bool includeInactive)
-        {
-            return InParents(includeInactive).SelectMany(g => g.m_Components.OfType<T>()).ToArray();
-        }
+        public T GetComponentInParent<T>() { return InParents().SelectMany(g => g.m_Components.OfType<T>()).FirstOrDefault(); }
 
         private IEnumerable<GameObject> InChildren(bool includeInactive)
         {
@@ -140,35 +120,14 @@ namespace UnityEngine
                 foreach (GameObject g in child.gameObject.InChildren(includeInactive)) yield return g;
         }
 
-        private IEnumerable<GameObject> InParents(bool includeInactive)
+        private IEnumerable<GameObject> InParents()
         {
             for (Transform t = transform; t != null; t = t.parent)
-                if (includeInactive || t.gameObject.activeInHierarchy) yield return t.gameObject;
+                if (t.gameObject.activeInHierarchy) yield return t.gameObject;
         }
         #endregion
 
         #region Find
-        public static GameObject Find(string name)
-        {
-            foreach (GameObject go in AllLive())
-            {
-                if (!go.activeInHierarchy) continue;
-                if (name.Contains("/"))
-                {
-                    if (go.transform.parent != null) continue;
-                    string path = name.TrimStart('/');
-                    int slash = path.IndexOf('/');
-                    if (slash < 0) { if (go.name == path) return go; continue; }
-                    Transform found = go.name == path.Substring(0, slash) ? go.transform.Find(path.Substring(slash + 1)) : null;
-                    if (found != null && found.gameObject.activeInHierarchy) return found.gameObject;
-                }
-                else if (go.name == name) return go;
-            }
-            return null;
-        }
-
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-        public static GameObject FindGameObjectWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
         public static GameObject[] FindGameObjectsWithTag(string tag)
         {
             return AllLive().Where(g => g.m_Tag == tag && g.activeInHierarchy).ToArray();

@@ -1,6 +1,6 @@
 // Stand-in for UnityEngine.MonoBehaviour (Unity engine): the game's scripts. Runs their life-cycle methods,
 // found by name as Unity does (Awake, OnEnable, Start, Update, LateUpdate, OnDisable, OnDestroy …),
-// their coroutines and their Invoke calls.
+// and their coroutines.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -12,11 +12,8 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         private static readonly Dictionary<(Type, string), MethodInfo> s_Methods = new Dictionary<(Type, string), MethodInfo>();
-        private static readonly List<Invocation> s_Invokes = new List<Invocation>();
         internal bool m_Awoken, m_Started;
         private bool m_OnEnableCalled;
-
-        private class Invocation { public MonoBehaviour Owner; public string Method; public float Due, Repeat; }
 
         #region Life cycle
         /// <summary>Finds a method of the game's script by name (any visibility, most derived first).</summary>
@@ -60,7 +57,6 @@ namespace UnityEngine
         internal void OnDestroyed()
         {
             StopAllCoroutines();
-            CancelInvoke();
             if (m_Awoken) Call("OnDestroy");
         }
 
@@ -89,36 +85,9 @@ namespace UnityEngine
             return StartCoroutine((IEnumerator)result);
         }
 
-        public void StopCoroutine(IEnumerator routine) { Coroutine.Stop(c => c.m_Owner == this && c.m_Routine == routine); }
         public void StopCoroutine(Coroutine routine) { Coroutine.Stop(c => c == routine); }
         public void StopCoroutine(string methodName) { Coroutine.Stop(c => c.m_Owner == this && c.m_MethodName == methodName); }
         public void StopAllCoroutines() { Coroutine.Stop(c => c.m_Owner == this); }
-        #endregion
-
-        #region Invoke
-        public void Invoke(string methodName, float time) { InvokeRepeating(methodName, time, -1f); }
-        public void InvokeRepeating(string methodName, float time, float repeatRate)
-        {
-            s_Invokes.Add(new Invocation { Owner = this, Method = methodName, Due = Time.time + time, Repeat = repeatRate });
-        }
-        public void CancelInvoke() { s_Invokes.RemoveAll(i => i.Owner == this); }
-        public void CancelInvoke(string methodName) { s_Invokes.RemoveAll(i => i.Owner == this && i.Method == methodName); }
-        public bool IsInvoking() { return s_Invokes.Any(i => i.Owner == this); }
-        public bool IsInvoking(string methodName) { return s_Invokes.Any(i => i.Owner == this && i.Method == methodName); }
-
-        /// <summary>Calls the Invokes that are due; called by the frame loop once a frame.</summary>
-        internal static void RunInvokes()
-        {
-            foreach (Invocation i in s_Invokes.Where(i => i.Due <= Time.time).ToList())
-            {
-                if (!s_Invokes.Contains(i)) continue;
-                if (i.Repeat > 0f) i.Due += i.Repeat; else s_Invokes.Remove(i);
-                if (i.Owner == null) { s_Invokes.Remove(i); continue; }
-                i.Owner.Call(i.Method);
-            }
-        }
-
-        internal static void ClearInvokes() { s_Invokes.Clear(); }
         #endregion
 
         public static void print(object message) { Debug.Log(message); }

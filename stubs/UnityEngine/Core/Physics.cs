@@ -7,8 +7,7 @@ namespace UnityEngine
 {
     public class Collider : Component
     {
-        [SerializeField] private bool m_Enabled = true;
-        public bool enabled { get { return m_Enabled; } set { m_Enabled = value; } }
+        [SerializeField] internal bool m_Enabled = true;
         /// <summary>The world-space box around the collider.</summary>
         public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
     }
@@ -16,18 +15,16 @@ namespace UnityEngine
     public class BoxCollider : Collider
     {
         [SerializeField] private Vector3 m_Center, m_Size = Vector3.one;
-        public Vector3 center { get { return m_Center; } set { m_Center = value; } }
-        public Vector3 size { get { return m_Size; } set { m_Size = value; } }
 
         public override Bounds bounds
         {
             get
             {
-                var b = new Bounds(transform.TransformPoint(center), Vector3.zero);
+                var b = new Bounds(transform.TransformPoint(m_Center), Vector3.zero);
                 for (int i = 0; i < 8; i++)
                 {
                     var corner = new Vector3((i & 1) == 0 ? -0.5f : 0.5f, (i & 2) == 0 ? -0.5f : 0.5f, (i & 4) == 0 ? -0.5f : 0.5f);
-                    b.Encapsulate(transform.TransformPoint(center + Vector3.Scale(corner, size)));
+                    b.Encapsulate(transform.TransformPoint(m_Center + Vector3.Scale(corner, m_Size)));
                 }
                 return b;
             }
@@ -36,10 +33,10 @@ namespace UnityEngine
 
     public struct RaycastHit
     {
+        internal float m_Distance;
+        internal Collider m_Collider;
         public Vector3 point { get; internal set; }
-        public float distance { get; internal set; }
-        public Collider collider { get; internal set; }
-        public Transform transform { get { return collider != null ? collider.transform : null; } }
+        public Transform transform { get { return m_Collider != null ? m_Collider.transform : null; } }
     }
 
     public static class Physics
@@ -47,7 +44,7 @@ namespace UnityEngine
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo)
         {
             hitInfo = RaycastAll(new Ray(origin, direction)).FirstOrDefault();
-            return hitInfo.collider != null;
+            return hitInfo.m_Collider != null;
         }
 
         /// <summary>Every hit along the ray, nearest first.</summary>
@@ -56,9 +53,9 @@ namespace UnityEngine
             var hits = new List<RaycastHit>();
             foreach (GameObject go in GameObject.AllLive().Where(g => g.activeInHierarchy))
                 foreach (Collider c in go.GetComponents<Collider>())
-                    if (c.enabled && Intersect(ray, c.bounds, out float d))
-                        hits.Add(new RaycastHit { point = ray.GetPoint(d), distance = d, collider = c });
-            return hits.OrderBy(h => h.distance).ToArray();
+                    if (c.m_Enabled && Intersect(ray, c.bounds, out float d))
+                        hits.Add(new RaycastHit { point = ray.GetPoint(d), m_Distance = d, m_Collider = c });
+            return hits.OrderBy(h => h.m_Distance).ToArray();
         }
 
         // Slab test of a ray against a box.

@@ -8,18 +8,13 @@ namespace UnityEngine
     public class Renderer : Component
     {
         [SerializeField] private Material[] m_Materials = new Material[0];
-        [SerializeField] private bool m_Enabled = true;
         private bool m_Instanced;
 
-        public bool enabled { get { return m_Enabled; } set { m_Enabled = value; } }
-
-        public Material sharedMaterial
+        public Material material
         {
-            get { return m_Materials.FirstOrDefault(); }
+            get { return materials.FirstOrDefault(); }
             set { m_Materials = new[] { value }; m_Instanced = false; }
         }
-
-        public Material material { get { return materials.FirstOrDefault(); } set { sharedMaterial = value; } }
 
         public Material[] materials
         {
@@ -49,8 +44,6 @@ namespace UnityEngine
         [SerializeField] private Mesh m_Mesh;
         private bool m_Instanced;
 
-        public Mesh sharedMesh { get { return m_Mesh; } set { m_Mesh = value; m_Instanced = false; } }
-
         public Mesh mesh
         {
             get
@@ -58,7 +51,6 @@ namespace UnityEngine
                 if (!m_Instanced && m_Mesh != null) { m_Mesh = Object.Instantiate(m_Mesh); m_Instanced = true; }
                 return m_Mesh;
             }
-            set { m_Mesh = value; m_Instanced = true; }
         }
     }
 }

@@ -11,11 +11,8 @@ namespace UnityEngine.SceneManagement
 
     internal sealed class SceneData
     {
-        private static int s_NextHandle;
-        internal readonly int m_Handle = ++s_NextHandle;
         internal readonly List<GameObject> m_Roots = new List<GameObject>();
         internal string m_Name;
-        internal bool m_Loaded = true;
     }
 
     public struct Scene
@@ -24,16 +21,6 @@ namespace UnityEngine.SceneManagement
         internal Scene(SceneData aData) { m_Data = aData; }
 
         public string name { get { return m_Data?.m_Name; } }
-        public int handle { get { return m_Data?.m_Handle ?? 0; } }
-        public bool isLoaded { get { return m_Data != null && m_Data.m_Loaded; } }
-        public bool IsValid() { return m_Data != null; }
-        public int rootCount { get { return m_Data?.m_Roots.Count ?? 0; } }
-        public GameObject[] GetRootGameObjects() { return m_Data?.m_Roots.ToArray() ?? new GameObject[0]; }
-
-        public static bool operator ==(Scene a, Scene b) { return a.m_Data == b.m_Data; }
-        public static bool operator !=(Scene a, Scene b) { return a.m_Data != b.m_Data; }
-        public override bool Equals(object other) { return other is Scene s && s == this; }
-        public override int GetHashCode() { return handle; }
     }
 
     public static class SceneManager
@@ -65,7 +52,6 @@ namespace UnityEngine.SceneManagement
 
         public static Scene GetActiveScene() { return new Scene(ActiveSceneData); }
 
-        public static AsyncOperation LoadSceneAsync(string sceneName) { return LoadSceneAsync(sceneName, LoadSceneMode.Single); }
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
         {
             var op = new AsyncOperation();
@@ -112,7 +98,6 @@ namespace UnityEngine.SceneManagement
         {
             if (scene == null) return;
             foreach (GameObject go in scene.m_Roots.ToList()) go.DestroyNow();
-            scene.m_Loaded = false;
             s_Loaded.Remove(scene);
             if (s_Active == scene) s_Active = s_Loaded.FirstOrDefault();
         }

@@ -8,23 +8,23 @@ namespace UnityEngine
         public static float unscaledTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
         public static float timeSinceLevelLoad { get; private set; }
-        public static float realtimeSinceStartup { get; private set; }
         public static float timeScale { get; set; } = 1f;
         public static float fixedDeltaTime { get; set; } = 0.02f;
         public static int frameCount { get; private set; }
+        public static float realtimeSinceStartup { get; private set; }
 
         internal static void Advance(float aStep)
         {
             unscaledDeltaTime = aStep;
             deltaTime = aStep * timeScale;
             unscaledTime += aStep;
-            realtimeSinceStartup += aStep;
             time += deltaTime;
+            realtimeSinceStartup += aStep;
             timeSinceLevelLoad += deltaTime;
             frameCount++;
         }
 
-        internal static void LevelLoaded() { timeSinceLevelLoad = 0f; }
+        internal static void LevelLoaded() { timeSinceLevelLoad = realtimeSinceStartup = 0f; }
 
         internal static void Reset()
         {
