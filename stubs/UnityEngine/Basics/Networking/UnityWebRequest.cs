@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Net;
 using System.Net.Http;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 
 namespace UnityEngine.Networking
@@ -20,8 +21,16 @@ namespace UnityEngine.Networking
 
     public sealed class DownloadHandlerBuffer : DownloadHandler { }
 
-    /// <summary>The game passes none (null); a request sends no body.</summary>
-    public class UploadHandler { }
+    public class UploadHandler
+    {
+        internal byte[] m_Data;
+    }
+
+    /// <summary>A request body of raw bytes.</summary>
+    public sealed class UploadHandlerRaw : UploadHandler
+    {
+        public UploadHandlerRaw(byte[] data) { m_Data = data; }
+    }
 
     public class CertificateHandler
     {
@@ -37,10 +46,12 @@ namespace UnityEngine.Networking
         private readonly Dictionary<string, string> m_Headers = new Dictionary<string, string>();
         private Task<(HttpResponseMessage Response, byte[] Body)> m_Task;
         private UnityWebRequestAsyncOperation m_Operation;
+        private readonly CancellationTokenSource m_Cancel = new CancellationTokenSource();
 
         public string url { get; private set; }
         public string method { get; private set; }
         public DownloadHandler downloadHandler { get; private set; }
+        public UploadHandler uploadHandler { get; set; }
         public long responseCode { get; private set; }
         public string error { get; private set; }
         public bool isDone { get; private set; }
@@ -52,6 +63,7 @@ namespace UnityEngine.Networking
             url = uri.AbsoluteUri;
             this.method = method;
             this.downloadHandler = downloadHandler;
+            this.uploadHandler = uploadHandler;
         }
 
         public static UnityWebRequest Get(string uri) { return Get(new Uri(uri)); }
@@ -66,17 +78,34 @@ namespace UnityEngine.Networking
             if (m_Operation != null) throw new InvalidOperationException("UnityWebRequest has already been sent; a request cannot be sent twice.");
             m_Operation = new UnityWebRequestAsyncOperation();
             HttpRequestMessage message = new HttpRequestMessage(new HttpMethod(method), url);
+            if (uploadHandler != null && uploadHandler.m_Data != null) message.Content = new ByteArrayContent(uploadHandler.m_Data);
             foreach (KeyValuePair<string, string> header in m_Headers)
-                message.Headers.TryAddWithoutValidation(header.Key, header.Value);
-            m_Task = Send(message);
+            {
+                // Content headers (such as Content-Type) belong to the body.
+                if (!message.Headers.TryAddWithoutValidation(header.Key, header.Value) && message.Content != null)
+                    message.Content.Headers.TryAddWithoutValidation(header.Key, header.Value);
+            }
+            m_Task = Send(message, m_Cancel.Token);
             EngineLoop.Updating += Poll;
             return m_Operation;
         }
 
-        private static async Task<(HttpResponseMessage, byte[])> Send(HttpRequestMessage message)
+        private static async Task<(HttpResponseMessage, byte[])> Send(HttpRequestMessage message, CancellationToken cancel)
         {
-            HttpResponseMessage response = await s_Client.SendAsync(message).ConfigureAwait(false);
-            return (response, await response.Content.ReadAsByteArrayAsync().ConfigureAwait(false));
+            HttpResponseMessage response = await s_Client.SendAsync(message, cancel).ConfigureAwait(false);
+            return (response, await response.Content.ReadAsByteArrayAsync(cancel).ConfigureAwait(false));
+        }
+
+        /// <summary>Stops a request in flight: it ends at once as failed, with the error "Request aborted".</summary>
+        public void Abort()
+        {
+            if (m_Operation == null || isDone) return;
+            m_Cancel.Cancel();
+            EngineLoop.Updating -= Poll;
+            isNetworkError = true;
+            error = "Request aborted";
+            isDone = true;
+            m_Operation.Complete();
         }
 
         private void Poll()
