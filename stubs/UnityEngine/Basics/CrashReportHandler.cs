@@ -13,6 +13,5 @@ namespace UnityEngine.CrashReportHandler
             if (value == null) s_Metadata.Remove(key);
             else s_Metadata[key] = value;
         }
-
     }
 }
