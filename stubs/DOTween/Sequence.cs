@@ -30,10 +30,12 @@ namespace DG.Tweening
             m_Duration = System.Math.Max(m_Duration, aPosition + aTween.FullDuration);
         }
 
-        internal void AddAppend(Tween aTween)
+        /// <summary>Also an instance method: some of the game's files call it without importing DG.Tweening.</summary>
+        public Sequence Append(Tween aTween)
         {
             m_LastAppendPosition = m_Duration;
             Insert(m_Duration, aTween);
+            return this;
         }
 
         internal void AddJoin(Tween aTween) { Insert(m_LastAppendPosition, aTween); }
@@ -47,9 +49,11 @@ namespace DG.Tweening
             m_Duration += aInterval;
         }
 
-        internal void AddCallback(TweenCallback aCallback)
+        /// <summary>Also an instance method: some of the game's files call it without importing DG.Tweening.</summary>
+        public Sequence AppendCallback(TweenCallback aCallback)
         {
             m_Entries.Add(new Entry { Position = m_Duration, Callback = aCallback });
+            return this;
         }
 
         internal override void Render(float aTime)

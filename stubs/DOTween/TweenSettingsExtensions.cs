@@ -28,11 +28,7 @@ namespace DG.Tweening
             return t;
         }
 
-        public static Sequence Append(this Sequence s, Tween t)
-        {
-            s.AddAppend(t);
-            return s;
-        }
+        public static Sequence Append(this Sequence s, Tween t) { return s.Append(t); }
 
         public static Sequence Join(this Sequence s, Tween t)
         {
@@ -52,11 +48,7 @@ namespace DG.Tweening
             return s;
         }
 
-        public static Sequence AppendCallback(this Sequence s, TweenCallback callback)
-        {
-            s.AddCallback(callback);
-            return s;
-        }
+        public static Sequence AppendCallback(this Sequence s, TweenCallback callback) { return s.AppendCallback(callback); }
     }
 
     public static class TweenExtensions
