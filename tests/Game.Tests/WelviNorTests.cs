@@ -1,11 +1,12 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using Newtonsoft.Json;
 using RentaBex.WelviNor.Game.Domain.GameState.Events;
 using RentaBex.WelviNor.Game.Domain.Message;
 using RentaBex.WelviNor.Plugin.Domain.GameState;
 using RentaBex.WelviNor.Plugin.Domain.Message;
+using RentaBex.WelviNor.Plugin.Manager.Save;
 using Xunit;
 
 namespace Game.Tests
@@ -20,6 +21,17 @@ namespace Game.Tests
                 stream.Position = 0;
                 return (T)new TorsaNixSerializer().Deserialize(stream, null, typeof(T));
             }
+        }
+
+        static GameStateBase SaveFileRoundTrip(GameStateBase aState)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", folder);
+            // An absolute name keeps the file in the temporary folder on every platform.
+            string fileName = Path.Combine(folder, "Saves", "game.sav");
+            SaveManager.SaveGameState(aState, fileName);
+            Assert.Single(SaveManager.GetLocalFiles(Path.Combine(folder, "Saves", "*.sav")));
+            return SaveManager.LoadGameState<GameStateBase>(fileName);
         }
 
         static GameStateBase JsonRoundTrip(GameStateBase aState)
@@ -44,7 +56,7 @@ namespace Game.Tests
         public void PlayedActionSurvivesTheSaveJsonAndTheStateSerializer()
         {
             GameStateBase played = PlayedAction();
-            foreach (GameStateBase loaded in new[] { JsonRoundTrip(played), SerializerRoundTrip<GameStateBase>(played) })
+            foreach (GameStateBase loaded in new[] { JsonRoundTrip(played), SaveFileRoundTrip(played) })
             {
                 Assert.Equal(new[] { 2, 3 }, loaded.NextPlayers);
                 GameActionEvent action = Assert.IsType<GameActionEvent>(loaded.Events[0]);
