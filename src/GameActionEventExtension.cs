@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using RentaBex.WelviNor.Game.Domain.GameState.Events;
 using RentaBex.WelviNor.Plugin.Domain.GameState;
-using TerraformingMars.EffectDescriptors;
 
 public static class GameActionEventExtension
 {
