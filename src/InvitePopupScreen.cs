@@ -10,7 +10,7 @@ using com.zenmerix;
 using LorvaTor.Localization;
 using TorsaNix.Utils;
 using TorsaNix.Foundation;
-using LorvaTor.AvatarModule.AvatarInterface;
+using Player = com.zenmerix.Player;
 
 /// <summary>
 /// Shows an incoming game invitation, its settings, and reacts to answers or to losing the server

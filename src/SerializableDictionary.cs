@@ -4,7 +4,7 @@ using System;
 /// Base for editable key/value tables; the strings are labels for the key and value columns and the
 /// new-key entry.
 /// </summary>
-[UnityEngine.Serializable]
+[System.Serializable]
 public abstract class SerializableDictionary
 {
     public bool drawSelection = false;

@@ -376,6 +376,14 @@ public class TM_AIAgent : AiAgent, ITerraformingMarsAgent
         if (aCallback != null) { aCallback(tiles); }
     }
 
+    /// <summary>
+    /// The AI hands its greenery tiles over in SelectPlantConversion, so there is no pending
+    /// selection to close here.
+    /// </summary>
+    public void HandleLastPlantConversion()
+    {
+    }
+
     public void SelectDraftCard(DraftCardEvent aDraftCardEvent, int aCardCountToSelect)
     {
         HashSet<int> availableCards = aDraftCardEvent.AvailableCards;

@@ -11,7 +11,6 @@ using LorvaTor.Localization;
 using LorvaTor.ScreenModule;
 using LorvaTor.InputModule;
 using UnityEngine;
-using PlayerAction = global::PlayerAction;
 
 
 public class TM_HumanAgent : HumanAgent, ITerraformingMarsAgent
