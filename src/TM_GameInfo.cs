@@ -6,6 +6,7 @@ using TorsaNix.Foundation;
 using TorsaNix.Network.ScalableServer.GameWorkflow;
 using TorsaNix.Utils;
 using RentaBex.WelviNor.Game.Domain.GameState.Events;
+using RentaBex.WelviNor.Plugin.Domain.GameState;
 using com.zenmerix;
 using com.zenmerix.@async;
 using DowCache;

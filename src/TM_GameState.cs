@@ -1,3 +1,5 @@
+using RentaBex.WelviNor.Plugin.Domain.GameState;
+
 /// <summary>
 /// Game-specific game state, built by TM_GameInfo.CreateGameState, which the base calls to make it.
 /// </summary>
