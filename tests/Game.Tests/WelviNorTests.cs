@@ -125,17 +125,37 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void CopyOfAnActionIsIndependent()
+        public void ProvidedActionIsCopiedWithoutSharingItsParts()
         {
-            GameActionEvent action = (GameActionEvent)PlayedAction().Events[0];
+            TM_EventProvider provider = new TM_EventProvider();
+            provider.SetCurrentProvidedEvent(PlayedAction().Events[0], TM_EventProvider.EStatus.ToSave);
 
-            GameActionEvent copy = (GameActionEvent)action.CreateCopy();
-            copy.SubActionEvents[0].TilePlacement.TileID = 40;
-            copy.ResourcesToSpend.AddOrUpdate(EResourceType.MegaCredit, false, 0);
+            TM_EventProvider copy = new TM_EventProvider(provider);
+            GameActionEvent copiedAction = (GameActionEvent)copy.CurrentEvent;
+            copiedAction.SubActionEvents[0].TilePlacement.TileID = 40;
+            copiedAction.ResourcesToSpend.AddOrUpdate(EResourceType.MegaCredit, false, 0);
 
-            Assert.Equal(action.Time, copy.Time);
+            GameActionEvent action = (GameActionEvent)provider.CurrentEvent;
+            Assert.Equal(action.Time, copiedAction.Time);
             Assert.Equal(0, action.SubActionEvents[0].TilePlacement.TileID);
-            Assert.Equal(12, action.ResourcesToSpend.GetResource(EResourceType.MegaCredit, false).Quantity);
+            Assert.Equal(12, action.GetResourceToSpend(EResourceType.MegaCredit, false));
+            Assert.Equal(0, copiedAction.GetResourceToSpend(EResourceType.MegaCredit, false));
+        }
+
+        [Fact]
+        public void EventReadBackFromTheServerIsKnownAsTheRequestedOne()
+        {
+            TM_EventHistory history = new TM_EventHistory();
+            GameStateBase state = PlayedAction();
+            history.RegisterRequestedEvent(state.Events[0], 1);
+
+            GameStateBase received = SerializerRoundTrip<GameStateBase>(state);
+            history.RegisterHandledEvent(received.Events[0], 1);
+
+            Assert.True(history.HasEventWithStatus(state.Events[0], TM_EventHistory.EStatus.Handled));
+            GameActionEvent laterAction = new GameActionEvent(2, 1, (int)EActionType.PlayCard) { Time = state.Events[0].Time + 1 };
+            Assert.False(history.HasEventWithStatus(laterAction, TM_EventHistory.EStatus.Handled));
+            Assert.Single(history.GetGenerationEventHistory<GameActionEvent>(1));
         }
 
         [Fact]
