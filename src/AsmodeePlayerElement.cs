@@ -5,7 +5,7 @@ using UnityEngine.EventSystems;
 using LorvaTor;
 using LorvaTor.EltaVio;
 
-using TorsaNix.Network.ScalableServer.GameWorkflow;
+using static TorsaNix.Network.ScalableServer.GameWorkflow;
 
 using Player = LorvaTor.EltaVio.Player;
 

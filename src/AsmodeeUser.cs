@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using TorsaNix.Foundation;
 using TorsaNix.Network.RestApi;
-using TorsaNix.Network.ScalableServer.GameWorkflow;
+using static TorsaNix.Network.ScalableServer.GameWorkflow;
 using TorsaNix.Utils;
 using LorvaTor;
 using LorvaTor.EltaVio;

@@ -3,7 +3,7 @@ using System.Linq;
 using TorsaNix.Foundation;
 using TorsaNix.Network;
 using TorsaNix.Network.RestApi;
-using TorsaNix.Network.ScalableServer.GameWorkflow;
+using static TorsaNix.Network.ScalableServer.GameWorkflow;
 using TorsaNix.Utils;
 using LorvaTor.EltaVio;
 using UnityEngine;

@@ -4,7 +4,7 @@ using LorvaTor;
 using LorvaTor.Extensions;
 using System.Collections;
 using System.Collections.Generic;
-using TorsaNix.Network.ScalableServer.GameWorkflow;
+using static TorsaNix.Network.ScalableServer.GameWorkflow;
 using UnityEngine;
 using AsmodeeModule = LorvaTor.EltaVio;
 

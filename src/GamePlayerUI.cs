@@ -18,7 +18,7 @@ using TorsaNix.Crash;
 using TorsaNix.Foundation;
 using TorsaNix.Network.Common;
 using TorsaNix.Network.InAppPurchase;
-using TorsaNix.Network.ScalableServer.GameWorkflow;
+using static TorsaNix.Network.ScalableServer.GameWorkflow;
 using TorsaNix.Network.ScalableServer.Tournaments;
 using TorsaNix.Network.ScalableServer;
 using TorsaNix.Utils;

@@ -5,7 +5,7 @@ using RentaBex.WelviNor.Plugin.Manager.Persistence;
 using TorsaNix.Analytics;
 using TorsaNix.Foundation;
 using TorsaNix.Network.ScalableServer;
-using TorsaNix.Network.ScalableServer.GeneralWorkflow;
+using static TorsaNix.Network.ScalableServer.GeneralWorkflow;
 using TorsaNix.Utils;
 using LorvaTor;
 using LorvaTor.EltaVio;

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Collections.Generic;
 using TorsaNix.AsmodeeWebService.Services;
 using TorsaNix.Foundation;
-using TorsaNix.Network.ScalableServer.GameWorkflow;
+using static TorsaNix.Network.ScalableServer.GameWorkflow;
 using TorsaNix.Utils;
 using RentaBex.WelviNor.Game.Domain.GameState.Events;
 using com.zenmerix;

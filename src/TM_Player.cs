@@ -11,7 +11,7 @@ using LorvaTor.EltaVio;
 using RentaBex.WelviNor.Plugin.Domain.GameState;
 using RentaBex.WelviNor.Game.Domain.GameState;
 using RentaBex.WelviNor.Game.Domain.GameState.Events;
-using TorsaNix.Network.ScalableServer.GameWorkflow;
+using static TorsaNix.Network.ScalableServer.GameWorkflow;
 using TorsaNix.Network.RestApiClient;
 using LorvaTor.ScreenModule;
 using LorvaTor.Social;

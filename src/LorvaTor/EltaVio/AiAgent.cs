@@ -1,6 +1,6 @@
 using Object = UnityEngine.Object;
 
-using TorsaNix.Network.ScalableServer.GameWorkflow;
+using static TorsaNix.Network.ScalableServer.GameWorkflow;
 
 namespace LorvaTor.EltaVio
 {

@@ -3,7 +3,7 @@ using Object = UnityEngine.Object;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using TorsaNix.Network.ScalableServer.GameWorkflow;
+using static TorsaNix.Network.ScalableServer.GameWorkflow;
 using com.zenmerix;
 using Newtonsoft.Json;
 using System.Collections;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using TorsaNix.Network.ScalableServer.GameWorkflow;
+using static TorsaNix.Network.ScalableServer.GameWorkflow;
 using com.zenmerix.@async;
 using LorvaTor.NordadexModule;
 

@@ -116,9 +116,9 @@ namespace TorsaNix.Foundation
                     if (!_booted || !CoreApplication.Instance.Preferences.IsDesktop) // On Desktop, we should not log boot event when going back to Desktop from game
                     {
                         SetAnalyticsEventProperties();
-                        // _booted is still false on the first pass, so that event reports Normal.
-                        // Every later one reports FromBackground.
-                        LogAppBootEvent(_booted ? APP_BOOT.launch_method.FromBackground : APP_BOOT.launch_method.Normal);
+                        // _booted is still false on the first pass, so that event reports boot.
+                        // Every later one reports resume.
+                        LogAppBootEvent(_booted ? APP_BOOT.launch_method.resume : APP_BOOT.launch_method.boot);
                         _booted = true;
 
                         StartLogHeartbeatEventTimer();

@@ -4,6 +4,7 @@ using TorsaNix.Utils;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
+using Preferences = TorsaNix.Foundation.Preferences;
 
 namespace TorsaNix.UserInterface
 {

@@ -7,6 +7,7 @@ using TorsaNix.Network.ScalableServer.Chat;
 using TorsaNix.Utils;
 using UnityEngine;
 using Player = com.zenmerix.Player;
+using Preferences = TorsaNix.Foundation.Preferences;
 
 namespace TorsaNix.UserInterface
 {

@@ -3,6 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using System.Linq;
+using Preferences = TorsaNix.Foundation.Preferences;
 
 namespace TorsaNix.UserInterface
 {

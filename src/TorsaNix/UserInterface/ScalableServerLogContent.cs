@@ -1,5 +1,6 @@
 using TorsaNix.Foundation;
 using UnityEngine;
+using Preferences = TorsaNix.Foundation.Preferences;
 
 namespace TorsaNix.UserInterface
 {

@@ -40,6 +40,16 @@ namespace TorsaNix.Network.ScalableServer
         private long _lastPacketId;
         private int _connectionId;
         private Timer _delayedDisconnectionTimer;
+        //! Requests waiting for their answer, oldest first; used on the main thread only
+        private readonly List<PendingReply> _pendingReplies = new List<PendingReply>();
+
+        private class PendingReply
+        {
+            public long GameId;
+            public Func<Message, bool> IsReply;
+            public Action<Message> OnReply;
+            public Action<ErrorCode> OnError;
+        }
 
         #region Events
 
@@ -119,7 +129,11 @@ namespace TorsaNix.Network.ScalableServer
 
             PreventFromDelayedDisconnection();
             if (_Close(_connectionId))
-                _CoreEvent(() => DisconnectedFromServer?.Invoke());
+                _CoreEvent(() =>
+                {
+                    _FailPendingReplies();
+                    DisconnectedFromServer?.Invoke();
+                });
         }
 
         public void Reconnect()
@@ -193,6 +207,21 @@ namespace TorsaNix.Network.ScalableServer
                 Monitor.PulseAll(_lock);
             }
             WillSendRequest?.Invoke(message, packetId);
+            return packetId;
+        }
+
+        /// <summary>
+        /// Sends a request that the server answers: the first message received for which isReply
+        /// holds goes to onReply, or the first ErrorRequest of the same game id (0 outside a game)
+        /// to onError. Without a connection, or when it closes first, onError gets WrongState.
+        /// </summary>
+        public long SendRequest(Message message, long gameId, Func<Message, bool> isReply, Action<Message> onReply, Action<ErrorCode> onError)
+        {
+            long packetId = SendRequest(message);
+            if (packetId == 0)
+                onError(ErrorCode.WrongState);
+            else
+                _pendingReplies.Add(new PendingReply { GameId = gameId, IsReply = isReply, OnReply = onReply, OnError = onError });
             return packetId;
         }
 
@@ -356,6 +385,18 @@ namespace TorsaNix.Network.ScalableServer
 
         private void _Dispatch(Message message, long packetId)
         {
+            PendingReply pending = message.RequestCase == Message.RequestOneofCase.ErrorRequest
+                ? _pendingReplies.Find(reply => reply.GameId == message.ErrorRequest.GameId)
+                : _pendingReplies.Find(reply => reply.IsReply(message));
+            if (pending != null)
+            {
+                _pendingReplies.Remove(pending);
+                if (message.RequestCase == Message.RequestOneofCase.ErrorRequest)
+                    pending.OnError(message.ErrorRequest.Code);
+                else
+                    pending.OnReply(message);
+            }
+
             DidReceiveRequest?.Invoke(message, packetId);
             switch (message.RequestCase)
             {
@@ -419,8 +460,17 @@ namespace TorsaNix.Network.ScalableServer
             _CoreEvent(() =>
             {
                 DidDetectError?.Invoke(exception);
+                _FailPendingReplies();
                 DisconnectedFromServer?.Invoke();
             });
+        }
+
+        private void _FailPendingReplies()
+        {
+            var pendingReplies = _pendingReplies.ToArray();
+            _pendingReplies.Clear();
+            foreach (var pending in pendingReplies)
+                pending.OnError(ErrorCode.WrongState);
         }
 
         private static bool _IsPinned(X509Certificate certificate, string[] pinPublicKeys)
