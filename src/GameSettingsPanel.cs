@@ -5,7 +5,6 @@ using LorvaTor.Audio;
 using LorvaTor.Config;
 using LorvaTor.Localization;
 using TorsaNix.Foundation;
-using TorsaNix.User;
 using TorsaNix.Utils;
 using UnityEngine;
 using UnityEngine.UI;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using RentaBex.WelviNor.Plugin.Manager.Persistence;
 using TorsaNix.Analytics;
 using TorsaNix.Foundation;
-using TorsaNix.User;
 using TorsaNix.Utils;
 using com.zenmerix.@async;
 using LorvaTor;
