@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using LorvaTor.AchievementModule;
-using LorvaTor.SoundModule;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using LorvaTor;
 using LorvaTor.ScreenModule;
-using LorvaTor.MultiLanguageModule;
 
 public class ActionPopup : BaseScreen
 {

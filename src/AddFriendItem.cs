@@ -1,12 +1,9 @@
 using com.zenmerix.@async;
 using LorvaTor;
-using LorvaTor.Assets;
 using RentaBex.WelviNor.Plugin.Manager.Persistence;
 using LorvaTor.EltaVio;
 using LorvaTor.Audio;
-using LorvaTor.Config;
 using LorvaTor.Localization;
-using LorvaTor.UI.Components;
 using UnityEngine;
 using UnityEngine.Networking;
 using TorsaNix.Analytics;

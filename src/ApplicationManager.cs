@@ -6,7 +6,6 @@ using LorvaTor.Events;
 using LorvaTor.VersionModule;
 using LorvaTor.Variables;
 using LorvaTor.ScreenModule;
-using LorvaTor.Notification;
 using UnityEngine;
 using DG.Tweening;
 using LorvaTor.Localization;

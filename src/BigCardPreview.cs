@@ -4,7 +4,6 @@ using LorvaTor;
 using LorvaTor.Localization;
 using LorvaTor.Pooling;
 using LorvaTor.ScreenModule;
-using LorvaTor.Services;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,6 +1,5 @@
 using LorvaTor;
 using LorvaTor.Localization;
-using LorvaTor.Popup;
 using LorvaTor.Pooling;
 using System;
 using System.Collections.Generic;

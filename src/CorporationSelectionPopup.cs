@@ -9,12 +9,10 @@ using LorvaTor;
 using LorvaTor.Localization;
 using LorvaTor.ScreenModule;
 using LorvaTor.Pooling;
-using LorvaTor.HUD;
 using LorvaTor.EltaVio;
 
 using TMPro;
 
-using static GameConstants.CardConstants;
 
 /// <summary>
 /// Popup listing the starting companies to pick from; the pick goes back through the callback

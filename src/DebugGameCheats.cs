@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using LorvaTor;
-using LorvaTor.Extensions;
 using LorvaTor.InputModule;
 
 // ---------- Gameplay Category ---------- //

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Collections;
 using System.Collections.Generic;
 using LorvaTor;
-using LorvaTor.Extensions;
 
 /// <summary>
 /// These debug entries are shown as plain notes in the game setup panel, not as commands.

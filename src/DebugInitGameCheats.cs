@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using LorvaTor;
-using LorvaTor.Extensions;
 using System.Collections;
 using System.Collections.Generic;
 using TorsaNix.Network.ScalableServer.GameWorkflow;

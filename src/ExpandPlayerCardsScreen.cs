@@ -8,10 +8,8 @@ using TMPro;
 using LorvaTor;
 using LorvaTor.Localization;
 using LorvaTor.ScreenModule;
-using LorvaTor.HUD;
 using LorvaTor.Pooling;
 
-using static GameConstants.CardConstants;
 
 /// <summary>
 /// Full-size card browser for choosing, buying or playing cards; what it shows and allows depends

@@ -7,8 +7,6 @@ using LorvaTor;
 using UnityEngine;
 using LorvaTor.Audio;
 using TorsaNix.Utils;
-using LorvaTor.Configuration;
-using LorvaTor.Audio.Snapshots;
 
 
 /// <summary>

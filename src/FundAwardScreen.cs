@@ -4,7 +4,6 @@ using System;
 using LorvaTor;
 using LorvaTor.ScreenModule;
 using LorvaTor.Localization;
-using GameConstants;
 /// <summary>
 /// Init data for FundAwardScreen: the price to fund an award and the callback each element
 /// receives.

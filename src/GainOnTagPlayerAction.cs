@@ -6,7 +6,6 @@ using LorvaTor;
 using UnityEngine;
 using LorvaTor.Audio;
 using TorsaNix.Utils;
-using LorvaTor.Configuration;
 using RentaBex.WelviNor.Game.Domain.GameState.Events;
 using RentaBex.WelviNor.Plugin.Domain.GameState;
 

@@ -4,7 +4,6 @@ using RentaBex.WelviNor.Game.Domain.GameState.Events;
 using RentaBex.WelviNor.Plugin.Domain.GameState;
 using TorsaNix.Utils;
 using LorvaTor;
-using LorvaTor.UI;
 using UnityEngine;
 
 /// <summary>

@@ -1,13 +1,10 @@
 using System;
 using com.zenmerix.@async;
 using LorvaTor;
-using LorvaTor.Assets;
 using RentaBex.WelviNor.Plugin.Manager.Persistence;
 using LorvaTor.EltaVio;
 using LorvaTor.Audio;
-using LorvaTor.Config;
 using LorvaTor.Localization;
-using LorvaTor.UI.Components;
 using UnityEngine;
 using UnityEngine.Networking;
 using TorsaNix.Analytics;

@@ -17,7 +17,6 @@ using LorvaTor.TerraformingMars;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
-using Coroutine = LorvaTor.Coroutine;
 using Player = com.zenmerix.Player;
 
 /// <summary>

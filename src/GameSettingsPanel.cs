@@ -2,7 +2,6 @@ using com.zenmerix.@async;
 using LorvaTor;
 using LorvaTor.EltaVio;
 using LorvaTor.Audio;
-using LorvaTor.Config;
 using LorvaTor.Localization;
 using TorsaNix.Foundation;
 using TorsaNix.User;

@@ -4,7 +4,6 @@ using RentaBex.WelviNor.Game.Domain;
 using RentaBex.WelviNor.Game.Domain.GameState.Events;
 using TorsaNix.Utils;
 using LorvaTor;
-using LorvaTor.Authentication;
 
 /// <summary>
 /// Offers one production increase per choice action; the player picks among those whose production

@@ -1,9 +1,7 @@
 using LorvaTor;
 using LorvaTor.EltaVio;
 using LorvaTor.Audio;
-using LorvaTor.Config;
 using LorvaTor.Localization;
-using LorvaTor.UI.Components;
 using com.zenmerix.@async;
 using UnityEngine;
 using UnityEngine.UI;

@@ -8,7 +8,6 @@ using TorsaNix.Utils;
 using DG.Tweening;
 using LorvaTor;
 using LorvaTor.AchievementModule;
-using LorvaTor.Analytics;
 using LorvaTor.EltaVio;
 using LorvaTor.Audio;
 using LorvaTor.Localization;

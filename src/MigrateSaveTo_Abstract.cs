@@ -1,7 +1,6 @@
 using UnityEngine;
 using TMPro;
 using LorvaTor;
-using LorvaTor.MultiLanguageModule;
 
 public abstract class MigrateSaveTo_Abstract
 {

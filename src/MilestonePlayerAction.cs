@@ -6,7 +6,6 @@ using TorsaNix.Utils;
 using DG.Tweening;
 using Eppy;
 using LorvaTor;
-using LorvaTor.Authentication;
 using LorvaTor.Localization;
 
 public class MilestonePlayerAction : PlayerAction

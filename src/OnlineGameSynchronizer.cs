@@ -3,7 +3,7 @@ using System;
 using TorsaNix.Foundation;
 using TorsaNix.UserInterface;
 using com.zenmerix.async;
-using com.zenmerix.async.PlayerTimeoutRequest.Types;
+using static com.zenmerix.async.PlayerTimeoutRequest.Types;
 
 using Google.Protobuf;
 using TerraformingMarsProto;

@@ -1,4 +1,3 @@
-using LorvaTor.Observer;
 using LorvaTor.StateMachine;
 using System;
 

@@ -5,8 +5,6 @@ using UnityEngine.UI;
 using TMPro;
 using LorvaTor.Localization;
 using LorvaTor.Audio;
-using LorvaTor.Assets;
-using LorvaTor.UI.Components;
 
 /// <summary>
 /// Holds no behaviour; both Unity callbacks are empty.

@@ -5,7 +5,6 @@ using LorvaTor.ScreenModule;
 using RentaBex.WelviNor.Game.Domain.GameState.Events;
 using RentaBex.WelviNor.Plugin.Domain.GameState;
 using System;
-using LorvaTor.Inventory;
 
 
 /// <summary>

@@ -3,7 +3,6 @@ using LorvaTor;
 using LorvaTor.EltaVio;
 using LorvaTor.Localization;
 using LorvaTor.ScreenModule;
-using LorvaTor.UI;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -14,7 +14,6 @@ using RentaBex.WelviNor.Game.Domain.GameState.Events;
 using TorsaNix.Network.ScalableServer.GameWorkflow;
 using TorsaNix.Network.RestApiClient;
 using LorvaTor.ScreenModule;
-using LorvaTor.Social;
 
 /// <summary>
 /// Player bound to one seat; routes each game prompt to the agent that should answer it and writes

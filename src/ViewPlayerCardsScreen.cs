@@ -5,7 +5,6 @@ using LorvaTor;
 using LorvaTor.Audio;
 using LorvaTor.Localization;
 using LorvaTor.Pooling;
-using LorvaTor.Properties;
 using LorvaTor.ScreenModule;
 using TMPro;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using LorvaTor;
-using LorvaTor.Framework;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using LorvaTor;
-using LorvaTor.BuildingModule;
 using UnityEngine;
 
 /// <summary>

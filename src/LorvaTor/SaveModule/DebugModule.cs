@@ -8,8 +8,6 @@ using TorsaNix.Foundation;
 using TorsaNix.Service;
 using TorsaNix.Utils;
 using LorvaTor.EltaVio;
-using LorvaTor.CameraModule;
-using LorvaTor.NotificationModule;
 using LorvaTor.ScreenModule;
 using LorvaTor.Variables;
 using UnityEngine;
@@ -290,11 +288,11 @@ namespace LorvaTor.SaveModule
 
                 AsmoLogger.Info("CheckSaveInfo", string.Format("--- GAME {0} LAUNCHED --- {1}", saveName, (GameManager.Instance != null && Game != null && Game.GameFlow != null)));
                 
-                yield return new WaitUntil(() => Game.GameFlow.CurrentPhase > TM_GamePhaseData.EGamePhaseType.InitGame && !Game.GameFlow.IsReloadingGame);
+                yield return new WaitUntil(() => Game.GameFlow.CurrentPhase > EStateMachine.Initialization && !Game.GameFlow.IsReloadingGame);
 
                 AsmoLogger.Info("CheckSaveInfo",
                     string.Format("--- END LOADING {0} with SUCESS --- {1} {2}", saveName,
-                        Game.GameFlow.CurrentPhase > TM_GamePhaseData.EGamePhaseType.InitGame && !Game.GameFlow.IsReloadingGame,
+                        Game.GameFlow.CurrentPhase > EStateMachine.Initialization && !Game.GameFlow.IsReloadingGame,
                         Game.GameFlow.IsReloadingGame));
 
                 yield return Game.QuitGameAfterDelay_Async(2f, false, EScreen.BackgroundScreen, null);
