@@ -15,6 +15,8 @@ namespace DG.Tweening
     {
         private static readonly List<Tween> s_Tweens = new List<Tween>();
 
+        static DOTween() { UnityEngine.EngineLoop.Updating += () => Update(UnityEngine.Time.deltaTime); }
+
         public static Sequence Sequence() { return Add(new Sequence()); }
 
         public static Tweener To(DOSetter<float> setter, float startValue, float endValue, float duration)
@@ -66,6 +68,12 @@ namespace DG.Tweening
             foreach (Tween tween in s_Tweens.ToArray())
             {
                 if (!tween.m_Active || !tween.m_Playing) continue;
+                // As DOTween's safe mode: a tween whose target object was destroyed is killed.
+                if (tween.m_Target is UnityEngine.Object target && target == null)
+                {
+                    Kill(tween, false);
+                    continue;
+                }
                 tween.GoTo(tween.m_Position + aDeltaTime);
                 if (tween.m_Completed) Kill(tween, false);
             }
