@@ -612,6 +612,11 @@ namespace com.zenmerix.async {
         [pbr::OriginalName("DEFAULT_MODE")] DefaultMode = 0,
         [pbr::OriginalName("SYNCHRONOUS")] Synchronous = 1,
         [pbr::OriginalName("ASYNCHRONOUS")] Asynchronous = 2,
+        /// <summary>
+        /// The mode the client asks for when robots may take over from players who leave (bot swap).
+        /// The embedded descriptor does not list it; it takes the next number.
+        /// </summary>
+        [pbr::OriginalName("NO_HOT_SEAT_AI")] NoHotSeatAi = 3,
       }
 
       public enum Observers {
