@@ -38,7 +38,7 @@ public class TileRandomizer : MonoBehaviour
         // Counts are rebuilt on every call with keys 0 to GameObjectArray.Length-1. A neighbour's
         // TileVarianceID outside that range throws.
         ResetTileVariancePoints();
-        GridElement tilePtr = GameManager.Instance.Game.GameData.BoardData.GetGridElementByID(aTileID);
+        TM_GridSlotTileData tilePtr = GameManager.Instance.Game.GameData.BoardData.GetGridElementByID(aTileID);
         if (tilePtr != null)
         {
 
