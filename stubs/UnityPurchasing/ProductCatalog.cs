@@ -1,6 +1,8 @@
-// Stand-in for Unity IAP's product catalog (UnityEngine.Purchasing): the catalog items and the helper
-// that adds them to a ConfigurationBuilder.
+// Stand-in for Unity IAP's product catalog (UnityEngine.Purchasing): the catalog items, read from the
+// "IAPProductCatalog" text asset under Resources as Unity IAP does, and the helper that adds them to a
+// ConfigurationBuilder.
 using System.Collections.Generic;
+using Newtonsoft.Json.Linq;
 
 namespace UnityEngine.Purchasing
 {
@@ -16,9 +18,17 @@ namespace UnityEngine.Purchasing
 
         public ICollection<ProductCatalogItem> allProducts { get { return m_Products; } }
 
+        /// <summary>An empty catalog when there is no catalog asset.</summary>
         public static ProductCatalog LoadDefaultCatalog()
         {
-            return new ProductCatalog();
+            ProductCatalog catalog = new ProductCatalog();
+            TextAsset asset = Resources.Load("IAPProductCatalog", typeof(TextAsset)) as TextAsset;
+            if (asset == null || string.IsNullOrEmpty(asset.text)) return catalog;
+            JToken products = JObject.Parse(asset.text)["products"];
+            if (products != null)
+                foreach (JToken product in products)
+                    catalog.m_Products.Add(new ProductCatalogItem { id = (string)product["id"], type = product["type"]?.ToObject<ProductType>() ?? ProductType.Consumable });
+            return catalog;
         }
     }
 
