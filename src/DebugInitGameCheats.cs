@@ -1,10 +1,9 @@
 using System;
 using System.Linq;
 using LorvaTor;
-using LorvaTor.Extensions;
 using System.Collections;
 using System.Collections.Generic;
-using TorsaNix.Network.ScalableServer.GameWorkflow;
+using static TorsaNix.Network.ScalableServer.GameWorkflow;
 using UnityEngine;
 using AsmodeeModule = LorvaTor.EltaVio;
 
