@@ -74,6 +74,9 @@ namespace UnityEngine.EventSystems
         public Vector2 screenPosition;
     }
 
+    /// <summary>Turns device input into UI events in Unity; here the host hands a player's clicks to the controls.</summary>
+    public class StandaloneInputModule : UIBehaviour { }
+
     public class EventSystem : UIBehaviour
     {
         private static readonly List<EventSystem> s_Systems = new List<EventSystem>();

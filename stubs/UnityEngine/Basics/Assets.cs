@@ -1,4 +1,4 @@
-// Stand-ins for Unity's asset classes (Unity engine): Texture, RenderTexture, Sprite, Material, Mesh,
+// Stand-ins for Unity's asset classes (Unity engine): Texture, Texture2D, RenderTexture, Sprite, Material, Mesh,
 // Font and TextAsset hold their data as plain state; nothing is uploaded to a graphics device or drawn.
 using System.Collections.Generic;
 
@@ -11,6 +11,46 @@ namespace UnityEngine
 
         public virtual int width { get { return m_Width; } set { m_Width = value; } }
         public virtual int height { get { return m_Height; } set { m_Height = value; } }
+    }
+
+    /// <summary>A texture whose size LoadImage reads from PNG or JPEG data; the pixels are not decoded.</summary>
+    public class Texture2D : Texture
+    {
+        public Texture2D(int width, int height) { m_Width = width; m_Height = height; }
+
+        public bool LoadImage(byte[] data)
+        {
+            if (data == null) return false;
+            if (data.Length >= 24 && data[0] == 0x89 && data[1] == 'P' && data[2] == 'N' && data[3] == 'G')
+                return Resize(BigEndian(data, 16, 4), BigEndian(data, 20, 4));
+            if (data.Length >= 4 && data[0] == 0xFF && data[1] == 0xD8)
+            {
+                // Walks the JPEG segments to the start-of-frame marker, which holds the size.
+                for (int i = 2; i + 9 < data.Length && data[i] == 0xFF;)
+                {
+                    int marker = data[i + 1];
+                    if (marker >= 0xC0 && marker <= 0xCF && marker != 0xC4 && marker != 0xC8 && marker != 0xCC)
+                        return Resize(BigEndian(data, i + 7, 2), BigEndian(data, i + 5, 2));
+                    i += 2 + BigEndian(data, i + 2, 2);
+                }
+            }
+            return false;
+        }
+
+        private bool Resize(int width, int height)
+        {
+            if (width <= 0 || height <= 0) return false;
+            m_Width = width;
+            m_Height = height;
+            return true;
+        }
+
+        private static int BigEndian(byte[] data, int offset, int count)
+        {
+            int value = 0;
+            for (int i = 0; i < count; i++) value = (value << 8) | data[offset + i];
+            return value;
+        }
     }
 
     public class RenderTexture : Texture
@@ -28,6 +68,11 @@ namespace UnityEngine
 
         public Texture texture { get { return m_Texture; } }
         public Rect rect { get { return m_Rect; } }
+
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
+        {
+            return new Sprite { m_Texture = texture, m_Rect = rect };
+        }
     }
 
     /// <summary>Shader properties are kept in maps replaced on every change, so a copied material never shares them.</summary>
