@@ -1,11 +1,12 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using Newtonsoft.Json;
 using RentaBex.WelviNor.Game.Domain.GameState.Events;
 using RentaBex.WelviNor.Game.Domain.Message;
 using RentaBex.WelviNor.Plugin.Domain.GameState;
 using RentaBex.WelviNor.Plugin.Domain.Message;
+using RentaBex.WelviNor.Plugin.Manager.Save;
 using Xunit;
 
 namespace Game.Tests
@@ -20,6 +21,17 @@ namespace Game.Tests
                 stream.Position = 0;
                 return (T)new TorsaNixSerializer().Deserialize(stream, null, typeof(T));
             }
+        }
+
+        static GameStateBase SaveFileRoundTrip(GameStateBase aState)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", folder);
+            // An absolute name keeps the file in the temporary folder on every platform.
+            string fileName = Path.Combine(folder, "Saves", "game.sav");
+            SaveManager.SaveGameState(aState, fileName);
+            Assert.Single(SaveManager.GetLocalFiles(Path.Combine(folder, "Saves", "*.sav")));
+            return SaveManager.LoadGameState<GameStateBase>(fileName);
         }
 
         static GameStateBase JsonRoundTrip(GameStateBase aState)
@@ -44,7 +56,7 @@ namespace Game.Tests
         public void PlayedActionSurvivesTheSaveJsonAndTheStateSerializer()
         {
             GameStateBase played = PlayedAction();
-            foreach (GameStateBase loaded in new[] { JsonRoundTrip(played), SerializerRoundTrip<GameStateBase>(played) })
+            foreach (GameStateBase loaded in new[] { JsonRoundTrip(played), SaveFileRoundTrip(played) })
             {
                 Assert.Equal(new[] { 2, 3 }, loaded.NextPlayers);
                 GameActionEvent action = Assert.IsType<GameActionEvent>(loaded.Events[0]);
@@ -113,17 +125,37 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void CopyOfAnActionIsIndependent()
+        public void ProvidedActionIsCopiedWithoutSharingItsParts()
         {
-            GameActionEvent action = (GameActionEvent)PlayedAction().Events[0];
+            TM_EventProvider provider = new TM_EventProvider();
+            provider.SetCurrentProvidedEvent(PlayedAction().Events[0], TM_EventProvider.EStatus.ToSave);
 
-            GameActionEvent copy = (GameActionEvent)action.CreateCopy();
-            copy.SubActionEvents[0].TilePlacement.TileID = 40;
-            copy.ResourcesToSpend.AddOrUpdate(EResourceType.MegaCredit, false, 0);
+            TM_EventProvider copy = new TM_EventProvider(provider);
+            GameActionEvent copiedAction = (GameActionEvent)copy.CurrentEvent;
+            copiedAction.SubActionEvents[0].TilePlacement.TileID = 40;
+            copiedAction.ResourcesToSpend.AddOrUpdate(EResourceType.MegaCredit, false, 0);
 
-            Assert.Equal(action.Time, copy.Time);
+            GameActionEvent action = (GameActionEvent)provider.CurrentEvent;
+            Assert.Equal(action.Time, copiedAction.Time);
             Assert.Equal(0, action.SubActionEvents[0].TilePlacement.TileID);
-            Assert.Equal(12, action.ResourcesToSpend.GetResource(EResourceType.MegaCredit, false).Quantity);
+            Assert.Equal(12, action.GetResourceToSpend(EResourceType.MegaCredit, false));
+            Assert.Equal(0, copiedAction.GetResourceToSpend(EResourceType.MegaCredit, false));
+        }
+
+        [Fact]
+        public void EventReadBackFromTheServerIsKnownAsTheRequestedOne()
+        {
+            TM_EventHistory history = new TM_EventHistory();
+            GameStateBase state = PlayedAction();
+            history.RegisterRequestedEvent(state.Events[0], 1);
+
+            GameStateBase received = SerializerRoundTrip<GameStateBase>(state);
+            history.RegisterHandledEvent(received.Events[0], 1);
+
+            Assert.True(history.HasEventWithStatus(state.Events[0], TM_EventHistory.EStatus.Handled));
+            GameActionEvent laterAction = new GameActionEvent(2, 1, (int)EActionType.PlayCard) { Time = state.Events[0].Time + 1 };
+            Assert.False(history.HasEventWithStatus(laterAction, TM_EventHistory.EStatus.Handled));
+            Assert.Single(history.GetGenerationEventHistory<GameActionEvent>(1));
         }
 
         [Fact]

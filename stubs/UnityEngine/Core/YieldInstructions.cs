@@ -1,5 +1,5 @@
 // Stand-ins for Unity's yield instructions (Unity engine): what a coroutine may yield to wait.
-// Coroutine runs them; WaitUntil is a nested IEnumerator, asked again each frame.
+// Coroutine runs them; a CustomYieldInstruction (WaitUntil) is a nested IEnumerator, asked again each frame.
 using System;
 using System.Collections;
 
@@ -15,12 +15,18 @@ namespace UnityEngine
 
     public sealed class WaitForEndOfFrame : YieldInstruction { }
 
-    public sealed class WaitUntil : IEnumerator
+    public abstract class CustomYieldInstruction : IEnumerator
+    {
+        public abstract bool keepWaiting { get; }
+        public object Current { get { return null; } }
+        public bool MoveNext() { return keepWaiting; }
+        public virtual void Reset() { }
+    }
+
+    public sealed class WaitUntil : CustomYieldInstruction
     {
         private readonly Func<bool> m_Predicate;
         public WaitUntil(Func<bool> predicate) { m_Predicate = predicate; }
-        public object Current { get { return null; } }
-        public bool MoveNext() { return !m_Predicate(); }
-        public void Reset() { }
+        public override bool keepWaiting { get { return !m_Predicate(); } }
     }
 }
