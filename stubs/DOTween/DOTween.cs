@@ -40,6 +40,13 @@ namespace DG.Tweening
             return found.Count;
         }
 
+        public static int KillAll(bool complete = false)
+        {
+            Tween[] all = s_Tweens.ToArray();
+            foreach (Tween tween in all) Kill(tween, complete);
+            return all.Length;
+        }
+
         internal static T Add<T>(T aTween) where T : Tween
         {
             s_Tweens.Add(aTween);

@@ -1,6 +1,8 @@
 // Stand-in for Unity IAP's StandardPurchasingModule (UnityEngine.Purchasing): the built-in module. Its
 // store is a billing stand-in: it describes every product as on sale with nothing owned, and refuses
 // every purchase (PurchasingUnavailable). Only a test's own call to Grant changes that for a product.
+// As a store would, it answers on a following frame.
+using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using UnityEngine.Purchasing.Extension;
@@ -24,18 +26,29 @@ namespace UnityEngine.Purchasing
                     string receipt = m_Granted.Contains(product.storeSpecificId) ? product.storeSpecificId : null;
                     descriptions.Add(new ProductDescription(product.storeSpecificId, new ProductMetadata(), receipt, receipt, product.type));
                 }
-                m_Callback.OnProductsRetrieved(descriptions);
+                NextFrame(() => m_Callback.OnProductsRetrieved(descriptions));
             }
 
             public void Purchase(ProductDefinition product, string developerPayload)
             {
                 if (m_Granted.Contains(product.storeSpecificId))
-                    m_Callback.OnPurchaseSucceeded(product.storeSpecificId, product.storeSpecificId, product.storeSpecificId);
+                    NextFrame(() => m_Callback.OnPurchaseSucceeded(product.storeSpecificId, product.storeSpecificId, product.storeSpecificId));
                 else
-                    m_Callback.OnPurchaseFailed(new PurchaseFailureDescription(product.storeSpecificId, PurchaseFailureReason.PurchasingUnavailable, "No billing service"));
+                    NextFrame(() => m_Callback.OnPurchaseFailed(new PurchaseFailureDescription(product.storeSpecificId, PurchaseFailureReason.PurchasingUnavailable, "No billing service")));
             }
 
             public void FinishTransaction(ProductDefinition product, string transactionId) { }
+
+            private static void NextFrame(Action aAnswer)
+            {
+                Action once = null;
+                once = () =>
+                {
+                    EngineLoop.Updating -= once;
+                    aAnswer();
+                };
+                EngineLoop.Updating += once;
+            }
         }
 
         private static StandardPurchasingModule s_Instance;
