@@ -1,5 +1,4 @@
 using TorsaNix.Foundation;
-using TorsaNix.Managers;
 using TorsaNix.Network;
 using TorsaNix.Network.RestApi;
 using TorsaNix.Utils;

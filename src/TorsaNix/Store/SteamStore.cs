@@ -1,5 +1,4 @@
 using TorsaNix.Foundation;
-using TorsaNix.Managers;
 using TorsaNix.Utils;
 using MiniJSON;
 using Steamworks;
