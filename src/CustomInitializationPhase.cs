@@ -1,4 +1,3 @@
-using Asmodee.StateMachine;
 using LorvaTor;
 using System;
 using System.Collections.Generic;

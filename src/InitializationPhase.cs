@@ -1,4 +1,3 @@
-using Asmodee.StateMachine;
 using System;
 using System.Collections.Generic;
 using LorvaTor;

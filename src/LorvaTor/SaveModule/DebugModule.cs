@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using TorsaNix.Foundation;
-using TorsaNix.Service;
 using TorsaNix.Utils;
 using LorvaTor.EltaVio;
 using LorvaTor.ScreenModule;
