@@ -3,7 +3,7 @@ using System.Linq;
 using LorvaTor;
 using System.Collections;
 using System.Collections.Generic;
-using TorsaNix.Network.ScalableServer.GameWorkflow;
+using static TorsaNix.Network.ScalableServer.GameWorkflow;
 using UnityEngine;
 using AsmodeeModule = LorvaTor.EltaVio;
 

@@ -4,7 +4,6 @@ using LorvaTor.EltaVio;
 using LorvaTor.Audio;
 using LorvaTor.Localization;
 using TorsaNix.Foundation;
-using TorsaNix.User;
 using TorsaNix.Utils;
 using UnityEngine;
 using UnityEngine.UI;

@@ -172,4 +172,10 @@ namespace TMPro
     public class TextMeshProUGUI : TMP_Text { }
 
     public class TextMeshPro : TMP_Text { }
+
+    public static class TMP_TextUtilities
+    {
+        /// <summary>Nothing is laid out on a screen here, so no link lies under any point: -1.</summary>
+        public static int FindIntersectingLink(TMP_Text text, Vector3 position, Camera camera) { return -1; }
+    }
 }

@@ -64,6 +64,7 @@ namespace UnityEngine.EventSystems
         public bool dragging { get; set; }
         public GameObject pointerPress { get; set; }
         public GameObject pointerEnter { get; set; }
+        public Camera pressEventCamera { get; set; }
     }
 
     public struct RaycastResult
