@@ -1,5 +1,5 @@
-// Stand-in for UnityEngine.Transform (Unity engine): the object hierarchy (parent, ordered children)
-// and local position, rotation and scale composed through the parents into world values.
+// Stand-in for UnityEngine.Transform (Unity engine): the object hierarchy (parent, ordered children,
+// Find) and local position, rotation and scale composed through the parents into world values.
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -32,6 +32,14 @@ namespace UnityEngine
         internal Transform root { get { return m_Parent == null ? this : m_Parent.root; } }
         public int childCount { get { return m_Children.Count; } }
         public Transform GetChild(int index) { return m_Children[index]; }
+
+        public Transform Find(string n)
+        {
+            Transform t = this;
+            foreach (string part in n.Split('/'))
+                if ((t = t.m_Children.FirstOrDefault(c => c.name == part)) == null) return null;
+            return t;
+        }
 
         public void SetParent(Transform p) { SetParent(p, true); }
         public void SetParent(Transform p, bool worldPositionStays)
