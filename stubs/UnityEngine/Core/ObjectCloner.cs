@@ -78,6 +78,7 @@ namespace UnityEngine
 
         private static bool IsSerializable(Type t)
         {
+            if (Nullable.GetUnderlyingType(t) != null) return false;
             if (t.IsValueType || t == typeof(string) || typeof(Object).IsAssignableFrom(t)) return true;
             if (t.IsArray) return t.GetArrayRank() == 1 && !t.GetElementType().IsArray && IsSerializable(t.GetElementType());
             if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return IsSerializable(t.GetGenericArguments()[0]);
@@ -88,7 +89,10 @@ namespace UnityEngine
         {
             switch (value)
             {
-                case null: return null;
+                case null:   // Unity's serialization leaves no null string, array, list or serializable class
+                    if (type == typeof(string)) return "";
+                    if (type.IsArray) return Array.CreateInstance(type.GetElementType(), 0);
+                    return typeof(Object).IsAssignableFrom(type) || depth > 10 ? null : New(type);
                 case Object o: return map.TryGetValue(o, out Object copy) ? copy : o;
                 case string _: return value;
                 case Array a:
@@ -103,11 +107,15 @@ namespace UnityEngine
                     return newList;
             }
             if (value.GetType().IsValueType || depth > 10) return value;
-            Type vt = value.GetType();
-            object instance = vt.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
-                ? Activator.CreateInstance(vt, true) : RuntimeHelpers.GetUninitializedObject(vt);
+            object instance = New(value.GetType());
             CopyFields(value, instance, map, depth + 1);
             return instance;
+        }
+
+        private static object New(Type t)
+        {
+            return t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
+                ? Activator.CreateInstance(t, true) : RuntimeHelpers.GetUninitializedObject(t);
         }
     }
 }
