@@ -13,9 +13,9 @@ namespace UnityEngine
 
         private Transform m_Parent;
         private readonly List<Transform> m_Children = new List<Transform>();
-        private Vector3 m_LocalPosition;
-        private Quaternion m_LocalRotation = Quaternion.identity;
-        private Vector3 m_LocalScale = Vector3.one;
+        [SerializeField] private Vector3 m_LocalPosition;
+        [SerializeField] private Quaternion m_LocalRotation = Quaternion.identity;
+        [SerializeField] private Vector3 m_LocalScale = Vector3.one;
 
         #region Hierarchy
         internal List<Transform> Children { get { return m_Children.ToList(); } }
