@@ -45,6 +45,13 @@ namespace UnityEngine
 
         private void Finish() { m_Done = true; s_Running.Remove(this); }
 
+        // A coroutine that yielded this one goes on at once, in the same frame.
+        private void ResumeWaiters()
+        {
+            foreach (Coroutine c in s_Running.Where(c => c.m_WaitingOn == this).ToList())
+                if (!c.m_Done && Time.frameCount >= c.m_ResumeFrame) c.Step();
+        }
+
         private bool Ready(bool endOfFrame)
         {
             if (m_AtEndOfFrame) return endOfFrame;
@@ -78,7 +85,7 @@ namespace UnityEngine
                 if (!more)
                 {
                     m_Stack.Pop();
-                    if (m_Stack.Count == 0) { Finish(); return; }
+                    if (m_Stack.Count == 0) { Finish(); ResumeWaiters(); return; }
                     continue;
                 }
                 switch (top.Current)
