@@ -16,6 +16,7 @@ namespace UnityEngine
     /// <summary>A texture whose size LoadImage reads from PNG or JPEG data; the pixels are not decoded.</summary>
     public class Texture2D : Texture
     {
+        private Texture2D() { }
         public Texture2D(int width, int height) { m_Width = width; m_Height = height; }
 
         public bool LoadImage(byte[] data)

@@ -133,19 +133,20 @@ namespace UnityEngine
             float m12 = 2f * (q.y * q.z - q.w * q.x);
             float m20 = 2f * (q.x * q.z - q.w * q.y);
             float m22 = 1f - 2f * (q.x * q.x + q.y * q.y);
-            float ex = (float)Math.Asin(Mathf.Clamp(-m12, -1f, 1f));
-            float ey, ez;
-            if (Math.Abs(m12) < 0.9999f)
+            double cx = Math.Sqrt(m10 * m10 + m11 * m11);
+            double ex = Math.Atan2(-m12, cx), ey, ez;
+            if (cx > 1E-06)
             {
-                ey = (float)Math.Atan2(m02, m22);
-                ez = (float)Math.Atan2(m10, m11);
+                ey = Math.Atan2(m02, m22);
+                ez = Math.Atan2(m10, m11);
             }
             else
             {
-                ey = (float)Math.Atan2(-m20, m00);
-                ez = 0f;
+                // Looking straight up or down: the y and z turns share one axis; z is taken as 0.
+                ey = Math.Atan2(-m20, m00);
+                ez = 0.0;
             }
-            return new Vector3(Wrap(ex * Mathf.Rad2Deg), Wrap(ey * Mathf.Rad2Deg), Wrap(ez * Mathf.Rad2Deg));
+            return new Vector3(Wrap((float)(ex * Mathf.Rad2Deg)), Wrap((float)(ey * Mathf.Rad2Deg)), Wrap((float)(ez * Mathf.Rad2Deg)));
         }
 
         private static float Wrap(float angle)
