@@ -46,7 +46,6 @@ namespace TMPro
         public Graphic placeholder { get { return m_Placeholder; } set { m_Placeholder = value; } }
         public ContentType contentType { get { return m_ContentType; } set { m_ContentType = value; } }
         public TouchScreenKeyboardType keyboardType { get { return m_KeyboardType; } set { m_KeyboardType = value; } }
-        public int characterLimit { get { return m_CharacterLimit; } set { m_CharacterLimit = Math.Max(0, value); SetText(m_Text, true); } }
         public int stringPosition { get { return m_StringPosition; } set { m_StringPosition = Mathf.Clamp(value, 0, m_Text.Length); } }
         public OnChangeEvent onValueChanged { get { return m_OnValueChanged; } set { m_OnValueChanged = value; } }
         public SubmitEvent onEndEdit { get { return m_OnEndEdit; } set { m_OnEndEdit = value; } }

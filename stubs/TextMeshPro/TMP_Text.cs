@@ -20,20 +20,16 @@ namespace TMPro
     public struct TMP_LinkInfo
     {
         public string linkId;
-        public string linkText;
         public int linkTextfirstCharacterIndex;
         public int linkTextLength;
 
         public string GetLinkID() { return linkId; }
-        public string GetLinkText() { return linkText; }
     }
 
     public class TMP_TextInfo
     {
         public TMP_CharacterInfo[] characterInfo = new TMP_CharacterInfo[0];
         public TMP_LinkInfo[] linkInfo = new TMP_LinkInfo[0];
-        public int characterCount;
-        public int linkCount;
     }
 
     public abstract class TMP_Text : MaskableGraphic
@@ -137,9 +133,6 @@ namespace TMPro
                         {
                             TMP_LinkInfo link = openLink.Value;
                             link.linkTextLength = characters.Count - link.linkTextfirstCharacterIndex;
-                            var linkText = new char[link.linkTextLength];
-                            for (int i = 0; i < linkText.Length; i++) linkText[i] = characters[link.linkTextfirstCharacterIndex + i].character;
-                            link.linkText = new string(linkText);
                             links.Add(link);
                             openLink = null;
                         }
@@ -155,9 +148,7 @@ namespace TMPro
             m_TextInfo = new TMP_TextInfo
             {
                 characterInfo = characters.ToArray(),
-                characterCount = characters.Count,
-                linkInfo = links.ToArray(),
-                linkCount = links.Count
+                linkInfo = links.ToArray()
             };
             var colors = new Color32[4 * visible];
             Color32 vertexColor = color;

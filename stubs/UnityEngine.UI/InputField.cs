@@ -6,11 +6,13 @@ namespace UnityEngine.UI
     {
         [SerializeField] protected string m_Text = "";
 
-        public string text { get { return m_Text; } set { m_Text = value ?? ""; caretPosition = Mathf.Min(caretPosition, m_Text.Length); } }
-        public int caretPosition { get; set; }
+        private int m_CaretPosition;
+
+        public string text { get { return m_Text; } set { m_Text = value ?? ""; m_CaretPosition = Mathf.Min(m_CaretPosition, m_Text.Length); } }
+
         public bool isFocused { get; private set; }
 
-        public void MoveTextEnd(bool shift) { caretPosition = m_Text.Length; }
+        public void MoveTextEnd(bool shift) { m_CaretPosition = m_Text.Length; }
         public void ActivateInputField() { isFocused = true; }
     }
 }
