@@ -1,5 +1,4 @@
 using TorsaNix.Analytics;
-using TorsaNix.Extensions;
 using TorsaNix.Foundation;
 using TorsaNix.Store;
 using I2.Loc;
@@ -10,7 +9,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using TMPro;
-using Unity.Collections;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using UnityEngine.UI;

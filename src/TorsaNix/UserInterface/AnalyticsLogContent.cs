@@ -1,6 +1,7 @@
 #region Using
 
 using TorsaNix.Foundation;
+using Preferences = TorsaNix.Foundation.Preferences;
 using TorsaNix.Utils;
 using UnityEngine;
 using TorsaNix.UserInterface;

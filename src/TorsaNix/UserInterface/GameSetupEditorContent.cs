@@ -1,5 +1,4 @@
 using TorsaNix.Foundation;
-using TorsaNix.Foundation.Entitlements;
 using TorsaNix.Foundation.Preferences;
 using TorsaNix.UserInterface;
 

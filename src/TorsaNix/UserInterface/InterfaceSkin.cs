@@ -10,5 +10,6 @@ namespace TorsaNix.UserInterface
     {
         public GameObject toasterPrefab;
         public GameObject validatedAccountPopUpPrefab;
+        public GameObject alertControllerPrefab;
     }
 }

@@ -1,6 +1,7 @@
 using System;
 
 using TorsaNix.Foundation;
+using Preferences = TorsaNix.Foundation.Preferences;
 using TorsaNix.Network;
 using TorsaNix.Network.ScalableServer;
 using TorsaNix.Utils;
