@@ -73,7 +73,7 @@ namespace UnityEngine
             if (routine == null) throw new NullReferenceException("routine is null");
             if (gameObject == null || !gameObject.activeInHierarchy)
             {
-                Debug.LogError("Coroutine couldn't be started because the the game object '" + name + "' is inactive!");
+                Debug.LogError("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
                 return null;
             }
             return Coroutine.Start(this, routine);
