@@ -33,7 +33,11 @@ namespace UnityEngine
                 Run("FixedUpdate");
             Run("Update");
             Coroutine.RunAll(false);
-            Updating?.Invoke();
+            foreach (Action hook in Updating?.GetInvocationList() ?? new Delegate[0])
+            {
+                try { hook(); }
+                catch (Exception e) { Debug.LogException(e); }   // as Unity logs a script's exception and goes on
+            }
             Run("LateUpdate");
             Coroutine.RunAll(true);
             Object.ProcessPendingDestroys();
