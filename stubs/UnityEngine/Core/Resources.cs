@@ -11,5 +11,10 @@ namespace UnityEngine
             Object asset = EngineLoop.LoadAsset?.Invoke(path, systemTypeInstance);
             return systemTypeInstance.IsInstanceOfType(asset) ? asset : null;
         }
+
+        public static T Load<T>(string path) where T : Object
+        {
+            return (T)Load(path, typeof(T));
+        }
     }
 }
