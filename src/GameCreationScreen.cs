@@ -3,7 +3,6 @@ using System.Linq;
 using RentaBex.WelviNor.Plugin.Manager.Persistence;
 using TorsaNix.Analytics;
 using TorsaNix.Foundation;
-using TorsaNix.Localization;
 using TorsaNix.Network.RestApi;
 using TorsaNix.Utils;
 using com.zenmerix.async;
