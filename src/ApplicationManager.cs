@@ -11,11 +11,8 @@ using DG.Tweening;
 using LorvaTor.Localization;
 using LorvaTor.SaveModule;
 using LorvaTor.Audio;
-using TorsaNix.ScalableServer.Service;
 using TorsaNix.Network;
-using TorsaNix.Purchase;
 using TorsaNix.Utils;
-using TorsaNix.ScalableServer.DTO;
 
 /// <summary>
 /// Singleton that owns the saved player preferences (Configuration) and the settings event

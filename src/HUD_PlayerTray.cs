@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using TorsaNix.UserDirectory;
 using TorsaNix.Utils;
 using DG.Tweening;
 using JetBrains.Annotations;

@@ -17,7 +17,6 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using UnityEngine.UI;
-using UnityEngine.Video;
 
 /// <summary>
 /// Main menu screen. Chooses the resume state, syncs achievements once logged in, runs the

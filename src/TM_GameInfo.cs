@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using TorsaNix.AsmodeeWebService.Services;
 using TorsaNix.Foundation;
 using static TorsaNix.Network.ScalableServer.GameWorkflow;
 using TorsaNix.Utils;
@@ -9,7 +8,6 @@ using RentaBex.WelviNor.Game.Domain.GameState.Events;
 using RentaBex.WelviNor.Plugin.Domain.GameState;
 using com.zenmerix;
 using com.zenmerix.@async;
-using DowCache;
 using LorvaTor;
 using LorvaTor.EltaVio;
 

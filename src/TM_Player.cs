@@ -12,7 +12,6 @@ using RentaBex.WelviNor.Plugin.Domain.GameState;
 using RentaBex.WelviNor.Game.Domain.GameState;
 using RentaBex.WelviNor.Game.Domain.GameState.Events;
 using static TorsaNix.Network.ScalableServer.GameWorkflow;
-using TorsaNix.Network.RestApiClient;
 using LorvaTor.ScreenModule;
 
 /// <summary>

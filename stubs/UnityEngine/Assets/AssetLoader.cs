@@ -156,11 +156,21 @@ namespace UnityEngine
         }
         #endregion
 
-        /// <summary>A type by its full name, from any loaded assembly (the game's and the stand-ins').</summary>
+        /// <summary>A type by its full name, from the loaded assemblies or those they reference (the game's and the stand-ins').</summary>
         public static Type FindType(string aFullName)
         {
-            return AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(aFullName)).FirstOrDefault(t => t != null)
-                ?? throw new InvalidDataException("No type " + aFullName);
+            var seen = new HashSet<string>();
+            var queue = new Queue<Assembly>(AppDomain.CurrentDomain.GetAssemblies());
+            while (queue.Count > 0)
+            {
+                Assembly assembly = queue.Dequeue();
+                if (!seen.Add(assembly.FullName)) continue;
+                Type type = assembly.GetType(aFullName);
+                if (type != null) return type;
+                foreach (AssemblyName reference in assembly.GetReferencedAssemblies())
+                    if (!seen.Contains(reference.FullName) && !reference.Name.StartsWith("System")) queue.Enqueue(Assembly.Load(reference));
+            }
+            throw new InvalidDataException("No type " + aFullName);
         }
     }
 }

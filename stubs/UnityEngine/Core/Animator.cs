@@ -14,7 +14,7 @@ namespace UnityEngine
         [SerializeField] private RuntimeAnimatorController m_Controller;
         public RuntimeAnimatorController runtimeAnimatorController { get { return m_Controller; } set { m_Controller = value; } }
 
-        public void SetTrigger(string name) { m_Parameters[name] = true; }
+        public void SetTrigger(string name) { if (m_Controller == null || !m_Controller.Trigger(this, name)) m_Parameters[name] = true; }
         public void ResetTrigger(string name) { m_Parameters.Remove(name); }
         public void SetBool(string name, bool value) { m_Parameters[name] = value; }
         public bool GetBool(string name) { return m_Parameters.TryGetValue(name, out object v) && v is bool b && b; }
@@ -32,5 +32,9 @@ namespace UnityEngine
         public bool IsName(string name) { return m_Name == name; }
     }
 
-    public class RuntimeAnimatorController : Object { }
+    public class RuntimeAnimatorController : Object
+    {
+        /// <summary>Starts the state that the trigger leads to, if this controller has one (see AnimatorController).</summary>
+        internal virtual bool Trigger(Animator aAnimator, string aTrigger) { return false; }
+    }
 }

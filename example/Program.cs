@@ -1,0 +1,140 @@
+// The start: does the engine's part and no more. Loads the boot objects from src/Assets/, lets the game's
+// AppLauncher boot, runs the frame loop, prints the active screens with their texts and controls, and
+// passes typed commands to the controls: click <button>, type <field> <text>, choose <dropdown> <option>,
+// toggle <toggle>, wait <frames>, show, quit.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using LorvaTor.ScreenModule;
+using TMPro;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Object = UnityEngine.Object;
+
+public static class Program
+{
+    private const float FRAME = 1f / 60f;
+
+    public static int Main(string[] args)
+    {
+        string assets = args.Length > 0 ? args[0] : FindAssets();
+        AssetLoader.Use(assets);
+        Object.Instantiate(AssetLoader.Load<GameObject>("Boot"));
+        for (int i = 0; i < 600 && !Object.FindObjectsOfType<BaseScreen>().Any(s => s.ScreenEnumValue == EScreen.MainMenuScreen); i++)
+            EngineLoop.Tick(FRAME);
+        Show();
+
+        string line;
+        while ((line = Console.ReadLine()) != null)
+        {
+            string[] words = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0) continue;
+            string rest = words.Length > 1 ? words[1] : "";
+            Console.WriteLine("> " + line.Trim());
+            switch (words[0])
+            {
+                case "quit": Application.Quit(); EngineLoop.Tick(FRAME); return 0;
+                case "show": Show(); continue;
+                case "wait": Frames(int.TryParse(rest, out int n) ? n : 1); break;
+                case "click": Use<Selectable>(rest, c => Click(c)); break;
+                case "toggle": Use<Toggle>(rest, t => t.isOn = !t.isOn); break;
+                case "type": Use<TMP_InputField>(First(rest), f => { f.text = Last(rest); f.onEndEdit.Invoke(f.text); }); break;
+                case "choose": Use<TMP_Dropdown>(First(rest), d => d.value = d.options.FindIndex(o => o.text == Last(rest))); break;
+                default: Console.WriteLine("commands: click <button>, type <field> <text>, choose <dropdown> <option>, toggle <toggle>, wait <frames>, show, quit"); continue;
+            }
+            Frames(30);
+            Show();
+        }
+        return 0;
+    }
+
+    private static string First(string aText) { return aText.Split(' ', 2)[0]; }
+    private static string Last(string aText) { string[] p = aText.Split(' ', 2); return p.Length > 1 ? p[1] : ""; }
+
+    private static void Frames(int aCount)
+    {
+        for (int i = 0; i < aCount; i++) EngineLoop.Tick(FRAME);
+    }
+
+    private static void Click(Selectable aControl)
+    {
+        var click = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left };
+        foreach (IPointerClickHandler handler in aControl.GetComponents<IPointerClickHandler>()) handler.OnPointerClick(click);
+    }
+
+    /// <summary>The control of that type whose path (from its screen) or label matches, on a shown screen.</summary>
+    private static void Use<T>(string aName, Action<T> aAction) where T : Component
+    {
+        T control = Screens().SelectMany(s => s.GetComponentsInChildren<T>())
+            .FirstOrDefault(c => string.Equals(Path(c.transform), aName, StringComparison.OrdinalIgnoreCase)
+                || string.Equals(Label(c), aName, StringComparison.OrdinalIgnoreCase));
+        if (control == null) Console.WriteLine("no " + typeof(T).Name + " '" + aName + "' on screen");
+        else aAction(control);
+    }
+
+    #region Showing
+    private static List<BaseScreen> Screens()
+    {
+        ScreenManager manager = Object.FindObjectOfType<ScreenManager>();
+        List<BaseScreen> screens = manager != null ? manager.GetActiveScreens() : Object.FindObjectsOfType<BaseScreen>().ToList();
+        return screens.Where(s => s != null && s.gameObject.activeInHierarchy).ToList();
+    }
+
+    private static void Show()
+    {
+        foreach (BaseScreen screen in Screens())
+        {
+            Console.WriteLine("== " + screen.ScreenEnumValue + " ==");
+            Show(screen.transform, "  ");
+        }
+    }
+
+    private static void Show(Transform aObject, string aIndent)
+    {
+        foreach (Transform child in Children(aObject).Where(c => c.gameObject.activeSelf))
+        {
+            Selectable control = child.GetComponent<Selectable>();
+            TMP_Text tmp = child.GetComponent<TMP_Text>();
+            Text text = child.GetComponent<Text>();
+            string state = control == null ? null : control is TMP_InputField f ? "field " + Path(child) + " = \"" + f.text + "\""
+                : control is TMP_Dropdown d ? "dropdown " + Path(child) + " = " + Label(control) + " of " + string.Join(", ", d.options.Select(o => o.text))
+                : control is Toggle t ? "toggle " + Path(child) + (t.isOn ? " [on]" : " [off]") + Named(control)
+                : control is Slider s ? "slider " + Path(child) + " = " + s.value
+                : "button " + Path(child) + Named(control);
+            if (state != null) Console.WriteLine(aIndent + "[" + state + (control.interactable ? "" : " (disabled)") + "]");
+            else if (tmp != null && tmp.text.Length > 0) Console.WriteLine(aIndent + tmp.text);
+            else if (text != null && text.text.Length > 0) Console.WriteLine(aIndent + text.text);
+            if (control == null) Show(child, aIndent);
+        }
+    }
+
+    private static IEnumerable<Transform> Children(Transform aObject)
+    {
+        for (int i = 0; i < aObject.childCount; i++) yield return aObject.GetChild(i);
+    }
+
+    private static string Named(Component aControl) { string label = Label(aControl); return label == null ? "" : " \"" + label + "\""; }
+
+    private static string Label(Component aControl)
+    {
+        TMP_Text tmp = aControl.GetComponentInChildren<TMP_Text>();
+        return tmp != null && tmp.text.Length > 0 ? tmp.text : aControl.GetComponentInChildren<Text>()?.text;
+    }
+
+    private static string Path(Transform aObject)
+    {
+        string path = aObject.name;
+        for (Transform t = aObject.parent; t != null && t.GetComponent<BaseScreen>() == null; t = t.parent) path = t.name + "/" + path;
+        return path;
+    }
+    #endregion
+
+    private static string FindAssets()
+    {
+        for (string dir = AppContext.BaseDirectory; dir != null; dir = System.IO.Path.GetDirectoryName(dir))
+            if (Directory.Exists(System.IO.Path.Combine(dir, "src", "Assets"))) return System.IO.Path.Combine(dir, "src", "Assets");
+        return System.IO.Path.Combine("src", "Assets");
+    }
+}
