@@ -21,7 +21,8 @@ public static class Program
     {
         string assets = args.Length > 0 ? args[0] : FindAssets();
         AssetLoader.Use(assets);
-        Object.Instantiate(AssetLoader.Load<GameObject>("Boot"));
+        try { Object.Instantiate(AssetLoader.Load<GameObject>("Boot")); }
+        catch (InvalidDataException e) { Console.Error.WriteLine("Cannot boot: " + e.Message); return 1; }
         for (int i = 0; i < 600 && !Object.FindObjectsOfType<BaseScreen>().Any(s => s.ScreenEnumValue == EScreen.MainMenuScreen); i++)
             EngineLoop.Tick(FRAME);
         Show();
