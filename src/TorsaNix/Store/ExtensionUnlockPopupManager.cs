@@ -18,7 +18,7 @@ namespace TorsaNix.Store
 
 		private void OnEnable()
 		{
-			CoreApplication.Instance.NotificationCenter.AddObserver(this, StoreManagerProcessPurchaseNotification.NOTIFICATION_NAME, OnNewAppPurchassed);
+			CoreApplication.Instance.NotificationCenter.AddObserver(this, StoreManagerProcessPurchaseNotification.Identifier, OnNewAppPurchassed);
 			CheckExtensionNotDisplayedYet();
 		}
 

@@ -35,8 +35,8 @@ namespace TorsaNix.Store
 
 		public override void Subscribe()
 		{
-			CoreApplication.Instance.NotificationCenter.AddObserver(this, StoreManagerProcessPurchaseNotification.NOTIFICATION_NAME, OnIAPPurchased);
-			CoreApplication.Instance.NotificationCenter.AddObserver(this, StoreManagerOnPurchaseFailedNotification.NOTIFICATION_NAME, OnIAPRemoved);
+			CoreApplication.Instance.NotificationCenter.AddObserver(this, StoreManagerProcessPurchaseNotification.Identifier, OnIAPPurchased);
+			CoreApplication.Instance.NotificationCenter.AddObserver(this, StoreManagerOnPurchaseFailedNotification.Identifier, OnIAPRemoved);
 		}
 
 		public override void Unsubscribe()

@@ -19,8 +19,8 @@ namespace TorsaNix.Store
 
 		public override void Subscribe()
 		{
-			CoreApplication.Instance.NotificationCenter.AddObserver(this, NordadexConnectionNotification.NOTIFICATION_NAME, OnNordadexConnection);
-			CoreApplication.Instance.NotificationCenter.AddObserver(this, NordadexConnectionNotification.NOTIFICATION_NAME, OnNordadexDisconnection);
+			CoreApplication.Instance.NotificationCenter.AddObserver(this, NordadexConnectionNotification.Identifier, OnNordadexConnection);
+			CoreApplication.Instance.NotificationCenter.AddObserver(this, NordadexDisconnectionNotification.Identifier, OnNordadexDisconnection);
 		}
 
 		public override void Unsubscribe()

@@ -51,7 +51,7 @@ namespace TorsaNix.Store
         [SerializeField] private GameObject _iconTab = null;
         [SerializeField] private float _publishingDate = 0.0f;
         [SerializeField] private int _rulesTabIndex = 0;
-        [SerializeField] private EGameExtension _gameExtension = EGameExtension.NONE;
+        [SerializeField] private EGameExtension _gameExtension = EGameExtension.None;
         #endregion
     }
 }

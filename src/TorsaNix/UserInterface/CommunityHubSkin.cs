@@ -39,6 +39,9 @@ namespace TorsaNix.UserInterface
             }
         }
 
+        //! The hub's panel, with its CommunityHubLayout, and the tab its bar shows for each content
+        public GameObject communityHubLayoutPrefab;
+        public GameObject tabPrefab;
         public Prefabs consoleContentPrefabs;
         public TabIcons consoleContentIcons;
         public Prefabs onlineCommandRoomContentPrefabs;
