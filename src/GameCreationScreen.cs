@@ -265,7 +265,7 @@ public class GameCreationScreen : BaseScreen
                     // Player details are only filled in for players who are confirmed in the
                     // lobby, or for every player once the match is in progress. Others keep the
                     // placeholder look.
-                    if (IsPlayerInLobby(players[i]) || (m_GameCreationData.StatusReport != null && m_GameCreationData.StatusReport.Status == GameStatus.InProgress))
+                    if (IsPlayerInLobby(players[i]) || (m_GameCreationData.StatusReport != null && m_GameCreationData.StatusReport.Status == com.zenmerix.async.GameStatus.InProgress))
                     {
                         m_Players[i].UpdateUiPlayerInfo(players[i]);
                     }

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using TorsaNix.Foundation;
 using TorsaNix.Utils;
+using TorsaNix.Utils.Extensions;
 using LorvaTor;
 using UnityEngine;
 

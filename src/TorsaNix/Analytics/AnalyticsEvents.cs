@@ -96,6 +96,74 @@ namespace TorsaNix.Analytics
 
         #endregion
 
+        #region Match
+
+        //! Opens the match context that every later match event reads, until the stop event
+        public static void LogMatchStartEvent(string matchSessionId, string tableId, string gameMode, string mapType, string[] extensions, int playerCountHuman, int playerCountAi,
+            int playerOrder, string launchType, int? timeout, string highestAiLevel, bool isOnlineGame, bool isTutorialGame, bool? isAsyncGame, bool? isPrivate, bool? isRanked,
+            bool isRandom, MATCH_START.obs_access? spectateAccess, bool? spectateActive, bool? isSoloMode, Dictionary<string, object> eventProperties)
+        {
+            if (CoreApplication.HasInstance)
+                CoreApplication.Instance.AnalyticsManager.AddContext(new MatchAnalyticsContext(matchSessionId));
+            _Log(nameof(MATCH_START), new Dictionary<string, object>
+            {
+                { "match_session_id", matchSessionId }, { "lobby_session_id", _lobbySessionId }, { "table_id", tableId }, { "mode", gameMode }, { "map_id", mapType },
+                { "activated_dlc", extensions }, { "player_count_human", playerCountHuman }, { "player_count_ai", playerCountAi }, { "player_playorder", playerOrder },
+                { "launch_method", launchType }, { "player_clock_sec", timeout }, { "difficulty", highestAiLevel }, { "is_online", isOnlineGame },
+                { "is_tutorial", isTutorialGame }, { "is_asynchronous", isAsyncGame }, { "is_private", isPrivate }, { "is_ranked", isRanked }, { "is_random", isRandom },
+                { "obs_access", spectateAccess?.ToString() }, { "is_observable", spectateActive }, { "is_solo_mode", isSoloMode }
+            }, eventProperties);
+        }
+
+        //! Closes the match context opened by the start event; nothing is sent without one
+        public static void LogMatchStopEvent(int playerCountHuman, int playerCountAi, string endReason, MATCH_STOP.player_result? playerResult, int generationLevel, Dictionary<string, object> eventProperties)
+        {
+            var context = CoreApplication.HasInstance ? CoreApplication.Instance.AnalyticsManager.GetContext<MatchAnalyticsContext>() : null;
+            if (context == null)
+                return;
+            _Log(nameof(MATCH_STOP), new Dictionary<string, object>
+            {
+                { "match_session_id", context.MatchSessionId }, { "player_count_human", playerCountHuman }, { "player_count_ai", playerCountAi },
+                { "end_reason", endReason }, { "player_result", playerResult?.ToString() }, { "turn_count", generationLevel },
+                { "time_active_sec", (int)(DateTime.UtcNow - context.StartTime).TotalSeconds }
+            }, eventProperties);
+            CoreApplication.Instance.AnalyticsManager.RemoveContext<MatchAnalyticsContext>();
+        }
+
+        #endregion
+
+        #region Table
+
+        //! Opens the table context until the stop event
+        public static void LogTableStartEvent(string matchSessionId, string tableId, string launchMethod, int tableMaxPlayer, int playerCountHuman, int playerCountAi, int? tableTimeLimit,
+            bool isAsync, bool isInvite, bool? isRanked, bool isRandom, TABLE_START.obs_access? spectateAccess, bool? spectateActive)
+        {
+            if (CoreApplication.HasInstance)
+                CoreApplication.Instance.AnalyticsManager.AddContext(new TableAnalyticsContext(matchSessionId));
+            _Log(nameof(TABLE_START), new Dictionary<string, object>
+            {
+                { "match_session_id", matchSessionId }, { "table_id", tableId }, { "launch_method", launchMethod }, { "table_max_player", tableMaxPlayer },
+                { "player_count_human", playerCountHuman }, { "player_count_ai", playerCountAi }, { "table_time_limit", tableTimeLimit }, { "is_async", isAsync },
+                { "is_invite", isInvite }, { "is_ranked", isRanked }, { "is_random", isRandom }, { "obs_access", spectateAccess?.ToString() }, { "obs_active", spectateActive }
+            });
+        }
+
+        //! Closes the table context opened by the start event; nothing is sent without one
+        public static void LogTableStopEvent(string endReason, int tableMaxPlayer, int playerCountHuman, int playerCountAi)
+        {
+            var context = CoreApplication.HasInstance ? CoreApplication.Instance.AnalyticsManager.GetContext<TableAnalyticsContext>() : null;
+            if (context == null)
+                return;
+            _Log("TABLE_STOP", new Dictionary<string, object>
+            {
+                { "match_session_id", context.MatchSessionId }, { "end_reason", endReason }, { "table_max_player", tableMaxPlayer },
+                { "player_count_human", playerCountHuman }, { "player_count_ai", playerCountAi }, { "time_active_sec", (int)(DateTime.UtcNow - context.StartTime).TotalSeconds }
+            });
+            CoreApplication.Instance.AnalyticsManager.RemoveContext<TableAnalyticsContext>();
+        }
+
+        #endregion
+
         #region Shop
 
         public static void LogShopStartEvent(string entryPoint, string itemId)

@@ -13,13 +13,15 @@ namespace TorsaNix.Foundation
             public object Target;
             public string Name;
             public NotificationHandler Handler;
+            public object Subject;
         }
 
         private readonly List<Observer> _observers = new List<Observer>();
 
-        public void AddObserver(object observer, string notificationName, NotificationHandler handler)
+        //! With a subject, only the notifications about that object reach the handler
+        public void AddObserver(object observer, string notificationName, NotificationHandler handler, object subject = null)
         {
-            _observers.Add(new Observer { Target = observer, Name = notificationName, Handler = handler });
+            _observers.Add(new Observer { Target = observer, Name = notificationName, Handler = handler, Subject = subject });
         }
 
         //! Removes the observer's handlers for that name, or for every name when none is given
@@ -33,7 +35,7 @@ namespace TorsaNix.Foundation
             // A copy, so handlers may add or remove observers while the notification goes out.
             foreach (var observer in _observers.ToArray())
             {
-                if (observer.Name == notification.Name)
+                if (observer.Name == notification.Name && (observer.Subject == null || observer.Subject == notification.Subject))
                     observer.Handler(notification);
             }
         }

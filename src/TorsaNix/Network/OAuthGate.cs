@@ -171,10 +171,11 @@ namespace TorsaNix.Network
 
         #region User details
 
-        //! Fetches the signed-in user's details; onCompletion runs whatever the outcome
-        public void UpdateUserDetails(Action onCompletion = null)
+        //! Fetches the signed-in user's details; onCompletion runs whatever the outcome. Without a
+        //! private token it fails, or asks the player to sign in when silentFailure is false.
+        public void UpdateUserDetails(Action onCompletion = null, bool silentFailure = true)
         {
-            var endpoint = new UserMeEndpoint(this) { SilentFailure = true };
+            var endpoint = new UserMeEndpoint(this) { SilentFailure = silentFailure };
             endpoint.Execute((user, error) =>
             {
                 if (error == null)

@@ -75,6 +75,18 @@ namespace TorsaNix.Utils
         public static void Warning(string module, LazyString lazyMessage) => Log(Severity.Warning, module, lazyMessage);
         public static void Error(string module, LazyString lazyMessage) => Log(Severity.Error, module, lazyMessage);
 
+        //! The parameters follow the message as "{key=value, ...}"
+        public static void Info(string module, string message, System.Collections.Hashtable parameters) => Log(Severity.Info, module, message + " " + _Format(parameters));
+        public static void Error(string module, string message, System.Collections.Hashtable parameters) => Log(Severity.Error, module, message + " " + _Format(parameters));
+
+        private static string _Format(System.Collections.Hashtable parameters)
+        {
+            var entries = new System.Collections.Generic.List<string>();
+            foreach (System.Collections.DictionaryEntry entry in parameters ?? new System.Collections.Hashtable())
+                entries.Add($"{entry.Key}={(entry.Value is System.Collections.Hashtable ? _Format((System.Collections.Hashtable)entry.Value) : entry.Value)}");
+            return "{" + string.Join(", ", entries) + "}";
+        }
+
         #endregion
 
         #region Conditional log

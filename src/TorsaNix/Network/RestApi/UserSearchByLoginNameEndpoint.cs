@@ -1,84 +1,17 @@
 using System;
-using System.Linq;
-using UnityEngine;
 
 namespace TorsaNix.Network.RestApi
 {
     /// <summary>
     /// Users whose login name starts with the text, page by page, with the extras asked for.
     /// </summary>
-    public class UserSearchByLoginNameEndpoint : Endpoint<PaginatedResult<UserSearchResult>>
+    public class UserSearchByLoginNameEndpoint : UserSearchEndpoint
     {
-        private static readonly string _endpoint = "/main/v1/users";
-
-        private readonly string _loginName;
-        private readonly Extras _extras;
-        private int _offset;
-        private readonly int _limit;
-
-        [Serializable]
-        private class ResultJson
-        {
-            public bool error;
-            public int status;
-            public Data data;
-
-            [Serializable]
-            public class Data
-            {
-                public int total;
-                public Links _links;
-                public UserSearchResult[] users;
-            }
-        }
-
         //! A negative offset or limit leaves the server's default
         public UserSearchByLoginNameEndpoint(string loginName, Extras extras, int offset = -1, int limit = -1, OAuthGate oauthGate = null)
-            : base(false, oauthGate)
+            : base("login_name=" + Uri.EscapeDataString(loginName ?? ""), extras, offset, limit, oauthGate)
         {
             DebugModuleName = DebugModuleName + ".User.Search.ByLoginName";
-
-            _loginName = loginName;
-            _extras = extras;
-            _offset = offset;
-            _limit = limit;
-            _HttpMethod = "GET";
-            _BuildURL();
-        }
-
-        //! e.g. "/main/v1/users?login_name=abc&extras=onlinegames,features&offset=20&limit=10"
-        private void _BuildURL()
-        {
-            string extras = string.Join(",", Enum.GetValues(typeof(Extras)).Cast<Extras>()
-                .Where(extra => extra != Extras.None && (_extras & extra) != 0).Select(extra => extra.ToString().ToLowerInvariant()));
-            _URL = $"{_endpoint}?login_name={Uri.EscapeDataString(_loginName ?? "")}";
-            if (extras.Length > 0)
-                _URL += "&extras=" + extras;
-            if (_offset >= 0)
-                _URL += "&offset=" + _offset;
-            if (_limit >= 0)
-                _URL += "&limit=" + _limit;
-        }
-
-        //! Next asks for the page after this one, starting after its last element
-        protected override void ProcessResponse(Action<PaginatedResult<UserSearchResult>, WebError> onCompletion)
-        {
-            var data = JsonUtility.FromJson<ResultJson>(_HTTPResponse.DataAsText)?.data;
-            var users = data?.users ?? new UserSearchResult[0];
-
-            Action<Action<PaginatedResult<UserSearchResult>, WebError>> next = null;
-            if (data?._links?.next != null)
-            {
-                int nextOffset = Math.Max(_offset, 0) + users.Length;
-                next = callback =>
-                {
-                    _offset = nextOffset;
-                    _BuildURL();
-                    Execute(callback);
-                };
-            }
-
-            onCompletion?.Invoke(new PaginatedResult<UserSearchResult>(users, data?.total ?? 0, next), null);
         }
     }
 }

@@ -5,6 +5,8 @@ namespace TorsaNix.Network.ScalableServer
 	/// </summary>
 	public enum AuthenticationState
 	{
+		//! Nothing tried yet: not connected to the server
+		Idle,
 		NotAuthenticated,
 		Authenticating,
 		Authenticated

@@ -123,7 +123,7 @@ namespace TorsaNix.Network.ScalableServer
         /// request numbers or when lookup fails; a missing property throws inside the try and is
         /// logged.
         /// </summary>
-        public static IMessage GetRequestByMessage(Message message)
+        public static IMessage GetRequestByMessage(this Message message)
         {
             int tag = (int)message.RequestNumber;
             if (RequestMapByTag.ContainsKey(tag))

@@ -16,6 +16,9 @@ namespace TorsaNix.Network.ScalableServer
 		Unknown = 0,
 		Absent,
 		Away,
-		Present
+		Present,
+		// A present player seen in the lobby, or elsewhere online
+		Lobby,
+		Online
 	}
 }
