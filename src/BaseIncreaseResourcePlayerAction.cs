@@ -101,7 +101,7 @@ public abstract class BaseIncreaseResourcePlayerAction : PlayerAction
 
 	public override GameActionEvent CreateActionEventSpecific()
 	{
-		return new GameActionEvent(PlayerID, MonoSingleton<GameManager>.Instance.Game.GameInfo.UserAllowedToPlayLocalID, (int)EActionType.Resource)
+		return new GameActionEvent(PlayerID, MonoSingleton<GameManager>.Instance.Game.GameInfo.UserAllowedToPlayLocalID, (int)EActionType.IncreaseResource)
 		{
 			ResourceInfo = new RentaBex.WelviNor.Plugin.Domain.GameState.ResourceInformation((int)ResourceType, IsProdResource)
 		};

@@ -98,7 +98,7 @@ public class BlueCardPlayerAction : PlayerAction
 
     public override GameActionEvent CreateActionEventSpecific()
     {
-		var actionEvent = new GameActionEvent(PlayerID, MonoSingleton<GameManager>.Instance.Game.GameInfo.UserAllowedToPlayLocalID, (int)EActionType.Card);
+		var actionEvent = new GameActionEvent(PlayerID, MonoSingleton<GameManager>.Instance.Game.GameInfo.UserAllowedToPlayLocalID, (int)EActionType.BlueCard);
 		if (CardID > 0)
 			actionEvent.Cards.Add(CardID);
         return actionEvent;

@@ -138,7 +138,7 @@ public class DiscardCardFromHandPlayerAction : PlayerAction
 
     public override GameActionEvent CreateActionEventSpecific()
     {
-        GameActionEvent lActionEvent = new GameActionEvent(PlayerID, GameManager.Instance.Game.GameInfo.UserAllowedToPlayLocalID, (int)ENetworkEventType.ACTION_DISCARD);
+        GameActionEvent lActionEvent = new GameActionEvent(PlayerID, GameManager.Instance.Game.GameInfo.UserAllowedToPlayLocalID, (int)EActionType.DiscardCardFromHand);
 
         return lActionEvent;
     }

@@ -164,7 +164,7 @@ public class DrawAndSelectCardsPlayerAction : PlayerAction
 
     public override GameActionEvent CreateActionEventSpecific()
     {
-        GameActionEvent lActionEvent = new GameActionEvent(PlayerID, GameManager.Instance.Game.GameInfo.UserAllowedToPlayLocalID, (int)ENetworkEventType.ACTION_DRAW_AND_SELECT_CARDS);
+        GameActionEvent lActionEvent = new GameActionEvent(PlayerID, GameManager.Instance.Game.GameInfo.UserAllowedToPlayLocalID, (int)EActionType.DrawAndSelectCards);
 
         if ( !m_IsFree )
             lActionEvent.ResourcesToSpend = new List<ResourceInformation>(2);

@@ -34,7 +34,7 @@ public class DrawCardPlayerAction : PlayerAction
 
     public override GameActionEvent CreateActionEventSpecific()
     {
-		var eventResult = new GameActionEvent(PlayerID, GameManager.Instance.Game.GameInfo.UserAllowedToPlayLocalID, (int)ENetworkEventType.ACTION_DRAW_CARD);
+		var eventResult = new GameActionEvent(PlayerID, GameManager.Instance.Game.GameInfo.UserAllowedToPlayLocalID, (int)EActionType.DrawCard);
 		eventResult.Quantity = m_AmountToDraw;
 		return eventResult;
     }

@@ -37,7 +37,7 @@ public class DrawCardWithTagPlayerAction : PlayerAction
 
     public override GameActionEvent CreateActionEventSpecific()
     {
-        var eventResult = new GameActionEvent(PlayerID, GameManager.Instance.Game.GameInfo.UserAllowedToPlayLocalID, (int)ENetworkEventType.ACTION_DRAW_CARD_WITH_TAG);
+        var eventResult = new GameActionEvent(PlayerID, GameManager.Instance.Game.GameInfo.UserAllowedToPlayLocalID, (int)EActionType.DrawCardWithTag);
         eventResult.Quantity = m_AmountToDraw;
         eventResult.TagType = (int)m_TagToDraw;
         return eventResult;

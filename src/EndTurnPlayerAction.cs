@@ -36,26 +36,26 @@ public class EndTurnPlayerAction : PlayerAction
     public override GameActionEvent CreateActionEventSpecific()
     {
         TM_GameInfo gameInfo = GameManager.Instance.Game.GameInfo;
-        GameActionEvent lActionEvent = new GameActionEvent(PlayerID, gameInfo.UserAllowedToPlayLocalID, (int)ENetworkEventType.END_TURN);
+        GameActionEvent lActionEvent = new GameActionEvent(PlayerID, gameInfo.UserAllowedToPlayLocalID, (int)EActionType.EndTurn);
 
         TM_Player lPlayer = gameInfo.GetPlayerWithLocalId(PlayerID);
 
         if ( GameManager.Instance.Game.GameFlow.CurrentPhase == EStateMachine.Prelude )
         {
-            lActionEvent.TurnEndType = (int)ETurnEndType.Prelude;
+            lActionEvent.TurnEndType = (int)EEndTurnType.PassPrelude;
         }
         else if ( gameInfo.IsSoloModeGame() )
         {
             // A solo game always counts ending a turn as a pass.
-            lActionEvent.TurnEndType = (int)ETurnEndType.Pass;
+            lActionEvent.TurnEndType = (int)EEndTurnType.Pass;
         }
         else
         {
             // With every action still unused the player passes; after at least one action it is an
             // ordinary turn end.
             lActionEvent.TurnEndType = lPlayer.NbActionsLeft == GameManager.Instance.DataSet.MaxNbActionPerTurn
-                ? (int)ETurnEndType.Pass
-                : (int)ETurnEndType.Action;
+                ? (int)EEndTurnType.Pass
+                : (int)EEndTurnType.EndTurn;
         }
 
         return lActionEvent;

@@ -52,7 +52,7 @@ public class HUD_PlayerLogger : MonoBehaviour
 	public void LogGameActionEvent(GameActionEvent aGameActionEvent)
 	{
 		//Don't log a turn end action..Instead count each player action as part of their turn.
-		if (aGameActionEvent.ActionType == EActionType.Pass && aGameActionEvent.TurnEndType == ETurnEndType.TurnEnd)
+		if (aGameActionEvent.ActionType == (int)EActionType.EndTurn && aGameActionEvent.TurnEndType == (int)EEndTurnType.EndTurn)
 			return;
 
 		PlayerLoggerElement_ActionPlayed element;
@@ -67,7 +67,7 @@ public class HUD_PlayerLogger : MonoBehaviour
 			if (previousElement.PlayerLocalID == aGameActionEvent.PlayerLocalID)
 			{
 				// Merge player pass and card display.
-				if(previousElement.m_ActionPlayedLog.Last().Value.GameActionEvent.ActionType != EActionType.Pass)
+				if(previousElement.m_ActionPlayedLog.Last().Value.GameActionEvent.ActionType != (int)EActionType.EndTurn)
 				{ 
 					previousElement.AddGameActionEventToPlayerLog(aGameActionEvent, OnPlayerLoggerActionClicked);
 					return;

@@ -17,13 +17,13 @@ public class HUD_TopActionButtons : MonoBehaviour
 
 	public void Start()
     {
-		// Solo mode keeps only the Walk button. The loop runs backwards so RemoveAt does not skip
+		// Solo mode keeps only the standard project button. The loop runs backwards so RemoveAt does not skip
 		// the entry that moves into the freed index.
 		if(MonoSingleton<GameManager>.Instance.Game.GameInfo.GameVariantInfo.VariantType == EGameVariant.SoloMode)
 		{
 			for(int i = ActionButtons.Count - 1; i >= 0; --i)
             {
-				if(ActionButtons[i].GetActionType() != EActionType.Walk)
+				if(ActionButtons[i].GetActionType() != EActionType.StandardProject)
                 {
 					ActionButtons[i].gameObject.SetActive(false);
 					// Removed buttons are left out of EnableButtons, the selected-state updates

@@ -53,7 +53,7 @@ public class IncreaseGlobalParameterPlayerAction : PlayerAction
 
     public override GameActionEvent CreateActionEventSpecific()
     {
-        return new GameActionEvent(PlayerID, MonoSingleton<GameManager>.Instance.Game.GameInfo.UserAllowedToPlayLocalID, (int) EActionType.IncreaseGlobalParam)
+        return new GameActionEvent(PlayerID, MonoSingleton<GameManager>.Instance.Game.GameInfo.UserAllowedToPlayLocalID, (int) EActionType.IncreaseGlobalParameter)
         {
             GlobalParameterType = (int) m_GlobalParameterType,
             Quantity = m_IncreaseTimes

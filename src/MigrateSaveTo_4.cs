@@ -115,6 +115,6 @@ public class MigrateSaveTo_4 : MigrateSaveTo_Abstract
         }
 
         //Blocked for awards, since awards don't use tilePlacement
-        return aEvent.ActionType == EActionType.Award;
+        return aEvent.ActionType == (int)EActionType.Award;
     }
 }

@@ -16,7 +16,7 @@ public class MigrateSaveTo_5 : MigrateSaveTo_Abstract
         for (int i = 0; i < events.Count; ++i)
         {
             GameActionEvent gameActionEvent = events[i] as GameActionEvent;
-            if (gameActionEvent != null && gameActionEvent.ActionType == EActionType.EndTurn)
+            if (gameActionEvent != null && gameActionEvent.ActionType == (int)EActionType.EndTurn)
             {
                 gameActionEvent.GameActionID = int.MaxValue.ToString();
             }

@@ -18,7 +18,7 @@ public class MigrateSaveTo_8 : MigrateSaveTo_Abstract
 
     private static void MigrateDrawAndSelectCardsEvent(GameActionEvent aGameActionEvent)
     {
-        if (aGameActionEvent.ActionType != EActionType.DrawAndSelectCards)
+        if (aGameActionEvent.ActionType != (int)EActionType.DrawAndSelectCards)
             return;
 
         // Free draws and events with at most one resource entry are left unchanged.

@@ -22,7 +22,7 @@ public class MigrateSaveTo_9: MigrateSaveTo_Abstract
             GameActionEvent savedGAE = events[i] as GameActionEvent;
             // Cards[0] is read on every DrawCard event, so such an event must hold at least one
             // card.
-            if (savedGAE != null && savedGAE.ActionType == EVENT_ACTION_TYPE_TO_SWAP
+            if (savedGAE != null && savedGAE.ActionType == (int)EVENT_ACTION_TYPE_TO_SWAP
                 && Array.Exists(AFFECTED_CARD_IDS, x => x == savedGAE.Cards[0]))
             {
                 MigrateEvent(savedGAE);

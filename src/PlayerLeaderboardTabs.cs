@@ -42,9 +42,6 @@ public class PlayerLeaderboardTabs : MonoBehaviour
 	{
 		switch (aActionType)
 		{
-			case EActionType.None:
-				m_LeaderboardTabContainer.gameObject.SetActive(false);
-				break;
 			case EActionType.Award:
 			case EActionType.Milestone:
 				m_LeaderboardTabContainer.gameObject.SetActive(true);

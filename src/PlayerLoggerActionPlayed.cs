@@ -98,9 +98,9 @@ public class PlayerLoggerActionPlayed : MonoBehaviour
 			Button.onClick.AddListener(OnButtonClick);
 		}
 
-		// Skip actions show only the special status text and never look up a player action or
+		// Passes show only the special status text and never look up a player action or
 		// build any action view.
-		if (GameActionEvent.ActionType == (int)EActionType.Skip)
+		if (GameActionEvent.ActionType == (int)EActionType.EndTurn)
 		{
 			SpecialStatusText.gameObject.SetActive(true);
 		}

@@ -17,7 +17,7 @@ public class PlayerLoggerController
 
         // Card plays and replayed events during reload are not shown in the log popup, though the
         // menu entry is always added.
-        if (aActionToLog.ActionType == EActionType.PlayCard || MonoSingleton<GameManager>.Instance.Game.GameFlow.IsReloadingGame)
+        if (aActionToLog.ActionType == (int)EActionType.PlayCard || MonoSingleton<GameManager>.Instance.Game.GameFlow.IsReloadingGame)
         {
             return;
         }

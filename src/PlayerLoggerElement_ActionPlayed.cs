@@ -59,7 +59,7 @@ public class PlayerLoggerElement_ActionPlayed : PlayerLoggerElement
 	}
 
 	/// <summary>
-	/// A played card whose event has sub-events gets the nested prefab. For a primary action whose
+	/// A played card whose event has sub-events gets the nested prefab. For a played card whose
 	/// first sub-event starts with PlayCard, the third-level event is also shown as the card played
 	/// from hand.
 	/// </summary>
@@ -67,13 +67,13 @@ public class PlayerLoggerElement_ActionPlayed : PlayerLoggerElement
 	{
 		PlayerLoggerActionPlayed logActionPlayed;
 
-		GameActionEvent playedCardEvent = aGameActionEvent.ActionType == (int)EActionType.PrimaryAction ? aGameActionEvent : aGameActionEvent.SubActionEvents.Find(e => e.ActionType == (int)EActionType.PlayCard);
+		GameActionEvent playedCardEvent = aGameActionEvent.ActionType == (int)EActionType.PlayCard ? aGameActionEvent : aGameActionEvent.SubActionEvents.Find(e => e.ActionType == (int)EActionType.PlayCard);
 
 		if (playedCardEvent != null && playedCardEvent.SubActionEvents != null && playedCardEvent.SubActionEvents.Count > 0)
 		{
 			GameActionEvent fromHandEvent = null;
 
-			if (aGameActionEvent.ActionType == (int)EActionType.PrimaryAction &&
+			if (aGameActionEvent.ActionType == (int)EActionType.PlayCard &&
 				aGameActionEvent.SubActionEvents.Count > 0 &&
 				aGameActionEvent.SubActionEvents[0].SubActionEvents.Count > 0 &&
 				aGameActionEvent.SubActionEvents[0].SubActionEvents[0].ActionType == (int)EActionType.PlayCard)

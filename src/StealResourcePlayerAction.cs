@@ -284,7 +284,7 @@ public class StealResourcePlayerAction : PlayerAction
     
     public override GameActionEvent CreateActionEventSpecific()
     {
-        return new GameActionEvent(PlayerID, GameManager.Instance.Game.GameInfo.UserAllowedToPlayLocalID, (int)EActionType.STEAL_RESOURCE);
+        return new GameActionEvent(PlayerID, GameManager.Instance.Game.GameInfo.UserAllowedToPlayLocalID, (int)EActionType.StealResource);
     }
     
     public override void HandleGameActionEvent(GameActionEvent aGameActionEvent, Action aCallback)

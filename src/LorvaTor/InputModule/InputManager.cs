@@ -316,7 +316,7 @@ namespace LorvaTor.InputModule
         /// Uses the EventSystem's own pointer check instead of the UILayers mask. Returns false
         /// when there is no EventSystem.
         /// </summary>
-        public virtual bool IsOverUI(int fingerId)
+        public virtual bool IsOverUI(int fingerId = -1)
         {
             // Mouse Click
             if (fingerId == -1)

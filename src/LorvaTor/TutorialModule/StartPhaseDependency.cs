@@ -21,8 +21,8 @@ namespace LorvaTor.TutorialModule
 		public override bool Verify()
 		{
 			var currentPhase = GameManager.Instance.Game.GameFlow.CurrentPhase;
-			// NoState never matches, even if the name is set to it.
-			return currentPhase != EStateMachine.NoState && currentPhase.ToString().ToLower() == m_StateTypeName.ToLower();
+			// None never matches, even if the name is set to it.
+			return currentPhase != EStateMachine.None && currentPhase.ToString().ToLower() == m_StateTypeName.ToLower();
 		}
 	}
 }
