@@ -197,7 +197,7 @@ public static class AchievementHandler
                         foreach (TM_GridSlotTileData __TileData in __BoardData.GetTakenOceanSlots())
                         {
 
-                            foreach (TM_GridSlotTileData __SurroundingTileData in __BoardData.GetOwnedTilesInRange(__TileData.Infos.TileID, completeTileList, aPlayerLocalId, 1, aIncludeCentralTile: true))
+                            foreach (TM_GridSlotTileData __SurroundingTileData in __BoardData.GetOwnedTilesInRange(__TileData.Infos.TileID, completeTileList, aPlayerLocalId, 1, aIncludeMiddleTile: true))
                             {
                                 __TileIds.AddUnique(__SurroundingTileData.Infos.TileID);
                             }

@@ -39,7 +39,7 @@ public class CardRequirementController : MonoBehaviour
             return;
         }
         
-        requirementUIPrefab.PoolInstantiate(m_RequirementContainer, resetLocalPosition: false, init: (item) =>
+        requirementUIPrefab.PoolInstantiate(m_RequirementContainer, false, (item) =>
         {
             item.GetComponent<BaseCardRequirementUI>().ConfigureCardRequirementUI(aCardRequirement);
         });

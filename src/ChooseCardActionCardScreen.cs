@@ -56,7 +56,7 @@ public class ChooseCardActionCardScreen : BaseScreen
     {
         // The card comes from the pool and is set up in the callback after it is placed under the
         // container.
-        m_CorporationCardPrefab.PoolInstantiate(m_CardContainer, inWorld: false, (CorporationCard item) =>
+        m_CorporationCardPrefab.PoolInstantiate(m_CardContainer, false, (CorporationCard item) =>
         {
             item.Initialize(aCorporationType, null, true);
             item.ConfigureActionChoices(aPlayerActionChoices, aCallback);
@@ -65,7 +65,7 @@ public class ChooseCardActionCardScreen : BaseScreen
 
     private void InitializeBigCardPreview(int aPlayerID, int aCardID, List<PlayerAction> aPlayerActionChoices, Action<int> aCallback)
     {
-        m_PlayerCardPrefab.PoolInstantiate(m_CardContainer, inWorld: false, (BigCardPreview item) =>
+        m_PlayerCardPrefab.PoolInstantiate(m_CardContainer, false, (BigCardPreview item) =>
                 {
                     item.Initialize(aPlayerID, aCardID, null, ECardState.ChooseCardAction, null);
                     item.ConfigureActionChoices(aPlayerActionChoices, aCallback);

@@ -58,7 +58,7 @@ public class ChooseResourceToConvertCardScreen : BaseScreen
             totalResources = playerResource.Quantity;
         }
 
-        m_PlayerCardPrefab.PoolInstantiate(m_CardContainer, inWorld: false, (BigCardPreview item) =>
+        m_PlayerCardPrefab.PoolInstantiate(m_CardContainer, false, (BigCardPreview item) =>
                 {
                     item.Initialize(aPlayerID, aCardID, null, ECardState.ChooseResourceToConvert, null);
                     item.ConfigureResourceController(aResourceToConvert, totalResources, aCallback);

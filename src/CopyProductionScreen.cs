@@ -46,7 +46,7 @@ public class CopyProductionScreen : BaseScreen
         // order.
         foreach (CopyProductionCardData copyProductionCardData in copyProductionInitInfo.CopyCardProductionDataSet)
         {
-            m_CopyProductionPrefab.PoolInstantiate(m_Container, inWorld: false, (CopyProductionElement item) =>
+            m_CopyProductionPrefab.PoolInstantiate(m_Container, false, (CopyProductionElement item) =>
             {
                 InitializeCopyProduction(item, copyProductionCardData);
             });

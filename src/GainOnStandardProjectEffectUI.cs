@@ -46,7 +46,7 @@ public class GainOnStandardProjectEffectUI : BaseCardEffectUI
 
             // gainedEffect is declared inside the loop, so each init callback keeps its own
             // effect.
-            effectPrefab.PoolInstantiate(m_GainedEffectsContainer.transform, resetLocalPosition: false, init: (item) =>
+            effectPrefab.PoolInstantiate(m_GainedEffectsContainer.transform, false, (item) =>
             {
                 item.GetComponent<BaseCardEffectUI>().ConfigureCardEffectUI(gainedEffect);
             });

@@ -97,7 +97,7 @@ public class GainOnTagEffectUI : BaseCardEffectUI
 			if (gainOnTagEffect.RequiredTags.HasOffsetFlag(tag))
 			{
 				// tag is declared inside the loop, so each callback uses its own value.
-				m_CardTagPrefab.PoolInstantiate(tagComponent.transform, resetLocalPosition: false, init: (item) =>
+				m_CardTagPrefab.PoolInstantiate(tagComponent.transform, false, (item) =>
 				{
 					CardTagUI cardTagUI = item.GetComponent<CardTagUI>();
 					

@@ -35,7 +35,7 @@ public class HUD_PlayerTabResourceController : MonoBehaviour
     {
         for (int i = 0; i < playerTabResources.Count; i++)
         {
-            playerTabResources[i].PoolRecycle();
+            playerTabResources[i].PoolRecycle(true);
         }
 
         playerTabResources.Clear();

@@ -35,7 +35,7 @@ public class IncreaseResourceEffectUI : BaseCardEffectUI
 
         // Adds one pooled resource icon each time this runs, with no red border because the effect
         // targets the player.
-        m_CardResourcePrefab.PoolInstantiate(m_Container, resetLocalPosition: false, init: (item) =>
+        m_CardResourcePrefab.PoolInstantiate(m_Container, false, (item) =>
         {
             BaseResourceUI baseResourceUI = item.GetComponent<BaseResourceUI>();
             baseResourceUI.SetResource(increaseResourceEffect.ResourceType, increaseResourceEffect.IsResourceProduction, increaseResourceEffect.Value);

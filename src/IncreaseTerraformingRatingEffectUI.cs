@@ -19,7 +19,7 @@ public class IncreaseTerraformingRatingEffectUI : BaseCardEffectUI
         }
 
         // The icon is pooled under this object, not under a separate container.
-        m_TerraRatingPrefab.PoolInstantiate(this.transform, resetLocalPosition: false, init: (item) =>
+        m_TerraRatingPrefab.PoolInstantiate(this.transform, false, (item) =>
         {
             CardTerraratingUI terraRatingUI = item.GetComponent<CardTerraratingUI>();
             // The icon shows the effect's Value as the rating increase.

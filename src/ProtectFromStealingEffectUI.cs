@@ -37,8 +37,8 @@ public class ProtectFromStealingEffectUI : BaseCardEffectUI
                 // i is the loop variable that the init callback captures. The callback has to run
                 // during PoolInstantiate, before i moves on.
                 m_ResourcePrefab
-                    .PoolInstantiate(m_ResourceContainer, resetLocalPosition: false
-                        , init: (item) =>
+                    .PoolInstantiate(m_ResourceContainer, false
+                        , (item) =>
                         {
                             item.SetResource(protectFromStealingEffect.Resources[i].ResourceType);
                         });

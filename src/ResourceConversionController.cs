@@ -21,7 +21,7 @@ public class ResourceConversionController : MonoBehaviour
     {
         // The panel's minimum and starting amount are both one, so confirming without changes
         // converts exactly one unit.
-        resourceConversionPanel.Initialize(MINIMUM_RESOURCE_AMOUNT, totalPlayerResources, MINIMUM_RESOURCE_AMOUNT);
+        resourceConversionPanel.Initialize(MINIMUM_RESOURCE_AMOUNT, totalPlayerResources, MINIMUM_RESOURCE_AMOUNT, null);
         imgResource.sprite = cardResourceDataSet.GetResourceSpriteByResourceType(resourceType);
         this.callback = callback;
     }

@@ -43,7 +43,7 @@ public class StealResourceEffectUI : BaseCardEffectUI
     
     private void InstantiateCardResource(StealResourceEffect aStealResourceEffect, bool aIsKeepResource, int aAmount = 0)
     {
-        m_CardResourcePrefab.PoolInstantiate(m_Container, resetLocalPosition: false, init: (item) =>
+        m_CardResourcePrefab.PoolInstantiate(m_Container, false, (item) =>
         {
             BaseResourceUI baseResourceUI = item.GetComponent<BaseResourceUI>();
             // When the resource is kept, the amount shows as positive, so -2 becomes 2. Otherwise

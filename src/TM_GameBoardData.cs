@@ -63,19 +63,19 @@ public class TM_GameBoardData : BaseData
         currentMaxTileID++;
 
         PhobosSpaceHaven = new TM_GridSlotTileData(new HexagonalGridTileInfo(
-            tileID: currentMaxTileID,
-            gridPosition: Vector3.one * currentMaxTileID,
-            tileType: EGridTileType.City,
-            locationName: EGridTileLocationName.PhobosSpaceHaven
+            currentMaxTileID,
+            Vector3.one * currentMaxTileID,
+            EGridTileType.City,
+            EGridTileLocationName.PhobosSpaceHaven
             ));
 
         currentMaxTileID++;
 
         GanymedeColony = new TM_GridSlotTileData(new HexagonalGridTileInfo(
-            tileID: currentMaxTileID,
-            gridPosition: Vector3.one * currentMaxTileID,
-            tileType: EGridTileType.City,
-            locationName: EGridTileLocationName.GanymedeColony
+            currentMaxTileID,
+            Vector3.one * currentMaxTileID,
+            EGridTileType.City,
+            EGridTileLocationName.GanymedeColony
             ));
 
         // The cache must be built last, after both off-board slots exist, or they would be left

@@ -33,7 +33,7 @@ public class TilePlacementBonusEffectUI : BaseCardEffectUI
         {
             // The callback captures i, so it has to run during PoolInstantiate, before the loop
             // moves on.
-            m_ResourcePrefab.PoolInstantiate(m_PlacementBonusContainer, resetLocalPosition: false, init: (item) =>
+            m_ResourcePrefab.PoolInstantiate(m_PlacementBonusContainer, false, (item) =>
             {
                 // Only Steel and Titanium set a resource; any other bonus leaves the pooled icon
                 // as it came.
@@ -51,7 +51,7 @@ public class TilePlacementBonusEffectUI : BaseCardEffectUI
             // No slash follows the last bonus.
             if (i < placementBonusEffect.PlacementBonuses.Count - 1)
             {
-                m_PrefabSlash.PoolInstantiate(m_PlacementBonusContainer, resetLocalPosition: false);
+                m_PrefabSlash.PoolInstantiate(m_PlacementBonusContainer, false);
             }
         }
 
