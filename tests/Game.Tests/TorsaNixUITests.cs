@@ -1,0 +1,81 @@
+using System.Collections.Generic;
+using System.Reflection;
+using TorsaNix.UserInterface;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class TorsaNixUITests
+    {
+        public TorsaNixUITests() { EngineLoop.Reset(); }
+
+        private static void Set(object target, string field, object value)
+        {
+            target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
+        }
+
+        private static T Inactive<T>(string name, out GameObject go) where T : Component
+        {
+            go = new GameObject(name, typeof(RectTransform));
+            go.SetActive(false);
+            return go.AddComponent<T>();
+        }
+
+        [Fact]
+        public void TabBarTellsOnlyThePlayersChoiceOfTab()
+        {
+            TabBar tabBar = Inactive<TabBar>("TabBar", out GameObject barGO);
+            ToggleGroup group = barGO.AddComponent<ToggleGroup>();
+            Set(tabBar, "_toggleGroup", group);
+            Set(tabBar, "_tabsContainer", barGO.transform);
+            barGO.SetActive(true);
+
+            var items = new List<TabBarItem>();
+            var toggles = new List<Toggle>();
+            for (int tag = 0; tag < 2; tag++)
+            {
+                Tab tab = Inactive<Tab>("Tab" + tag, out GameObject tabGO);
+                Toggle toggle = tabGO.AddComponent<Toggle>();
+                Set(tab, "_toggle", toggle);
+                tabGO.SetActive(true);
+                tab.Setup(new CommunityHubSkin.TabIcons(), tabBar.toggleGroup, tabBar.IsHorizontal);
+                items.Add(new TabBarItem(tag, tab, (RectTransform)tabGO.transform));
+                toggles.Add(toggle);
+            }
+            var selected = new List<int>();
+            tabBar.OnTabBarDidSelectItem += selected.Add;
+            tabBar.TabBarItems = items;
+            tabBar.UpdateTabs();
+
+            tabBar.SelectedItemTag = 0;                   // set by the code: no event
+            Assert.True(toggles[0].isOn);
+            Assert.Empty(selected);
+
+            toggles[1].OnPointerClick(new PointerEventData(null) { button = PointerEventData.InputButton.Left });
+            Assert.Equal(new[] { 1 }, selected);          // chosen by the player: its tag
+            Assert.Equal(1, tabBar.SelectedItemTag);
+            Assert.False(toggles[0].isOn);
+        }
+
+        [Fact]
+        public void ToggleButtonListenersReadTheStateTheClickGaveIt()
+        {
+            ToggleButton button = Inactive<ToggleButton>("Toggle", out GameObject go);
+            go.SetActive(true);
+            var seen = new List<bool>();
+            button.onClick.AddListener(() => seen.Add(button.IsOn));
+
+            var click = new PointerEventData(null) { button = PointerEventData.InputButton.Left };
+            button.OnPointerClick(click);
+            button.OnPointerClick(click);
+            button.interactable = false;
+            button.OnPointerClick(click);                 // not interactable: neither flips nor tells
+
+            Assert.Equal(new[] { true, false }, seen);
+            Assert.False(button.IsOn);
+        }
+    }
+}
