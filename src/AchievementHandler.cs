@@ -1,3 +1,4 @@
+using LorvaTor;
 using System.Linq;
 using System.Reflection;
 using System;

@@ -1,3 +1,4 @@
+using LorvaTor;
 using System;
 using System.Collections.Generic;
 using LorvaTor.AchievementModule;

@@ -107,7 +107,7 @@ public class ActionChoicePlayerAction : PlayerAction
         };
 
         MonoSingleton<GameManager>.Instance.Game.HUD.HUDScreenManager.ShowScreen(EScreen.ChooseCardActionCardScreen,
-            aShowArgs: cardActionInitInfo);
+            aInitInfo: cardActionInitInfo);
 
         // When any child steals resources, the resource panel shows the targeted types.
         List<EResourceType> targetedResources = new List<EResourceType>();
@@ -187,7 +187,7 @@ public class ActionChoicePlayerAction : PlayerAction
     {
         return new GameActionEvent(PlayerID,
             MonoSingleton<GameManager>.Instance.Game.GameInfo.UserAllowedToPlayLocalID,
-            (int)EGameActionType.GenericAction);
+            (int)EActionType.ActionChoice);
     }
 
     public override void HandleGameActionEvent(GameActionEvent aGameActionEvent, System.Action aCallback)

@@ -464,7 +464,7 @@ public class AddResourceToCardPlayerAction : PlayerAction
     {
         return new GameActionEvent(PlayerID, 
             MonoSingleton<GameManager>.Instance.Game.GameInfo.UserAllowedToPlayLocalID, 
-            (int)EGameActionCategory.ADD_RESOURCE_TO_CARD);
+            (int)EActionType.AddResourceToCard);
     }
 
     public override void HandleGameActionEvent(GameActionEvent aGameActionEvent, Action aCallback)

@@ -113,7 +113,7 @@ public class AddTemporaryDiscountPlayerAction : PlayerAction
     {
         return new GameActionEvent(PlayerID, 
             MonoSingleton<GameManager>.Instance.Game.GameInfo.UserAllowedToPlayLocalID,
-            (int)EGameActionCategory.ADD_TEMPORARY_DISCOUNT)
+            (int)EActionType.AddTemporaryDiscount)
         {
             Quantity = m_Amount,
             TemporaryDiscountType = (int)m_TemporaryDiscountType

@@ -29,7 +29,7 @@ public class CardResourcesPopup : LorvaTor.ScreenModule.BaseScreen
 		int totalCardResourceQuantity = 0;
 		foreach (KeyValuePair<int, Eppy.TupleLH<EResourceType, int>> cardResource in playerData.ResourcesOnCards)
 		{
-			CardResourceElement cardResourceItem = Pooling.PoolExtensions.PoolInstantiate(CardResourceElementPrefab, CardInfoContainer, false,
+			CardResourceElement cardResourceItem = LorvaTor.Pooling.PoolExtensions.PoolInstantiate(CardResourceElementPrefab, CardInfoContainer, false,
             item =>
             item.Initialize(cardResource.Key,
                               cardResource.Value,

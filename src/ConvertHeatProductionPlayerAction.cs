@@ -120,7 +120,7 @@ public class ConvertHeatProductionPlayerAction : PlayerAction
         return new GameActionEvent(
             PlayerID,
             LorvaTor.MonoSingleton<GameManager>.Instance.Game.GameInfo.UserAllowedToPlayLocalID,
-            (int)EGameActionType.ConvertHeatProduction)
+            (int)EActionType.ConvertAnyHeatProduction)
         {
             ResourceInfo = new ResourceInformation()
         };

@@ -131,7 +131,7 @@ public class ConvertResourcePlayerAction : PlayerAction
         return new GameActionEvent(
             PlayerID,
             LorvaTor.MonoSingleton<GameManager>.Instance.Game.GameInfo.UserAllowedToPlayLocalID,
-            (int)EGameActionType.ConvertCardResource)
+            (int)EActionType.ConvertResource)
         {
             ResourcesToSpend = new List<ResourceInformation>(1),
             ResourceInfo = new ResourceInformation((int)m_ResourceType, m_IsProductionResource, m_ConvertQuantity)

@@ -449,7 +449,7 @@ public class CopyProductionPlayerAction : PlayerAction
         return new GameActionEvent(
             PlayerID,
             LorvaTor.MonoSingleton<GameManager>.Instance.Game.GameInfo.UserAllowedToPlayLocalID,
-            (int)EGameActionType.CopyProduction);
+            (int)EActionType.CopyProduction);
     }
 
     public override void HandleGameActionEvent(GameActionEvent aGameActionEvent, Action aCallback)

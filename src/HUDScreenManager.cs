@@ -34,7 +34,7 @@ public class HUDScreenManager
         return MonoSingleton<ScreenManager>.Instance.ShowScreen(aScreen, aNavAction, aInitInfo);
     }
 
-    public void HideScreen(EScreen aScreen, bool aAddToHistory, BaseScreen aScreenScript = null, List<EHudScreenElements> aHudScreenToAppearAboveOverlay = null)
+    public void HideScreen(EScreen aScreen, bool aAddToHistory = false, BaseScreen aScreenScript = null, List<EHudScreenElements> aHudScreenToAppearAboveOverlay = null)
     {
         // The snapshot is taken before hiding, while the HUD still shows the elements above the
         // overlay for the screen being left.
@@ -46,7 +46,7 @@ public class HUDScreenManager
         HandleBlackOverlay(aHudScreenToAppearAboveOverlay);
     }
 
-    public void HideScreen(BaseScreen aScreenScript, bool aAddToHistory)
+    public void HideScreen(BaseScreen aScreenScript, bool aAddToHistory = false)
     {
         if (aAddToHistory)
             AddHUDElementsAboveOverlayToHistory();

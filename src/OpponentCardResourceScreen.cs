@@ -67,7 +67,7 @@ public class OpponentCardResourceScreen : LorvaTor.ScreenModule.BaseScreen
 			// Per-iteration copy, so the lambda reads this iteration's index rather than the
 			// shared loop variable.
 			int localIndex = i;
-            PlayerCardResourceElement playerCardResourceElement = Pooling.PoolExtensions.PoolInstantiate(m_PlayerCardResourceElementPrefab, m_CardResourceSelectionContainer, false,
+            PlayerCardResourceElement playerCardResourceElement = LorvaTor.Pooling.PoolExtensions.PoolInstantiate(m_PlayerCardResourceElementPrefab, m_CardResourceSelectionContainer, false,
 			item =>
 			item.Initialize(aPlayerIDs[localIndex],
 							aResourceToAdd,
@@ -86,7 +86,7 @@ public class OpponentCardResourceScreen : LorvaTor.ScreenModule.BaseScreen
 			// aAmountToAdd as its minimum, and its one row always has a callback, so there is
 			// always something selectable.
 			selectedPlayerID = -1;
-            PlayerCardResourceElement playerCardResourceElement = Pooling.PoolExtensions.PoolInstantiate(m_PlayerCardResourceElementPrefab, m_CardResourceSelectionContainer, false,
+            PlayerCardResourceElement playerCardResourceElement = LorvaTor.Pooling.PoolExtensions.PoolInstantiate(m_PlayerCardResourceElementPrefab, m_CardResourceSelectionContainer, false,
 			item =>
 			item.Initialize(-1,
 							aResourceToAdd,

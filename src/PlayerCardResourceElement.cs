@@ -41,7 +41,7 @@ public class PlayerCardResourceElement : MonoBehaviour
 
 		if (PlayerID == -1)
 		{
-            CardResourceElement cardResourceItem = Pooling.PoolExtensions.PoolInstantiate(m_CardResourceElementPrefab, m_CardResourceContainer, false,
+            CardResourceElement cardResourceItem = LorvaTor.Pooling.PoolExtensions.PoolInstantiate(m_CardResourceElementPrefab, m_CardResourceContainer, false,
             item =>
             item.Initialize(-1,
 							new Eppy.TupleLH<EResourceType, int>(aResourceToAdd, aAmountToAdd),
@@ -62,7 +62,7 @@ public class PlayerCardResourceElement : MonoBehaviour
 			{
                 // The row is added to m_CardResourceElements inside InitializeCardResourceElement,
                 // not here.
-                CardResourceElement cardResourceItem = Pooling.PoolExtensions.PoolInstantiate(m_CardResourceElementPrefab, m_CardResourceContainer, false,
+                CardResourceElement cardResourceItem = LorvaTor.Pooling.PoolExtensions.PoolInstantiate(m_CardResourceElementPrefab, m_CardResourceContainer, false,
                 item =>
                 InitializeCardResourceElement(item, aResourceToAdd, aMinimumAmountNeeded, aTooltipPanel, playerBoardData, protectedResource, cardResourceData));
 			}

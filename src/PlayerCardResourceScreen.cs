@@ -141,7 +141,7 @@ public class PlayerCardResourceScreen : LorvaTor.ScreenModule.BaseScreen
 
         foreach (KeyValuePair<int, Eppy.TupleLH<EResourceType, int>> cardResource in aCardResources)
         {
-            CardResourceElement cardResourceInstance = Pooling.PoolExtensions.PoolInstantiate(m_CardResourceElement, m_CardResourceContainer, false,
+            CardResourceElement cardResourceInstance = LorvaTor.Pooling.PoolExtensions.PoolInstantiate(m_CardResourceElement, m_CardResourceContainer, false,
             item =>
             InitializeCardResource(item, aResourceToAdd, aCardIDToHighlight, aMinimumAmountNeeded, callback, cardResource));
         }

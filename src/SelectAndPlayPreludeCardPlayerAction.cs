@@ -181,7 +181,7 @@ public class SelectAndPlayPreludeCardPlayerAction : PlayerAction
 
     public override RentaBex.WelviNor.Game.Domain.GameState.Events.GameActionEvent CreateActionEventSpecific()
     {
-        return new RentaBex.WelviNor.Game.Domain.GameState.Events.GameActionEvent(PlayerID, MonoSingleton<GameManager>.Instance.Game.GameInfo.UserAllowedToPlayLocalID, (int)EPlayerActionType.Prelude);
+        return new RentaBex.WelviNor.Game.Domain.GameState.Events.GameActionEvent(PlayerID, MonoSingleton<GameManager>.Instance.Game.GameInfo.UserAllowedToPlayLocalID, (int)EActionType.SelectAndPlayPreludeCard);
     }
 
     public override void HandleGameActionEvent(RentaBex.WelviNor.Game.Domain.GameState.Events.GameActionEvent aGameActionEvent, Action aCallback)

@@ -67,7 +67,7 @@ public class SellCardsPlayerAction : PlayerAction
 
     public override RentaBex.WelviNor.Game.Domain.GameState.Events.GameActionEvent CreateActionEventSpecific()
     {
-        RentaBex.WelviNor.Game.Domain.GameState.Events.GameActionEvent lEvent = new RentaBex.WelviNor.Game.Domain.GameState.Events.GameActionEvent(PlayerID, MonoSingleton<GameManager>.Instance.Game.GameInfo.UserAllowedToPlayLocalID, (int)EPlayerActionType.SellPatents);
+        RentaBex.WelviNor.Game.Domain.GameState.Events.GameActionEvent lEvent = new RentaBex.WelviNor.Game.Domain.GameState.Events.GameActionEvent(PlayerID, MonoSingleton<GameManager>.Instance.Game.GameInfo.UserAllowedToPlayLocalID, (int)EActionType.SellCards);
         lEvent.Cards = new System.Collections.Generic.List<int>();
 
         return lEvent;

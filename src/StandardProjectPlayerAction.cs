@@ -117,7 +117,7 @@ public class StandardProjectPlayerAction : PlayerAction
 
     public override RentaBex.WelviNor.Game.Domain.GameState.Events.GameActionEvent CreateActionEventSpecific()
     {
-        RentaBex.WelviNor.Game.Domain.GameState.Events.GameActionEvent lActionEvent = new RentaBex.WelviNor.Game.Domain.GameState.Events.GameActionEvent(PlayerID, MonoSingleton<GameManager>.Instance.Game.GameInfo.UserAllowedToPlayLocalID, (int)EPlayerActionType.StandardProject);
+        RentaBex.WelviNor.Game.Domain.GameState.Events.GameActionEvent lActionEvent = new RentaBex.WelviNor.Game.Domain.GameState.Events.GameActionEvent(PlayerID, MonoSingleton<GameManager>.Instance.Game.GameInfo.UserAllowedToPlayLocalID, (int)EActionType.StandardProject);
         lActionEvent.StandardProjectType = (int)StandardProjectType;
 
         return lActionEvent;
