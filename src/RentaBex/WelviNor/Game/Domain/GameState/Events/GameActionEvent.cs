@@ -15,13 +15,25 @@ namespace RentaBex.WelviNor.Game.Domain.GameState.Events
     {
         #region Nested types
         /// <summary>
-        /// Values of TurnEndType for an end of turn: a pass ends the phase for the player.
+        /// Values of TurnEndType for an end of turn (the values of EEndTurnType): a pass ends the
+        /// phase for the player.
         /// </summary>
         public enum ETurnEnd
         {
             PASS = 0,
             ACTION = 1,
             PASS_DURING_PRELUDE = 2
+        }
+
+        /// <summary>
+        /// The TurnEndType values that hand the turn on to another player in the action phase: a
+        /// pass forces the next turns on the others, an ordinary end of turn gives the next player
+        /// their turn.
+        /// </summary>
+        public static class EEndType
+        {
+            public const int NextTurnForced = (int)ETurnEnd.PASS;
+            public const int YourTurn = (int)ETurnEnd.ACTION;
         }
         #endregion
 
