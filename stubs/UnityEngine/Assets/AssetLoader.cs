@@ -88,7 +88,8 @@ namespace UnityEngine
             Transform t = string.IsNullOrEmpty(aPath) ? aRoot.transform : aRoot.transform.Find(aPath);
             if (t == null) throw new InvalidDataException("No object " + aPath + " in prefab " + aRoot.name);
             if (aType == null || aType == "GameObject") return t.gameObject;
-            Component c = t.gameObject.ComponentList.FirstOrDefault(x => x.GetType().FullName == aType || x.GetType().Name == aType);
+            Type type = FindType(aType);
+            Component c = t.gameObject.ComponentList.FirstOrDefault(x => type.IsInstanceOfType(x));
             return c ?? throw new InvalidDataException("No " + aType + " on " + aPath + " in prefab " + aRoot.name);
         }
         #endregion
