@@ -25,6 +25,7 @@ public static class Program
         catch (InvalidDataException e) { Console.Error.WriteLine("Cannot boot: " + e.Message); return 1; }
         for (int i = 0; i < 600 && !Object.FindObjectsOfType<BaseScreen>().Any(s => s.ScreenEnumValue == EScreen.MainMenuScreen); i++)
             EngineLoop.Tick(FRAME);
+        Frames(30);
         Show();
 
         string line;
