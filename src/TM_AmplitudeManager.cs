@@ -550,7 +550,7 @@ public class TM_AmplitudeManager : MonoSingleton<TM_AmplitudeManager>
         int stepId = aTutorial.StepList.IndexOf(tutorialStep);
         // Joins position and name. For example, step 3 named "Intro" gives "3_Intro".
         string stepName = string.Format("{0}_{1}", stepId, aEventArgs.PreviousStep.Name);
-        TUTORIAL_STEP.step_status stepStatus = aEventArgs.IsPreviousStepComplete ? TUTORIAL_STEP.step_status.completed : TUTORIAL_STEP.step_status.fail;
+        TUTORIAL_STEP.step_status stepStatus = aEventArgs.IsPreviousStepComplete ? TUTORIAL_STEP.step_status.completed : TUTORIAL_STEP.step_status.failed;
         // The tutorial counts as completed if the user profile already marks it done, even when
         // this run of the tutorial is not complete.
         bool tutorialCompleted = ApplicationManager.Instance.Configuration.UserData.IsTutorialComplete ? true : (aTutorial.IsCompleted ? true : false);
