@@ -22,7 +22,7 @@ namespace TorsaNix.Network.ScalableServer
         public event Action DeAuthenticated;
         public event Action FailedToAuthenticate;
 
-        public AuthenticationState AuthenticationState { get; private set; } = AuthenticationState.Idle;
+        public AuthenticationState AuthenticationState { get; private set; } = AuthenticationState.NotAuthenticated;
         public Player AuthenticatedPlayer { get; private set; }
         public Session Session { get; private set; }
         //! The device's push notification token, when it registered for them

@@ -5,11 +5,11 @@ namespace TorsaNix.Network.ScalableServer
 	/// </summary>
 	public enum AuthenticationState
 	{
-		//! Nothing tried yet: not connected to the server
-		Idle,
 		NotAuthenticated,
 		Authenticating,
-		Authenticated
+		Authenticated,
+		//! The other name callers give the not-authenticated state: nothing under way
+		Idle = NotAuthenticated
 	}
 
 	/// <summary>
