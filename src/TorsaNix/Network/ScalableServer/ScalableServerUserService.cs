@@ -17,8 +17,8 @@ namespace TorsaNix.Network.ScalableServer
 		Absent,
 		Away,
 		Present,
-		// A present player seen in the lobby, or elsewhere online
-		Lobby,
-		Online
+		// The lobby's names for them: a player in the lobby is present, one online elsewhere away
+		Lobby = Present,
+		Online = Away
 	}
 }
