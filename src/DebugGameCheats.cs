@@ -161,8 +161,8 @@ public static class DebugGameCheats
 					TM_PlayerProductionResourceData _PlayerResourceData = GameManager.Instance.Game.GameData.GetPlayerBoardData(_Player).ResourceBank[_ResourceType];
 					// Credits get 1000 and every other bank resource 100, both as production and
 					// as stock.
-					_PlayerResourceData.IncrementProductionQuantityValue(_ResourceType == EResourceType.Credits ? 1000 : 100);
-					_PlayerResourceData.IncrementQuantityValue(_ResourceType == EResourceType.Credits ? 1000 : 100);
+					_PlayerResourceData.IncrementProductionQuantityValue(_ResourceType == EResourceType.MegaCredit ? 1000 : 100);
+					_PlayerResourceData.IncrementQuantityValue(_ResourceType == EResourceType.MegaCredit ? 1000 : 100);
 				}
 			}
 		}

@@ -15,12 +15,12 @@ public class EndActionPhaseCondition : EndMultiTurnPhaseCondition<GameActionEven
     protected override void AttachListeners()
     {
         base.AttachListeners();
-        HandleGameActionEvent.GameStateEventHandled += OnGenericEventHandled;
+        HandleEventState<GameActionEvent>.GameStateEventHandled += OnGenericEventHandled;
     }
 
     protected override void DetachListeners()
     {
         base.DetachListeners();
-        HandleGameActionEvent.GameStateEventHandled -= OnGenericEventHandled;
+        HandleEventState<GameActionEvent>.GameStateEventHandled -= OnGenericEventHandled;
     }
 }

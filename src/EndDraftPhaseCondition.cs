@@ -19,13 +19,13 @@ public class EndDraftPhaseCondition : EndMultiTurnPhaseCondition<DraftCardEvent>
     {
         base.AttachListeners();
 
-        HandleDraftCardEvent.GameStateEventHandled += OnGenericEventHandled;
+        HandleEventState<DraftCardEvent>.GameStateEventHandled += OnGenericEventHandled;
     }
 
     protected override void DetachListeners()
     {
         base.DetachListeners();
 
-        HandleDraftCardEvent.GameStateEventHandled -= OnGenericEventHandled;
+        HandleEventState<DraftCardEvent>.GameStateEventHandled -= OnGenericEventHandled;
     }
 }

@@ -10,13 +10,13 @@ public class EndFinalPlantConversionPhaseCondition : EndMultiTurnPhaseCondition<
     {
         base.AttachListeners();
 
-        HandleFinalPlantConversionEvent.GameStateEventHandled += OnGenericEventHandled;
+        HandleEventState<FinalPlantConversionEvent>.GameStateEventHandled += OnGenericEventHandled;
     }
 
     protected override void DetachListeners()
     {
         base.DetachListeners();
 
-        HandleFinalPlantConversionEvent.GameStateEventHandled -= OnGenericEventHandled;
+        HandleEventState<FinalPlantConversionEvent>.GameStateEventHandled -= OnGenericEventHandled;
     }
 }

@@ -87,7 +87,7 @@ public abstract class EndMultiTurnPhaseCondition<TEvent> : StateMachine.USeriali
     protected virtual void AttachListeners()
     {
         TM_Phase.PhaseEnd += OnPhaseEnd;
-        HandlePlayerChangeEvent.GameStateEventHandled += OnPlayerChangeHandled;
+        HandleEventState<PlayerChange>.GameStateEventHandled += OnPlayerChangeHandled;
         
         ApplyStashedGameDataState.StashedGameDataApplied += OnStashedGameDataApplied;
     }
@@ -95,7 +95,7 @@ public abstract class EndMultiTurnPhaseCondition<TEvent> : StateMachine.USeriali
     protected virtual void DetachListeners()
     {
         TM_Phase.PhaseEnd -= OnPhaseEnd;
-        HandlePlayerChangeEvent.GameStateEventHandled -= OnPlayerChangeHandled;
+        HandleEventState<PlayerChange>.GameStateEventHandled -= OnPlayerChangeHandled;
         
         ApplyStashedGameDataState.StashedGameDataApplied -= OnStashedGameDataApplied;
     }

@@ -10,13 +10,13 @@ public class EndPlayerSetupPhaseCondition : EndMultiTurnPhaseCondition<StartingC
     {
         base.AttachListeners();
 
-        HandleStartingCardEvent.GameStateEventHandled += OnGenericEventHandled;
+        HandleEventState<StartingCardEvent>.GameStateEventHandled += OnGenericEventHandled;
     }
 
     protected override void DetachListeners()
     {
         base.DetachListeners();
 
-        HandleStartingCardEvent.GameStateEventHandled -= OnGenericEventHandled;
+        HandleEventState<StartingCardEvent>.GameStateEventHandled -= OnGenericEventHandled;
     }
 }

@@ -13,13 +13,13 @@ public class EndResearchPhaseCondition : EndMultiTurnPhaseCondition<SelectResear
     {
         base.AttachListeners();
 
-        HandleSelectResearchCardsEvent.GameStateEventHandled += OnGenericEventHandled;
+        HandleEventState<SelectResearchCardsEvent>.GameStateEventHandled += OnGenericEventHandled;
     }
 
     protected override void DetachListeners()
     {
         base.DetachListeners();
 
-        HandleSelectResearchCardsEvent.GameStateEventHandled -= OnGenericEventHandled;
+        HandleEventState<SelectResearchCardsEvent>.GameStateEventHandled -= OnGenericEventHandled;
     }
 }

@@ -11,13 +11,13 @@ public class EndSubDraftPhaseCondition : EndMultiTurnPhaseCondition<DraftCardEve
     {
         base.AttachListeners();
 
-        HandleDraftCardEvent.GameStateEventHandled += OnGenericEventHandled;
+        HandleEventState<DraftCardEvent>.GameStateEventHandled += OnGenericEventHandled;
     }
 
     protected override void DetachListeners()
     {
         base.DetachListeners();
 
-        HandleDraftCardEvent.GameStateEventHandled -= OnGenericEventHandled;
+        HandleEventState<DraftCardEvent>.GameStateEventHandled -= OnGenericEventHandled;
     }
 }

@@ -103,7 +103,7 @@ public class GainOnTagEffectUI : BaseCardEffectUI
 					
 					cardTagUI.SetTag(tag);
 					// A red outline means the tag counts for a target other than the player.
-					cardTagUI.ShowRedOutline(gainOnTagEffect.Target != ETargetingType.Self);
+					cardTagUI.ShowRedOutline(gainOnTagEffect.Target != ECardTarget.Self);
 				});
 			}
 		}

@@ -33,8 +33,8 @@ public class GainOnTagPassiveEffect : PlayerPassiveEffect
             AddPlayerAction(chainedPlayerAction);
         }
 
-        // Tag bonus weights are recorded only for AI players at Strategic level or higher.
-        if (GameManager.Instance.Game.GameInfo.GetPlayerWithLocalId(PlayerID).AIAgent.AILevel >= AIType.Strategic)
+        // Tag bonus weights are recorded only for AI players at Medium level or higher.
+        if (GameManager.Instance.Game.GameInfo.GetPlayerWithLocalId(PlayerID).AIAgent.AILevel >= EAILevel.Medium)
         {
             foreach (GainOnTagEffect.TagBonus tagBonus in m_EffectData.TagBonuses)
             {

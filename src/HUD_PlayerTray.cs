@@ -244,8 +244,8 @@ public class HUD_PlayerTray : MonoBehaviour
             viewCardScreen.State != EViewCardsScreenState.ViewPreludeCardsDuringAction)
         {
             var loc = m_PlayerData.PlayerLocalID == Instance.Game.GameInfo.GetMyPlayerLocalId()
-                ? EViewCardsScreenState.ViewMyUsedCards
-                : EViewCardsScreenState.ViewOtherPlayerUsedCards;
+                ? EViewCardsScreenState.ViewPlayerUsedCards
+                : EViewCardsScreenState.ViewOpponentUsedCards;
             object[] targetData = {m_PlayerData.PlayerLocalID, loc, m_PlayerData.UsedCards};
             viewCardScreen.InitInfo(targetData);
         }
@@ -885,8 +885,8 @@ public class HUD_PlayerTray : MonoBehaviour
 
         m_UsedCards.GetComponent<TooltipTrigger>().DisableTooltip();
         var loc = BoardDataUtils.IsLocalHumanPlayer(m_PlayerData)
-            ? EViewCardsScreenState.ViewMyUsedCards
-            : EViewCardsScreenState.ViewOtherPlayerUsedCards;
+            ? EViewCardsScreenState.ViewPlayerUsedCards
+            : EViewCardsScreenState.ViewOpponentUsedCards;
         LorvaTor.MonoSingleton<ScreenManager>.Instance.ShowScreen(EScreen.ViewPlayerCardsScreen, "",
             m_PlayerData.PlayerLocalID, loc, m_PlayerData.UsedCards);
         if (LorvaTor.MonoSingleton<ScreenManager>.Instance.IsScreenShown(EScreen.CardSelectionScreen))

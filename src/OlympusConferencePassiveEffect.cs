@@ -25,7 +25,7 @@ public class OlympusConferencePassiveEffect : PlayerPassiveEffect
     #region PassiveAction Interactions
     protected override void ActivatePassiveEffect()
     {
-        if (GameManager.Instance.Game.GameInfo.GetPlayerWithLocalId(PlayerID).AIAgent.AILevel >= AIType.Strategic)
+        if (GameManager.Instance.Game.GameInfo.GetPlayerWithLocalId(PlayerID).AIAgent.AILevel >= EAILevel.Medium)
         {
             m_PlayerBoardData.PlayerDynamicValues.IncrementTagBonusValue(m_RequiredTag, 1);
         }

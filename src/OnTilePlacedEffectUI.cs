@@ -23,7 +23,7 @@ public class OnTilePlacedEffectUI : BaseCardEffectUI
 		}
 		
 		// The red border shows when the tile placement counts for someone other than the player.
-		m_RedBorder.SetActive(onTilePlacedEffect.Target != ETargetingType.Self);
+		m_RedBorder.SetActive(onTilePlacedEffect.Target != ECardTarget.Self);
 		
 		m_CardTile.SetTile(onTilePlacedEffect.TileType);
 		

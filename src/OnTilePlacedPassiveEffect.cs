@@ -20,9 +20,9 @@ public class OnTilePlacedPassiveEffect : PlayerPassiveEffect
     #region PassiveAction Interactions
     protected override void ActivatePassiveEffect()
     {   
-        // Tile placement bonus weights are recorded only for Strategic-or-higher AI, and only when
+        // Tile placement bonus weights are recorded only for Medium-or-higher AI, and only when
         // a specific tile type is set.
-        if(GameManager.Instance.Game.GameInfo.GetPlayerWithLocalId(PlayerID).AIAgent.AILevel >= AIType.Strategic)
+        if(GameManager.Instance.Game.GameInfo.GetPlayerWithLocalId(PlayerID).AIAgent.AILevel >= EAILevel.Medium)
         {
             if (m_EffectData.TileType != EGridTileType.None)
             {

@@ -51,7 +51,7 @@ public class StealResourceEffectUI : BaseCardEffectUI
             int resourceAmount = aIsKeepResource ? System.Math.Abs(aAmount) : aAmount;
             baseResourceUI.SetResource(aStealResourceEffect.ResourceType, aStealResourceEffect.IsResourceProduction, resourceAmount);
             // A red border marks a resource taken from someone other than the player.
-            baseResourceUI.SetRedBorderVisible(aStealResourceEffect.Target != ETargetingType.Self);
+            baseResourceUI.SetRedBorderVisible(aStealResourceEffect.Target != ECardTarget.Self);
         });
     }
 }

@@ -291,9 +291,9 @@ public class TM_PlayerBoardData : BaseData
         else if (eStandardProjectType == EStandardProject.PowerPlant ||
                  eStandardProjectType == EStandardProject.Asteroid ||
                  eStandardProjectType == EStandardProject.Aquifer ||
-                 eStandardProjectType == EStandardProject.CityPlacement ||
-                 eStandardProjectType == EStandardProject.GreeneryPlacement ||
-                 eStandardProjectType == EStandardProject.BuildCity)
+                 eStandardProjectType == EStandardProject.City ||
+                 eStandardProjectType == EStandardProject.Greenery ||
+                 eStandardProjectType == EStandardProject.BufferGas)
         {
             var standardProjects = MonoSingleton<GameManager>.Instance.DataSet.GetStandardProjectDataSet(MonoSingleton<GameManager>.Instance.Game.GameData.BoardData.BoardType);
             // Expects a discount entry for every project listed above; a missing key throws.
@@ -314,9 +314,9 @@ public class TM_PlayerBoardData : BaseData
         else if (eStandardProjectType == EStandardProject.PowerPlant ||
                  eStandardProjectType == EStandardProject.Asteroid ||
                  eStandardProjectType == EStandardProject.Aquifer ||
-                 eStandardProjectType == EStandardProject.CityPlacement ||
-                 eStandardProjectType == EStandardProject.GreeneryPlacement ||
-                 eStandardProjectType == EStandardProject.BuildCity)
+                 eStandardProjectType == EStandardProject.City ||
+                 eStandardProjectType == EStandardProject.Greenery ||
+                 eStandardProjectType == EStandardProject.BufferGas)
         {
             var standardProjects = MonoSingleton<GameManager>.Instance.DataSet.GetStandardProjectDataSet(MonoSingleton<GameManager>.Instance.Game.GameData.BoardData.BoardType);
             return standardProjects.GetStandardProjectDataInfoByType(eStandardProjectType).Price;

@@ -233,8 +233,8 @@ namespace LorvaTor.EltaVio
                 return;
 
             // Only turn-ending actions that pass play to another player refresh the clocks.
-            if (aInput.TurnEndType == GameActionEvent.EEndType.NextTurnForced ||
-                aInput.TurnEndType == GameActionEvent.EEndType.YourTurn)
+            if (aInput.TurnEndType == (int)EEndTurnType.Pass ||
+                aInput.TurnEndType == (int)EEndTurnType.EndTurn)
             {
                 serverConnection.SendGetClocksRequest(gameInfo.GameID);
             }
