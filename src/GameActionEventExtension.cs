@@ -26,7 +26,7 @@ public static class GameActionEventExtension
     /// <summary>
     /// Returns 0 when no entry matches the resource type and production flag.
     /// </summary>
-    public static int GetResourceToSpend(this GameActionEvent aGameActionEvent, EResourceType aResourceType, bool aIsProduction)
+    public static int GetResourceToSpend(this GameActionEvent aGameActionEvent, EResourceType aResourceType, bool aIsProduction = false)
     {
         ResourceInformation resource = aGameActionEvent.ResourcesToSpend.GetResource(aResourceType, aIsProduction);
         if (resource != null)

@@ -55,7 +55,7 @@ public class HUD_Callout : MonoBehaviour {
 	/// <param name="aIsCentered">There are two possible positions:
 	/// Centered or on top, just under the "TOP BAR"</param>
 	/// <param name="aDuration">How long callout will be visible.</param>
-	public void Show(string aMessage, bool aIsCentered, float aDuration = -1,
+	public void Show(string aMessage, bool aIsCentered = true, float aDuration = -1,
 		EPlayerColor aColor = EPlayerColor.None, System.Action aCallback = null, string aAudioID = "")
     {
 		// If the game is reloading, then the callout will never appear.

@@ -12,13 +12,13 @@ public class PlantConversionPlayerAction : ConvertResourcePlayerAction
 	public static Action<int> OnPlantConversionDone;
 
 	public PlantConversionPlayerAction(int aPlayerID)
-		: base(aPlayerID, 0, EResourceType.Plant, EResourceType.None, aIsProduction: false, aAddToExisting: false, MonoSingleton<GameManager>.Instance.DataSet.ConversionDataSet.GetConversionQuantityByResourceType(EResourceType.Plant))
+		: base(aPlayerID, 0, EResourceType.Plant, EResourceType.None, false, false, MonoSingleton<GameManager>.Instance.DataSet.ConversionDataSet.GetConversionQuantityByResourceType(EResourceType.Plant))
 	{
 		AddChildAction(new PlaceGreeneryTilePlayerAction(base.PlayerID));
 	}
 
 	public PlantConversionPlayerAction(int aPlayerID, int aTileID)
-		: base(aPlayerID, 0, EResourceType.Plant, EResourceType.None, aIsProduction: false, aAddToExisting: false, MonoSingleton<GameManager>.Instance.DataSet.ConversionDataSet.GetConversionQuantityByResourceType(EResourceType.Plant))
+		: base(aPlayerID, 0, EResourceType.Plant, EResourceType.None, false, false, MonoSingleton<GameManager>.Instance.DataSet.ConversionDataSet.GetConversionQuantityByResourceType(EResourceType.Plant))
 	{
 		AddChildAction(new PlaceGreeneryTilePlayerAction(base.PlayerID, aTileID));
 	}

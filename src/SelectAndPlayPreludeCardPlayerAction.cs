@@ -32,7 +32,7 @@ public class SelectAndPlayPreludeCardPlayerAction : PlayerAction
     {
         foreach (CardID_Int lPreludeCardID in m_PreludeCards)
         {
-            CardPlayerAction lAction = new CardPlayerAction(m_PlayerBoardData.PlayerLocalID, lPreludeCardID, isPreludeCard: true);
+            CardPlayerAction lAction = new CardPlayerAction(m_PlayerBoardData.PlayerLocalID, lPreludeCardID, aIsPreludeCard: true);
             if (lAction.CanPlayAction())
             {
                 return true;

@@ -41,7 +41,7 @@ public class StandardProjectPlayerAction : PlayerAction
 
             case EStandardProject.PowerPlant:
                 {
-                    AddChildAction(new IncreaseResourcePlayerAction(PlayerID, EResourceType.Energy, aIsProduction: true, 1));
+                    AddChildAction(new IncreaseResourcePlayerAction(PlayerID, EResourceType.Energy, aIsProdResource: true, 1));
                 }
                 break;
 
@@ -67,7 +67,7 @@ public class StandardProjectPlayerAction : PlayerAction
                 {
                     AddChildAction(new PlaceCityTilePlayerAction(PlayerID));
                     // The city project places the tile and then adds one MegaCredit of production.
-                    AddChildAction(new IncreaseResourcePlayerAction(PlayerID, EResourceType.MegaCredit, aIsProduction: true, 1));
+                    AddChildAction(new IncreaseResourcePlayerAction(PlayerID, EResourceType.MegaCredit, aIsProdResource: true, 1));
                 }
                 break;
 

@@ -376,6 +376,42 @@ public class TM_GameData : BaseData
         return corporations;
     }
 
+    /// <summary>
+    /// Draws from the top of the deck; the same cards PeekActionCards shows.
+    /// </summary>
+    public List<int> DrawActionCards(int aAmount)
+    {
+        List<int> cards = PeekActionCards(aAmount);
+        for (int i = 0; i < cards.Count; i++)
+        {
+            ActionCardsDeck.Pop();
+        }
+        return cards;
+    }
+
+    /// <summary>
+    /// The top cards of the deck, left in it. When fewer remain than asked for, the discard pile
+    /// is first shuffled back under them; fewer cards are returned only if both run out.
+    /// </summary>
+    public List<int> PeekActionCards(int aAmount)
+    {
+        if (ActionCardsDeck.Count < aAmount && DiscardedCards.Count > 0)
+        {
+            RebuildFromDiscard();
+        }
+        return ActionCardsDeck.Take(aAmount).ToList();
+    }
+
+    public List<int> DrawPreludeCards(int aAmount)
+    {
+        List<int> cards = new List<int>();
+        for (int i = 0; i < aAmount && PreludeCardsDeck.Count > 0; i++)
+        {
+            cards.Add(PreludeCardsDeck.Pop());
+        }
+        return cards;
+    }
+
     public Stack<int> GetActionCardsDeckCopy()
     {
         return ActionCardsDeck.Clone();

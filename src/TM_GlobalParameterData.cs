@@ -84,7 +84,7 @@ public class TM_GlobalParameterData : BaseData
         if (LorvaTor.MonoSingleton<GameManager>.Instance.Game.GameData.IsFullyTerraformed() && Value - previous != 0)
         {
             float duration = ApplicationManager.FeedbackDurationScaler(2);
-            LorvaTor.MonoSingleton<GameManager>.Instance.Game.HUD.Callout.Show(LocalizationInterface.GetLocalizedText("EndGame/CalloutImmediate"), isImmediate: true, duration: duration);
+            LorvaTor.MonoSingleton<GameManager>.Instance.Game.HUD.Callout.Show(LocalizationInterface.GetLocalizedText("EndGame/CalloutImmediate"), true, duration);
         }
         
         if (OnGlobalParameterChanged != null && previous != Value)

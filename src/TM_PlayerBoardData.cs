@@ -500,7 +500,7 @@ public class TM_PlayerBoardData : BaseData
 
     public void CreateActionFromPreludeCard(int aPreludeCardId)
     {
-        PlayerActionBank.AddAction(new CardPlayerAction(PlayerLocalID, aPreludeCardId, isPreludeCard: true), PlayerActionBank.EPlayerActionCategory.AvailableActions);
+        PlayerActionBank.AddAction(new CardPlayerAction(PlayerLocalID, aPreludeCardId, aIsPreludeCard: true), PlayerActionBank.EPlayerActionCategory.AvailableActions);
     }
 
     /// <summary>
@@ -607,7 +607,7 @@ public class TM_PlayerBoardData : BaseData
     public void AddCardToHand(int aCardToAdd)
     {
         HandCards.Add(aCardToAdd);
-        PlayerActionBank.AddAction(new CardPlayerAction(PlayerLocalID, aCardToAdd, isPreludeCard: false), PlayerActionBank.EPlayerActionCategory.AvailableActions);
+        PlayerActionBank.AddAction(new CardPlayerAction(PlayerLocalID, aCardToAdd, aIsPreludeCard: false), PlayerActionBank.EPlayerActionCategory.AvailableActions);
         AddCardToDrawCards(aCardToAdd);
         if (MonoSingleton<GameManager>.Instance.Game.GameInfo.IsOnline)
         {
@@ -625,7 +625,7 @@ public class TM_PlayerBoardData : BaseData
         foreach (int card in aCardsToAdd)
         {
             HandCards.Add(card);
-            PlayerActionBank.AddAction(new CardPlayerAction(PlayerLocalID, card, isPreludeCard: false), PlayerActionBank.EPlayerActionCategory.AvailableActions);
+            PlayerActionBank.AddAction(new CardPlayerAction(PlayerLocalID, card, aIsPreludeCard: false), PlayerActionBank.EPlayerActionCategory.AvailableActions);
             AddCardToDrawCards(card);
         }
         if (MonoSingleton<GameManager>.Instance.Game.GameInfo.IsOnline)
