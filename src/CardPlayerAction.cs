@@ -114,7 +114,7 @@ public class CardPlayerAction : PlayerAction
 		{
 			// Only direct victory points are granted as a child action; conditional ones are kept
 			// for AI scoring and are registered in the victory point bank when played.
-			if (CardData.VictoryPointEffect.VPEffect == ECardVPEffect.Direct)
+			if (CardData.VictoryPointEffect.VPEffect == ECardVPEffect.Static)
 			{
 				PlayerAction playerAction3 = CardData.VictoryPointEffect.CreatePlayerAction(playerActionCreationArgs);
 				AddChildAction(playerAction3);

@@ -175,7 +175,7 @@ public class CardPreview : BaseCardPreview
 
         // The card test scene skips dimming, since it may not run the game flow these checks rely
         // on.
-        if (SceneManager.GetActiveScene().name != "TEST_Cards")
+        if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name != "TEST_Cards")
         {
             // Setup shows every card at full alpha regardless of state.
             if (game.GameFlow.CurrentPhase == EStateMachine.PlayerSetup)

@@ -25,7 +25,7 @@ public class GainForTilesInPlayActionUI : BaseCardActionUI
         }
         
         // A red border shows whenever the target is anything other than Self.
-        m_RedBorder.SetActive(gainForTilePlayAction.Target != ECardResourceTarget.Self);
+        m_RedBorder.SetActive(gainForTilePlayAction.Target != ECardTarget.Self);
 
         m_CardTileUI.SetTile(gainForTilePlayAction.GridTileType);
 

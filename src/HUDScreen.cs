@@ -912,7 +912,7 @@ public class HUDScreen : BaseScreen
 
     private void OnGameActionEventHandled(GameActionEvent aEvent)
     {
-        if (aEvent.ActionType == ECardAction.EndPlayerTurn)
+        if (aEvent.ActionType == (int)EActionType.EndTurn)
         {
             // TurnEndType is cast directly to EEndTurnType, so both must keep matching values.
             PlayerTabs.GetHudPlayer(aEvent.PlayerLocalID).HandleEndTurnAction((EEndTurnType)aEvent.TurnEndType);

@@ -82,7 +82,7 @@ public class HUD_ClockTab : MonoBehaviour
             WarningsAnimator.SetBool("FirstWarning", FirstWarningEnabled && !SecondWarningEnabled); 
             WarningsAnimator.SetBool("SecondWarning", SecondWarningEnabled);
 
-            ClockText.text = player.GetClockString(LorvaTor.EltaVio.EClockStringType.DayHourMinSecThreeHighest);
+            ClockText.text = player.GetClockString(LorvaTor.NordadexModule.EClockStringType.DayHourMinSecThreeHighest);
         }
     }
 }

@@ -46,7 +46,7 @@ public class InitPlayerColorsState : USerializableState
         this.IsFinished = false;
         // Only newly launched games assign colours. Games restored from saved data already have
         // theirs.
-        if (gameInfo.LaunchMethod == ELaunchMethod.Normal || gameInfo.LaunchMethod == ELaunchMethod.inviteSent)
+        if (gameInfo.LaunchMethod == ELaunchMethod.create || gameInfo.LaunchMethod == ELaunchMethod.inviteSent)
         {
             //apply to all player the colour
             AsmoLogger.Info(_kModuleName, $"[{_kModuleName}] Launch Method '{gameInfo.LaunchMethod}': Assign player colors");

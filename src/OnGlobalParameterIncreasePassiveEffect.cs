@@ -22,7 +22,7 @@ public class OnGlobalParameterIncreasePassiveEffect : PlayerPassiveEffect
 	{
 		// Oxygen changes are halved with integer division. For example, 1 step gives 0 and 3 steps
 		// give 1.
-		if (eGlobalParameter.GlobalParameterType == EGlobalParameter.Oxygen)
+		if (eGlobalParameter.GlobalParameterType == EGlobalParameter.OxygenLevel)
 		{
 			value /= 2;
 		}

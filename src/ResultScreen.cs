@@ -256,7 +256,7 @@ public class ResultScreen : BaseScreen
 			//Try to remove local game save
 			SaveGameManager.Instance.RemoveLocalGame(GameManager.Instance.Game.GameInfo.LocalGameSave);
 
-			GameManager.Instance.Game.QuitGame();
+			GameManager.Instance.Game.QuitGame(false);
 		};
 		GenericPopup.Show(EGenericPopupPreset.YesNo, LocalizationInterface.GetLocalizedText("Popup/LeaveGameConfirm"), popupInfo);
 	}

@@ -321,7 +321,7 @@ public class ResumeGameScreenGameInfo : MonoBehaviour
 		{
 			if (clock.PlayerId == localPlayerId)
 			{
-				ClockText.text = Player.GetClockString(clock.Clock, EClockStringType.DayHourMinSecHighest);
+				ClockText.text = Player.GetClockString(clock.Clock, LorvaTor.NordadexModule.EClockStringType.DayHourMinSecHighest);
 				break;
 			}
 		}

@@ -351,7 +351,7 @@ public class TM_AIAgent : AiAgent, ITerraformingMarsAgent
         // placement.
         for (int i = 0; i < tileCountToRemove; i++)
         {
-            tileAction.ResetAllCachedValues();
+            tileAction.ResetAllCachedValues(true);
             // The loop stops at the first placement that is not worth a positive score, even when
             // plants remain for more.
             if (tileAction.GetAIPoints() <= 0)

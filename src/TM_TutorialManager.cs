@@ -198,7 +198,7 @@ public class TM_TutorialManager : TutorialManager
         System.Action lQuitAction = () =>
         {
             ExitTutoGame();
-            GameManager.Instance.Game.QuitGame(FadeOut: false);
+            GameManager.Instance.Game.QuitGame(false);
 
             ScreenManager lScreenManager = ScreenManager.Instance;
 
@@ -227,7 +227,7 @@ public class TM_TutorialManager : TutorialManager
                 YesButtonCallback = () =>
                 {
                     ExitTutoGame();
-                    GameManager.Instance.Game.QuitGame(false, EScreen.None);
+                    GameManager.Instance.Game.QuitGame(false, (EScreen)(-1));
                     // The next tutorial is selected after quitting the current game, then launched
                     // like a fresh selection.
                     SelectTutorial(CurrentTutorialIndex + 1);

@@ -156,7 +156,7 @@ public class TutorialScreen : BaseScreen
 
 		GenericPopupInfo choices = new GenericPopupInfo();
 
-		choices.YesButtonCallback = () => MonoSingleton<GameManager>.Instance.Game.QuitGame(askConfirmation: true, returnScreen: EScreen.BackgroundScreen);
+		choices.YesButtonCallback = () => MonoSingleton<GameManager>.Instance.Game.QuitGame(false, EScreen.BackgroundScreen);
 
 		choices.NoButtonCallback = choices.CloseButtonCallback = () =>
 		{

@@ -161,8 +161,8 @@ public class ViewPlayerCardsScreen : BaseScreen
         });
 
         MonoSingleton<GameManager>.Instance.Game.HUD.ShowHologramBeam(true);
-        MonoSingleton<GameManager>.Instance.Game.HUD.PlayerTray.SetCardHandActive(isActive: false, excludeHandShortcut: false);
-        MonoSingleton<GameManager>.Instance.Game.HUD.PlayerTray.SetUsedCardsAndLogActive(isActive: false);
+        MonoSingleton<GameManager>.Instance.Game.HUD.PlayerTray.SetCardHandActive(false, false);
+        MonoSingleton<GameManager>.Instance.Game.HUD.PlayerTray.SetUsedCardsAndLogActive(false);
 
         // Taken after the sorter is initialized, so a save triggered during InitializeCardSorter
         // would not use it; SortCards below runs after and does.
@@ -184,7 +184,7 @@ public class ViewPlayerCardsScreen : BaseScreen
         HUDScreen hud = MonoSingleton<GameManager>.Instance.Game.HUD;
 
         hud.ShowHologramBeam(false);
-        hud.PlayerTray.SetCardHandActive(isActive: true, excludeHandShortcut: false);
+        hud.PlayerTray.SetCardHandActive(true, false);
         hud.PlayerTray.SetUsedCardsAndLogActive(true);
         hud.HUDScreenManager.HideScreen(this, false);
     }

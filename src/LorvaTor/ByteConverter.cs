@@ -9,12 +9,12 @@ namespace LorvaTor
     /// </summary>
     public static class ByteConverter
     {
-        public static byte[] ObjectToByteArray(object aObject)
+        public static byte[] ObjectToByteArray(this object aObject)
         {
             return Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(aObject));
         }
 
-        public static T ByteArrayToObject<T>(byte[] aBytes)
+        public static T ByteArrayToObject<T>(this byte[] aBytes)
         {
             return JsonConvert.DeserializeObject<T>(Encoding.UTF8.GetString(aBytes));
         }
