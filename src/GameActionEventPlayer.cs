@@ -196,7 +196,7 @@ public class GameActionEventPlayer
         // Walks players in generation order, so recorded passives follow turn order.
         foreach (int playerLocalID in m_Game.GameInfo.GenerationPlayerOrder)
         {
-            PlayerBoardData playerBoardData = m_Game.GameData.GetPlayerBoardData(playerLocalID);
+            TM_PlayerBoardData playerBoardData = m_Game.GameData.GetPlayerBoardData(playerLocalID);
             playerBoardData.PassiveEffectBank.ForEachTriggeredEffects(handlingMethod);
         }
     }

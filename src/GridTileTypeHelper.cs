@@ -46,7 +46,7 @@ public static class GridTileTypeHelper
     /// Maps a base tile type to the group of types it stands for; any type without a group maps to
     /// a one-element list holding itself.
     /// </summary>
-    public static List<EGridTileType> GetDerivedTileTypes(EGridTileType aBaseTileType)
+    public static List<EGridTileType> GetDerivedTileTypes(this EGridTileType aBaseTileType)
     {
         switch (aBaseTileType)
         {

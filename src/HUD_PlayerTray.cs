@@ -238,7 +238,7 @@ public class HUD_PlayerTray : MonoBehaviour
         var viewCardScreen = LorvaTor.MonoSingleton<ScreenManager>.Instance.GetScreen(EScreen.ViewPlayerCardsScreen) as ViewPlayerCardsScreen;
         // If the cards screen shows someone's used cards, it is retargeted to this player's used
         // cards. Hand and prelude states are left as they are.
-        if (viewCardScreen != null && viewCardScreen.State != EViewCardsScreenState.None &&
+        if (viewCardScreen != null && viewCardScreen.State != EViewCardsScreenState.ViewHandCards &&
             viewCardScreen.State != EViewCardsScreenState.ViewHandCardsDuringAction &&
             viewCardScreen.State != EViewCardsScreenState.ViewPreludeCards &&
             viewCardScreen.State != EViewCardsScreenState.ViewPreludeCardsDuringAction)

@@ -83,7 +83,7 @@ public abstract class HandleEventState<TEvent> : HandleEventState
         }
 
         // Clearing the ready flag marks the current event as consumed for the event provider.
-        _EventProvider.CurrentStatus &= ~TM_EventProvider.EStatus.CURRENT_READY_TO_PLAY;
+        _EventProvider.CurrentStatus &= ~TM_EventProvider.EStatus.ToHandle;
 
         // History records the generation in which the event was handled.
         m_HandledEventHistory.RegisterHandledEvent(_EventProvider.CurrentEvent, _GameData.GenerationLevel);

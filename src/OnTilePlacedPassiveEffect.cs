@@ -24,7 +24,7 @@ public class OnTilePlacedPassiveEffect : PlayerPassiveEffect
         // a specific tile type is set.
         if(GameManager.Instance.Game.GameInfo.GetPlayerWithLocalId(PlayerID).AIAgent.AILevel >= EAILevel.Medium)
         {
-            if (m_EffectData.TileType != EGridTileType.None)
+            if (m_EffectData.TileType != EGridTileType.Invalid)
             {
                 m_PlayerBoardData.PlayerDynamicValues.IncrementTilePlacementBonusByTileType(m_EffectData.TileType, m_EffectData.TilePlacedBonusModifier.BonusValue);
             }
@@ -81,7 +81,7 @@ public class OnTilePlacedPassiveEffect : PlayerPassiveEffect
             case EGridTileType.Flooding:
                 val = GameManager.Instance.Game.GameData.OceanLevel.MaxValue - GameManager.Instance.Game.GameData.OceanLevel.Value;
                 break;
-            case EGridTileType.Regular:
+            case EGridTileType.Normal:
             case EGridTileType.City:
             case EGridTileType.Greenery:
                 val = m_PlayerBoardData.PlayerDynamicValues.GenLeftMultiplier;

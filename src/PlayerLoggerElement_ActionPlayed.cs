@@ -47,7 +47,7 @@ public class PlayerLoggerElement_ActionPlayed : PlayerLoggerElement
 	public void Initialize(int aPlayerLocalID)
 	{
 		PlayerLocalID = aPlayerLocalID;
-		TM_PlayerInfo playerInfo = MonoSingleton<GameManager>.Instance.Game.GameInfo.GetPlayerWithLocalId(aPlayerLocalID);
+		TM_Player playerInfo = MonoSingleton<GameManager>.Instance.Game.GameInfo.GetPlayerWithLocalId(aPlayerLocalID);
 
 		EPlayerColor playerColor = MonoSingleton<GameManager>.Instance.Game.GameData.GetPlayerBoardData(aPlayerLocalID).PlayerColor;
 		PlayerColorDefinition playerColorDefinition = MonoSingleton<GameManager>.Instance.DataSet.ColorBank.GetPlayerColorDefinition(playerColor);

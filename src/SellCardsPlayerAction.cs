@@ -17,13 +17,13 @@ public class SellCardsPlayerAction : PlayerAction
     {
         // The AI may only sell when at least one hand card has requirements it cannot meet; a
         // human can always open the sell screen.
-        TM_IAgent lPlayerAgent = MonoSingleton<GameManager>.Instance.Game.GameInfo.GetPlayerWithLocalId(PlayerID).PlayingAgent;
+        LorvaTor.EltaVio.BaseAgent lPlayerAgent = MonoSingleton<GameManager>.Instance.Game.GameInfo.GetPlayerWithLocalId(PlayerID).PlayingAgent;
 
         if (lPlayerAgent is TM_AIAgent)
         {
             foreach (int lCardId in m_PlayerBoardData.HandCards)
             {
-                TM_CardInfo lCardInfo = MonoSingleton<GameManager>.Instance.DataSet.CardDataSet.GetCardById(lCardId);
+                TM_CardData lCardInfo = MonoSingleton<GameManager>.Instance.DataSet.CardDataSet.GetCardById(lCardId);
 
                 if (!lCardInfo.CanFulfillRequirements())
                 {
@@ -47,7 +47,7 @@ public class SellCardsPlayerAction : PlayerAction
         // list.
         foreach (int lCardId in m_PlayerBoardData.HandCards)
         {
-            TM_CardInfo lCardInfo = MonoSingleton<GameManager>.Instance.DataSet.CardDataSet.GetCardById(lCardId);
+            TM_CardData lCardInfo = MonoSingleton<GameManager>.Instance.DataSet.CardDataSet.GetCardById(lCardId);
 
             if (!lCardInfo.CanFulfillRequirements())
             {

@@ -356,10 +356,10 @@ public class TM_GameData : BaseData
         var debugCheats = CoreApplication.Instance.CoreApplicationDelegate.debugToolsParameters;
         if (debugCheats != null && debugCheats.enableGameSetupEditor)
         {
-            // Indexes by the draw count, so the debug list needs an entry for every draw. None and
-            // Null entries fall back to the normal deck.
+            // Indexes by the draw count, so the debug list needs an entry for every draw. None
+            // entries fall back to the normal deck.
             var cheatcorp = DebugGameSetupCheats.initialTopDeckCorporations[DebugGameSetupCheats.corporationDrawCount];
-            if (aAmount > 0 && cheatcorp != ECorporationType.None && cheatcorp != ECorporationType.Null) {
+            if (aAmount > 0 && cheatcorp != ECorporationType.None) {
                 corporations.Add(cheatcorp);
                 --aAmount;
             }

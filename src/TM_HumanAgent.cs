@@ -219,7 +219,7 @@ public class TM_HumanAgent : HumanAgent, ITerraformingMarsAgent
             }
         };
 
-        PlayerProductionBoardData playerProductionValues = playerBoardData.PassiveValues;
+        TM_PassiveValues playerProductionValues = playerBoardData.PassiveValues;
         string aText = "";
         int conversionCost = game.GetPlayerConversionCost(playerID, aResourceType);
         switch (aResourceType)

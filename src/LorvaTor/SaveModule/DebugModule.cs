@@ -402,7 +402,7 @@ namespace LorvaTor.SaveModule
                 // collections are in the same order.
                 PlayerScoreData scores = Game.ScoreManager.GetPlayerScores()[i];
 
-                for (int j = 0; j < (int) EScoreType.Length; j++)
+                for (int j = 0; j < Enum.GetValues(typeof(EScoreType)).Length; j++)
                 {
                     writer.WriteLine("    " + ((EScoreType)j).ToString() + " : " + scores.GetScorePerType((EScoreType)j));
                     
