@@ -20,11 +20,11 @@ public class OnTilePlacedPassiveEffect : PlayerPassiveEffect
     #region PassiveAction Interactions
     protected override void ActivatePassiveEffect()
     {   
-        // Tile placement bonus weights are recorded only for Strategic-or-higher AI, and only when
+        // Tile placement bonus weights are recorded only for Medium-or-higher AI, and only when
         // a specific tile type is set.
-        if(GameManager.Instance.Game.GameInfo.GetPlayerWithLocalId(PlayerID).AIAgent.AILevel >= AIType.Strategic)
+        if(GameManager.Instance.Game.GameInfo.GetPlayerWithLocalId(PlayerID).AIAgent.AILevel >= EAILevel.Medium)
         {
-            if (m_EffectData.TileType != EGridTileType.None)
+            if (m_EffectData.TileType != EGridTileType.Invalid)
             {
                 m_PlayerBoardData.PlayerDynamicValues.IncrementTilePlacementBonusByTileType(m_EffectData.TileType, m_EffectData.TilePlacedBonusModifier.BonusValue);
             }
@@ -81,7 +81,7 @@ public class OnTilePlacedPassiveEffect : PlayerPassiveEffect
             case EGridTileType.Flooding:
                 val = GameManager.Instance.Game.GameData.OceanLevel.MaxValue - GameManager.Instance.Game.GameData.OceanLevel.Value;
                 break;
-            case EGridTileType.Regular:
+            case EGridTileType.Normal:
             case EGridTileType.City:
             case EGridTileType.Greenery:
                 val = m_PlayerBoardData.PlayerDynamicValues.GenLeftMultiplier;
