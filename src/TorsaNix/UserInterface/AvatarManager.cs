@@ -50,9 +50,20 @@ namespace TorsaNix.UserInterface
         }
 
         //! Reports whether every id has a known avatar URL
-        public void CacheURLForUserIds(List<int> userIds, Action<bool> completion)
+        public void CacheURLForUserIds(int[] userIds, Action<bool> completion)
         {
-            completion?.Invoke(userIds.TrueForAll(_urlByUserId.ContainsKey));
+            completion?.Invoke(Array.TrueForAll(userIds, _urlByUserId.ContainsKey));
+        }
+
+        //! The URL of the avatar's picture, null when there is no avatar
+        public string ComputeURLFromAvatar(Avatar avatar)
+        {
+            return avatar?.Url;
+        }
+
+        public void UpdateCacheURLForUserId(int userId, string url)
+        {
+            _urlByUserId[userId] = url;
         }
 
         public RetrievalHandle LoadPlayerAvatar(Player player, Image image, Action<bool> completion = null)
