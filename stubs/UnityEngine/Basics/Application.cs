@@ -17,7 +17,8 @@ namespace UnityEngine
         WindowsEditor = 7,
         IPhonePlayer = 8,
         Android = 11,
-        LinuxPlayer = 13
+        LinuxPlayer = 13,
+        LinuxEditor = 16
     }
 
     public enum NetworkReachability
