@@ -1,20 +1,16 @@
-// Stand-in for the GOG Galaxy SDK (namespace Galaxy.Api): the calls that the game makes. It answers as an
-// installed Galaxy client with no account signed in: no overlay, no web page shown, no DLC installed.
+// Stand-in for the GOG Galaxy SDK (namespace Galaxy.Api): the calls that the game makes. It answers as a
+// machine where the Galaxy client is not running: Init fails, no overlay, no web page shown, nobody signed
+// in, no DLC installed.
 namespace Galaxy.Api
 {
-    public enum OverlayState
+    public class GalaxyInstanceError : System.Exception
     {
-        OVERLAY_STATE_UNDEFINED,
-        OVERLAY_STATE_NOT_SUPPORTED,
-        OVERLAY_STATE_DISABLED,
-        OVERLAY_STATE_FAILED_TO_INITIALIZE,
-        OVERLAY_STATE_INITIALIZED
+        public GalaxyInstanceError(string message) : base(message) { }
     }
 
-    public interface IUtils
+    public class InitParams
     {
-        OverlayState GetOverlayState();
-        void ShowOverlayWithWebPage(string url);
+        public InitParams(string clientID, string clientSecret) { }
     }
 
     public interface IUser
@@ -34,56 +30,54 @@ namespace Galaxy.Api
         void StoreStatsAndAchievements();
     }
 
-    public class InitParams
+    public enum OverlayState
     {
-        public InitParams(string clientID, string clientSecret) { ClientID = clientID; ClientSecret = clientSecret; }
+        OVERLAY_STATE_UNDEFINED,
+        OVERLAY_STATE_NOT_SUPPORTED,
+        OVERLAY_STATE_DISABLED,
+        OVERLAY_STATE_FAILED_TO_INITIALIZE,
+        OVERLAY_STATE_INITIALIZED
+    }
 
-        public string ClientID { get; }
-        public string ClientSecret { get; }
+    public interface IUtils
+    {
+        OverlayState GetOverlayState();
+        void ShowOverlayWithWebPage(string url);
     }
 
     public static class GalaxyInstance
     {
-        private class NoClientUtils : IUtils
+        private class NoClientUtils : IUtils, IUser, IApps, IStats
         {
+            public bool SignedIn() { return false; }
+
+            public void SignInGalaxy() { throw new GalaxyInstanceError("The Galaxy client is not running"); }
+
+            public bool IsDlcInstalled(ulong productID) { return false; }
+
+            public void SetAchievement(string name) { throw new GalaxyInstanceError("Not signed in"); }
+
+            public void StoreStatsAndAchievements() { throw new GalaxyInstanceError("Not signed in"); }
+
             public OverlayState GetOverlayState() { return OverlayState.OVERLAY_STATE_UNDEFINED; }
 
             public void ShowOverlayWithWebPage(string url) { }
         }
 
-        private class NoAccountUser : IUser
-        {
-            public bool SignedIn() { return false; }
+        private static readonly NoClientUtils s_Utils = new NoClientUtils();
 
-            /// <summary>No account is signed in on the client, so the sign-in does not happen.</summary>
-            public void SignInGalaxy() { }
-        }
+        public static void Init(InitParams initParams) { throw new GalaxyInstanceError("The Galaxy client is not running"); }
 
-        private class NoDlcApps : IApps
-        {
-            public bool IsDlcInstalled(ulong productID) { return false; }
-        }
-
-        private class UnsentStats : IStats
-        {
-            private readonly System.Collections.Generic.HashSet<string> m_Achievements = new System.Collections.Generic.HashSet<string>();
-
-            public void SetAchievement(string name) { m_Achievements.Add(name); }
-            public void StoreStatsAndAchievements() { }
-        }
-
-        private static readonly IUtils s_Utils = new NoClientUtils();
-        private static readonly IUser s_User = new NoAccountUser();
-        private static readonly IApps s_Apps = new NoDlcApps();
-        private static readonly IStats s_Stats = new UnsentStats();
-
-        public static void Init(InitParams initParams) { }
         public static void ProcessData() { }
+
         public static void Shutdown() { }
 
         public static IUtils Utils() { return s_Utils; }
-        public static IUser User() { return s_User; }
-        public static IApps Apps() { return s_Apps; }
-        public static IStats Stats() { return s_Stats; }
+
+        public static IUser User() { return s_Utils; }
+
+        public static IApps Apps() { return s_Utils; }
+
+        public static IStats Stats() { return s_Utils; }
     }
 }
