@@ -16,7 +16,7 @@ public class ConvertResourcePlayerAction : PlayerAction
     protected EResourceType m_OptionalResourceType;
     private List<EResourceType> m_resourceReduction = new List<EResourceType>();
 
-    public ConvertResourcePlayerAction(int aPlayerID, int aCardID, EResourceType aResource, EResourceType aOptionalResource, bool aIsProd, bool aActiveWhenResInc, int aQuantity, List<TM_CardAction> aResultingActions) : base(aPlayerID)
+    public ConvertResourcePlayerAction(int aPlayerID, int aCardID, EResourceType aResource, EResourceType aOptionalResource, bool aIsProd, bool aActiveWhenResInc, int aQuantity, List<TM_CardAction> aResultingActions = null) : base(aPlayerID)
     {
         m_ResourceType = aResource;
         m_OptionalResourceType = aOptionalResource;

@@ -718,7 +718,7 @@ public class HUD_PlayerTray : MonoBehaviour
     /// The callback is always invoked, even when no tab exists for the type, so a caller's chain
     /// never stalls here.
     /// </summary>
-    public void TriggerResourceAnimation(EResourceType aResourceType, bool aIsProd, int aFinalAmount, int aIncreaseQuantity, Action aCallback)
+    public void TriggerResourceAnimation(EResourceType aResourceType, bool aIsProd, int aFinalAmount, int aIncreaseQuantity, Action aCallback = null)
     {
         HUD_PlayerTabResource resource = GetResource(aResourceType);
         if (resource != null)
@@ -997,7 +997,7 @@ public class HUD_PlayerTray : MonoBehaviour
     private void OnGlobalParameterChangedHandler(int value, TM_GlobalParameterData param)
     {
         //disables the convert button in the player tray.
-        if (param.GlobalParameterType == EGlobalParameterType.Temperature && param.HasReachedMaxValue())
+        if (param.GlobalParameterType == EGlobalParameter.TemperatureLevel && param.HasReachedMaxValue())
         {
             if (HeatConversion != null)
             {

@@ -32,7 +32,7 @@ public class HeatPaymentScreen : BaseScreen {
 		// Heat is the only resource offered, capped at what the local player holds.
 		Dictionary<EResourceType, int> resources = new Dictionary<EResourceType, int> { { EResourceType.Heat, playerData.ResourceBank[EResourceType.Heat].Quantity } };
 		m_DecreaseCostController.Initialize(BaseCost, EResourceType.MegaCredit, resources, playerData, UpdateElement);
-		m_DecreaseCostController.Enable();
+		m_DecreaseCostController.Enable(true);
 		MCCostText.text = BaseCost.ToString();
 		// Starts as a full megacredit payment with zero heat, so the event is valid even if
 		// nothing is adjusted.

@@ -67,9 +67,9 @@ public class PlantConversionPlayerAction : ConvertResourcePlayerAction
 		// plays.
 		if (MonoSingleton<GameManager>.Instance.Game.HUD.PlayerTray.IsCurrentlyDisplayingPlayer(base.PlayerID))
 		{
-			sequence.Append(MonoSingleton<GameManager>.Instance.Game.HUD.PlayerTray.GetResourceAnimationSequence(resourceType, aIsProduction: false, plantResourceData.Quantity, -playerConversionCost));
+			sequence.Append(MonoSingleton<GameManager>.Instance.Game.HUD.PlayerTray.GetResourceAnimationSequence(resourceType, false, plantResourceData.Quantity, -playerConversionCost));
 		}
-		sequence.Append(MonoSingleton<GameManager>.Instance.Game.HUD.PlayerTabs.GetResourceQuantityChangeSequence(base.PlayerID, resourceType, aIsProduction: false, -playerConversionCost));
+		sequence.Append(MonoSingleton<GameManager>.Instance.Game.HUD.PlayerTabs.GetResourceQuantityChangeSequence(base.PlayerID, resourceType, false, -playerConversionCost));
 		// Listeners and the caller are only notified after both animations finish.
 		sequence.AppendCallback(delegate
 		{

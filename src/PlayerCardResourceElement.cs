@@ -70,7 +70,7 @@ public class PlayerCardResourceElement : MonoBehaviour
 			TM_GameDataSet gameDataSet = GameManager.Instance.DataSet;
 			TM_CorporationDataInfo corporationDataInfo = gameDataSet.CorporationDataSet.GetDataInfoByCorporationType(playerBoardData.Corporation);
 			m_CorporationIcon.sprite = corporationDataInfo.PlayerTabIcon;
-			m_CorporationName.text = Localization.LocalizationInterface.GetLocalizedText(corporationDataInfo.CorporationNameLocalizationId);
+			m_CorporationName.text = LorvaTor.Localization.LocalizationInterface.GetLocalizedText(corporationDataInfo.CorporationNameLocalizationId);
 
 			PlayerColorDefinition playerColorDef = gameDataSet.ColorBank.GetPlayerColorDefinition(playerBoardData.PlayerColor);
 

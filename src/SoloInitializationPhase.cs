@@ -32,7 +32,7 @@ public class SoloInitializationPhase : InitializationPhase
             TM_GridSlotTileData tileToPlaceCity = null;
             TM_GridSlotTileData tileToPlaceGreenery = null;
 
-            var availableCities = boardData.GetAvailableCitySlots ();
+            var availableCities = boardData.GetAvailableCitySlots (-1);
 
             // Retries with a new random city until that city has an adjacent free land slot. It
             // does not end if no available city has one.

@@ -42,7 +42,7 @@ public class TileRandomizer : MonoBehaviour
         if (tilePtr != null)
         {
 
-            TM_GridSlotTileData[] gridTileList = GameManager.Instance.Game.GameData.BoardData.GetTileSlotsInRange(aTileID, 1);
+            var gridTileList = GameManager.Instance.Game.GameData.BoardData.GetTileSlotsInRange(aTileID, 1);
             foreach (TM_GridSlotTileData gridTile in gridTileList)
             {
                 if (gridTile.PlacedTile != null && gridTile.PlacedTile.TileType == aTileType)

@@ -52,7 +52,7 @@ using LorvaTor;
             }
 
             // Hard and harder AIs also update their dynamic values from the effect.
-            if (GameManager.Instance.Game.GameInfo.GetPlayerWithLocalId(m_PlayerID).AIAgent.AILevel >= EPlayerAILevel.HARD)
+            if (GameManager.Instance.Game.GameInfo.GetPlayerWithLocalId(m_PlayerID).AIAgent.AILevel >= EAILevel.Hard)
             {
                 aVictoryPoint.HandleDynamicValueModifier(m_PlayerID);
             }

@@ -46,7 +46,7 @@ public class ViralEnhancersPassiveEffect : PlayerPassiveEffect
     protected override void ActivatePassiveEffect()
     {
         m_IncreaseResourcePlayerAction = new IncreaseResourcePlayerAction(PlayerID, EResourceType.Plant, false,
-            aIncrementValue: 1);
+            1);
         // Starts aimed at this card. GetActivatedPlayerActions retargets it to the last played
         // card.
         AddResourceToCardAction = new AddResourceToCardPlayerAction(PlayerID, m_CardID, EResourceType.Animal,
