@@ -941,15 +941,15 @@ public class GameCreationScreen : BaseScreen
     {
         if (aCreationData.IsOnline)
         {
-            return aGameParameters.IsDraftVariantGame == 0 ? EStateMachine.Game3OnlineClassic : EStateMachine.Game3OnlineClassicWithLegacyCorpos;
+            return aGameParameters.IsDraftVariantGame == 0 ? EStateMachine.OnlineStandard : EStateMachine.OnlineStandardDraft;
         }
         else if(aGameInfo.IsPassAndPlayGame())
         {
-            return aGameParameters.IsDraftVariantGame == 0 ? EStateMachine.Game3PassAndPlayClassic: EStateMachine.Game3PassAndPlayClassicWithLegacyCorpos;
+            return aGameParameters.IsDraftVariantGame == 0 ? EStateMachine.PassAndPlayStandard: EStateMachine.PassAndPlayDraft;
         }
         else
         {
-            return aGameParameters.IsDraftVariantGame == 0 ? EStateMachine.Game3LocalClassic : EStateMachine.Game3LocalClassicWithLegacyCorpos;
+            return aGameParameters.IsDraftVariantGame == 0 ? EStateMachine.OfflineStandard : EStateMachine.OfflineStandardDraft;
             
         }
     }

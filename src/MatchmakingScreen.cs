@@ -116,7 +116,7 @@ public class MatchmakingScreen : BaseScreen
         var gameName = LocalizationInterface.GetLocalizedText("Menus/Users_Game");
         gameName = gameName.Replace("%", MonoSingleton<AsmodeeManager>.Instance.ServerConnectionHandler.Persistence.ConnectedPlayer.Name);
 
-        gameInfo.CurrentStateMachineID      = (aGameParams.IsDraftVariantGame == 0) ? EStateMachine.STATE_MACHINE_INITIAL_RESEARCH : EStateMachine.STATE_MACHINE_INITIAL_RESEARCH_DRAFT_VARIANT;
+        gameInfo.CurrentStateMachineID      = (aGameParams.IsDraftVariantGame == 0) ? EStateMachine.OnlineStandard : EStateMachine.OnlineStandardDraft;
         gameInfo.SetExtensionParameters(aGameParams);
         gameInfo.UseBeginnerCorporation     = !Convert.ToBoolean(aGameParams.IsRankedGame);
 

@@ -184,7 +184,7 @@ public class MatchmakingWorker : MonoBehaviour
 
         var onlineGameParameters = MonoSingleton<ApplicationManager>.Instance.Configuration.OnlineGameParameters;
         onlineGameParameters.GameName = OnlineGameParameters.GetSafeGameName(onlineGameParameters.GameName);
-        gameInfo.CurrentStateMachineID = onlineGameParameters.IsDraftVariantGame != 0 ? EStateMachine.GameDraft : EStateMachine.Game;
+        gameInfo.CurrentStateMachineID = onlineGameParameters.IsDraftVariantGame != 0 ? EStateMachine.OnlineStandardDraft : EStateMachine.OnlineStandard;
         gameInfo.SetExtensionParameters(onlineGameParameters);
 
         gameInfo.UseBeginnerCorporation = true;
