@@ -7,7 +7,9 @@ namespace TorsaNix.Network.ScalableServer
 	{
 		NotAuthenticated,
 		Authenticating,
-		Authenticated
+		Authenticated,
+		//! The other name callers give the not-authenticated state: nothing under way
+		Idle = NotAuthenticated
 	}
 
 	/// <summary>

@@ -16,6 +16,9 @@ namespace TorsaNix.Network.ScalableServer
 		Unknown = 0,
 		Absent,
 		Away,
-		Present
+		Present,
+		// The lobby's names for them: a player in the lobby is present, one online elsewhere away
+		Lobby = Present,
+		Online = Away
 	}
 }
