@@ -4,6 +4,7 @@ using System.Linq;
 using TorsaNix.Foundation;
 using TorsaNix.Utils;
 using LorvaTor.NordadexModule;
+using LorvaTor.EltaVio;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using UnityEngine.Purchasing.Extension;
