@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Reflection;
+using TMPro;
 using TorsaNix.UserInterface;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -76,6 +77,24 @@ namespace Game.Tests
 
             Assert.Equal(new[] { true, false }, seen);
             Assert.False(button.IsOn);
+        }
+
+        [Fact]
+        public void ChatFieldSendsOnReturnOnlyNotWhenItLosesTheFocus()
+        {
+            TMP_InputField field = Inactive<TMP_InputField>("Field", out GameObject go);
+            go.SetActive(true);
+            var sent = new List<string>();
+            field.onEndEdit.AddListener(sent.Add);
+            ModifyInputFieldOnEndEditBehaviour.ModifyBehaviour(field);
+
+            field.onEndEdit.Invoke("lost focus");
+            Input.SetKey(KeyCode.Return, true);
+            EngineLoop.Tick(0.02f);
+            field.onEndEdit.Invoke("hello");
+            Input.SetKey(KeyCode.Return, false);
+
+            Assert.Equal(new[] { "hello" }, sent);
         }
     }
 }
