@@ -77,6 +77,7 @@ namespace TorsaNix.Utils
 
         //! The parameters follow the message as "{key=value, ...}"
         public static void Info(string module, string message, System.Collections.Hashtable parameters) => Log(Severity.Info, module, message + " " + _Format(parameters));
+        public static void Warning(string module, string message, System.Collections.Hashtable parameters) => Log(Severity.Warning, module, message + " " + _Format(parameters));
         public static void Error(string module, string message, System.Collections.Hashtable parameters) => Log(Severity.Error, module, message + " " + _Format(parameters));
 
         private static string _Format(System.Collections.Hashtable parameters)
