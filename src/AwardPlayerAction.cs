@@ -249,7 +249,7 @@ public class AwardPlayerAction : PlayerAction
 	public override GameActionEvent CreateActionEventSpecific()
 	{
 		var actionEvent = new GameActionEvent(PlayerID, MonoSingleton<GameManager>.Instance.Game.GameInfo.UserAllowedToPlayLocalID, (int)EActionType.Award);
-		actionEvent.Achievement = new RentaBex.WelviNor.Plugin.Domain.GameState.AchievementEventParam((int)EAchievementInteractions.Buy, (int)AwardType);
+		actionEvent.Achievement = new RentaBex.WelviNor.Plugin.Domain.GameState.AchievementEventParam((int)EAchievementCategory.Award, (int)AwardType);
 		return actionEvent;
 	}
 

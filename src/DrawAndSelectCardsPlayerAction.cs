@@ -65,7 +65,7 @@ public class DrawAndSelectCardsPlayerAction : PlayerAction
         CardSelectionScreen.InitializationData initData = new CardSelectionScreen.InitializationData()
         {
             AvailableCards = m_CardsToDraw,
-            State = m_IsFree ? m_CanTakeCard ? ESelectCardsState.FreeCardActive : ESelectCardsState.FreeCardInactive : ESelectCardsState.PurchaseActive ,
+            State = m_IsFree ? m_CanTakeCard ? ESelectCardsState.SelectCards : ESelectCardsState.ViewOnly : ESelectCardsState.BuyCards ,
             OnCardsSelectedCallback = OnCardsSelected,
             PlayerBoardData = lGameData.GetPlayerBoardData(PlayerID),
             Agent = lAgent ,

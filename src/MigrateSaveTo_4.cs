@@ -49,7 +49,7 @@ public class MigrateSaveTo_4 : MigrateSaveTo_Abstract
 
         foreach (LocalGameSavePlayerInfo playerInfo in aPlayers)
         { 
-            if (playerInfo.AgentType == PlayerAgentType.Human_PassAndPlay)
+            if (playerInfo.AgentType == EAgentType.Human)
             {
                 ++humanPlayers;
             }

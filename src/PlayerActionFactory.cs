@@ -46,7 +46,7 @@ public static class PlayerActionFactory {
     /// Awards are listed before milestones, and both sets depend on the current board type.
     /// </summary>
     public static List<PlayerAction> CreateAllAchievementPlayerAction( int aPlayerID ) {
-        EGridBoardType boardType = MonoSingleton<GameManager>.Instance.Game.GameData.BoardData.BoardTypeAttribute;
+        System.Type boardType = MonoSingleton<GameManager>.Instance.Game.GameData.BoardData.BoardTypeAttribute;
         List<PlayerAction> achievementPlayerActions = new List<PlayerAction>();
         foreach( var awardType in AchievementUtility.AwardTypesByBoardType( MonoSingleton<GameManager>.Instance.Game.GameData.BoardData.BoardType ) ) {
             achievementPlayerActions.Add( CreateAchievementPlayerAction( aPlayerID, EAchievementCategory.Award, (int)awardType ) );
