@@ -10,7 +10,7 @@ public static class IEventHelper
     /// Calls the action on every GameActionEvent of the list and on all of their sub-events.
     /// Stops at the first event that is not a GameActionEvent.
     /// </summary>
-    public static void ForEachGameActionEventRecursive(IEnumerable<IEvent> events, Action<GameActionEvent> action)
+    public static void ForEachGameActionEventRecursive(this IEnumerable<IEvent> events, Action<GameActionEvent> action)
     {
         // ElementAt inside the loop re-walks non-indexed sequences, so the cost can be quadratic
         // on lazy enumerables.
@@ -40,7 +40,7 @@ public static class IEventHelper
     /// <summary>
     /// Pre-order: the action runs on the parent before its sub-events, then its passive effects.
     /// </summary>
-    public static void ForEachGameActionEventRecursive(GameActionEvent gameActionEvent, Action<GameActionEvent> action)
+    public static void ForEachGameActionEventRecursive(this GameActionEvent gameActionEvent, Action<GameActionEvent> action)
     {
         action.Invoke(gameActionEvent);
         ForEachGameActionEventRecursive((IEnumerable<GameActionEvent>)gameActionEvent.SubActionEvents, action);

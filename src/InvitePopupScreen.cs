@@ -110,7 +110,7 @@ public class InvitePopupScreen : BaseScreen
         GameConfigurationData lSettings = ByteConverter.ByteArrayToObject<GameConfigurationData>(aGameDetails.Configuration.Data.ToByteArray());
         var gameInfoData = ByteConverter.ByteArrayToObject<TM_GameInfo.TM_GameInfoData>(lSettings.GameInfoData);
 
-        GameVariantText.text = LocalizationInterface.GetLocalizedText(gameInfoData.GameVariant == (int)EGameMode.PRELUDE ? CORPORATE_ERA_RULES_KEY : NORMAL_RULES_KEY);
+        GameVariantText.text = LocalizationInterface.GetLocalizedText(gameInfoData.GameVariant == (int)EGameVariant.CorporateEra ? CORPORATE_ERA_RULES_KEY : NORMAL_RULES_KEY);
         bool isEarlyResearchPhaseActive = EStateMachineHelper.IsDraftVariantGame((EStateMachine)gameInfoData.StateMachineID);
         string textTitleDraftVariantOnOff = LocalizationInterface.GetLocalizedText("Menus/DraftVariant");
         string textDraftVariantOnOff = LocalizationInterface.GetLocalizedText(isEarlyResearchPhaseActive ? "Menus/On" : "Menus/Off");
@@ -135,8 +135,8 @@ public class InvitePopupScreen : BaseScreen
         PreludePhaseText.text = string.Format(LocalizationInterface.GetLocalizedText(PRELUDE_PHASE_TEXT_KEY), LocalizationInterface.GetLocalizedText(gameInfoData.UsePreludePhase ? "Menus/On" : "Menus/Off"));
 
         HighlightDrawText.text = string.Format(LocalizationInterface.GetLocalizedText(HIGHLIGHT_DRAW_TEXT_KEY), LocalizationInterface.GetLocalizedText(gameInfoData.CorporationCardsDrawType == (int)ECorporationDrawType.MIDDLE_DRAW ? "Menus/On" : "Menus/Off"));
-        PreludeActionText.text = string.Format(LocalizationInterface.GetLocalizedText(ADDITIONAL_ACTION_TEXT_KEY), LocalizationInterface.GetLocalizedText(PRELUDE_TEXT_KEY), LocalizationInterface.GetLocalizedText(gameInfoData.ExtensionActionCards.Contains((int)ECardType.PRELUDE) ? "Menus/On" : "Menus/Off"));
-        PreludeCorporationText.text = string.Format(LocalizationInterface.GetLocalizedText(ADDITIONAL_CORPORATION_TEXT_KEY), LocalizationInterface.GetLocalizedText(PRELUDE_TEXT_KEY), LocalizationInterface.GetLocalizedText(gameInfoData.ExtensionCorporationCards.Contains((int)ECardType.PRELUDE) ? "Menus/On" : "Menus/Off"));
+        PreludeActionText.text = string.Format(LocalizationInterface.GetLocalizedText(ADDITIONAL_ACTION_TEXT_KEY), LocalizationInterface.GetLocalizedText(PRELUDE_TEXT_KEY), LocalizationInterface.GetLocalizedText(gameInfoData.ExtensionActionCards.Contains((int)EGameExtension.Prelude) ? "Menus/On" : "Menus/Off"));
+        PreludeCorporationText.text = string.Format(LocalizationInterface.GetLocalizedText(ADDITIONAL_CORPORATION_TEXT_KEY), LocalizationInterface.GetLocalizedText(PRELUDE_TEXT_KEY), LocalizationInterface.GetLocalizedText(gameInfoData.ExtensionCorporationCards.Contains((int)EGameExtension.Prelude) ? "Menus/On" : "Menus/Off"));
         // The map key is built from the enum name, so renaming an EBoardType member changes the
         // looked-up text.
         MapText.text = string.Format(LocalizationInterface.GetLocalizedText(MAP_TEXT_KEY), LocalizationInterface.GetLocalizedText("Menus/" + (EBoardType)gameInfoData.BoardType) + "Map");

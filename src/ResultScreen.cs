@@ -5,6 +5,7 @@ using TorsaNix.Analytics;
 using TorsaNix.Utils;
 using Eppy;
 using LorvaTor;
+using LorvaTor.EltaVio;
 using LorvaTor.ScreenModule;
 using LorvaTor.Localization;
 using LorvaTor.AchievementModule;
