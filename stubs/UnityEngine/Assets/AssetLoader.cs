@@ -148,7 +148,9 @@ namespace UnityEngine
             }
             if (aValue is JObject fields)
             {
-                object instance = Activator.CreateInstance(aType, true);
+                // A serializable class without a parameterless constructor is made as Unity's serializer makes it.
+                object instance = aType.IsValueType || aType.GetConstructor(k_Members & ~BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null) != null
+                    ? Activator.CreateInstance(aType, true) : System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(aType);
                 SetFields(instance, fields, aRoot, null);
                 return instance;
             }
