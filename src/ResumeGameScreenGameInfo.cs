@@ -443,13 +443,13 @@ public class ResumeGameScreenGameInfo : MonoBehaviour
 	public void OnGameInfoClick()
 	{
 		MonoSingleton<ScreenManager>.Instance.HideScreen(m_ResumGameScreen, true);
-		GameCreationData data = new GameCreationData(IsLocalGame ? ECreationPanel.LocalGameInfo : ECreationPanel.OnlineGameInfo
+		GameCreationData data = new GameCreationData(IsLocalGame ? ECreationPanel.GameInfoLocal : ECreationPanel.GameInfoOnline
 													, !IsLocalGame
 													, false
 													, null
 													, StatusReport
 													, m_LocalGameSave);
-		MonoSingleton<ScreenManager>.Instance.ShowScreen(IsLocalGame ? EScreen.LobbyCreationScreen : EScreen.GameCreationScreen, "", data);
+		MonoSingleton<ScreenManager>.Instance.ShowScreen(IsLocalGame ? EScreen.GameCreationScreenLocal : EScreen.GameCreationScreenOnline, "", data);
 		AudioInterface.PlaySound("SFX_MENU_CONFIRM");
 	}
 }

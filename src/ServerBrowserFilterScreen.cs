@@ -1,3 +1,4 @@
+using TorsaNix.Store;
 using System.Collections.Generic;
 using LorvaTor;
 using LorvaTor.EltaVio;
