@@ -171,7 +171,7 @@ public abstract class ActionElementBase
 			if (playerBoardData.ResourceBank[EResourceType.MegaCredit].Quantity < m_DecreaseCostController.CurrentCost)
 				return false;
 		}
-		else if (!playerBoardData.CanPayCost(cost))
+		else if (!playerBoardData.CanPayCost(cost, EResourceType.MegaCredit))
 		{
 			return false;
 		}
@@ -200,7 +200,7 @@ public abstract class ActionElementBase
 			// 0.
 			if (m_DecreaseCostController.enabled)
 				amount = m_DecreaseCostController.GetResourceAmount(EResourceType.Heat);
-			game.GameInfo.CurrentPlayer.HandleSelectActionSelection(GetActionType(), GetElementType(), amount);
+			game.GameInfo.CurrentPlayer.HandleSelectActionSelection(GetActionType(), new object[] { GetElementType(), amount });
 		}
 		else
 		{

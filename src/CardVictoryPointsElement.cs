@@ -13,7 +13,7 @@ public class CardVictoryPointsElement : BaseCardInfoElement
     /// </summary>
     public void Initialize(int aCardId, int aPlayerId, IncreaseVictoryPointEffect aVPEffect, bool aIsActive, CardInfoTooltipPanel aTooltipPanel)
     {
-        base.Initialize(aCardId, aPlayerId, aTooltipPanel);
+        base.Initialize(aCardId, aPlayerId, aTooltipPanel, null);
         m_TooltipPanel = aTooltipPanel;
         
         TorsaNix.Utils.AsmoLogger.Debug("UI", "CardVictoryPointElement::Initialize aVPEffect.VPEffect.ToString(): " + aVPEffect.VPEffect.ToString() + ", aIsActive: " + aIsActive, null);

@@ -134,7 +134,7 @@ public class InvitePopupScreen : BaseScreen
 
         PreludePhaseText.text = string.Format(LocalizationInterface.GetLocalizedText(PRELUDE_PHASE_TEXT_KEY), LocalizationInterface.GetLocalizedText(gameInfoData.UsePreludePhase ? "Menus/On" : "Menus/Off"));
 
-        HighlightDrawText.text = string.Format(LocalizationInterface.GetLocalizedText(HIGHLIGHT_DRAW_TEXT_KEY), LocalizationInterface.GetLocalizedText(gameInfoData.CorporationCardsDrawType == (int)ECorporationDrawType.MIDDLE_DRAW ? "Menus/On" : "Menus/Off"));
+        HighlightDrawText.text = string.Format(LocalizationInterface.GetLocalizedText(HIGHLIGHT_DRAW_TEXT_KEY), LocalizationInterface.GetLocalizedText(gameInfoData.CorporationCardsDrawType > 0 ? "Menus/On" : "Menus/Off"));
         PreludeActionText.text = string.Format(LocalizationInterface.GetLocalizedText(ADDITIONAL_ACTION_TEXT_KEY), LocalizationInterface.GetLocalizedText(PRELUDE_TEXT_KEY), LocalizationInterface.GetLocalizedText(gameInfoData.ExtensionActionCards.Contains((int)EGameExtension.Prelude) ? "Menus/On" : "Menus/Off"));
         PreludeCorporationText.text = string.Format(LocalizationInterface.GetLocalizedText(ADDITIONAL_CORPORATION_TEXT_KEY), LocalizationInterface.GetLocalizedText(PRELUDE_TEXT_KEY), LocalizationInterface.GetLocalizedText(gameInfoData.ExtensionCorporationCards.Contains((int)EGameExtension.Prelude) ? "Menus/On" : "Menus/Off"));
         // The map key is built from the enum name, so renaming an EBoardType member changes the

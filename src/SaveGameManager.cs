@@ -270,6 +270,17 @@ public class OnlineGameParameters
 
     public const int MaxGameNameLength = 16;
 
+    /// <summary>
+    /// The player count filter's value for any number of players.
+    /// </summary>
+    public const int SINGLE_PLAYER_MODE = 1;
+
+    /// <summary>
+    /// Turn timeouts in seconds, as in AllowedTimes.
+    /// </summary>
+    public const int TIME_ONE_HOUR = 3600;
+    public const int TIME_ONE_DAY = 86400;
+
     public OnlineGameParameters() { }
 
     public void ResetForGameCreation()

@@ -208,7 +208,7 @@ public class ServerBrowserScreen : BaseScreen
             return false;
         }
         // Game Time Filter
-        if (m_Filter.GameTime != (int)EGameTime.AnyTime && OnlineGameParameters.GetTimeInt(m_Filter.GameTime) > aGameDetails.Configuration.Timeout)
+        if (m_Filter.GameTime != (int)EFilterGlobal.Any && OnlineGameParameters.GetTimeInt(m_Filter.GameTime) > aGameDetails.Configuration.Timeout)
         {
             return false;
         }
