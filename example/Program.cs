@@ -1,7 +1,7 @@
 // The start: does the engine's part and no more. Loads the boot objects from src/Assets/, lets the game's
 // AppLauncher boot, runs the frame loop, prints the active screens with their texts and controls, and
 // passes typed commands to the controls: click <button>, type <field> <text>, choose <dropdown> <option>,
-// toggle <toggle>, wait <frames>, show, quit.
+// toggle <toggle>, wait <frames>, show, quit; it ends when the game quits.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -29,7 +29,7 @@ public static class Program
         Show();
 
         string line;
-        while ((line = Console.ReadLine()) != null)
+        while (!Application.isQuitRequested && (line = Console.ReadLine()) != null)
         {
             string[] words = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
             if (words.Length == 0) continue;
@@ -49,7 +49,7 @@ public static class Program
             Frames(30);
             Show();
         }
-        return 0;
+        return Application.quitExitCode;
     }
 
     private static string First(string aText) { return aText.Split(' ', 2)[0]; }
