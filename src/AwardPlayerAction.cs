@@ -320,8 +320,8 @@ public class AwardPlayerAction : PlayerAction
 		TriggerOnAchievementPurchased((EAwardType)aGameActionEvent.Achievement.AchievementType, aGameActionEvent.PlayerLocalID);
 		
 		// After a purchase, AI weights shift by +2 toward the award's theme so later choices push
-		// the lead further. Players at the OPPONENT AI level are left unchanged.
-		if (game.GameInfo.GetPlayerWithLocalId(PlayerID).AIAgent.AILevel != AI_LEVEL.OPPONENT)
+		// the lead further. Agents at no AI level (None) are left unchanged.
+		if (game.GameInfo.GetPlayerWithLocalId(PlayerID).AIAgent.AILevel != EAILevel.None)
 		{
 			switch ((EAwardType)aGameActionEvent.Achievement.AchievementType)
 			{

@@ -39,4 +39,6 @@ public enum EActionType
     SelectAndPlayCardFromHand,
     Psychrophiles,
     SelectAndPlayPreludeCard,
+    // The sub-action that older saves (before version 9) held for a generated child node.
+    Response_GenerateNewChildNode,
 }

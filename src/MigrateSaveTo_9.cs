@@ -39,7 +39,7 @@ public class MigrateSaveTo_9: MigrateSaveTo_Abstract
         var subActionEvents = eventToMigrate.SubActionEvents;
         // Find returns null when no Response_GenerateNewChildNode sub-action exists, and the next
         // read then throws.
-        GameActionEvent generateChildEvent = subActionEvents.Find(x => x.ActionType == EActionType.Response_GenerateNewChildNode);
+        GameActionEvent generateChildEvent = subActionEvents.Find(x => x.ActionType == (int)EActionType.Response_GenerateNewChildNode);
         GameActionEvent mirroredPlayCardEvent = subActionEvents[0];
 
         var generateChildNodeEventPathIds = PlayerAction.ParsePathId(generateChildEvent.GameActionID);

@@ -21,6 +21,13 @@ public class TableViewCell : MonoBehaviour, IPointerClickHandler
     /// <summary>Called when the table puts the cell aside.</summary>
     public virtual void Clean() { }
 
+    /// <summary>Asks the table to measure its rows again (the cell's size depends on something that changed).</summary>
+    protected void RequireDimensionUpdate()
+    {
+        TableView table = GetComponentInParent<TableView>();
+        if (table != null) table.ReloadData();
+    }
+
     public void OnPointerClick(PointerEventData eventData)
     {
         TableView table = GetComponentInParent<TableView>();

@@ -6,6 +6,7 @@ using TorsaNix.Utils;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
+using Assert = Xunit.Assert;
 
 // The engine stand-in keeps its scenes and clocks in static state: tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]

@@ -18,6 +18,7 @@ using TorsaNix.Network.ScalableServer;
 using TorsaNix.Utils;
 using UnityEngine;
 using Xunit;
+using Assert = Xunit.Assert;
 
 namespace Game.Tests
 {
