@@ -2,12 +2,18 @@ using UnityEngine;
 
 namespace TorsaNix.Utils
 {
+    /// <summary>
+    /// Development checks: a failed assertion is logged as an error and the caller goes on, as
+    /// Unity's assertions do in a player build.
+    /// </summary>
     public static class Assert
     {
-        //! A condition that must hold: a false one is logged as a failed assertion with the message
-        public static void IsTrue(bool condition, string message)
+        public static void IsTrue(bool aCondition, string aMessage)
         {
-            Debug.Assert(condition, message);
+            if (!aCondition)
+            {
+                Debug.LogError("Assertion failed: " + aMessage);
+            }
         }
     }
 }
