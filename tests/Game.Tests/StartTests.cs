@@ -11,20 +11,30 @@ namespace Game.Tests
     /// <summary>The start: the game's AppLauncher boots from the assets under src/Assets/ to the main menu.</summary>
     public class StartTests
     {
-        [Fact(Skip = "The boot path is not in the build yet: TorsaNix misses AwardData, TorsaNix.Analytics.MATCH_STOP and the UserInterface.SSO popup")]
-        public void BootsFromTheAssetsToTheMainMenuAndSavesTheConfiguration()
+        [Fact]
+        public void BootsToTheMainMenuAndASecondBootFindsTheSavedConfiguration()
         {
             string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", folder);
-            EngineLoop.Reset();
-            string assets = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../src/Assets"));
-            AssetLoader.Use(assets);
 
-            Object.Instantiate(AssetLoader.Load<GameObject>("Boot"));
-            for (int i = 0; i < 600 && !MainMenuShown(); i++) EngineLoop.Tick(1f / 60f);
-
+            Boot(MainMenuShown);
             Assert.True(MainMenuShown());
             Assert.True(File.Exists(Path.Combine(folder, "BaseConfiguration", "Configuration.json")));
+            var release = ScriptableObject.CreateInstance<SliderSettingsChangedArgs>();
+            release.NewValue = 0.25f;
+            ApplicationManager.Instance.OnMusicVolumeChangeWhenRelease(null, release);
+
+            // The intro (and the main menu after it) plays once a process, so this boot waits for the configuration.
+            Boot(() => ApplicationManager.IsInstantiated && ApplicationManager.Instance.Configuration != null);
+            Assert.Equal(0.25f, ApplicationManager.Instance.Configuration.Settings.MusicVolumePercentage);
+        }
+
+        private static void Boot(Func<bool> aDone)
+        {
+            EngineLoop.Reset();
+            AssetLoader.Use(Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../src/Assets")));
+            Object.Instantiate(AssetLoader.Load<GameObject>("Boot"));
+            for (int i = 0; i < 600 && !aDone(); i++) EngineLoop.Tick(1f / 60f);
         }
 
         private static bool MainMenuShown()
