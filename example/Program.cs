@@ -49,6 +49,7 @@ public static class Program
             Frames(30);
             Show();
         }
+        if (Application.isQuitRequested) Console.WriteLine("== the game quit ==");
         return Application.quitExitCode;
     }
 
