@@ -1,6 +1,11 @@
 using System.Collections.Generic;
 using System.Reflection;
 using TMPro;
+using com.zenmerix.async;
+using com.zenmerix.mm;
+using TorsaNix.Foundation;
+using TorsaNix.Network.ScalableServer;
+using TorsaNix.Network.ScalableServer.Chat;
 using TorsaNix.UserInterface;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -95,6 +100,39 @@ namespace Game.Tests
             Input.SetKey(KeyCode.Return, false);
 
             Assert.Equal(new[] { "hello" }, sent);
+        }
+
+        private class Whisper : Interpreter
+        {
+            public override string InterpretTyping(string message) { return message.Replace(":)", "\u263A"); }
+        }
+
+        [Fact]
+        public void ChatKeepsItsGamesMessagesAsItsInterpretersMakeThem()
+        {
+            System.IO.Directory.CreateDirectory(Application.streamingAssetsPath);
+            System.IO.File.WriteAllText(System.IO.Path.Combine(Application.streamingAssetsPath, "config.cfg"), "NONE");
+            var core = new GameObject("Core").AddComponent<CoreApplication>();
+            ChatWorkflow workflow = core.ScalableServerManager.ChatWorkflow;
+            var chat = new Chat(workflow, 5);
+            Whisper whisper = Inactive<Whisper>("Interpreters", out GameObject go);
+            var cellPrefab = new GameObject("Cell");
+            typeof(Interpreter).GetField("_tableViewCellPrefab", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(whisper, cellPrefab);
+            chat.RegisterReceptionInterpreter(whisper);
+            chat.RegisterTypingInterpreter(whisper);
+            var posted = new List<Notification>();
+            core.NotificationCenter.AddObserver(this, ChatEntryReceivedNotification.Identifier, posted.Add);
+
+            var receive = typeof(ChatWorkflow).GetMethod("_ServerConnectionDidReceiveRequest", BindingFlags.Instance | BindingFlags.NonPublic);
+            foreach (long gameId in new long[] { 0, 5 })
+                receive.Invoke(workflow, new object[] { new Message { ClientChatRequest = new ClientChatRequest { GameId = gameId, Text = "hello " + gameId } }, 1L });
+
+            ChatEntry entry = Assert.Single(chat.Entries);            // the lobby's message belongs to another chat
+            Assert.Equal("hello 5", entry.TextInterpreted);
+            Assert.Same(cellPrefab, entry.TableViewCellPrefab);
+            Assert.Same(chat, Assert.Single(posted).Subject);
+            Assert.Equal("hi \u263A", chat.InterpretMessage("hi :)"));
+            chat.Dispose();
         }
     }
 }
