@@ -96,7 +96,7 @@ public sealed partial class StatusReport : pb::IMessage<StatusReport> {
   /// <summary>Field number for the "status" field.</summary>
   public const int StatusFieldNumber = 2;
   /// <summary>
-  /// NONE is the zero value. A report with that status writes no status field at all.
+  /// Reserved (0) is the zero value. A report with that status writes no status field at all.
   /// </summary>
   private global::com.zenmerix.async.GameStatus status_ = global::com.zenmerix.async.GameStatus.Reserved;
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
