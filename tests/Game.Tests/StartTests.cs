@@ -17,8 +17,10 @@ namespace Game.Tests
             string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", folder);
 
-            Boot(MainMenuShown);
-            Assert.True(MainMenuShown());
+            // The main menu's Start runs through (version text, Resume state, first-time popups) once the hub is up.
+            MainMenuScreen.HasBeenShown = false;
+            Boot(() => MainMenuScreen.HasBeenShown);
+            Assert.True(MainMenuShown() && MainMenuScreen.HasBeenShown);
             Assert.True(File.Exists(Path.Combine(folder, "BaseConfiguration", "Configuration.json")));
             var release = ScriptableObject.CreateInstance<SliderSettingsChangedArgs>();
             release.NewValue = 0.25f;

@@ -112,6 +112,7 @@ namespace TorsaNix.Foundation
             PushNotificationManager = new PushNotificationManager();
             PushNotificationManager.Init();
             CommunityHubLauncher = gameObject.AddComponent<CommunityHubLauncher>();
+            CommunityHubLauncher.LaunchCommunityHub();
             PlatformManager = gameObject.AddComponent<PlatformManager>();
 
             GalterixLogger.Info(_kModuleName, "Core application started");
