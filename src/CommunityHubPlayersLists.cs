@@ -8,6 +8,7 @@ using TorsaNix.Utils;
 using TorsaNix.Utils.Extensions;
 using DG.Tweening;
 using LorvaTor;
+using LorvaTor.NordadexModule;
 using LorvaTor.EltaVio;
 using NordadexManager = LorvaTor.EltaVio.AsmodeeManager;
 using NordadexUser = AsmodeeUser;

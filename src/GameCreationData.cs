@@ -8,6 +8,7 @@ using UnityEngine;
 using UnityEngine.Networking;
 using TorsaNix.Analytics;
 using TorsaNix.Network;
+using TorsaNix.Utils.Extensions;
 using TorsaNix.Foundation;
 using TorsaNix.Network.ScalableServer;
 using TorsaNix.Utils;

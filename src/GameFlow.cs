@@ -7,6 +7,7 @@ using TorsaNix.Utils;
 
 using LorvaTor;
 using LorvaTor.StateMachine;
+using TorsaNix.Network.UI;
 using LorvaTor.ScreenModule;
 using LorvaTor.Audio;
 using LorvaTor.Localization;
