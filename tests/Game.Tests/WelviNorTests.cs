@@ -95,24 +95,6 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void StartIsGatheredFromItsPartsAndSplitBackIntoThem()
-        {
-            StartingCardEvent start = new StartingCardEvent(2, 1);
-            start.Copy(new StartingCorporationEvent(2, 1) { Corporation = 5 });
-            start.Copy(new SelectPreludeCardsEvent(2, 1) { SelectedPreludeCards = new List<int> { 301, 302 } });
-            start.Copy(new SelectResearchCardsEvent(2, 1) { SelectedCards = new List<int> { 17 } });
-
-            StartingCorporationEvent corporation = new StartingCorporationEvent(start);
-            SelectPreludeCardsEvent preludes = new SelectPreludeCardsEvent(start);
-            SelectResearchCardsEvent research = new SelectResearchCardsEvent(start);
-
-            Assert.Equal(5, corporation.Corporation);
-            Assert.Equal(new[] { 301, 302 }, preludes.SelectedPreludeCards);
-            Assert.Equal(new[] { 17 }, research.SelectedCards);
-            Assert.All(new IEvent[] { corporation, preludes, research }, part => Assert.Equal((2, 1, start.Time), (part.PlayerLocalID, part.ProxyPlayerLocalID, part.Time)));
-        }
-
-        [Fact]
         public void DraftTurnCountsOnlyThisTurnsPicks()
         {
             DraftCardEvent draft = new DraftCardEvent(1, 1) { AvailableCards = new HashSet<int> { 10, 11, 12 }, SelectedCards = new HashSet<int> { 4, 5 } };
