@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Net;
 using System.Net.Security;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
@@ -63,7 +64,8 @@ namespace Game.Tests
                 catch (HttpListenerException) { } // closed at the end of the test
             }) { IsBackground = true }.Start();
             NetworkParameters parameters = CoreApplication.Instance.NetworkParameters;
-            parameters.SetRestAPIBaseUrl(parameters.ScalableServerEnvironment, baseUrl);
+            var environments = (List<NetworkParameters.RestApiEnvironment>)typeof(NetworkParameters).GetField("_restApiEnvironments", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(parameters);
+            environments.Insert(0, new NetworkParameters.RestApiEnvironment { scalableServerEnvironment = parameters.ScalableServerEnvironment, baseUrl = baseUrl });
 
             PaginatedResult<GameRanksFetchData> ranks = null;
             WebError error = null;

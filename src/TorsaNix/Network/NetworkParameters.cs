@@ -75,18 +75,6 @@ namespace TorsaNix.Network
             return environment?.baseUrl?.TrimEnd('/') ?? "";
         }
 
-        public void SetRestAPIBaseUrl(ScalableServerEnvironment scalableServerEnvironment, string baseUrl)
-        {
-            _restApiEnvironments.RemoveAll(e => e.scalableServerEnvironment == scalableServerEnvironment);
-            _restApiEnvironments.Add(new RestApiEnvironment { scalableServerEnvironment = scalableServerEnvironment, baseUrl = baseUrl });
-        }
-
-        public void SetClientCredentials(RestAPIClientCredentials credentials)
-        {
-            _restApiClientCredentials.RemoveAll(c => c.runtimePlatform == credentials.runtimePlatform);
-            _restApiClientCredentials.Add(credentials);
-        }
-
         //! The credentials for this platform, else the first listed
         private RestAPIClientCredentials _ClientCredentials()
         {
