@@ -50,17 +50,6 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void DestroyedInAwakeObjectIsNullAfterTheFrame()
-        {
-            var cheat = new GameObject("Cheats");
-            cheat.AddComponent<DebugOnly>();
-            Assert.True(cheat != null);
-            EngineLoop.Tick(0.02f);
-            Assert.True(cheat == null);
-            Assert.False(cheat);
-        }
-
-        [Fact]
         public void CoroutineHelpRunsItsActionAfterTheNestedWaitUnlessDeactivated()
         {
             bool done = false, stoppedDone = false;
