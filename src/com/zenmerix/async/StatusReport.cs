@@ -506,7 +506,7 @@ public sealed partial class StatusReport : pb::IMessage<StatusReport> {
 
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
   public void WriteTo(pb::CodedOutputStream output) {
-    // Proto3 rule: scalars at their default (0, NONE, empty bytes) are never written. A reader
+    // Proto3 rule: scalars at their default (0, Reserved, empty bytes) are never written. A reader
     // therefore cannot tell "sent as zero" from "not sent".
     if (GameId != 0L) {
       output.WriteRawTag(8);
@@ -673,7 +673,7 @@ public sealed partial class StatusReport : pb::IMessage<StatusReport> {
       return;
     }
     // Singular scalars are overwritten only when the source holds a non-default value. A merge can
-    // therefore never reset a field back to 0, NONE or empty.
+    // therefore never reset a field back to 0, Reserved or empty.
     if (other.GameId != 0L) {
       GameId = other.GameId;
     }
