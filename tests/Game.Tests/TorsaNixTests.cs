@@ -31,6 +31,9 @@ namespace Game.Tests
             // The platform manager quits the application when the install has no platform config
             System.IO.Directory.CreateDirectory(Application.streamingAssetsPath);
             System.IO.File.WriteAllText(System.IO.Path.Combine(Application.streamingAssetsPath, "config.cfg"), "NONE");
+            // A fresh root for the SDK: the teardown above can leave CoreApplication.Instance on a copy
+            // that a disabled hub asked for while the old one was going (no scene holds it).
+            new GameObject("CoreApplication").AddComponent<CoreApplication>();
         }
 
         [Fact]
