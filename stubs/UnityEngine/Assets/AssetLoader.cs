@@ -5,6 +5,9 @@
 // A field value is a JSON value, {"asset":"Path/To/Asset"}, {"ref":"Child/Path","type":"Component"} (inside
 // the same prefab; "" is its root), an object of the field's serializable class, or a list of those.
 // A prefab stays outside every scene, as a template: its scripts wake up only in the copies Instantiate makes.
+// A sub-asset (a ScriptableObject that Unity keeps inside another asset's file: a card's effects, a state
+// machine's states) stands inline where a field names it: {"type", "name", "fields"}, with "id" when the
+// same object is used in several places of that file, which then refer to it as {"local":"id"}.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -20,6 +23,8 @@ namespace UnityEngine
     {
         private const BindingFlags k_Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
         private static readonly Dictionary<string, Object> s_Loaded = new Dictionary<string, Object>();
+        private static Dictionary<string, ScriptableObject> s_Locals = new Dictionary<string, ScriptableObject>();
+        private static List<ScriptableObject> s_SubAssets = new List<ScriptableObject>();
         private static string s_Root;
 
         /// <summary>Loads assets from that folder from now on; Resources.Load(path) finds "Resources/path" there.</summary>
@@ -38,6 +43,23 @@ namespace UnityEngine
             if (s_Loaded.TryGetValue(aPath, out Object asset) && asset != null) return asset;
             if (!Exists(aPath)) throw new FileNotFoundException("No asset at " + aPath, FilePath(aPath));
             JObject json = JObject.Parse(File.ReadAllText(FilePath(aPath)));
+            Dictionary<string, ScriptableObject> outerLocals = s_Locals;
+            List<ScriptableObject> outerSubAssets = s_SubAssets;
+            s_Locals = new Dictionary<string, ScriptableObject>();
+            s_SubAssets = new List<ScriptableObject>();
+            try
+            {
+                foreach (JObject sub in json.Descendants().OfType<JObject>().Where(o => o["id"] != null && o["fields"] != null && o["type"] != null))
+                    s_Locals[(string)sub["id"]] = (ScriptableObject)Activator.CreateInstance(FindType((string)sub["type"]), true);
+                Object loaded = LoadJson(aPath, json);
+                foreach (ScriptableObject sub in s_SubAssets) sub.Awaken();
+                return loaded;
+            }
+            finally { s_Locals = outerLocals; s_SubAssets = outerSubAssets; }
+        }
+
+        private static Object LoadJson(string aPath, JObject json)
+        {
             if (json["components"] != null)
             {
                 var refs = new List<(object target, FieldInfo field, JToken value)>();
@@ -131,6 +153,9 @@ namespace UnityEngine
                 Object asset = Load((string)o["asset"]);
                 return asset is GameObject go && typeof(Component).IsAssignableFrom(aType) ? go.GetComponent(aType) : asset;
             }
+            if (aValue is JObject l && l["local"] != null)
+                return s_Locals.TryGetValue((string)l["local"], out ScriptableObject local) ? local : throw new InvalidDataException("No sub-asset with id " + l["local"]);
+            if (aValue is JObject sub && sub["type"] != null && sub["fields"] != null && typeof(ScriptableObject).IsAssignableFrom(aType)) return SubAsset(sub, aRoot);
             if (aValue is JObject r && r["ref"] != null) return Ref(aRoot, (string)r["ref"], (string)r["type"] ?? (aType == typeof(GameObject) ? null : aType.FullName));
             if (aType.IsArray)
             {
@@ -156,6 +181,18 @@ namespace UnityEngine
             }
             if (aType.IsEnum) return aValue.Type == JTokenType.String ? Enum.Parse(aType, (string)aValue) : Enum.ToObject(aType, (int)aValue);
             return aValue.ToObject(aType);
+        }
+
+        /// <summary>A ScriptableObject kept inline in its asset's file, made once (by its id when it has one).</summary>
+        private static ScriptableObject SubAsset(JObject aJson, GameObject aRoot)
+        {
+            string id = (string)aJson["id"];
+            ScriptableObject so = id != null ? s_Locals[id] : (ScriptableObject)Activator.CreateInstance(FindType((string)aJson["type"]), true);
+            if (s_SubAssets.Contains(so)) throw new InvalidDataException("Sub-asset " + id + " is written twice; refer to it as {\"local\":\"" + id + "\"}");
+            so.name = (string)aJson["name"] ?? (string)aJson["type"];
+            s_SubAssets.Add(so);
+            SetFields(so, aJson["fields"] as JObject, aRoot, null);
+            return so;
         }
         #endregion
 
