@@ -1,7 +1,9 @@
 // The start: does the engine's part and no more. Loads the boot objects from src/Assets/, lets the game's
 // AppLauncher boot, runs the frame loop, prints the active screens with their texts and controls, and
 // passes typed commands to the controls: click <button>, type <field> <text>, choose <dropdown> <option>,
-// toggle <toggle>, wait <frames>, show, quit; it ends when the game quits.
+// toggle <toggle>, tap <board tile id>, wait <frames>, show, quit (a control's name may end in #n: the n-th
+// of the shown controls so named); it ends when the game quits. The game scene is built from its prefab
+// under Scenes/ when the game loads it; an exception in a handler is logged and the loop goes on.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -21,6 +23,7 @@ public static class Program
     {
         string assets = args.Length > 0 ? args[0] : FindAssets();
         AssetLoader.Use(assets);
+        EngineLoop.BuildScene = name => { if (AssetLoader.Exists("Scenes/" + name)) Object.Instantiate(AssetLoader.Load<GameObject>("Scenes/" + name)); };
         try { Object.Instantiate(AssetLoader.Load<GameObject>("Boot")); }
         catch (InvalidDataException e) { Console.Error.WriteLine("Cannot boot: " + e.Message); return 1; }
         for (int i = 0; i < 600 && !Object.FindObjectsOfType<BaseScreen>().Any(s => s.ScreenEnumValue == EScreen.MainMenuScreen); i++)
@@ -35,6 +38,8 @@ public static class Program
             if (words.Length == 0) continue;
             string rest = words.Length > 1 ? words[1] : "";
             Console.WriteLine("> " + line.Trim());
+            try
+            {
             switch (words[0])
             {
                 case "quit": Application.Quit(); EngineLoop.Tick(FRAME); return 0;
@@ -44,8 +49,11 @@ public static class Program
                 case "toggle": Use<Toggle>(rest, t => t.isOn = !t.isOn); break;
                 case "type": Use<TMP_InputField>(First(rest), f => { f.text = Last(rest); f.onEndEdit.Invoke(f.text); }); break;
                 case "choose": Use<TMP_Dropdown>(First(rest), d => d.value = d.options.FindIndex(o => o.text == Last(rest))); break;
-                default: Console.WriteLine("commands: click <button>, type <field> <text>, choose <dropdown> <option>, toggle <toggle>, wait <frames>, show, quit"); continue;
+                case "tap": Tap(rest); break;
+                default: Console.WriteLine("commands: click <button>, type <field> <text>, choose <dropdown> <option>, toggle <toggle>, tap <tile id>, wait <frames>, show, quit"); continue;
             }
+            }
+            catch (Exception e) { Debug.LogException(e); }   // as Unity logs a handler's exception and goes on
             Frames(30);
             Show();
         }
@@ -67,12 +75,30 @@ public static class Program
         foreach (IPointerClickHandler handler in aControl.GetComponents<IPointerClickHandler>()) handler.OnPointerClick(click);
     }
 
-    /// <summary>The control of that type whose path (from its screen) or label matches, on a shown screen.</summary>
+    /// <summary>A mouse click on the board tile of that id, through the main camera, over two frames.</summary>
+    private static void Tap(string aId)
+    {
+        HexagonalBoardTile tile = Object.FindObjectsOfType<HexagonalBoardTile>().FirstOrDefault(t => t.BoardTileID.ToString() == aId);
+        Camera camera = Camera.main;
+        if (tile == null || camera == null) { Console.WriteLine("no board tile " + aId); return; }
+        Vector3 local = Quaternion.Inverse(camera.transform.rotation) * (tile.transform.position - camera.transform.position);
+        float tan = (float)Math.Tan(camera.fieldOfView * 0.5f * Mathf.Deg2Rad);
+        Input.mousePosition = new Vector3((local.x / (local.z * tan * camera.aspect) + 1f) / 2f * camera.pixelWidth, (local.y / (local.z * tan) + 1f) / 2f * camera.pixelHeight, 0f);
+        Input.SetMouseButton(0, true);
+        EngineLoop.Tick(FRAME);
+        Input.SetMouseButton(0, false);
+        EngineLoop.Tick(FRAME);
+    }
+
+    /// <summary>The control of that type whose path (from its screen) or label matches, on a shown screen; "name#n" picks the n-th so named.</summary>
     private static void Use<T>(string aName, Action<T> aAction) where T : Component
     {
+        int n = 1, hash = aName.LastIndexOf('#');
+        if (hash > 0 && int.TryParse(aName.Substring(hash + 1), out n)) aName = aName.Substring(0, hash);
+        else n = 1;
         T control = Screens().SelectMany(s => s.GetComponentsInChildren<T>())
-            .FirstOrDefault(c => string.Equals(Path(c.transform), aName, StringComparison.OrdinalIgnoreCase)
-                || string.Equals(Label(c), aName, StringComparison.OrdinalIgnoreCase));
+            .Where(c => string.Equals(Path(c.transform), aName, StringComparison.OrdinalIgnoreCase)
+                || string.Equals(Label(c), aName, StringComparison.OrdinalIgnoreCase)).Skip(n - 1).FirstOrDefault();
         if (control == null) Console.WriteLine("no " + typeof(T).Name + " '" + aName + "' on screen");
         else aAction(control);
     }

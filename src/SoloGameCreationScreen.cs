@@ -80,6 +80,7 @@ public class SoloGameCreationScreen : BaseScreen
        // replaced in InitInfo.
        AsmodeeManager.Instance.ServerConnectionHandler.CreateGame(onlineGameParams.GameName, groupDeckIds, Convert.ToBoolean(onlineGameParams.UseBotSwap), onlineGameParams.MinimumKarma, onlineGameParams.MinimumRank, Convert.ToBoolean(onlineGameParams.IsRankedGame), OnlineGameParameters.AllowedTimes[onlineGameParams.GameTime].Item2);
        
+       currentGameInfo.LaunchMethod = ELaunchMethod.create;
        ScreenManager.Instance.HideScreen(this);
     }
 }

@@ -99,6 +99,23 @@ public class TM_Game : MonoBehaviour, IServiceProvider
         m_OnlineSynchronizationService = new OnlineSynchronizationService{ IsActionSynchronized = true, IsGameStateSynchronized = true };
     }
 
+    void Start()
+    {
+        LorvaTor.MonoSingleton<GameManager>.Instance.SetCurrentGame(this);
+        InitializeServices();
+        // An offline game that does not come from a save gets its save here.
+        if (!GameInfo.IsOnline && GameInfo.LocalGameSave == null)
+        {
+            SaveGameManager.Instance.GetLocalGame(GameInfo);
+        }
+        PlayerLogger = new PlayerLoggerController();
+        InitializationCoroutine = StartCoroutine(InitializeGameCoroutine(() =>
+        {
+            HideLoadingScreen();
+            StartNewGame.Raise();
+        }));
+    }
+
     void OnDestroy()
     {
 

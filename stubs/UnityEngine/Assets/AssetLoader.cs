@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's asset loading (the serialized prefabs, ScriptableObjects and other assets
 // that Unity builds objects from): a stand-in that reads each asset from one JSON file under a root folder,
-// named by its path without ".json". A prefab: {"name", "active", "components":[{"type", "enabled",
+// named by its path without ".json". A prefab: {"name", "active", "tag", "components":[{"type", "enabled",
 // "fields":{…}}], "children":[…]}; another asset (ScriptableObject, Sprite …): {"type", "name", "fields"}.
 // A field value is a JSON value, {"asset":"Path/To/Asset"}, {"ref":"Child/Path","type":"Component"} (inside
 // the same prefab; "" is its root), an object of the field's serializable class, or a list of those.
@@ -92,6 +92,7 @@ namespace UnityEngine
             var go = new GameObject((string)aJson["name"] ?? "GameObject", (SceneData)null);
             if (aParent != null) go.transform.SetParentNoNotify(aParent, false);
             go.SetActive((bool?)aJson["active"] ?? true);
+            if (aJson["tag"] != null) go.tag = (string)aJson["tag"];
             foreach (JObject c in aJson["components"] ?? new JArray())
             {
                 Type type = FindType((string)c["type"]);

@@ -109,7 +109,7 @@ namespace UnityEngine
 
     public sealed class Mesh : Object
     {
-        private Vector3[] m_Vertices = new Vector3[0];
+        [SerializeField] private Vector3[] m_Vertices = new Vector3[0];
         private Color32[] m_Colors32 = new Color32[0];
 
         public Vector3[] vertices { get { return (Vector3[])m_Vertices.Clone(); } set { m_Vertices = (Vector3[])(value ?? new Vector3[0]).Clone(); } }

@@ -48,6 +48,7 @@ namespace UnityEngine
         private static void Write(LogType type, string message, string stackTrace)
         {
             string line = "[" + type + "] " + message;
+            if (type == LogType.Exception) line += "\n" + stackTrace;
             if (type == LogType.Log) Console.Out.WriteLine(line);
             else Console.Error.WriteLine(line);
             Application.RaiseLogMessage(message, stackTrace, type);
