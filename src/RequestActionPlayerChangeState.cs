@@ -35,10 +35,11 @@ public class RequestActionPlayerChangeState : RequestPlayerChangeState
         }
 
         // Everyone has passed, so the turn goes back to the generation order: its first player in
-        // Prelude or when the last-turn condition holds, otherwise its second player.
+        // Prelude, when the last-turn condition holds or when one player plays alone, otherwise its
+        // second player.
         if(passedPlayersIDs.Count == nextPlayerCount)
         {
-            if(currentPhase == EStateMachine.Prelude || m_StandardLastTurnCondition.IsSatisfied())
+            if(currentPhase == EStateMachine.Prelude || m_StandardLastTurnCondition.IsSatisfied() || nextPlayerCount == 1)
                 return CurrentGameInfo.GenerationPlayerOrder[0];
             else 
                 return CurrentGameInfo.GenerationPlayerOrder[1];
