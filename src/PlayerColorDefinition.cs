@@ -8,7 +8,8 @@ using UnityEngine;
 [Serializable]
 public class PlayerColorDefinition
 {
-    public EPlayerColor ColorId { get; private set; }
+    [SerializeField] private EPlayerColor m_ColorId;
+    public EPlayerColor ColorId { get => m_ColorId; private set => m_ColorId = value; }
     public Color MainColor;
     public Color HighlightColor;
     public string LocalizationId;
