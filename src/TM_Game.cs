@@ -99,7 +99,7 @@ public class TM_Game : MonoBehaviour, IServiceProvider
         m_OnlineSynchronizationService = new OnlineSynchronizationService{ IsActionSynchronized = true, IsGameStateSynchronized = true };
     }
 
-    void Start()
+    IEnumerator Start()
     {
         LorvaTor.MonoSingleton<GameManager>.Instance.SetCurrentGame(this);
         InitializeServices();
@@ -109,6 +109,8 @@ public class TM_Game : MonoBehaviour, IServiceProvider
             SaveGameManager.Instance.GetLocalGame(GameInfo);
         }
         PlayerLogger = new PlayerLoggerController();
+        // The scene load's callback hides the menu screens after this first frame; the HUD comes after it.
+        yield return null;
         InitializationCoroutine = StartCoroutine(InitializeGameCoroutine(() =>
         {
             HideLoadingScreen();
