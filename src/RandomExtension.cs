@@ -21,39 +21,36 @@ public static class RandomExtension
 
     /// <summary>
     /// Copies the generator's private state by reflection, so the clone yields the same sequence
-    /// from here on.
+    /// from here on. A seeded generator keeps that state (inext, inextp and the seed array) in
+    /// its _impl's _prng.
     /// </summary>
     public static Random Clone(this Random aSelf)
     {
-        Random newCopy = new Random();
+        Random newCopy = new Random(0);
 
-        //fast pasta way
-        FieldInfo field;
-        field = GetField("inext");
-        field.SetValue(newCopy, field.GetValue(aSelf));
-
-        field = GetField("inextp");
-        field.SetValue(newCopy, field.GetValue(aSelf));
-
-        field = GetField("SeedArray");
-        int[] seedArrayCopy = (int[])field.GetValue(aSelf);
+        FieldInfo impl = GetField(typeof(Random), "_impl");
+        object sourceImpl = impl.GetValue(aSelf);
+        FieldInfo prng = GetField(sourceImpl.GetType(), "_prng");
+        object state = prng.GetValue(sourceImpl);
+        FieldInfo seedArray = GetField(state.GetType(), "_seedArray");
         // The seed array is cloned, not shared, so the two generators advance separately.
-        field.SetValue(newCopy, seedArrayCopy.Clone());
+        seedArray.SetValue(state, ((int[])seedArray.GetValue(state)).Clone());
+        prng.SetValue(impl.GetValue(newCopy), state);
 
         return newCopy;
     }
 
     /// <summary>
-    /// Field lookups are cached by name. A runtime without these field names gives null here and
+    /// Field lookups are cached by type and name. A runtime without these field names gives null here and
     /// the copy fails.
     /// </summary>
-    private static FieldInfo GetField(string fieldName)
+    private static FieldInfo GetField(Type aType, string fieldName)
     {
         FieldInfo field;
-        if (s_cachedFieldInfo.TryGetValue(fieldName, out field) == false)
+        if (s_cachedFieldInfo.TryGetValue(aType.FullName + fieldName, out field) == false)
         {
-            field = typeof(Random).GetField(fieldName, BindingFlags.NonPublic | BindingFlags.Instance);
-            s_cachedFieldInfo.Add(fieldName, field);
+            field = aType.GetField(fieldName, BindingFlags.NonPublic | BindingFlags.Instance);
+            s_cachedFieldInfo.Add(aType.FullName + fieldName, field);
         }
 
         return field;
