@@ -103,6 +103,11 @@ public class TM_Game : MonoBehaviour, IServiceProvider
     {
         LorvaTor.MonoSingleton<GameManager>.Instance.SetCurrentGame(this);
         InitializeServices();
+        // A tutorial starts once the game is current, before its game data are created.
+        if (GameInfo.LocalGameSave != null && GameInfo.LocalGameSave.IsTutorial)
+        {
+            TM_TutorialManager.Instance.StartTutorial();
+        }
         // An offline game that does not come from a save gets its save here.
         if (!GameInfo.IsOnline && GameInfo.LocalGameSave == null)
         {
