@@ -1,7 +1,7 @@
 // The start: does the engine's part and no more. Loads the boot objects from src/Assets/, lets the game's
 // AppLauncher boot, runs the frame loop, prints the active screens with their texts and controls, and
 // passes typed commands to the controls: click <button>, type <field> <text>, choose <dropdown> <option>,
-// toggle <toggle>, wait <frames>, show, quit; it ends when the game quits.
+// toggle <toggle>, slide <slider> <value>, wait <frames>, show, quit; it ends when the game quits.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -42,9 +42,10 @@ public static class Program
                 case "wait": Frames(int.TryParse(rest, out int n) ? n : 1); break;
                 case "click": Use<Selectable>(rest, c => Click(c)); break;
                 case "toggle": Use<Toggle>(rest, t => t.isOn = !t.isOn); break;
+                case "slide": Use<Slider>(First(rest), s => Slide(s, Last(rest))); break;
                 case "type": Use<TMP_InputField>(First(rest), f => { f.text = Last(rest); f.onEndEdit.Invoke(f.text); }); break;
                 case "choose": Use<TMP_Dropdown>(First(rest), d => d.value = d.options.FindIndex(o => o.text == Last(rest))); break;
-                default: Console.WriteLine("commands: click <button>, type <field> <text>, choose <dropdown> <option>, toggle <toggle>, wait <frames>, show, quit"); continue;
+                default: Console.WriteLine("commands: click <button>, type <field> <text>, choose <dropdown> <option>, toggle <toggle>, slide <slider> <value>, wait <frames>, show, quit"); continue;
             }
             Frames(30);
             Show();
@@ -65,6 +66,14 @@ public static class Program
     {
         var click = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left };
         foreach (IPointerClickHandler handler in aControl.GetComponents<IPointerClickHandler>()) handler.OnPointerClick(click);
+    }
+
+    /// <summary>Moves the slider to the value and releases it.</summary>
+    private static void Slide(Slider aSlider, string aValue)
+    {
+        aSlider.value = float.Parse(aValue, System.Globalization.CultureInfo.InvariantCulture);
+        var release = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left };
+        foreach (IPointerUpHandler handler in aSlider.GetComponents<IPointerUpHandler>()) handler.OnPointerUp(release);
     }
 
     /// <summary>The control of that type whose path (from its screen) or label matches, on a shown screen.</summary>
@@ -105,7 +114,7 @@ public static class Program
                 : control is TMP_Dropdown d ? "dropdown " + Path(child) + " = " + Label(control) + " of " + string.Join(", ", d.options.Select(o => o.text))
                 : control is Toggle t ? "toggle " + Path(child) + (t.isOn ? " [on]" : " [off]") + Named(control)
                 : control is Slider s ? "slider " + Path(child) + " = " + s.value
-                : "button " + Path(child) + Named(control);
+                : "button " + Path(child) + Named(control) + Switch(child);
             if (state != null) Console.WriteLine(aIndent + "[" + state + (control.interactable ? "" : " (disabled)") + "]");
             else if (tmp != null && tmp.text.Length > 0) Console.WriteLine(aIndent + tmp.text);
             else if (text != null && text.text.Length > 0) Console.WriteLine(aIndent + text.text);
@@ -116,6 +125,13 @@ public static class Program
     private static IEnumerable<Transform> Children(Transform aObject)
     {
         for (int i = 0; i < aObject.childCount; i++) yield return aObject.GetChild(i);
+    }
+
+    /// <summary>A switch drawn by its animator's "IsActive" (the settings' toggles).</summary>
+    private static string Switch(Transform aObject)
+    {
+        Animator animator = aObject.GetComponent<Animator>();
+        return animator == null ? "" : animator.GetBool("IsActive") ? " [on]" : " [off]";
     }
 
     private static string Named(Component aControl) { string label = Label(aControl); return label == null ? "" : " \"" + label + "\""; }
