@@ -1,0 +1,90 @@
+using System;
+using System.IO;
+using System.Linq;
+using LorvaTor.Localization;
+using LorvaTor.ScreenModule;
+using LorvaTor.Variables;
+using TMPro;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+using Object = UnityEngine.Object;
+
+namespace Game.Tests
+{
+    /// <summary>Settings: choices made on Options → Settings are the next start's configuration.</summary>
+    public class SettingsTests
+    {
+        [Fact]
+        public void ChoicesOnTheSettingScreenAreFoundByTheNextStart()
+        {
+            Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+            try
+            {
+                Boot(() => Control<Button>("Buttons/Options") != null, 300);
+                // The intro plays once a process: when an earlier test played it, its last event is sent here.
+                if (Control<Button>("Buttons/Options") == null) Object.FindObjectOfType<BackgroundScreen>().OnIntroComplete();
+
+                Click("Buttons/Options");
+                Click("Settings");
+                Slider music = Control<Slider>("MusicVolume/Slider");
+                music.value = 0.4f;
+                music.GetComponent<EventTrigger>().OnPointerUp(new PointerEventData(EventSystem.current));
+                Click("AutoEndTurn/Switch");
+                Click("PlanetShift/Switch");
+                Click("AnimationSpeed/Next");
+                Click("Languages/French");
+                Assert.Equal("Rapide", Control<TextMeshProUGUI>("AnimationSpeed/Fast").text);
+                Click("Back");
+                Click("Back");
+                Assert.Equal("Quitter", Control<TextMeshProUGUI>("Buttons/Quit/Text").text);
+
+                LocalizationInterface.Language = "English";
+                Boot(() => ApplicationManager.IsInstantiated && ApplicationManager.Instance.Configuration != null, 600);
+                ApplicationSettings settings = ApplicationManager.Instance.Configuration.Settings;
+                Assert.Equal(0.4f, settings.MusicVolumePercentage);
+                Assert.True(settings.DoAutomaticallyEndTurn);
+                Assert.False(settings.DoEnablePlanetShift);
+                Assert.Equal("AnimationSpeedFast", settings.AnimationSpeedFactor.name);
+                Assert.Equal("French", LocalizationInterface.Language);
+            }
+            finally { LocalizationInterface.Language = "English"; }
+        }
+
+        [Fact]
+        public void ASavedAnimationSpeedNotInTheListFallsBackToTheFirst()
+        {
+            var list = ScriptableObject.CreateInstance<AnimationSpeedVariableList>();
+            list.Add(ScriptableObject.CreateInstance<AnimationSpeedVariable>());
+            var saved = ScriptableObject.CreateInstance<AnimationSpeedVariable>();
+            saved.name = "AnimationSpeedRemoved";
+            var settings = new ApplicationSettings { AnimationSpeedFactor = saved };
+            settings.RebindScriptableVariables(list);
+            Assert.Same(list[0], settings.AnimationSpeedFactor);
+        }
+
+        private static void Boot(Func<bool> aDone, int aFrames)
+        {
+            EngineLoop.Reset();
+            AssetLoader.Use(Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../src/Assets")));
+            Object.Instantiate(AssetLoader.Load<GameObject>("Boot"));
+            for (int i = 0; i < aFrames && !aDone(); i++) EngineLoop.Tick(1f / 60f);
+        }
+
+        /// <summary>Clicks the button at that path on a shown screen, as a player does, and lets a few frames pass.</summary>
+        private static void Click(string aPath)
+        {
+            Button button = Control<Button>(aPath);
+            Assert.NotNull(button);
+            button.OnPointerClick(new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left });
+            for (int i = 0; i < 5; i++) EngineLoop.Tick(1f / 60f);
+        }
+
+        private static T Control<T>(string aPath) where T : Component
+        {
+            return ScreenManager.IsInstantiated ? ScreenManager.Instance.GetActiveScreens().Where(s => s.gameObject.activeInHierarchy)
+                .Select(s => s.transform.Find(aPath)).FirstOrDefault(t => t != null && t.gameObject.activeInHierarchy)?.GetComponent<T>() : null;
+        }
+    }
+}
