@@ -114,6 +114,7 @@ public static class Program
                 : control is TMP_Dropdown d ? "dropdown " + Path(child) + " = " + Label(control) + " of " + string.Join(", ", d.options.Select(o => o.text))
                 : control is Toggle t ? "toggle " + Path(child) + (t.isOn ? " [on]" : " [off]") + Named(control)
                 : control is Slider s ? "slider " + Path(child) + " = " + s.value
+                : control is Scrollbar b ? "scrollbar " + Path(child) + " = " + b.value
                 : "button " + Path(child) + Named(control) + Switch(child);
             if (state != null) Console.WriteLine(aIndent + "[" + state + (control.interactable ? "" : " (disabled)") + "]");
             else if (tmp != null && tmp.text.Length > 0) Console.WriteLine(aIndent + tmp.text);
