@@ -148,6 +148,7 @@ public class ResumeGamesScreen : BaseScreen
 				m_LocalGameInfo.gameObject.SetActive(OnlineGameBtn.interactable);
 			}
 		}
+		m_TxtNoGame.gameObject.SetActive(!m_GameInfos.Exists(g => g.gameObject.activeSelf));
 	}
 
 	public void ShowLocalGame()

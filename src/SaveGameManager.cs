@@ -602,9 +602,9 @@ public class SaveGameManager : MonoSingleton<SaveGameManager>
                 // Save the migration in the file so the next load can do without parsing this save
                 if (saveHasBeenMigratedToAsmodee)
                 {
-                    // The migrated save is written back, so the next load starts from the current
-                    // version and skips the migration steps.
-                    SaveManager.Instance.Save(saveGame);
+                    // The migrated save is written back (with its game state), so the next load starts
+                    // from the current version and skips the migration steps.
+                    saveGame.Save();
                 }
                 _localSaveGames.Add(saveGame);
             }
@@ -726,6 +726,7 @@ public class SaveGameManager : MonoSingleton<SaveGameManager>
             foreach (var saveGame in Configuration.LocalGames)
             {
                 _localSaveGames.Add(saveGame);
+                saveGame.DeserializePostProcess();
                 saveGame.SaveFileName = GetLocalSaveName(saveGame);
                 saveGame.Save();
             }

@@ -1,0 +1,59 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using LorvaTor.SaveModule;
+using RentaBex.WelviNor.Game.Domain.GameState.Events;
+using RentaBex.WelviNor.Plugin.Domain.GameState;
+using UnityEngine;
+using Xunit;
+using Object = UnityEngine.Object;
+
+namespace Game.Tests
+{
+    /// <summary>Saved games: migrated at boot by SaveGameManager.Initialize, listed on the Resume screen.</summary>
+    public class SavesTests
+    {
+        [Fact]
+        public void ABootMigratesAnOlderSaveKeepingItsGameStateAndRemovesOneThatCannotBeMigrated()
+        {
+            Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+            Boot();
+            // A version 8 save whose DrawCard event on card 143 has its child ids in the old order (step 9 swaps them).
+            var drawCard = new GameActionEvent(1, 1, (int)EActionType.DrawCard) { GameActionID = "1", Cards = new List<int> { 143 } };
+            drawCard.SubActionEvents.Add(new GameActionEvent(1, 1, (int)EActionType.PlayCard) { GameActionID = "1.3" });
+            drawCard.SubActionEvents.Add(new GameActionEvent(1, 1, (int)EActionType.Response_GenerateNewChildNode) { GameActionID = "1.5" });
+            Write("Local_0001_2020-01-01", 8, drawCard);
+            Write("Local_0002_2020-01-01", 6, new GameActionEvent(1, 1, (int)EActionType.DrawCard));
+
+            Boot();
+            LocalGameSave migrated = SaveGameManager.Instance.GetLocalGames().Single();
+            Assert.Equal("Local_0001_2020-01-01", migrated.SaveFileName);
+            Assert.False(File.Exists(Path.Combine(Application.persistentDataPath, "LocalGameSave", "Local_0002_2020-01-01.json")));
+
+            // The migrated save was written back with its game state: a third boot reads it at the current version.
+            Boot();
+            LocalGameSave reloaded = SaveGameManager.Instance.GetLocalGames().Single();
+            Assert.Equal(SaveGameManager.Instance.GameSaveVersioning.CurrentSaveVersion, reloaded.SaveVersion);
+            var subActions = ((GameActionEvent)reloaded.GameStateBase.Events.Single()).SubActionEvents;
+            Assert.Equal(new[] { "1.5", "1.3" }, subActions.Select(e => e.GameActionID));
+        }
+
+        private static void Write(string aName, int aVersion, IEvent aEvent)
+        {
+            var save = new LocalGameSave { SaveFileName = aName, SaveVersion = aVersion, GameStateBase = new GameStateBase(),
+                StateSummary = TerraformingMarsProto.TerraformingMarsProtoExtensions.GenerateDefaultStateSummary() };
+            save.GameStateBase.Events.Add(aEvent);
+            save.Save();
+        }
+
+        internal static void Boot()
+        {
+            EngineLoop.Reset();
+            AssetLoader.Use(Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../src/Assets")));
+            Object.Instantiate(AssetLoader.Load<GameObject>("Boot"));
+            for (int i = 0; i < 600 && !(MainMenuScreen.HasBeenShown && SaveGameManager.IsInstantiated); i++) EngineLoop.Tick(1f / 60f);
+            for (int i = 0; i < 30; i++) EngineLoop.Tick(1f / 60f);
+        }
+    }
+}
