@@ -21,6 +21,9 @@ public static class Program
     {
         string assets = args.Length > 0 ? args[0] : FindAssets();
         AssetLoader.Use(assets);
+        // The build's runtime configuration (Production unless TM_RUNTIME_CONFIGURATION names another, e.g. Development)
+        string configuration = Environment.GetEnvironmentVariable("TM_RUNTIME_CONFIGURATION");
+        if (!string.IsNullOrEmpty(configuration)) AssetLoader.Load<RuntimeConfig>("RuntimeConfig").configurationType = Enum.Parse<RuntimeConfig.ConfigurationType>(configuration);
         try { Object.Instantiate(AssetLoader.Load<GameObject>("Boot")); }
         catch (InvalidDataException e) { Console.Error.WriteLine("Cannot boot: " + e.Message); return 1; }
         for (int i = 0; i < 600 && !Object.FindObjectsOfType<BaseScreen>().Any(s => s.ScreenEnumValue == EScreen.MainMenuScreen); i++)
@@ -42,9 +45,10 @@ public static class Program
                 case "wait": Frames(int.TryParse(rest, out int n) ? n : 1); break;
                 case "click": Use<Selectable>(rest, c => Click(c)); break;
                 case "toggle": Use<Toggle>(rest, t => t.isOn = !t.isOn); break;
+                case "tap": Tap(rest.Split(' ').Select(w => int.TryParse(w, out int v) ? v : 1).ToArray()); break;
                 case "type": Use<TMP_InputField>(First(rest), f => { f.text = Last(rest); f.onEndEdit.Invoke(f.text); }); break;
                 case "choose": Use<TMP_Dropdown>(First(rest), d => d.value = d.options.FindIndex(o => o.text == Last(rest))); break;
-                default: Console.WriteLine("commands: click <button>, type <field> <text>, choose <dropdown> <option>, toggle <toggle>, wait <frames>, show, quit"); continue;
+                default: Console.WriteLine("commands: click <button>, type <field> <text>, choose <dropdown> <option>, toggle <toggle>, tap <x> <y> [times], wait <frames>, show, quit"); continue;
             }
             Frames(30);
             Show();
@@ -61,6 +65,17 @@ public static class Program
         for (int i = 0; i < aCount; i++) EngineLoop.Tick(FRAME);
     }
 
+    /// <summary>Mouse clicks at a screen point (pixels from the bottom left), one press and release a frame apart.</summary>
+    private static void Tap(int[] aArgs)
+    {
+        Input.mousePosition = new Vector3(aArgs.Length > 0 ? aArgs[0] : 0, aArgs.Length > 1 ? aArgs[1] : 0, 0);
+        for (int i = 0; i < (aArgs.Length > 2 ? aArgs[2] : 1); i++)
+        {
+            Input.SetMouseButton(0, true); EngineLoop.Tick(FRAME);
+            Input.SetMouseButton(0, false); EngineLoop.Tick(FRAME);
+        }
+    }
+
     private static void Click(Selectable aControl)
     {
         var click = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left };
@@ -70,7 +85,7 @@ public static class Program
     /// <summary>The control of that type whose path (from its screen) or label matches, on a shown screen.</summary>
     private static void Use<T>(string aName, Action<T> aAction) where T : Component
     {
-        T control = Screens().SelectMany(s => s.GetComponentsInChildren<T>())
+        T control = Screens().Select(s => s.transform).Concat(Hubs()).SelectMany(s => s.GetComponentsInChildren<T>())
             .FirstOrDefault(c => string.Equals(Path(c.transform), aName, StringComparison.OrdinalIgnoreCase)
                 || string.Equals(Label(c), aName, StringComparison.OrdinalIgnoreCase));
         if (control == null) Console.WriteLine("no " + typeof(T).Name + " '" + aName + "' on screen");
@@ -92,6 +107,17 @@ public static class Program
             Console.WriteLine("== " + screen.ScreenEnumValue + " ==");
             Show(screen.transform, "  ");
         }
+        foreach (Transform hub in Hubs())
+        {
+            Console.WriteLine("== CommunityHub ==");
+            Show(hub, "  ");
+        }
+    }
+
+    /// <summary>The SDK's community hub panel, while it holds a content.</summary>
+    private static IEnumerable<Transform> Hubs()
+    {
+        return Object.FindObjectsOfType<TorsaNix.UserInterface.CommunityHubLayout>().Where(h => h.gameObject.activeInHierarchy && h.GetComponentInChildren<Selectable>() != null).Select(h => h.transform);
     }
 
     private static void Show(Transform aObject, string aIndent)
@@ -129,7 +155,7 @@ public static class Program
     private static string Path(Transform aObject)
     {
         string path = aObject.name;
-        for (Transform t = aObject.parent; t != null && t.GetComponent<BaseScreen>() == null; t = t.parent) path = t.name + "/" + path;
+        for (Transform t = aObject.parent; t != null && t.GetComponent<BaseScreen>() == null && t.GetComponent<TorsaNix.UserInterface.CommunityHubLayout>() == null; t = t.parent) path = t.name + "/" + path;
         return path;
     }
     #endregion

@@ -110,6 +110,10 @@ namespace LorvaTor.EltaVio
 
         protected override void Start()
         {
+            // DebugTools / communityHub Contents: set before the base start logs the boot event,
+            // so that event reaches the analytics log the debug tools enable.
+            debugToolsParameters = Configuration.debugToolsParameters;
+
             base.Start();
 
 
@@ -118,9 +122,6 @@ namespace LorvaTor.EltaVio
 
             // Setup Networking ------------
             CoreApplication.Instance.NetworkParameters.ScalableServerEnvironment = Configuration.scalableServerEnvironment;
-
-            // DebugTools / communityHub Contents
-            debugToolsParameters = Configuration.debugToolsParameters;
 
             CoreApplication.Instance.OAuthGate.OnUserDetailsUpdated += (User userInfo) =>
             {
