@@ -8,6 +8,7 @@ using System.IO;
 using System.Linq;
 using LorvaTor.ScreenModule;
 using TMPro;
+using TorsaNix.UserInterface.SSO;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -28,9 +29,13 @@ public static class Program
         Frames(30);
         Show();
 
+        // Lines are read on their own thread, so the frame loop keeps running in real time while it waits
+        var lines = new System.Collections.Concurrent.BlockingCollection<string>();
+        new System.Threading.Thread(() => { string l; while ((l = Console.ReadLine()) != null) lines.Add(l); lines.CompleteAdding(); }) { IsBackground = true }.Start();
         string line;
-        while (!Application.isQuitRequested && (line = Console.ReadLine()) != null)
+        while (!Application.isQuitRequested && !lines.IsCompleted)
         {
+            if (!lines.TryTake(out line, (int)(FRAME * 1000))) { EngineLoop.Tick(FRAME); continue; }
             string[] words = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
             if (words.Length == 0) continue;
             string rest = words.Length > 1 ? words[1] : "";
@@ -58,7 +63,7 @@ public static class Program
 
     private static void Frames(int aCount)
     {
-        for (int i = 0; i < aCount; i++) EngineLoop.Tick(FRAME);
+        for (int i = 0; i < aCount; i++) { EngineLoop.Tick(FRAME); System.Threading.Thread.Sleep((int)(FRAME * 1000)); }
     }
 
     private static void Click(Selectable aControl)
@@ -78,18 +83,22 @@ public static class Program
     }
 
     #region Showing
-    private static List<BaseScreen> Screens()
+    private static List<Component> Screens()
     {
         ScreenManager manager = Object.FindObjectOfType<ScreenManager>();
         List<BaseScreen> screens = manager != null ? manager.GetActiveScreens() : Object.FindObjectsOfType<BaseScreen>().ToList();
-        return screens.Where(s => s != null && s.gameObject.activeInHierarchy).ToList();
+        // The SDK's views (its sign-in) are no BaseScreen; they show after the screens
+        return screens.Where(s => s != null && s.gameObject.activeInHierarchy).Cast<Component>()
+            .Concat(Object.FindObjectsOfType<SignInPopUp>().Where(v => v.gameObject.activeInHierarchy)).ToList();
     }
+
+    private static bool IsView(Transform aObject) { return aObject.GetComponent<BaseScreen>() != null || aObject.GetComponent<SignInPopUp>() != null; }
 
     private static void Show()
     {
-        foreach (BaseScreen screen in Screens())
+        foreach (Component screen in Screens())
         {
-            Console.WriteLine("== " + screen.ScreenEnumValue + " ==");
+            Console.WriteLine("== " + (screen is BaseScreen b ? b.ScreenEnumValue.ToString() : screen.GetType().Name) + " ==");
             Show(screen.transform, "  ");
         }
     }
@@ -129,7 +138,7 @@ public static class Program
     private static string Path(Transform aObject)
     {
         string path = aObject.name;
-        for (Transform t = aObject.parent; t != null && t.GetComponent<BaseScreen>() == null; t = t.parent) path = t.name + "/" + path;
+        for (Transform t = aObject.parent; t != null && !IsView(t); t = t.parent) path = t.name + "/" + path;
         return path;
     }
     #endregion

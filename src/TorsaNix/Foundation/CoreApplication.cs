@@ -104,6 +104,7 @@ namespace TorsaNix.Foundation
             LocalizationManager = new LocalizationManager();
             AnalyticsManager = new AnalyticsManager();
             OAuthGate = new OAuthGate(NetworkParameters);
+            OAuthGate.SSOHandler = UserInterface.SSO.SignInPopUp.Show;
             AvatarManager = new AvatarManager();
 
             ScalableServerManager = gameObject.AddComponent<ScalableServerManager>();

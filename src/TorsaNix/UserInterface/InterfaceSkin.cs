@@ -11,5 +11,6 @@ namespace TorsaNix.UserInterface
         public GameObject toasterPrefab;
         public GameObject validatedAccountPopUpPrefab;
         public GameObject alertControllerPrefab;
+        public GameObject signInPopUpPrefab;
     }
 }
