@@ -30,8 +30,8 @@ public class AchievementScreen : BaseScreen
     {
         bool isFirstAchievementPanel = false;
         // Progression is read by enum position, so the configuration list must hold one entry per
-        // enum value in enum order.
-        for (int i = 0; i < typeof(EAchievementList).GetEnumNames().Length; i++)
+        // enum value in enum order; Invalid has no entry.
+        for (int i = 0; i < typeof(EAchievementList).GetEnumNames().Length - 1; i++)
         {
             AchievementProgression currentProgression = MonoSingleton<ApplicationManager>.Instance.Configuration.AchievementProgression[i];
 

@@ -263,6 +263,7 @@ namespace LorvaTor.AchievementModule
             achievementProgression.AchievementProgressionValue = m_AchievementDataSet.GetAchievementDataInfoById(aAchievementID).ValueToReach;
 
             MonoSingleton<ApplicationManager>.Instance.SaveGameConfiguration(false);
+            AppendAchievementToQueue(aAchievementID);
 
             // This may activate achievements that depend on this one, so it can recurse through
             // ActivateAchievement.
