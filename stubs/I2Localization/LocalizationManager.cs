@@ -57,7 +57,8 @@ namespace I2.Loc
             if (asset != null && asset.mSource != null) Sources.Add(asset.mSource);
         }
 
-        /// <summary>The term's text in the current language, or null when no table has one.</summary>
+        /// <summary>The term's text in the current language; when it has none, its first translation (I2's default
+        /// fallback for a missing translation); null when no table has the term.</summary>
         public static string GetTranslation(string Term)
         {
             string language = CurrentLanguage;
@@ -68,7 +69,7 @@ namespace I2.Loc
                 if (term != null && index >= 0 && index < term.Languages.Length && !string.IsNullOrEmpty(term.Languages[index]))
                     return term.Languages[index];
             }
-            return null;
+            return Sources.Select(s => s.GetTermData(Term)).Where(t => t != null).SelectMany(t => t.Languages).FirstOrDefault(t => !string.IsNullOrEmpty(t));
         }
 
         public static string GetTermTranslation(string Term) { return GetTranslation(Term); }
