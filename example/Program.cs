@@ -67,12 +67,15 @@ public static class Program
         foreach (IPointerClickHandler handler in aControl.GetComponents<IPointerClickHandler>()) handler.OnPointerClick(click);
     }
 
-    /// <summary>The control of that type whose path (from its screen) or label matches, on a shown screen.</summary>
+    /// <summary>The control of that type whose path (from its screen) or label matches, on a shown screen; "name #n" takes the n-th.</summary>
     private static void Use<T>(string aName, Action<T> aAction) where T : Component
     {
+        int hash = aName.LastIndexOf(" #", StringComparison.Ordinal);
+        int nth = hash > 0 && int.TryParse(aName.Substring(hash + 2), out int n) && n > 0 ? n : 1;
+        if (nth > 1 || aName.EndsWith(" #1")) aName = aName.Substring(0, hash);
         T control = Screens().SelectMany(s => s.GetComponentsInChildren<T>())
-            .FirstOrDefault(c => string.Equals(Path(c.transform), aName, StringComparison.OrdinalIgnoreCase)
-                || string.Equals(Label(c), aName, StringComparison.OrdinalIgnoreCase));
+            .Where(c => string.Equals(Path(c.transform), aName, StringComparison.OrdinalIgnoreCase)
+                || string.Equals(Label(c), aName, StringComparison.OrdinalIgnoreCase)).Skip(nth - 1).FirstOrDefault();
         if (control == null) Console.WriteLine("no " + typeof(T).Name + " '" + aName + "' on screen");
         else aAction(control);
     }

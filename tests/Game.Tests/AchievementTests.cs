@@ -1,0 +1,104 @@
+using System;
+using System.IO;
+using System.Linq;
+using LorvaTor;
+using LorvaTor.AchievementModule;
+using LorvaTor.Events;
+using LorvaTor.ScreenModule;
+using LorvaTor.TutorialModule;
+using Newtonsoft.Json.Linq;
+using TMPro;
+using UnityEngine;
+using Xunit;
+using Object = UnityEngine.Object;
+
+namespace Game.Tests
+{
+    /// <summary>Achievements: rules raised by the game reach the saved configuration and the achievement screen.</summary>
+    public class AchievementTests
+    {
+        [Fact]
+        public void AFinishedTutorialUnlocksItsAchievementsWhichTheScreenAndTheNextStartShow()
+        {
+            string folder = Boot();
+            // The tutorial manager prefab is not in the boot yet (tutorials issue): the test builds the part that raises the step event.
+            var tutorialObject = new GameObject("TutorialManager");
+            var manager = tutorialObject.AddComponent<TM_TutorialManager>();
+            manager.TutorialBehaviour = tutorialObject.AddComponent<TutorialBehaviour>();
+            manager.TutorialBehaviour.TutorialStepChangeEvent = new UnitySenderArgsEvent();
+            GameEvent stepEvent = AssetLoader.Load<GameEvent>("Events/TutorialStepChangeEvent");
+            manager.TutorialBehaviour.TutorialStepChangeEvent.AddListener((sender, args) => stepEvent.Raise(sender, args));
+            var tutorial = ScriptableObject.CreateInstance<TM_Tutorial>();
+            tutorial.StepList = ScriptableObject.CreateInstance<TM_TutorialStepList>();
+            tutorial.StepList.Add(ScriptableObject.CreateInstance<TM_TutorialStep>());
+            manager.AvailableTutorialList = ScriptableObject.CreateInstance<TutorialList>();
+            manager.AvailableTutorialList.Add(tutorial);
+            manager.SelectTutorial(0);
+            manager.TutorialBehaviour.StartTutorial();
+            Assert.False(AchievementManager.Instance.IsAchievementActivated(EAchievementList.TutorialGameStructure));
+
+            manager.TutorialBehaviour.MoveToStep(1);
+            JArray saved = (JArray)JObject.Parse(File.ReadAllText(Path.Combine(folder, "BaseConfiguration", "Configuration.json")))["AchievementProgression"];
+            Assert.True((bool)saved[(int)EAchievementList.TutorialGameStructure]["AchievementActivated"]);
+            Assert.True((bool)saved[(int)EAchievementList.FirstJourney]["AchievementActivated"]);
+            Assert.False((bool)saved[(int)EAchievementList.TeamEffort]["AchievementActivated"]);
+            Tick(10);
+            Assert.Equal("First Steps", Text(Screen(EScreen.AchievementPopup), "Title"));
+
+            MonoSingleton<ScreenManager>.Instance.ShowScreen(EScreen.AchievementScreen);
+            Tick(2);
+            BaseScreen screen = Screen(EScreen.AchievementScreen);
+            AchievementPanel[] panels = screen.GetComponentsInChildren<AchievementPanel>();
+            Assert.Equal(30, panels.Length);
+            Assert.True(panels[0].transform.Find("ImgCompleted").gameObject.activeSelf);
+            Assert.False(panels[1].transform.Find("ImgCompleted").gameObject.activeSelf);
+            panels[1].GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+            Assert.Equal("Online Winner", Text(screen, "Details/Title"));
+            Assert.Equal("0 / 3", Text(screen, "Details/Progress") + Text(screen, "Details/Total"));
+
+            Boot(folder);
+            Assert.True(AchievementManager.Instance.IsAchievementActivated(EAchievementList.FirstJourney));
+        }
+
+        [Fact]
+        public void ACounterUnlocksAtItsValueAndThenStops()
+        {
+            Boot();
+            AchievementManager.Instance.UpdateAchievement(EAchievementList.Terraformer, 1);
+            AchievementManager.Instance.UpdateAchievement(EAchievementList.Terraformer, 1);
+            Assert.False(AchievementManager.Instance.IsAchievementActivated(EAchievementList.Terraformer));
+            Assert.Equal(2, AchievementManager.Instance.GetProgressAchievement(EAchievementList.Terraformer));
+            AchievementManager.Instance.UpdateAchievement(EAchievementList.Terraformer, 1);
+            AchievementManager.Instance.UpdateAchievement(EAchievementList.Terraformer, 1);
+            Assert.True(AchievementManager.Instance.IsAchievementActivated(EAchievementList.Terraformer));
+            Assert.Equal(3, AchievementManager.Instance.GetProgressAchievement(EAchievementList.Terraformer));
+        }
+
+        private static string Boot(string aFolder = null)
+        {
+            aFolder = aFolder ?? Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", aFolder);
+            EngineLoop.Reset();
+            AssetLoader.Use(Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../src/Assets")));
+            Object.Instantiate(AssetLoader.Load<GameObject>("Boot"));
+            for (int i = 0; i < 600 && !(ApplicationManager.IsInstantiated && ApplicationManager.Instance.Configuration?.AchievementProgression.Count == 35); i++)
+                EngineLoop.Tick(1f / 60f);
+            return aFolder;
+        }
+
+        private static void Tick(int aFrames)
+        {
+            for (int i = 0; i < aFrames; i++) EngineLoop.Tick(1f / 60f);
+        }
+
+        private static BaseScreen Screen(EScreen aScreen)
+        {
+            return MonoSingleton<ScreenManager>.Instance.GetActiveScreens().Single(s => s.ScreenEnumValue == aScreen);
+        }
+
+        private static string Text(BaseScreen aScreen, string aPath)
+        {
+            return aScreen.transform.Find(aPath).GetComponent<TextMeshProUGUI>().text;
+        }
+    }
+}
