@@ -8,6 +8,7 @@ using System.IO;
 using System.Linq;
 using LorvaTor.ScreenModule;
 using TMPro;
+using TorsaNix.UserInterface.SSO;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -21,6 +22,9 @@ public static class Program
     {
         string assets = args.Length > 0 ? args[0] : FindAssets();
         AssetLoader.Use(assets);
+        // The build's runtime configuration (Production unless TM_RUNTIME_CONFIGURATION names another, e.g. Development)
+        string configuration = Environment.GetEnvironmentVariable("TM_RUNTIME_CONFIGURATION");
+        if (!string.IsNullOrEmpty(configuration)) AssetLoader.Load<RuntimeConfig>("RuntimeConfig").configurationType = Enum.Parse<RuntimeConfig.ConfigurationType>(configuration);
         try { Object.Instantiate(AssetLoader.Load<GameObject>("Boot")); }
         catch (InvalidDataException e) { Console.Error.WriteLine("Cannot boot: " + e.Message); return 1; }
         for (int i = 0; i < 600 && !Object.FindObjectsOfType<BaseScreen>().Any(s => s.ScreenEnumValue == EScreen.MainMenuScreen); i++)
@@ -28,9 +32,13 @@ public static class Program
         Frames(30);
         Show();
 
+        // Lines are read on their own thread, so the frame loop keeps running in real time while it waits
+        var lines = new System.Collections.Concurrent.BlockingCollection<string>();
+        new System.Threading.Thread(() => { string l; while ((l = Console.ReadLine()) != null) lines.Add(l); lines.CompleteAdding(); }) { IsBackground = true }.Start();
         string line;
-        while (!Application.isQuitRequested && (line = Console.ReadLine()) != null)
+        while (!Application.isQuitRequested && !lines.IsCompleted)
         {
+            if (!lines.TryTake(out line, (int)(FRAME * 1000))) { EngineLoop.Tick(FRAME); continue; }
             string[] words = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
             if (words.Length == 0) continue;
             string rest = words.Length > 1 ? words[1] : "";
@@ -42,9 +50,10 @@ public static class Program
                 case "wait": Frames(int.TryParse(rest, out int n) ? n : 1); break;
                 case "click": Use<Selectable>(rest, c => Click(c)); break;
                 case "toggle": Use<Toggle>(rest, t => t.isOn = !t.isOn); break;
+                case "tap": Tap(rest.Split(' ').Select(w => int.TryParse(w, out int v) ? v : 1).ToArray()); break;
                 case "type": Use<TMP_InputField>(First(rest), f => { f.text = Last(rest); f.onEndEdit.Invoke(f.text); }); break;
                 case "choose": Use<TMP_Dropdown>(First(rest), d => d.value = d.options.FindIndex(o => o.text == Last(rest))); break;
-                default: Console.WriteLine("commands: click <button>, type <field> <text>, choose <dropdown> <option>, toggle <toggle>, wait <frames>, show, quit"); continue;
+                default: Console.WriteLine("commands: click <button>, type <field> <text>, choose <dropdown> <option>, toggle <toggle>, tap <x> <y> [times], wait <frames>, show, quit"); continue;
             }
             Frames(30);
             Show();
@@ -58,7 +67,18 @@ public static class Program
 
     private static void Frames(int aCount)
     {
-        for (int i = 0; i < aCount; i++) EngineLoop.Tick(FRAME);
+        for (int i = 0; i < aCount; i++) { EngineLoop.Tick(FRAME); System.Threading.Thread.Sleep((int)(FRAME * 1000)); }
+    }
+
+    /// <summary>Mouse clicks at a screen point (pixels from the bottom left), one press and release a frame apart.</summary>
+    private static void Tap(int[] aArgs)
+    {
+        Input.mousePosition = new Vector3(aArgs.Length > 0 ? aArgs[0] : 0, aArgs.Length > 1 ? aArgs[1] : 0, 0);
+        for (int i = 0; i < (aArgs.Length > 2 ? aArgs[2] : 1); i++)
+        {
+            Input.SetMouseButton(0, true); EngineLoop.Tick(FRAME);
+            Input.SetMouseButton(0, false); EngineLoop.Tick(FRAME);
+        }
     }
 
     private static void Click(Selectable aControl)
@@ -73,7 +93,7 @@ public static class Program
         int hash = aName.LastIndexOf(" #", StringComparison.Ordinal);
         int nth = hash > 0 && int.TryParse(aName.Substring(hash + 2), out int n) && n > 0 ? n : 1;
         if (nth > 1 || aName.EndsWith(" #1")) aName = aName.Substring(0, hash);
-        T control = Screens().SelectMany(s => s.GetComponentsInChildren<T>())
+        T control = Screens().Select(s => s.transform).Concat(Hubs()).SelectMany(s => s.GetComponentsInChildren<T>())
             .Where(c => string.Equals(Path(c.transform), aName, StringComparison.OrdinalIgnoreCase)
                 || string.Equals(Label(c), aName, StringComparison.OrdinalIgnoreCase)).Skip(nth - 1).FirstOrDefault();
         if (control == null) Console.WriteLine("no " + typeof(T).Name + " '" + aName + "' on screen");
@@ -81,20 +101,35 @@ public static class Program
     }
 
     #region Showing
-    private static List<BaseScreen> Screens()
+    private static List<Component> Screens()
     {
         ScreenManager manager = Object.FindObjectOfType<ScreenManager>();
         List<BaseScreen> screens = manager != null ? manager.GetActiveScreens() : Object.FindObjectsOfType<BaseScreen>().ToList();
-        return screens.Where(s => s != null && s.gameObject.activeInHierarchy).ToList();
+        // The SDK's views (its sign-in) are no BaseScreen; they show after the screens
+        return screens.Where(s => s != null && s.gameObject.activeInHierarchy).Cast<Component>()
+            .Concat(Object.FindObjectsOfType<SignInPopUp>().Where(v => v.gameObject.activeInHierarchy)).ToList();
     }
+
+    private static bool IsView(Transform aObject) { return aObject.GetComponent<BaseScreen>() != null || aObject.GetComponent<SignInPopUp>() != null; }
 
     private static void Show()
     {
-        foreach (BaseScreen screen in Screens())
+        foreach (Component screen in Screens())
         {
-            Console.WriteLine("== " + screen.ScreenEnumValue + " ==");
+            Console.WriteLine("== " + (screen is BaseScreen b ? b.ScreenEnumValue.ToString() : screen.GetType().Name) + " ==");
             Show(screen.transform, "  ");
         }
+        foreach (Transform hub in Hubs())
+        {
+            Console.WriteLine("== CommunityHub ==");
+            Show(hub, "  ");
+        }
+    }
+
+    /// <summary>The SDK's community hub panel, while it holds a content.</summary>
+    private static IEnumerable<Transform> Hubs()
+    {
+        return Object.FindObjectsOfType<TorsaNix.UserInterface.CommunityHubLayout>().Where(h => h.gameObject.activeInHierarchy && h.GetComponentInChildren<Selectable>() != null).Select(h => h.transform);
     }
 
     private static void Show(Transform aObject, string aIndent)
@@ -132,7 +167,7 @@ public static class Program
     private static string Path(Transform aObject)
     {
         string path = aObject.name;
-        for (Transform t = aObject.parent; t != null && t.GetComponent<BaseScreen>() == null; t = t.parent) path = t.name + "/" + path;
+        for (Transform t = aObject.parent; t != null && !IsView(t) && t.GetComponent<TorsaNix.UserInterface.CommunityHubLayout>() == null; t = t.parent) path = t.name + "/" + path;
         return path;
     }
     #endregion
