@@ -1,15 +1,17 @@
 // The start: does the engine's part and no more. Loads the boot objects from src/Assets/, lets the game's
 // AppLauncher boot, runs the frame loop, prints the active screens with their texts and controls, and
 // passes typed commands to the controls: click <button>, type <field> <text>, choose <dropdown> <option>,
-// toggle <toggle>, tap <board tile id>, wait <frames>, show, quit (a control's name may end in #n: the n-th
-// of the shown controls so named); it ends when the game quits. The game scene is built from its prefab
-// under Scenes/ when the game loads it; an exception in a handler is logged and the loop goes on.
+// toggle <toggle>, slide <slider> <value>, tap <board tile id>, press <x> <y> [times], wait <frames>, show,
+// quit (a control's name may end in #n: the n-th of the shown controls so named); it ends when the game quits.
+// The game scene is built from its prefab under Scenes/ when the game loads it; an exception in a handler is
+// logged and the loop goes on.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using LorvaTor.ScreenModule;
 using TMPro;
+using TorsaNix.UserInterface.SSO;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -24,6 +26,9 @@ public static class Program
         string assets = args.Length > 0 ? args[0] : FindAssets();
         AssetLoader.Use(assets);
         EngineLoop.BuildScene = name => { if (AssetLoader.Exists("Scenes/" + name)) Object.Instantiate(AssetLoader.Load<GameObject>("Scenes/" + name)); };
+        // The build's runtime configuration (Production unless TM_RUNTIME_CONFIGURATION names another, e.g. Development)
+        string configuration = Environment.GetEnvironmentVariable("TM_RUNTIME_CONFIGURATION");
+        if (!string.IsNullOrEmpty(configuration)) AssetLoader.Load<RuntimeConfig>("RuntimeConfig").configurationType = Enum.Parse<RuntimeConfig.ConfigurationType>(configuration);
         try { Object.Instantiate(AssetLoader.Load<GameObject>("Boot")); }
         catch (InvalidDataException e) { Console.Error.WriteLine("Cannot boot: " + e.Message); return 1; }
         for (int i = 0; i < 600 && !Object.FindObjectsOfType<BaseScreen>().Any(s => s.ScreenEnumValue == EScreen.MainMenuScreen); i++)
@@ -31,9 +36,13 @@ public static class Program
         Frames(30);
         Show();
 
+        // Lines are read on their own thread, so the frame loop keeps running in real time while it waits
+        var lines = new System.Collections.Concurrent.BlockingCollection<string>();
+        new System.Threading.Thread(() => { string l; while ((l = Console.ReadLine()) != null) lines.Add(l); lines.CompleteAdding(); }) { IsBackground = true }.Start();
         string line;
-        while (!Application.isQuitRequested && (line = Console.ReadLine()) != null)
+        while (!Application.isQuitRequested && !lines.IsCompleted)
         {
+            if (!lines.TryTake(out line, (int)(FRAME * 1000))) { EngineLoop.Tick(FRAME); continue; }
             string[] words = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
             if (words.Length == 0) continue;
             string rest = words.Length > 1 ? words[1] : "";
@@ -47,10 +56,12 @@ public static class Program
                 case "wait": Frames(int.TryParse(rest, out int n) ? n : 1); break;
                 case "click": Use<Selectable>(rest, c => Click(c)); break;
                 case "toggle": Use<Toggle>(rest, t => t.isOn = !t.isOn); break;
+                case "slide": Use<Slider>(First(rest), s => Slide(s, Last(rest))); break;
                 case "type": Use<TMP_InputField>(First(rest), f => { f.text = Last(rest); f.onEndEdit.Invoke(f.text); }); break;
                 case "choose": Use<TMP_Dropdown>(First(rest), d => d.value = d.options.FindIndex(o => o.text == Last(rest))); break;
+                case "press": Press(rest.Split(' ').Select(w => int.TryParse(w, out int v) ? v : 1).ToArray()); break;
                 case "tap": Tap(rest); break;
-                default: Console.WriteLine("commands: click <button>, type <field> <text>, choose <dropdown> <option>, toggle <toggle>, tap <tile id>, wait <frames>, show, quit"); continue;
+                default: Console.WriteLine("commands: click <button>, type <field> <text>, choose <dropdown> <option>, toggle <toggle>, slide <slider> <value>, tap <tile id>, press <x> <y> [times], wait <frames>, show, quit"); continue;
             }
             }
             catch (Exception e) { Debug.LogException(e); }   // as Unity logs a handler's exception and goes on
@@ -66,7 +77,18 @@ public static class Program
 
     private static void Frames(int aCount)
     {
-        for (int i = 0; i < aCount; i++) EngineLoop.Tick(FRAME);
+        for (int i = 0; i < aCount; i++) { EngineLoop.Tick(FRAME); System.Threading.Thread.Sleep((int)(FRAME * 1000)); }
+    }
+
+    /// <summary>Mouse clicks at a screen point (pixels from the bottom left), one press and release a frame apart.</summary>
+    private static void Press(int[] aArgs)
+    {
+        Input.mousePosition = new Vector3(aArgs.Length > 0 ? aArgs[0] : 0, aArgs.Length > 1 ? aArgs[1] : 0, 0);
+        for (int i = 0; i < (aArgs.Length > 2 ? aArgs[2] : 1); i++)
+        {
+            Input.SetMouseButton(0, true); EngineLoop.Tick(FRAME);
+            Input.SetMouseButton(0, false); EngineLoop.Tick(FRAME);
+        }
     }
 
     private static void Click(Selectable aControl)
@@ -90,34 +112,57 @@ public static class Program
         EngineLoop.Tick(FRAME);
     }
 
-    /// <summary>The control of that type whose path (from its screen) or label matches, on a shown screen; "name#n" picks the n-th so named.</summary>
+    /// <summary>Moves the slider to the value and releases it.</summary>
+    private static void Slide(Slider aSlider, string aValue)
+    {
+        aSlider.value = float.Parse(aValue, System.Globalization.CultureInfo.InvariantCulture);
+        var release = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left };
+        foreach (IPointerUpHandler handler in aSlider.GetComponents<IPointerUpHandler>()) handler.OnPointerUp(release);
+    }
+
+    /// <summary>The control of that type whose path (from its screen) or label matches, on a shown screen; "name#n" (or "name #n") takes the n-th.</summary>
     private static void Use<T>(string aName, Action<T> aAction) where T : Component
     {
-        int n = 1, hash = aName.LastIndexOf('#');
-        if (hash > 0 && int.TryParse(aName.Substring(hash + 1), out n)) aName = aName.Substring(0, hash);
-        else n = 1;
-        T control = Screens().SelectMany(s => s.GetComponentsInChildren<T>())
+        int hash = aName.LastIndexOf('#');
+        int nth = hash > 0 && int.TryParse(aName.Substring(hash + 1), out int n) && n > 0 ? n : 1;
+        if (hash > 0 && int.TryParse(aName.Substring(hash + 1), out _)) aName = aName.Substring(0, hash).TrimEnd();
+        T control = Screens().Select(s => s.transform).Concat(Hubs()).SelectMany(s => s.GetComponentsInChildren<T>())
             .Where(c => string.Equals(Path(c.transform), aName, StringComparison.OrdinalIgnoreCase)
-                || string.Equals(Label(c), aName, StringComparison.OrdinalIgnoreCase)).Skip(n - 1).FirstOrDefault();
+                || string.Equals(Label(c), aName, StringComparison.OrdinalIgnoreCase)).Skip(nth - 1).FirstOrDefault();
         if (control == null) Console.WriteLine("no " + typeof(T).Name + " '" + aName + "' on screen");
         else aAction(control);
     }
 
     #region Showing
-    private static List<BaseScreen> Screens()
+    private static List<Component> Screens()
     {
         ScreenManager manager = Object.FindObjectOfType<ScreenManager>();
         List<BaseScreen> screens = manager != null ? manager.GetActiveScreens() : Object.FindObjectsOfType<BaseScreen>().ToList();
-        return screens.Where(s => s != null && s.gameObject.activeInHierarchy).ToList();
+        // The SDK's views (its sign-in) are no BaseScreen; they show after the screens
+        return screens.Where(s => s != null && s.gameObject.activeInHierarchy).Cast<Component>()
+            .Concat(Object.FindObjectsOfType<SignInPopUp>().Where(v => v.gameObject.activeInHierarchy)).ToList();
     }
+
+    private static bool IsView(Transform aObject) { return aObject.GetComponent<BaseScreen>() != null || aObject.GetComponent<SignInPopUp>() != null; }
 
     private static void Show()
     {
-        foreach (BaseScreen screen in Screens())
+        foreach (Component screen in Screens())
         {
-            Console.WriteLine("== " + screen.ScreenEnumValue + " ==");
+            Console.WriteLine("== " + (screen is BaseScreen b ? b.ScreenEnumValue.ToString() : screen.GetType().Name) + " ==");
             Show(screen.transform, "  ");
         }
+        foreach (Transform hub in Hubs())
+        {
+            Console.WriteLine("== CommunityHub ==");
+            Show(hub, "  ");
+        }
+    }
+
+    /// <summary>The SDK's community hub panel, while it holds a content.</summary>
+    private static IEnumerable<Transform> Hubs()
+    {
+        return Object.FindObjectsOfType<TorsaNix.UserInterface.CommunityHubLayout>().Where(h => h.gameObject.activeInHierarchy && h.GetComponentInChildren<Selectable>() != null).Select(h => h.transform);
     }
 
     private static void Show(Transform aObject, string aIndent)
@@ -131,7 +176,8 @@ public static class Program
                 : control is TMP_Dropdown d ? "dropdown " + Path(child) + " = " + Label(control) + " of " + string.Join(", ", d.options.Select(o => o.text))
                 : control is Toggle t ? "toggle " + Path(child) + (t.isOn ? " [on]" : " [off]") + Named(control)
                 : control is Slider s ? "slider " + Path(child) + " = " + s.value
-                : "button " + Path(child) + Named(control);
+                : control is Scrollbar b ? "scrollbar " + Path(child) + " = " + b.value
+                : "button " + Path(child) + Named(control) + Switch(child);
             if (state != null) Console.WriteLine(aIndent + "[" + state + (control.interactable ? "" : " (disabled)") + "]");
             else if (tmp != null && tmp.text.Length > 0) Console.WriteLine(aIndent + tmp.text);
             else if (text != null && text.text.Length > 0) Console.WriteLine(aIndent + text.text);
@@ -142,6 +188,13 @@ public static class Program
     private static IEnumerable<Transform> Children(Transform aObject)
     {
         for (int i = 0; i < aObject.childCount; i++) yield return aObject.GetChild(i);
+    }
+
+    /// <summary>A switch drawn by its animator's "IsActive" (the settings' toggles).</summary>
+    private static string Switch(Transform aObject)
+    {
+        Animator animator = aObject.GetComponent<Animator>();
+        return animator == null ? "" : animator.GetBool("IsActive") ? " [on]" : " [off]";
     }
 
     private static string Named(Component aControl) { string label = Label(aControl); return label == null ? "" : " \"" + label + "\""; }
@@ -155,7 +208,7 @@ public static class Program
     private static string Path(Transform aObject)
     {
         string path = aObject.name;
-        for (Transform t = aObject.parent; t != null && t.GetComponent<BaseScreen>() == null; t = t.parent) path = t.name + "/" + path;
+        for (Transform t = aObject.parent; t != null && !IsView(t) && t.GetComponent<TorsaNix.UserInterface.CommunityHubLayout>() == null; t = t.parent) path = t.name + "/" + path;
         return path;
     }
     #endregion
