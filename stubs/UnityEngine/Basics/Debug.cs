@@ -35,7 +35,9 @@ namespace UnityEngine
 
         public static void LogException(Exception exception)
         {
-            Write(LogType.Exception, exception.GetType().Name + ": " + exception.Message, exception.StackTrace ?? "");
+            // As Unity's console, the exception with the ones it wraps.
+            for (Exception e = exception; e != null; e = e.InnerException)
+                Write(LogType.Exception, e.GetType().Name + ": " + e.Message, e.StackTrace ?? "");
         }
 
         public static void Assert(bool condition, string message)

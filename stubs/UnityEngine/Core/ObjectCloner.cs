@@ -106,7 +106,9 @@ namespace UnityEngine
                     foreach (object v in list) newList.Add(CopyValue(v, item, map, depth));
                     return newList;
             }
-            if (value.GetType().IsValueType || depth > 10) return value;
+            // A serializable struct is copied field by field, so its references inside the hierarchy are remapped too.
+            Type valueType = value.GetType();
+            if ((valueType.IsValueType && (valueType.IsPrimitive || valueType.IsEnum || !valueType.IsDefined(typeof(SerializableAttribute), false))) || depth > 10) return value;
             object instance = New(value.GetType());
             CopyFields(value, instance, map, depth + 1);
             return instance;
