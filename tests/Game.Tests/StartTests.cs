@@ -34,6 +34,8 @@ namespace Game.Tests
         private static void Boot(Func<bool> aDone)
         {
             EngineLoop.Reset();
+            // Other tests (and a hub torn down by the reset) leave an SDK root without the boot's delegate.
+            typeof(TorsaNix.Foundation.CoreApplication).GetField("_instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
             AssetLoader.Use(Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../src/Assets")));
             Object.Instantiate(AssetLoader.Load<GameObject>("Boot"));
             for (int i = 0; i < 600 && !aDone(); i++) EngineLoop.Tick(1f / 60f);

@@ -1,0 +1,90 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using LorvaTor.ScreenModule;
+using TMPro;
+using TorsaNix.Foundation;
+using TorsaNix.Store;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+using Object = UnityEngine.Object;
+
+namespace Game.Tests
+{
+    /// <summary>The Shop offers the extensions, the billing refuses Buy, and only ownership opens their content.</summary>
+    public class StoreTests
+    {
+        [Fact]
+        public void ShopRefusesBuyingAndOnlyAnOwnedExtensionOpensItsContent()
+        {
+            Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+            // The intro (and the main menu after it) plays once a process: this boot and the next test's play it.
+            FieldInfo appBooting = typeof(BackgroundScreen).GetField("m_IsAppBooting", BindingFlags.NonPublic | BindingFlags.Static);
+            appBooting.SetValue(null, true);
+            MainMenuScreen.HasBeenShown = false;
+            Reset();
+            string assets = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../src/Assets"));
+            // The build's platform (other tests leave another one there, still open: a new file is written).
+            string config = Path.Combine(Application.streamingAssetsPath, "config.cfg");
+            File.Delete(config);
+            File.Copy(Path.Combine(assets, "StreamingAssets/config.cfg"), config);
+            AssetLoader.Use(assets);
+            Object.Instantiate(AssetLoader.Load<GameObject>("Boot"));
+            Tick(600, () => MainMenuScreen.HasBeenShown);
+
+            Click("Shop");
+            StoreScreen shop = Object.FindObjectOfType<StoreScreen>();
+            Assert.Equal(2, shop.GetComponentsInChildren<StoreTab>().Length);
+            Assert.Equal("Hellas & Elysium: two more boards to play on, each with its own milestones and awards.",
+                shop.transform.Find("Extension/Description").GetComponent<TextMeshProUGUI>().text);
+            string refusal = null;
+            Application.LogCallback log = (aMessage, aStack, aType) => refusal = aType == LogType.Error && aMessage.Contains("Purchase failed") ? aMessage : refusal;
+            Application.logMessageReceivedThreaded += log;
+            Click("Buy");
+            Tick(90, () => false);
+            Application.logMessageReceivedThreaded -= log;
+            Assert.Contains("Purchasing was not initialized correctly", refusal);
+            Assert.True(shop.transform.Find("Extension/Buy").GetComponent<Button>().interactable);
+
+            // Locked: a game's parameters fall back as the creation screens sanitize them.
+            OnlineGameParameters parameters = ApplicationManager.Instance.Configuration.OnlineGameParameters;
+            Assert.Equal(new[] { 0, (int)EBoardType.Tharsis }, Sanitized(parameters));
+
+            // The test's own grant, announced as the store manager announces an owned product.
+            Click("Back");
+            CoreApplication.Instance.NotificationCenter.PostNotification(new StoreManagerProcessPurchaseNotification("Prelude"));
+            Assert.True(TMStoreManagerHelper.GetExtension(StoreManager.Instance, EGameExtension.Prelude).IsUnlocked());
+            Assert.Equal(new[] { 1, (int)EBoardType.Tharsis }, Sanitized(parameters));
+            appBooting.SetValue(null, true);
+            Reset();
+        }
+
+        /// <summary>No scene left, and no SDK root: the one that a torn-down hub asks for has no boot delegate.</summary>
+        private static void Reset()
+        {
+            EngineLoop.Reset();
+            typeof(CoreApplication).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        }
+
+        private static int[] Sanitized(OnlineGameParameters aParameters)
+        {
+            aParameters.UsePreludePhase = 1;
+            aParameters.BoardType = EBoardType.Hellas;
+            aParameters.SanitizeParametersForExtensions();
+            return new[] { aParameters.UsePreludePhase, (int)aParameters.BoardType };
+        }
+
+        private static void Click(string aLabel)
+        {
+            Object.FindObjectsOfType<Button>().First(b => b.gameObject.activeInHierarchy && b.GetComponentInChildren<TMP_Text>()?.text == aLabel).onClick.Invoke();
+            Tick(5, () => false);
+        }
+
+        private static void Tick(int aFrames, Func<bool> aDone)
+        {
+            for (int i = 0; i < aFrames && !aDone(); i++) EngineLoop.Tick(1f / 60f);
+        }
+    }
+}
