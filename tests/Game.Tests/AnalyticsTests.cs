@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using LorvaTor.ScreenModule;
 using TorsaNix.UserInterface;
 using UnityEngine;
@@ -22,16 +23,13 @@ namespace Game.Tests
             AssetLoader.Use(Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../src/Assets")));
             AssetLoader.Load<RuntimeConfig>("RuntimeConfig").configurationType = RuntimeConfig.ConfigurationType.Development;
             MainMenuScreen.HasBeenShown = false;
+            typeof(BackgroundScreen).GetField("m_IsAppBooting", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);   // the intro, once a process
             Object.Instantiate(AssetLoader.Load<GameObject>("Boot"));
             Frames(600, () => MainMenuScreen.HasBeenShown);
 
-            // Five clicks in the top right corner show the debug tools in the hub.
-            Input.mousePosition = new Vector3(Screen.width - 10, Screen.height - 10, 0);
-            for (int i = 0; i < 5; i++)
-            {
-                Input.SetMouseButton(0, true); Frames(1);
-                Input.SetMouseButton(0, false); Frames(1);
-            }
+            // The debug tools in the hub, as the code offers besides five clicks within a second in the top right corner.
+            TorsaNix.Foundation.CoreApplication.Instance.CoreApplicationDelegate.DisplayCommunityHubDebugContent();
+            Frames(1);
             Click("Content/AnalyticsLogContent(Clone)/Log/Clear");
             Click("Buttons/Quit");   // the main menu asks to confirm in the generic popup
 

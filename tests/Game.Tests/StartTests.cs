@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using LorvaTor.ScreenModule;
 using UnityEngine;
 using Xunit;
@@ -18,7 +19,9 @@ namespace Game.Tests
             Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", folder);
 
             // The main menu's Start runs through (version text, Resume state, first-time popups) once the hub is up.
+            // The intro plays once a process (a static): a boot in an earlier test played it, so this one is a fresh start again.
             MainMenuScreen.HasBeenShown = false;
+            typeof(BackgroundScreen).GetField("m_IsAppBooting", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);
             Boot(() => MainMenuScreen.HasBeenShown);
             Assert.True(MainMenuShown() && MainMenuScreen.HasBeenShown);
             Assert.True(File.Exists(Path.Combine(folder, "BaseConfiguration", "Configuration.json")));

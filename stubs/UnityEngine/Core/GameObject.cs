@@ -157,12 +157,13 @@ namespace UnityEngine
             if (m_Destroyed) return;
             bool wasActive = IsLive && activeInHierarchy;
             var all = transform.SelfAndDescendants().Select(t => t.gameObject).ToList();
+            // As Unity: every script of the hierarchy gets OnDisable before any gets OnDestroy.
             foreach (GameObject g in all)
                 foreach (var mb in g.m_Components.OfType<MonoBehaviour>().ToList())
-                {
                     if (wasActive && g.activeInHierarchy) mb.OnBecameInactive();
+            foreach (GameObject g in all)
+                foreach (var mb in g.m_Components.OfType<MonoBehaviour>().ToList())
                     mb.OnDestroyed();
-                }
             transform.SetParentNoNotify(null, false);
             MoveToScene(null);
             foreach (GameObject g in all)
