@@ -1,7 +1,7 @@
 // The start: does the engine's part and no more. Loads the boot objects from src/Assets/, lets the game's
 // AppLauncher boot, runs the frame loop, prints the active screens with their texts and controls, and
 // passes typed commands to the controls: click <button>, type <field> <text>, choose <dropdown> <option>,
-// toggle <toggle>, wait <frames>, show, quit; it ends when the game quits.
+// toggle <toggle>, key <KeyCode>, wait <frames>, show, quit; it ends when the game quits.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -25,6 +25,7 @@ public static class Program
         // The build's runtime configuration (Production unless TM_RUNTIME_CONFIGURATION names another, e.g. Development)
         string configuration = Environment.GetEnvironmentVariable("TM_RUNTIME_CONFIGURATION");
         if (!string.IsNullOrEmpty(configuration)) AssetLoader.Load<RuntimeConfig>("RuntimeConfig").configurationType = Enum.Parse<RuntimeConfig.ConfigurationType>(configuration);
+        Debug.isDebugBuild = configuration == "Development";   // the Development configuration is a development build
         try { Object.Instantiate(AssetLoader.Load<GameObject>("Boot")); }
         catch (InvalidDataException e) { Console.Error.WriteLine("Cannot boot: " + e.Message); return 1; }
         for (int i = 0; i < 600 && !Object.FindObjectsOfType<BaseScreen>().Any(s => s.ScreenEnumValue == EScreen.MainMenuScreen); i++)
@@ -51,9 +52,12 @@ public static class Program
                 case "click": Use<Selectable>(rest, c => Click(c)); break;
                 case "toggle": Use<Toggle>(rest, t => t.isOn = !t.isOn); break;
                 case "tap": Tap(rest.Split(' ').Select(w => int.TryParse(w, out int v) ? v : 1).ToArray()); break;
-                case "type": Use<TMP_InputField>(First(rest), f => { f.text = Last(rest); f.onEndEdit.Invoke(f.text); }); break;
-                case "choose": Use<TMP_Dropdown>(First(rest), d => d.value = d.options.FindIndex(o => o.text == Last(rest))); break;
-                default: Console.WriteLine("commands: click <button>, type <field> <text>, choose <dropdown> <option>, toggle <toggle>, tap <x> <y> [times], wait <frames>, show, quit"); continue;
+                case "type": if (Find<InputField>(First(rest)) != null) Use<InputField>(First(rest), f => { f.text = Last(rest); f.onEndEdit.Invoke(f.text); });
+                    else Use<TMP_InputField>(First(rest), f => { f.text = Last(rest); f.onEndEdit.Invoke(f.text); }); break;
+                case "choose": if (Find<Dropdown>(First(rest)) != null) Use<Dropdown>(First(rest), d => d.value = d.options.FindIndex(o => o.text == Last(rest)));
+                    else Use<TMP_Dropdown>(First(rest), d => d.value = d.options.FindIndex(o => o.text == Last(rest))); break;
+                case "key": if (Enum.TryParse(rest, out KeyCode key)) { Input.SetKey(key, true); EngineLoop.Tick(FRAME); Input.SetKey(key, false); } break;
+                default: Console.WriteLine("commands: click <button>, type <field> <text>, choose <dropdown> <option>, toggle <toggle>, tap <x> <y> [times], key <KeyCode>, wait <frames>, show, quit"); continue;
             }
             Frames(30);
             Show();
@@ -90,14 +94,20 @@ public static class Program
     /// <summary>The control of that type whose path (from its screen) or label matches, on a shown screen; "name #n" takes the n-th.</summary>
     private static void Use<T>(string aName, Action<T> aAction) where T : Component
     {
+        T control = Find<T>(aName);
+        if (control == null) Console.WriteLine("no " + typeof(T).Name + " '" + aName + "' on screen");
+        else aAction(control);
+    }
+
+    private static T Find<T>(string aName) where T : Component
+    {
         int hash = aName.LastIndexOf(" #", StringComparison.Ordinal);
         int nth = hash > 0 && int.TryParse(aName.Substring(hash + 2), out int n) && n > 0 ? n : 1;
         if (nth > 1 || aName.EndsWith(" #1")) aName = aName.Substring(0, hash);
         T control = Screens().Select(s => s.transform).Concat(Hubs()).SelectMany(s => s.GetComponentsInChildren<T>())
             .Where(c => string.Equals(Path(c.transform), aName, StringComparison.OrdinalIgnoreCase)
                 || string.Equals(Label(c), aName, StringComparison.OrdinalIgnoreCase)).Skip(nth - 1).FirstOrDefault();
-        if (control == null) Console.WriteLine("no " + typeof(T).Name + " '" + aName + "' on screen");
-        else aAction(control);
+        return control;
     }
 
     #region Showing
@@ -140,6 +150,8 @@ public static class Program
             TMP_Text tmp = child.GetComponent<TMP_Text>();
             Text text = child.GetComponent<Text>();
             string state = control == null ? null : control is TMP_InputField f ? "field " + Path(child) + " = \"" + f.text + "\""
+                : control is InputField lf ? "field " + Path(child) + " = \"" + lf.text + "\""
+                : control is Dropdown ld ? "dropdown " + Path(child) + " of " + string.Join(", ", ld.options.Select(o => o.text))
                 : control is TMP_Dropdown d ? "dropdown " + Path(child) + " = " + Label(control) + " of " + string.Join(", ", d.options.Select(o => o.text))
                 : control is Toggle t ? "toggle " + Path(child) + (t.isOn ? " [on]" : " [off]") + Named(control)
                 : control is Slider s ? "slider " + Path(child) + " = " + s.value

@@ -41,8 +41,8 @@ public static class DebugInitGameCheats
 	}
 
 	// Choose board type
-	[Debug(EDebugCategory.InitGame, "Set AI Level")]
-	public static void SetBoard([DebugDropdown("GetTagTypeList")] EBoardType aBoardType)
+	[Debug(EDebugCategory.InitGame, "Set Board")]
+	public static void SetBoard([DebugDropdown("GetBoardTypeList")] EBoardType aBoardType)
 	{
 		s_CustomSetupData.BoardType = aBoardType;
 	}
@@ -246,7 +246,7 @@ public static class DebugInitGameCheats
 	{
 		MonoSingleton<AsmodeeModule.AsmodeeManager>.Instance.ServerConnectionHandler.GameStartEvent -= OnServerGameStarted;
 
-		GameManager.Instance.LoadGamescene();
+		GameManager.Instance.LoadGamescene(StartCheatGame);
 	}
 	
 	private static Int32 GetPlayersCount() => s_CustomSetupData.CustomPlayers.Count;
@@ -256,6 +256,8 @@ public static class DebugInitGameCheats
 	private static IEnumerable GetCorporationList() => (ECorporationType[])   Enum.GetValues(typeof(ECorporationType));
 	//.....................................................................................................
 	private static IEnumerable GetTagTypeList() => (ETagType[])   Enum.GetValues(typeof(ETagType));
+	//.....................................................................................................
+	private static IEnumerable GetBoardTypeList() => (EBoardType[])   Enum.GetValues(typeof(EBoardType));
 	//.....................................................................................................
 	private static IEnumerable GetGameVariantList() => (EGameVariant[])   Enum.GetValues(typeof(EGameVariant));
 	//.....................................................................................................

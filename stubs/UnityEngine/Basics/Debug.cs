@@ -1,8 +1,8 @@
 // Stand-in for UnityEngine.Debug (Unity engine): logs to standard output (Log) or standard error
-// (warnings, errors, exceptions, failed asserts) with their level, and raises Application's log event.
+// (warnings, errors, exceptions, failed asserts) with their level, and raises Application's log event;
+// isDebugBuild is what the host sets.
 using System;
 using System.Diagnostics;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -17,15 +17,8 @@ namespace UnityEngine
 
     public static class Debug
     {
-        public static bool isDebugBuild
-        {
-            get
-            {
-                Assembly entry = Assembly.GetEntryAssembly();
-                DebuggableAttribute debuggable = entry == null ? null : entry.GetCustomAttribute<DebuggableAttribute>();
-                return debuggable != null && debuggable.IsJITOptimizerDisabled;
-            }
-        }
+        /// <summary>A development build (Unity's build option): the host sets it (stand-in only); false by default.</summary>
+        public static bool isDebugBuild { get; set; }
 
         public static void Log(object message) { Write(LogType.Log, ToText(message), ""); }
         public static void LogWarning(object message) { Write(LogType.Warning, ToText(message), ""); }
