@@ -76,6 +76,12 @@ namespace UnityEngine
         public static void SetAxis(string axisName, float value) { s_Axes[axisName] = value; }
 
         public static void SetTouches(params Touch[] touches) { s_Touches = touches ?? new Touch[0]; }
+
+        /// <summary>Nothing held or moved: the state of a fresh engine, whose frame count starts again.</summary>
+        internal static void Reset()
+        {
+            s_Keys.Clear(); s_Buttons.Clear(); s_Axes.Clear(); s_Touches = new Touch[0]; mousePosition = Vector3.zero;
+        }
         #endregion
     }
 }

@@ -50,7 +50,7 @@ namespace UnityEngine
                 if (!b.m_Destroyed && b.isActiveAndEnabled) b.Call(message, args);
         }
 
-        /// <summary>Destroys every object and restarts the clocks: a fresh engine (for tests).</summary>
+        /// <summary>Destroys every object, restarts the clocks and clears the input: a fresh engine (for tests).</summary>
         public static void Reset()
         {
             SceneManager.Reset();
@@ -58,6 +58,7 @@ namespace UnityEngine
             Coroutine.Clear();
             Object.ClearPendingDestroys();
             Time.Reset();
+            Input.Reset();
             s_FixedTime = 0f;
         }
 
