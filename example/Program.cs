@@ -20,7 +20,7 @@ public static class Program
 
     public static int Main(string[] args)
     {
-        string assets = args.Length > 0 ? args[0] : FindAssets();
+        string assets = FindAssets();   // the command line is the game's (DebugModule reads its flags)
         AssetLoader.Use(assets);
         // The build's runtime configuration (Production unless TM_RUNTIME_CONFIGURATION names another, e.g. Development)
         string configuration = Environment.GetEnvironmentVariable("TM_RUNTIME_CONFIGURATION");
