@@ -50,6 +50,9 @@ namespace Game.Tests
         internal static void Boot()
         {
             EngineLoop.Reset();
+            // Each boot is a fresh start: the intro plays once a process (a static).
+            MainMenuScreen.HasBeenShown = false;
+            typeof(BackgroundScreen).GetField("m_IsAppBooting", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, true);
             AssetLoader.Use(Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../src/Assets")));
             Object.Instantiate(AssetLoader.Load<GameObject>("Boot"));
             for (int i = 0; i < 600 && !(MainMenuScreen.HasBeenShown && SaveGameManager.IsInstantiated); i++) EngineLoop.Tick(1f / 60f);
