@@ -1,10 +1,10 @@
 // The start: does the engine's part and no more. Loads the boot objects from src/Assets/, lets the game's
 // AppLauncher boot, runs the frame loop, prints the active screens with their texts and controls, and
 // passes typed commands to the controls: click <button>, type <field> <text>, choose <dropdown> <option>,
-// toggle <toggle>, slide <slider> <value>, tap <board tile id>, press <x> <y> [times], wait <frames>, show,
-// quit (a control's name may end in #n: the n-th of the shown controls so named); it ends when the game quits.
-// The game scene is built from its prefab under Scenes/ when the game loads it; an exception in a handler is
-// logged and the loop goes on.
+// toggle <toggle>, slide <slider> <value>, tap <board tile id>, press <x> <y> [times], key <KeyCode>, wait
+// <frames>, show, quit (a control's name may end in #n: the n-th of the shown controls so named); it ends when
+// the game quits. The game scene is built from its prefab under Scenes/ when the game loads it; an exception
+// in a handler is logged and the loop goes on.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -23,12 +23,13 @@ public static class Program
 
     public static int Main(string[] args)
     {
-        string assets = args.Length > 0 ? args[0] : FindAssets();
+        string assets = FindAssets();   // the command line is the game's (DebugModule reads its flags)
         AssetLoader.Use(assets);
         EngineLoop.BuildScene = name => { if (AssetLoader.Exists("Scenes/" + name)) Object.Instantiate(AssetLoader.Load<GameObject>("Scenes/" + name)); };
         // The build's runtime configuration (Production unless TM_RUNTIME_CONFIGURATION names another, e.g. Development)
         string configuration = Environment.GetEnvironmentVariable("TM_RUNTIME_CONFIGURATION");
         if (!string.IsNullOrEmpty(configuration)) AssetLoader.Load<RuntimeConfig>("RuntimeConfig").configurationType = Enum.Parse<RuntimeConfig.ConfigurationType>(configuration);
+        Debug.isDebugBuild = configuration == "Development";   // the Development configuration is a development build
         try { Object.Instantiate(AssetLoader.Load<GameObject>("Boot")); }
         catch (InvalidDataException e) { Console.Error.WriteLine("Cannot boot: " + e.Message); return 1; }
         for (int i = 0; i < 600 && !Object.FindObjectsOfType<BaseScreen>().Any(s => s.ScreenEnumValue == EScreen.MainMenuScreen); i++)
@@ -57,11 +58,14 @@ public static class Program
                 case "click": Use<Selectable>(rest, c => Click(c)); break;
                 case "toggle": Use<Toggle>(rest, t => t.isOn = !t.isOn); break;
                 case "slide": Use<Slider>(First(rest), s => Slide(s, Last(rest))); break;
-                case "type": Use<TMP_InputField>(First(rest), f => { f.text = Last(rest); f.onEndEdit.Invoke(f.text); }); break;
-                case "choose": Use<TMP_Dropdown>(First(rest), d => d.value = d.options.FindIndex(o => o.text == Last(rest))); break;
                 case "press": Press(rest.Split(' ').Select(w => int.TryParse(w, out int v) ? v : 1).ToArray()); break;
                 case "tap": Tap(rest); break;
-                default: Console.WriteLine("commands: click <button>, type <field> <text>, choose <dropdown> <option>, toggle <toggle>, slide <slider> <value>, tap <tile id>, press <x> <y> [times], wait <frames>, show, quit"); continue;
+                case "type": if (Find<InputField>(First(rest)) != null) Use<InputField>(First(rest), f => { f.text = Last(rest); f.onEndEdit.Invoke(f.text); });
+                    else Use<TMP_InputField>(First(rest), f => { f.text = Last(rest); f.onEndEdit.Invoke(f.text); }); break;
+                case "choose": if (Find<Dropdown>(First(rest)) != null) Use<Dropdown>(First(rest), d => d.value = d.options.FindIndex(o => o.text == Last(rest)));
+                    else Use<TMP_Dropdown>(First(rest), d => d.value = d.options.FindIndex(o => o.text == Last(rest))); break;
+                case "key": if (Enum.TryParse(rest, out KeyCode key)) { Input.SetKey(key, true); EngineLoop.Tick(FRAME); Input.SetKey(key, false); } break;
+                default: Console.WriteLine("commands: click <button>, type <field> <text>, choose <dropdown> <option>, toggle <toggle>, slide <slider> <value>, tap <tile id>, press <x> <y> [times], key <KeyCode>, wait <frames>, show, quit"); continue;
             }
             }
             catch (Exception e) { Debug.LogException(e); }   // as Unity logs a handler's exception and goes on
@@ -123,14 +127,20 @@ public static class Program
     /// <summary>The control of that type whose path (from its screen) or label matches, on a shown screen; "name#n" (or "name #n") takes the n-th.</summary>
     private static void Use<T>(string aName, Action<T> aAction) where T : Component
     {
+        T control = Find<T>(aName);
+        if (control == null) Console.WriteLine("no " + typeof(T).Name + " '" + aName + "' on screen");
+        else aAction(control);
+    }
+
+    private static T Find<T>(string aName) where T : Component
+    {
         int hash = aName.LastIndexOf('#');
         int nth = hash > 0 && int.TryParse(aName.Substring(hash + 1), out int n) && n > 0 ? n : 1;
         if (hash > 0 && int.TryParse(aName.Substring(hash + 1), out _)) aName = aName.Substring(0, hash).TrimEnd();
         T control = Screens().Select(s => s.transform).Concat(Hubs()).SelectMany(s => s.GetComponentsInChildren<T>())
             .Where(c => string.Equals(Path(c.transform), aName, StringComparison.OrdinalIgnoreCase)
                 || string.Equals(Label(c), aName, StringComparison.OrdinalIgnoreCase)).Skip(nth - 1).FirstOrDefault();
-        if (control == null) Console.WriteLine("no " + typeof(T).Name + " '" + aName + "' on screen");
-        else aAction(control);
+        return control;
     }
 
     #region Showing
@@ -173,6 +183,8 @@ public static class Program
             TMP_Text tmp = child.GetComponent<TMP_Text>();
             Text text = child.GetComponent<Text>();
             string state = control == null ? null : control is TMP_InputField f ? "field " + Path(child) + " = \"" + f.text + "\""
+                : control is InputField lf ? "field " + Path(child) + " = \"" + lf.text + "\""
+                : control is Dropdown ld ? "dropdown " + Path(child) + " of " + string.Join(", ", ld.options.Select(o => o.text))
                 : control is TMP_Dropdown d ? "dropdown " + Path(child) + " = " + Label(control) + " of " + string.Join(", ", d.options.Select(o => o.text))
                 : control is Toggle t ? "toggle " + Path(child) + (t.isOn ? " [on]" : " [off]") + Named(control)
                 : control is Slider s ? "slider " + Path(child) + " = " + s.value
