@@ -54,6 +54,8 @@ namespace Game.Tests
             MainMenuScreen.HasBeenShown = false;
             typeof(BackgroundScreen).GetField("m_IsAppBooting", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, true);
             AssetLoader.Use(Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../src/Assets")));
+            // As the start: the game scene is built from its prefab when the game loads it.
+            EngineLoop.BuildScene = name => { if (AssetLoader.Exists("Scenes/" + name)) Object.Instantiate(AssetLoader.Load<GameObject>("Scenes/" + name)); };
             Object.Instantiate(AssetLoader.Load<GameObject>("Boot"));
             for (int i = 0; i < 600 && !(MainMenuScreen.HasBeenShown && SaveGameManager.IsInstantiated); i++) EngineLoop.Tick(1f / 60f);
             for (int i = 0; i < 30; i++) EngineLoop.Tick(1f / 60f);

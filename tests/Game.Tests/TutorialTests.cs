@@ -1,0 +1,66 @@
+using System;
+using System.IO;
+using System.Linq;
+using TMPro;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+using Object = UnityEngine.Object;
+
+namespace Game.Tests
+{
+    /// <summary>Tutorials: started from the selection screen, each step shows its text and waits for what it asks.</summary>
+    public class TutorialTests
+    {
+        [Fact]
+        public void TheFirstTutorialsStepsShowTheirTextsAndAdvanceOnTheActionEachAsks()
+        {
+            Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+            SavesTests.Boot();
+            Click("No");                  // the first start's "tutorial first?" popup
+            Click("Tutorial");
+            Click("Game structure");
+            Frames(300, () => Popup() != null && Popup().StartsWith("Welcome"));
+            Assert.Equal("Welcome|Raise the temperature, the oxygen and the oceans of the planet. Each step raises your terraform rating (TR).", Popup());
+
+            // A popup step goes on with its OK button.
+            Click("OK");
+            Assert.StartsWith("The game is played in generations", Popup());
+            Click("OK");
+            Frames(120);
+            Assert.StartsWith("End your turn", Popup());
+
+            // An action step waits for the action it asks: OK is not there, ending the turn moves on.
+            Assert.Null(Button("OK"));
+            Click("Board/tab_pass");
+            Click("Yes");
+            Assert.StartsWith("The other player now plays", Popup());
+        }
+
+        private static string Popup()
+        {
+            TutorialScreen screen = Object.FindObjectOfType<TutorialScreen>();
+            return screen == null ? null : string.Join("|", screen.GetComponentsInChildren<TextMeshProUGUI>().Where(t => t.gameObject.activeInHierarchy && t.text.Length > 0 && t.GetComponentInParent<Button>() == null).Select(t => t.text));
+        }
+
+        private static Button Button(string aLabel)
+        {
+            return Object.FindObjectsOfType<Button>().FirstOrDefault(b => b.gameObject.activeInHierarchy && b.GetComponentInChildren<TMP_Text>()?.text == aLabel);
+        }
+
+        private static void Click(string aLabel)
+        {
+            Button button = Button(aLabel);
+            Assert.True(button != null, "no button " + aLabel);
+            foreach (IPointerClickHandler handler in button.GetComponents<IPointerClickHandler>())
+                handler.OnPointerClick(new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left });
+            Frames(30);
+        }
+
+        private static void Frames(int aCount, Func<bool> aDone = null)
+        {
+            for (int i = 0; i < aCount && (aDone == null || !aDone()); i++) EngineLoop.Tick(1f / 60f);
+        }
+    }
+}
