@@ -21,23 +21,16 @@ namespace Game.Tests
         public void AFinishedTutorialUnlocksItsAchievementsWhichTheScreenAndTheNextStartShow()
         {
             string folder = Boot();
-            // The tutorial manager prefab is not in the boot yet (tutorials issue): the test builds the part that raises the step event.
-            var tutorialObject = new GameObject("TutorialManager");
-            var manager = tutorialObject.AddComponent<TM_TutorialManager>();
-            manager.TutorialBehaviour = tutorialObject.AddComponent<TutorialBehaviour>();
-            manager.TutorialBehaviour.TutorialStepChangeEvent = new UnitySenderArgsEvent();
-            GameEvent stepEvent = AssetLoader.Load<GameEvent>("Events/TutorialStepChangeEvent");
-            manager.TutorialBehaviour.TutorialStepChangeEvent.AddListener((sender, args) => stepEvent.Raise(sender, args));
-            var tutorial = ScriptableObject.CreateInstance<TM_Tutorial>();
-            tutorial.StepList = ScriptableObject.CreateInstance<TM_TutorialStepList>();
-            tutorial.StepList.Add(ScriptableObject.CreateInstance<TM_TutorialStep>());
-            manager.AvailableTutorialList = ScriptableObject.CreateInstance<TutorialList>();
-            manager.AvailableTutorialList.Add(tutorial);
+            // The boot's tutorial manager: its first tutorial's step changes reach the achievements through the game event.
+            TM_TutorialManager manager = TM_TutorialManager.Instance;
             manager.SelectTutorial(0);
-            manager.TutorialBehaviour.StartTutorial();
+            GameEvent stepEvent = AssetLoader.Load<GameEvent>("Events/TutorialStepChangeEvent");
+            var change = ScriptableObject.CreateInstance<TutorialStepChangeEventArgs>();
+            stepEvent.Raise(manager.TutorialBehaviour, change);
             Assert.False(AchievementManager.Instance.IsAchievementActivated(EAchievementList.TutorialGameStructure));
 
-            manager.TutorialBehaviour.MoveToStep(1);
+            manager.CurrentTutorial.IsCompleted = true;   // as its behaviour marks it past the last step
+            stepEvent.Raise(manager.TutorialBehaviour, change);
             JArray saved = (JArray)JObject.Parse(File.ReadAllText(Path.Combine(folder, "BaseConfiguration", "Configuration.json")))["AchievementProgression"];
             Assert.True((bool)saved[(int)EAchievementList.TutorialGameStructure]["AchievementActivated"]);
             Assert.True((bool)saved[(int)EAchievementList.FirstJourney]["AchievementActivated"]);
