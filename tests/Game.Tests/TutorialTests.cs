@@ -33,7 +33,7 @@ namespace Game.Tests
 
             // An action step waits for the action it asks: OK is not there, ending the turn moves on.
             Assert.Null(Button("OK"));
-            Click("Board/tab_pass");
+            Click("EndTurnPanel");      // the player tab's end turn button
             Click("Yes");
             Assert.StartsWith("The other player now plays", Popup());
         }
@@ -46,7 +46,7 @@ namespace Game.Tests
 
         private static Button Button(string aLabel)
         {
-            return Object.FindObjectsOfType<Button>().FirstOrDefault(b => b.gameObject.activeInHierarchy && b.GetComponentInChildren<TMP_Text>()?.text == aLabel);
+            return Object.FindObjectsOfType<Button>().FirstOrDefault(b => b.gameObject.activeInHierarchy && (b.GetComponentInChildren<TMP_Text>()?.text == aLabel || b.name == aLabel));
         }
 
         private static void Click(string aLabel)
