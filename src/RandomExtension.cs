@@ -30,6 +30,23 @@ public static class RandomExtension
         //fast pasta way
         FieldInfo field;
         field = GetField("inext");
+        if (field == null)
+        {
+            // This runtime keeps the state in an implementation object (a seeded one holds it in a
+            // struct with its own seed array): that object is copied, its seed array cloned.
+            field = GetField("_impl");
+            object impl = typeof(object).GetMethod("MemberwiseClone", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(field.GetValue(aSelf), null);
+            FieldInfo prngField = impl.GetType().GetField("_prng", BindingFlags.NonPublic | BindingFlags.Instance);
+            if (prngField != null)
+            {
+                object prng = prngField.GetValue(impl);
+                FieldInfo seedArrayField = prng.GetType().GetField("_seedArray", BindingFlags.NonPublic | BindingFlags.Instance);
+                seedArrayField.SetValue(prng, ((int[])seedArrayField.GetValue(prng)).Clone());
+                prngField.SetValue(impl, prng);
+            }
+            field.SetValue(newCopy, impl);
+            return newCopy;
+        }
         field.SetValue(newCopy, field.GetValue(aSelf));
 
         field = GetField("inextp");
@@ -44,8 +61,7 @@ public static class RandomExtension
     }
 
     /// <summary>
-    /// Field lookups are cached by name. A runtime without these field names gives null here and
-    /// the copy fails.
+    /// Field lookups are cached by name. A runtime without these field names gives null here.
     /// </summary>
     private static FieldInfo GetField(string fieldName)
     {
