@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using LorvaTor.ScreenModule;
 using UnityEngine;
 using Xunit;
@@ -18,7 +19,9 @@ namespace Game.Tests
             Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", folder);
 
             // The main menu's Start runs through (version text, Resume state, first-time popups) once the hub is up.
+            // The intro plays once a process (a static): a boot in an earlier test played it, so this one is a fresh start again.
             MainMenuScreen.HasBeenShown = false;
+            typeof(BackgroundScreen).GetField("m_IsAppBooting", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);
             Boot(() => MainMenuScreen.HasBeenShown);
             Assert.True(MainMenuShown() && MainMenuScreen.HasBeenShown);
             Assert.True(File.Exists(Path.Combine(folder, "BaseConfiguration", "Configuration.json")));
@@ -34,6 +37,8 @@ namespace Game.Tests
         private static void Boot(Func<bool> aDone)
         {
             EngineLoop.Reset();
+            // Other tests (and a hub torn down by the reset) leave an SDK root without the boot's delegate.
+            typeof(TorsaNix.Foundation.CoreApplication).GetField("_instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
             AssetLoader.Use(Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../src/Assets")));
             Object.Instantiate(AssetLoader.Load<GameObject>("Boot"));
             for (int i = 0; i < 600 && !aDone(); i++) EngineLoop.Tick(1f / 60f);
