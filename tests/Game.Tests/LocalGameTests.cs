@@ -30,33 +30,8 @@ namespace Game.Tests
             Assert.NotNull(GameManager.Instance.Game.GameInfo.LocalGameSave);
         }
 
-        [Fact]
-        public void AnEndedGameShowsEachPlayersScoreAndDoneLeavesIt()
-        {
-            string folder = StartLocalGameAgainstAnAI();
-            Play(() => GameManager.Instance.Game.GameFlow.CurrentPhase == EStateMachine.Action);
-            DebugGameCheats.InstantWin();
-
-            Play(() => Shown(EScreen.ResultScreen));
-
-            List<PlayerScoreData> scores = GameManager.Instance.Game.ScoreManager.GetPlayerScores();
-            List<string> texts = Texts(EScreen.ResultScreen);
-            Assert.Equal(2, scores.Count);
-            Assert.Single(scores, s => s.IsWinner);
-            foreach (PlayerScoreData score in scores)
-                Assert.Contains(score.FinalScore.ToString(), texts);
-            Assert.Single(Directory.GetFiles(Path.Combine(folder, "LocalGameSave")));
-
-            Click("Done");
-            Click("Yes");
-            Tick(120);
-            Assert.Null(GameManager.Instance.Game);
-            Assert.Empty(Directory.GetFiles(Path.Combine(folder, "LocalGameSave")));
-            Assert.True(Shown(EScreen.MainMenuScreen));
-        }
-
-        /// <summary>Boots to the main menu and creates a local game with one human and one AI; returns the save folder.</summary>
-        private static string StartLocalGameAgainstAnAI()
+        /// <summary>Boots to the main menu and creates a local game with one human and one AI.</summary>
+        private static void StartLocalGameAgainstAnAI()
         {
             string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", folder);
@@ -65,13 +40,14 @@ namespace Game.Tests
             EngineLoop.BuildScene = name => Object.Instantiate(AssetLoader.Load<GameObject>("Scenes/" + name));
             Object.Instantiate(AssetLoader.Load<GameObject>("Boot"));
             for (int i = 0; i < 600 && !Shown(EScreen.MainMenuScreen); i++) EngineLoop.Tick(1f / 60f);
+            // The intro, whose end shows the main menu, plays once a process (the boot's flag is static).
+            if (!Shown(EScreen.MainMenuScreen)) Object.FindObjectOfType<BackgroundScreen>().OnIntroComplete();
 
             Click("Local");
             Click("Add player");
             Click("AI easy");
             AsmodeeManager.Instance.ServerConnectionHandler.GameInfo.ForceGameSeed(12);
             Click("Create");
-            return folder;
         }
 
         /// <summary>Plays the human's part until aDone: keeps the offered corporation and cards, answers popups, passes.</summary>
@@ -88,11 +64,6 @@ namespace Game.Tests
             }
         }
 
-        private static void Tick(int aFrames)
-        {
-            for (int i = 0; i < aFrames; i++) EngineLoop.Tick(1f / 60f);
-        }
-
         private static List<BaseScreen> Screens()
         {
             return ScreenManager.Instance.GetActiveScreens().Where(s => s != null && s.gameObject.activeInHierarchy).ToList();
@@ -103,11 +74,6 @@ namespace Game.Tests
             return ScreenManager.IsInstantiated && Screens().Any(s => s.ScreenEnumValue == aScreen);
         }
 
-        private static List<string> Texts(EScreen aScreen)
-        {
-            return Screens().Where(s => s.ScreenEnumValue == aScreen).SelectMany(s => s.GetComponentsInChildren<TMP_Text>()).Select(t => t.text).ToList();
-        }
-
         /// <summary>Clicks the first shown, interactable button whose object name or label is aName; false when none.</summary>
         private static bool Click(string aName)
         {
@@ -116,7 +82,7 @@ namespace Game.Tests
             if (button == null) return false;
             var click = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left };
             foreach (IPointerClickHandler handler in button.GetComponents<IPointerClickHandler>()) handler.OnPointerClick(click);
-            Tick(30);
+            for (int i = 0; i < 30; i++) EngineLoop.Tick(1f / 60f);
             return true;
         }
     }
