@@ -21,9 +21,9 @@ namespace Game.Tests
         public void AFinishedTutorialUnlocksItsAchievementsWhichTheScreenAndTheNextStartShow()
         {
             string folder = Boot();
-            // The tutorial manager prefab is not in the boot yet (tutorials issue): the test builds the part that raises the step event.
-            var tutorialObject = new GameObject("TutorialManager");
-            var manager = tutorialObject.AddComponent<TM_TutorialManager>();
+            // The boot holds the tutorial manager; the test builds the part that raises the step event.
+            var manager = TM_TutorialManager.Instance;
+            var tutorialObject = manager.gameObject;
             manager.TutorialBehaviour = tutorialObject.AddComponent<TutorialBehaviour>();
             manager.TutorialBehaviour.TutorialStepChangeEvent = new UnitySenderArgsEvent();
             GameEvent stepEvent = AssetLoader.Load<GameEvent>("Events/TutorialStepChangeEvent");

@@ -19,15 +19,19 @@ namespace Game.Tests
         [Fact]
         public void AGameAgainstAnAIReachesTheNextGeneration()
         {
-            StartLocalGameAgainstAnAI();
+            try
+            {
+                StartLocalGameAgainstAnAI();
 
-            Play(() => GameManager.Instance.Game.GameData.GenerationLevel == 2);
-            TMP_Text generation = GameManager.Instance.Game.HUD.GlobalParameters.GenerationLevelCounter.GetComponentInChildren<TMP_Text>();
-            Play(() => generation.text == "2");
+                Play(() => GameManager.Instance.Game.GameData.GenerationLevel == 2);
+                TMP_Text generation = GameManager.Instance.Game.HUD.GlobalParameters.GenerationLevelCounter.GetComponentInChildren<TMP_Text>();
+                Play(() => generation.text == "2");
 
-            Assert.Equal(2, GameManager.Instance.Game.GameData.GenerationLevel);
-            Assert.Equal("2", generation.text);
-            Assert.NotNull(GameManager.Instance.Game.GameInfo.LocalGameSave);
+                Assert.Equal(2, GameManager.Instance.Game.GameData.GenerationLevel);
+                Assert.Equal("2", generation.text);
+                Assert.NotNull(GameManager.Instance.Game.GameInfo.LocalGameSave);
+            }
+            finally { EngineLoop.BuildScene = null; }
         }
 
         /// <summary>Boots to the main menu and creates a local game with one human and one AI.</summary>
