@@ -1,10 +1,9 @@
 // The start: does the engine's part and no more. Loads the boot objects from src/Assets/, lets the game's
 // AppLauncher boot, runs the frame loop, prints the active screens with their texts and controls, and
 // passes typed commands to the controls: click <button>, type <field> <text>, choose <dropdown> <option>,
-// toggle <toggle>, slide <slider> <value>, tap <board tile id>, press <x> <y> [times], key <KeyCode>, wait
-// <frames>, show, quit (a control's name may end in #n: the n-th of the shown controls so named); it ends when
-// the game quits. The game scene is built from its prefab under Scenes/ when the game loads it; an exception
-// in a handler is logged and the loop goes on.
+// toggle <toggle>, slide <slider> <value>, tap <x> <y> [times], tile <board tile id>, key <KeyCode>, wait <frames>,
+// show, quit; it ends when the game quits. The game scene is built from its prefab under Scenes/ when the game
+// loads it; an exception in a handler is logged and the loop goes on.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -58,14 +57,14 @@ public static class Program
                 case "click": Use<Selectable>(rest, c => Click(c)); break;
                 case "toggle": Use<Toggle>(rest, t => t.isOn = !t.isOn); break;
                 case "slide": Use<Slider>(First(rest), s => Slide(s, Last(rest))); break;
-                case "press": Press(rest.Split(' ').Select(w => int.TryParse(w, out int v) ? v : 1).ToArray()); break;
-                case "tap": Tap(rest); break;
+                case "tap": Tap(rest.Split(' ').Select(w => int.TryParse(w, out int v) ? v : 1).ToArray()); break;
                 case "type": if (Find<InputField>(First(rest)) != null) Use<InputField>(First(rest), f => { f.text = Last(rest); f.onEndEdit.Invoke(f.text); });
                     else Use<TMP_InputField>(First(rest), f => { f.text = Last(rest); f.onEndEdit.Invoke(f.text); }); break;
                 case "choose": if (Find<Dropdown>(First(rest)) != null) Use<Dropdown>(First(rest), d => d.value = d.options.FindIndex(o => o.text == Last(rest)));
                     else Use<TMP_Dropdown>(First(rest), d => d.value = d.options.FindIndex(o => o.text == Last(rest))); break;
+                case "tile": Tile(rest); break;
                 case "key": if (Enum.TryParse(rest, out KeyCode key)) { Input.SetKey(key, true); EngineLoop.Tick(FRAME); Input.SetKey(key, false); } break;
-                default: Console.WriteLine("commands: click <button>, type <field> <text>, choose <dropdown> <option>, toggle <toggle>, slide <slider> <value>, tap <tile id>, press <x> <y> [times], key <KeyCode>, wait <frames>, show, quit"); continue;
+                default: Console.WriteLine("commands: click <button>, type <field> <text>, choose <dropdown> <option>, toggle <toggle>, slide <slider> <value>, tap <x> <y> [times], tile <id>, key <KeyCode>, wait <frames>, show, quit"); continue;
             }
             }
             catch (Exception e) { Debug.LogException(e); }   // as Unity logs a handler's exception and goes on
@@ -84,8 +83,19 @@ public static class Program
         for (int i = 0; i < aCount; i++) { EngineLoop.Tick(FRAME); System.Threading.Thread.Sleep((int)(FRAME * 1000)); }
     }
 
+    /// <summary>A tap on the board tile of that id: the screen point where the main camera sees it.</summary>
+    private static void Tile(string aId)
+    {
+        HexagonalBoardTile tile = Object.FindObjectsOfType<HexagonalBoardTile>().FirstOrDefault(t => t.BoardTileID.ToString() == aId);
+        Camera camera = Camera.main;
+        if (tile == null || camera == null) { Console.WriteLine("no board tile " + aId); return; }
+        Vector3 local = Quaternion.Inverse(camera.transform.rotation) * (tile.transform.position - camera.transform.position);
+        float tan = (float)Math.Tan(camera.fieldOfView * 0.5f * Mathf.Deg2Rad);
+        Tap(new[] { (int)((local.x / (local.z * tan * camera.aspect) + 1f) / 2f * camera.pixelWidth), (int)((local.y / (local.z * tan) + 1f) / 2f * camera.pixelHeight) });
+    }
+
     /// <summary>Mouse clicks at a screen point (pixels from the bottom left), one press and release a frame apart.</summary>
-    private static void Press(int[] aArgs)
+    private static void Tap(int[] aArgs)
     {
         Input.mousePosition = new Vector3(aArgs.Length > 0 ? aArgs[0] : 0, aArgs.Length > 1 ? aArgs[1] : 0, 0);
         for (int i = 0; i < (aArgs.Length > 2 ? aArgs[2] : 1); i++)
@@ -101,21 +111,6 @@ public static class Program
         foreach (IPointerClickHandler handler in aControl.GetComponents<IPointerClickHandler>()) handler.OnPointerClick(click);
     }
 
-    /// <summary>A mouse click on the board tile of that id, through the main camera, over two frames.</summary>
-    private static void Tap(string aId)
-    {
-        HexagonalBoardTile tile = Object.FindObjectsOfType<HexagonalBoardTile>().FirstOrDefault(t => t.BoardTileID.ToString() == aId);
-        Camera camera = Camera.main;
-        if (tile == null || camera == null) { Console.WriteLine("no board tile " + aId); return; }
-        Vector3 local = Quaternion.Inverse(camera.transform.rotation) * (tile.transform.position - camera.transform.position);
-        float tan = (float)Math.Tan(camera.fieldOfView * 0.5f * Mathf.Deg2Rad);
-        Input.mousePosition = new Vector3((local.x / (local.z * tan * camera.aspect) + 1f) / 2f * camera.pixelWidth, (local.y / (local.z * tan) + 1f) / 2f * camera.pixelHeight, 0f);
-        Input.SetMouseButton(0, true);
-        EngineLoop.Tick(FRAME);
-        Input.SetMouseButton(0, false);
-        EngineLoop.Tick(FRAME);
-    }
-
     /// <summary>Moves the slider to the value and releases it.</summary>
     private static void Slide(Slider aSlider, string aValue)
     {
@@ -124,7 +119,7 @@ public static class Program
         foreach (IPointerUpHandler handler in aSlider.GetComponents<IPointerUpHandler>()) handler.OnPointerUp(release);
     }
 
-    /// <summary>The control of that type whose path (from its screen) or label matches, on a shown screen; "name#n" (or "name #n") takes the n-th.</summary>
+    /// <summary>The control of that type whose path (from its screen) or label matches, on a shown screen; "name #n" (or "name#n") takes the n-th.</summary>
     private static void Use<T>(string aName, Action<T> aAction) where T : Component
     {
         T control = Find<T>(aName);
