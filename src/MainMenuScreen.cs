@@ -292,7 +292,7 @@ public class MainMenuScreen : BaseScreen
 
     private void OnConnectionSuccess()
     {
-        var getAchievement = new UserAwardGetListEndpoint(CoreApplication.Instance.OAuthGate.UserDetails.UserId, "TerraformingMars");
+        var getAchievement = new UserAwardGetListEndpoint(CoreApplication.Instance.ScalableServerManager.AuthenticationWorkflow.AuthenticatedPlayer.WWWId, "TerraformingMars");
         getAchievement.Execute((result, webError) =>
         {
             if (webError != null)

@@ -1,7 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using LorvaTor.ScreenModule;
+using TorsaNix.Foundation;
 using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
@@ -33,10 +35,20 @@ namespace Game.Tests
 
         private static void Boot(Func<bool> aDone)
         {
-            EngineLoop.Reset();
+            Reset();
             AssetLoader.Use(Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../src/Assets")));
             Object.Instantiate(AssetLoader.Load<GameObject>("Boot"));
             for (int i = 0; i < 600 && !aDone(); i++) EngineLoop.Tick(1f / 60f);
+        }
+
+        //! Clears the engine as at quit, so the behaviours that go do not make a new SDK root on their way
+        internal static void Reset()
+        {
+            PropertyInfo quitting = typeof(CoreApplication).GetProperty("IsQuitting");
+            quitting.SetValue(null, true);
+            EngineLoop.Reset();
+            quitting.SetValue(null, false);
+            typeof(CoreApplication).GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
         }
 
         private static bool MainMenuShown()
