@@ -69,7 +69,9 @@ public static class Program
     private static void Click(Selectable aControl)
     {
         var click = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left };
-        foreach (IPointerClickHandler handler in aControl.GetComponents<IPointerClickHandler>()) handler.OnPointerClick(click);
+        // As in Unity, a handler's exception is logged and the frame loop goes on
+        try { foreach (IPointerClickHandler handler in aControl.GetComponents<IPointerClickHandler>()) handler.OnPointerClick(click); }
+        catch (Exception e) { Debug.LogException(e.InnerException ?? e); }
     }
 
     /// <summary>The control of that type whose path (from its screen) or label matches, on a shown screen.</summary>

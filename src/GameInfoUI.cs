@@ -89,9 +89,9 @@ public class GameInfoUI : MonoBehaviour
             if (preludeVariant)
             {
                 TMGameExtension preludeExtension = TMStoreManagerHelper.GetExtension(StoreManager.Instance, EGameExtension.Prelude);
-                if (!preludeExtension.IsUnlocked()) // If is not owned
+                if (preludeExtension == null || !preludeExtension.IsUnlocked()) // If is not owned (or the store has no such extension)
                 {
-                    m_MissingExtensions.Add(preludeExtension);
+                    if (preludeExtension != null) m_MissingExtensions.Add(preludeExtension);
                     ownExtensions = false;
                 }
             }

@@ -251,7 +251,7 @@ public class ServerBrowserScreen : BaseScreen
 
     public void OnFilterClick()
     {
-        MonoSingleton<ScreenManager>.Instance.HideScreen(this);
+        MonoSingleton<ScreenManager>.Instance.HideScreen(this, true);
         var screen = MonoSingleton<ScreenManager>.Instance.ShowScreen(EScreen.ServerBrowserFilterScreen, "", null) as ServerBrowserFilterScreen;
         screen.Init();
     }

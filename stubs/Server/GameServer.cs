@@ -130,7 +130,17 @@ namespace StandInServer
                 {
                     m_Clients.Remove(client);
                     if (client.InLobby) SendLobbyPlayers();
-                    if (client.Account != null && m_Clients.All(c => c.Account != client.Account)) PresenceToBuddies(client.Account, false);
+                    if (client.Account != null && m_Clients.All(c => c.Account != client.Account))
+                    {
+                        PresenceToBuddies(client.Account, false);
+                        // A player gone leaves the games that have not started
+                        foreach (Game game in m_Games.Values.Where(g => g.Status == GameStatus.NotStarted && g.Players.Contains(client.Account)).ToList())
+                        {
+                            game.Players.Remove(client.Account);
+                            if (game.Players.Count == 0) m_Games.Remove(game.Id);
+                        }
+                        SendLobbyGames();
+                    }
                 }
                 aTcp.Close();
             }
