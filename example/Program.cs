@@ -1,7 +1,7 @@
 // The start: does the engine's part and no more. Loads the boot objects from src/Assets/, lets the game's
 // AppLauncher boot, runs the frame loop, prints the active screens with their texts and controls, and
 // passes typed commands to the controls: click <button>, type <field> <text>, choose <dropdown> <option>,
-// toggle <toggle>, wait <frames>, show, quit; it ends when the game quits.
+// toggle <toggle>, slide <slider> <value>, wait <frames>, show, quit; it ends when the game quits.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -22,6 +22,9 @@ public static class Program
     {
         string assets = args.Length > 0 ? args[0] : FindAssets();
         AssetLoader.Use(assets);
+        // The build's runtime configuration (Production unless TM_RUNTIME_CONFIGURATION names another, e.g. Development)
+        string configuration = Environment.GetEnvironmentVariable("TM_RUNTIME_CONFIGURATION");
+        if (!string.IsNullOrEmpty(configuration)) AssetLoader.Load<RuntimeConfig>("RuntimeConfig").configurationType = Enum.Parse<RuntimeConfig.ConfigurationType>(configuration);
         try { Object.Instantiate(AssetLoader.Load<GameObject>("Boot")); }
         catch (InvalidDataException e) { Console.Error.WriteLine("Cannot boot: " + e.Message); return 1; }
         for (int i = 0; i < 600 && !Object.FindObjectsOfType<BaseScreen>().Any(s => s.ScreenEnumValue == EScreen.MainMenuScreen); i++)
@@ -47,9 +50,11 @@ public static class Program
                 case "wait": Frames(int.TryParse(rest, out int n) ? n : 1); break;
                 case "click": Use<Selectable>(rest, c => Click(c)); break;
                 case "toggle": Use<Toggle>(rest, t => t.isOn = !t.isOn); break;
+                case "slide": Use<Slider>(First(rest), s => Slide(s, Last(rest))); break;
+                case "tap": Tap(rest.Split(' ').Select(w => int.TryParse(w, out int v) ? v : 1).ToArray()); break;
                 case "type": Use<TMP_InputField>(First(rest), f => { f.text = Last(rest); f.onEndEdit.Invoke(f.text); }); break;
                 case "choose": Use<TMP_Dropdown>(First(rest), d => d.value = d.options.FindIndex(o => o.text == Last(rest))); break;
-                default: Console.WriteLine("commands: click <button>, type <field> <text>, choose <dropdown> <option>, toggle <toggle>, wait <frames>, show, quit"); continue;
+                default: Console.WriteLine("commands: click <button>, type <field> <text>, choose <dropdown> <option>, toggle <toggle>, slide <slider> <value>, tap <x> <y> [times], wait <frames>, show, quit"); continue;
             }
             Frames(30);
             Show();
@@ -66,6 +71,17 @@ public static class Program
         for (int i = 0; i < aCount; i++) { EngineLoop.Tick(FRAME); System.Threading.Thread.Sleep((int)(FRAME * 1000)); }
     }
 
+    /// <summary>Mouse clicks at a screen point (pixels from the bottom left), one press and release a frame apart.</summary>
+    private static void Tap(int[] aArgs)
+    {
+        Input.mousePosition = new Vector3(aArgs.Length > 0 ? aArgs[0] : 0, aArgs.Length > 1 ? aArgs[1] : 0, 0);
+        for (int i = 0; i < (aArgs.Length > 2 ? aArgs[2] : 1); i++)
+        {
+            Input.SetMouseButton(0, true); EngineLoop.Tick(FRAME);
+            Input.SetMouseButton(0, false); EngineLoop.Tick(FRAME);
+        }
+    }
+
     private static void Click(Selectable aControl)
     {
         var click = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left };
@@ -74,12 +90,23 @@ public static class Program
         catch (Exception e) { Debug.LogException(e.InnerException ?? e); }
     }
 
-    /// <summary>The control of that type whose path (from its screen) or label matches, on a shown screen.</summary>
+    /// <summary>Moves the slider to the value and releases it.</summary>
+    private static void Slide(Slider aSlider, string aValue)
+    {
+        aSlider.value = float.Parse(aValue, System.Globalization.CultureInfo.InvariantCulture);
+        var release = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left };
+        foreach (IPointerUpHandler handler in aSlider.GetComponents<IPointerUpHandler>()) handler.OnPointerUp(release);
+    }
+
+    /// <summary>The control of that type whose path (from its screen) or label matches, on a shown screen; "name #n" takes the n-th.</summary>
     private static void Use<T>(string aName, Action<T> aAction) where T : Component
     {
-        T control = Screens().SelectMany(s => s.GetComponentsInChildren<T>())
-            .FirstOrDefault(c => string.Equals(Path(c.transform), aName, StringComparison.OrdinalIgnoreCase)
-                || string.Equals(Label(c), aName, StringComparison.OrdinalIgnoreCase));
+        int hash = aName.LastIndexOf(" #", StringComparison.Ordinal);
+        int nth = hash > 0 && int.TryParse(aName.Substring(hash + 2), out int n) && n > 0 ? n : 1;
+        if (nth > 1 || aName.EndsWith(" #1")) aName = aName.Substring(0, hash);
+        T control = Screens().Select(s => s.transform).Concat(Hubs()).SelectMany(s => s.GetComponentsInChildren<T>())
+            .Where(c => string.Equals(Path(c.transform), aName, StringComparison.OrdinalIgnoreCase)
+                || string.Equals(Label(c), aName, StringComparison.OrdinalIgnoreCase)).Skip(nth - 1).FirstOrDefault();
         if (control == null) Console.WriteLine("no " + typeof(T).Name + " '" + aName + "' on screen");
         else aAction(control);
     }
@@ -103,6 +130,17 @@ public static class Program
             Console.WriteLine("== " + (screen is BaseScreen b ? b.ScreenEnumValue.ToString() : screen.GetType().Name) + " ==");
             Show(screen.transform, "  ");
         }
+        foreach (Transform hub in Hubs())
+        {
+            Console.WriteLine("== CommunityHub ==");
+            Show(hub, "  ");
+        }
+    }
+
+    /// <summary>The SDK's community hub panel, while it holds a content.</summary>
+    private static IEnumerable<Transform> Hubs()
+    {
+        return Object.FindObjectsOfType<TorsaNix.UserInterface.CommunityHubLayout>().Where(h => h.gameObject.activeInHierarchy && h.GetComponentInChildren<Selectable>() != null).Select(h => h.transform);
     }
 
     private static void Show(Transform aObject, string aIndent)
@@ -116,7 +154,8 @@ public static class Program
                 : control is TMP_Dropdown d ? "dropdown " + Path(child) + " = " + Label(control) + " of " + string.Join(", ", d.options.Select(o => o.text))
                 : control is Toggle t ? "toggle " + Path(child) + (t.isOn ? " [on]" : " [off]") + Named(control)
                 : control is Slider s ? "slider " + Path(child) + " = " + s.value
-                : "button " + Path(child) + Named(control);
+                : control is Scrollbar b ? "scrollbar " + Path(child) + " = " + b.value
+                : "button " + Path(child) + Named(control) + Switch(child);
             if (state != null) Console.WriteLine(aIndent + "[" + state + (control.interactable ? "" : " (disabled)") + "]");
             else if (tmp != null && tmp.text.Length > 0) Console.WriteLine(aIndent + tmp.text);
             else if (text != null && text.text.Length > 0) Console.WriteLine(aIndent + text.text);
@@ -127,6 +166,13 @@ public static class Program
     private static IEnumerable<Transform> Children(Transform aObject)
     {
         for (int i = 0; i < aObject.childCount; i++) yield return aObject.GetChild(i);
+    }
+
+    /// <summary>A switch drawn by its animator's "IsActive" (the settings' toggles).</summary>
+    private static string Switch(Transform aObject)
+    {
+        Animator animator = aObject.GetComponent<Animator>();
+        return animator == null ? "" : animator.GetBool("IsActive") ? " [on]" : " [off]";
     }
 
     private static string Named(Component aControl) { string label = Label(aControl); return label == null ? "" : " \"" + label + "\""; }
@@ -140,7 +186,7 @@ public static class Program
     private static string Path(Transform aObject)
     {
         string path = aObject.name;
-        for (Transform t = aObject.parent; t != null && !IsView(t); t = t.parent) path = t.name + "/" + path;
+        for (Transform t = aObject.parent; t != null && !IsView(t) && t.GetComponent<TorsaNix.UserInterface.CommunityHubLayout>() == null; t = t.parent) path = t.name + "/" + path;
         return path;
     }
     #endregion
