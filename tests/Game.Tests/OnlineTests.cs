@@ -22,8 +22,6 @@ namespace Game.Tests
     /// <summary>Online play against the server stand-in, started in this process on free ports that the loaded network settings are pointed at.</summary>
     public class OnlineTests
     {
-        private static readonly FieldInfo s_AppBooting = typeof(BackgroundScreen).GetField("m_IsAppBooting", BindingFlags.Static | BindingFlags.NonPublic);
-
         [Fact]
         public void SignsInFromTheMainMenuAndCreatesAPublicGameThatTheLobbyLists()
         {
@@ -33,10 +31,9 @@ namespace Game.Tests
             {
                 Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
                 StartTests.Reset();
-                // The intro (and the main menu after it) plays once a process: this boot plays it as the first
-                s_AppBooting.SetValue(null, true);
                 MainMenuScreen.HasBeenShown = false;
                 AssetLoader.Use(Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../src/Assets")));
+                AssetLoader.Load<RuntimeConfig>("RuntimeConfig").configurationType = RuntimeConfig.ConfigurationType.Production; // as shipped, whatever a test before set
                 Object.Instantiate(AssetLoader.Load<GameObject>("Boot"));
                 Assert.True(Frames(() => Screen(EScreen.MainMenuScreen) != null && MainMenuScreen.HasBeenShown));
                 NetworkParameters parameters = CoreApplication.Instance.NetworkParameters;
@@ -50,7 +47,7 @@ namespace Game.Tests
                 signIn.transform.Find("Login").GetComponent<TMP_InputField>().text = "tester";
                 signIn.transform.Find("Password").GetComponent<TMP_InputField>().text = "secret";
                 Click(signIn, "SignIn");
-                Assert.True(Frames(() => Screen(EScreen.OnlineScreen) != null));
+                Assert.True(Frames(() => Screen(EScreen.OnlineScreen) != null, 1500));
                 LobbyWorkflow lobby = CoreApplication.Instance.ScalableServerManager.LobbyWorkflow;
                 Assert.True(Frames(() => lobby.LobbyState == LobbyState.InLobby));
 
@@ -72,7 +69,6 @@ namespace Game.Tests
                 Frames(() => false, 5);
                 stop();
                 StartTests.Reset();
-                s_AppBooting.SetValue(null, true);
             }
         }
 

@@ -41,7 +41,8 @@ namespace Game.Tests
             for (int i = 0; i < 600 && !aDone(); i++) EngineLoop.Tick(1f / 60f);
         }
 
-        //! Clears the engine as at quit, so the behaviours that go do not make a new SDK root on their way
+        //! Clears the engine as at quit, so the behaviours that go do not make a new SDK root on their way, and the
+        //! next boot plays the intro (once a process) as the first one does
         internal static void Reset()
         {
             PropertyInfo quitting = typeof(CoreApplication).GetProperty("IsQuitting");
@@ -49,6 +50,7 @@ namespace Game.Tests
             EngineLoop.Reset();
             quitting.SetValue(null, false);
             typeof(CoreApplication).GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            typeof(BackgroundScreen).GetField("m_IsAppBooting", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, true);
         }
 
         private static bool MainMenuShown()
