@@ -130,7 +130,7 @@ public class MainMenuScreen : BaseScreen
                                             && !MonoSingleton<AsmodeeManager>.Instance.ServerConnectionHandler.IsInGame;
         if (!MonoSingleton<ScreenManager>.Instance.IsScreenShown(EScreen.GenericPopup) && showNotificationOnSelfNotification)
         {
-            int playerGlobalId = CoreApplication.Instance.OAuthGate.UserDetails.UserId;
+            int playerGlobalId = CoreApplication.Instance.ScalableServerManager.AuthenticationWorkflow.AuthenticatedPlayer.WWWId;
             // Takes the first started game in which it is this player's turn. The icon stays
             // hidden if there is none.
             var gameStatusReport = MonoSingleton<AsmodeeManager>.Instance.ServerConnectionHandler.StartedGamesList.Find(startedGame => ScalableServerHelper.IsTurnOfPlayer(startedGame, playerGlobalId));
@@ -153,6 +153,8 @@ public class MainMenuScreen : BaseScreen
         }
 
         NotificationIcon.SetActive(showNotification);
+        // The started games may come after Start (a sign-in that ends once the menu is up)
+        EnableResumeButton((MonoSingleton<SaveGameManager>.Instance.GetLocalGames().Count + MonoSingleton<AsmodeeManager>.Instance.ServerConnectionHandler.GetStartedGamesList().Count) > 0);
     }
 
     override protected void OnDestroy()
