@@ -116,12 +116,13 @@ public static class Program
     {
         ScreenManager manager = Object.FindObjectOfType<ScreenManager>();
         List<BaseScreen> screens = manager != null ? manager.GetActiveScreens() : Object.FindObjectsOfType<BaseScreen>().ToList();
-        // The SDK's views (its sign-in) are no BaseScreen; they show after the screens
+        // The SDK's views (its sign-in, the account check) are no BaseScreen; they show after the screens
         return screens.Where(s => s != null && s.gameObject.activeInHierarchy).Cast<Component>()
-            .Concat(Object.FindObjectsOfType<SignInPopUp>().Where(v => v.gameObject.activeInHierarchy)).ToList();
+            .Concat(Object.FindObjectsOfType<SignInPopUp>().Where(v => v.gameObject.activeInHierarchy))
+            .Concat(Object.FindObjectsOfType<ValidatedAccountPopUp>().Where(v => v.gameObject.activeInHierarchy)).ToList();
     }
 
-    private static bool IsView(Transform aObject) { return aObject.GetComponent<BaseScreen>() != null || aObject.GetComponent<SignInPopUp>() != null; }
+    private static bool IsView(Transform aObject) { return aObject.GetComponent<BaseScreen>() != null || aObject.GetComponent<SignInPopUp>() != null || aObject.GetComponent<ValidatedAccountPopUp>() != null; }
 
     private static void Show()
     {
