@@ -1,7 +1,10 @@
 // The start: does the engine's part and no more. Loads the boot objects from src/Assets/, lets the game's
 // AppLauncher boot, runs the frame loop, prints the active screens with their texts and controls, and
 // passes typed commands to the controls: click <button>, type <field> <text>, choose <dropdown> <option>,
-// toggle <toggle>, slide <slider> <value>, wait <frames>, show, quit; it ends when the game quits.
+// toggle <toggle>, slide <slider> <value>, tap <board tile id>, press <x> <y> [times], key <KeyCode>, wait
+// <frames>, show, quit (a control's name may end in #n: the n-th of the shown controls so named); it ends when
+// the game quits. The game scene is built from its prefab under Scenes/ when the game loads it; an exception
+// in a handler is logged and the loop goes on.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -20,11 +23,13 @@ public static class Program
 
     public static int Main(string[] args)
     {
-        string assets = args.Length > 0 ? args[0] : FindAssets();
+        string assets = FindAssets();   // the command line is the game's (DebugModule reads its flags)
         AssetLoader.Use(assets);
+        EngineLoop.BuildScene = name => { if (AssetLoader.Exists("Scenes/" + name)) Object.Instantiate(AssetLoader.Load<GameObject>("Scenes/" + name)); };
         // The build's runtime configuration (Production unless TM_RUNTIME_CONFIGURATION names another, e.g. Development)
         string configuration = Environment.GetEnvironmentVariable("TM_RUNTIME_CONFIGURATION");
         if (!string.IsNullOrEmpty(configuration)) AssetLoader.Load<RuntimeConfig>("RuntimeConfig").configurationType = Enum.Parse<RuntimeConfig.ConfigurationType>(configuration);
+        Debug.isDebugBuild = configuration == "Development";   // the Development configuration is a development build
         try { Object.Instantiate(AssetLoader.Load<GameObject>("Boot")); }
         catch (InvalidDataException e) { Console.Error.WriteLine("Cannot boot: " + e.Message); return 1; }
         for (int i = 0; i < 600 && !Object.FindObjectsOfType<BaseScreen>().Any(s => s.ScreenEnumValue == EScreen.MainMenuScreen); i++)
@@ -43,6 +48,8 @@ public static class Program
             if (words.Length == 0) continue;
             string rest = words.Length > 1 ? words[1] : "";
             Console.WriteLine("> " + line.Trim());
+            try
+            {
             switch (words[0])
             {
                 case "quit": Application.Quit(); EngineLoop.Tick(FRAME); return 0;
@@ -51,11 +58,17 @@ public static class Program
                 case "click": Use<Selectable>(rest, c => Click(c)); break;
                 case "toggle": Use<Toggle>(rest, t => t.isOn = !t.isOn); break;
                 case "slide": Use<Slider>(First(rest), s => Slide(s, Last(rest))); break;
-                case "tap": Tap(rest.Split(' ').Select(w => int.TryParse(w, out int v) ? v : 1).ToArray()); break;
-                case "type": Use<TMP_InputField>(First(rest), f => { f.text = Last(rest); f.onEndEdit.Invoke(f.text); }); break;
-                case "choose": Use<TMP_Dropdown>(First(rest), d => d.value = d.options.FindIndex(o => o.text == Last(rest))); break;
-                default: Console.WriteLine("commands: click <button>, type <field> <text>, choose <dropdown> <option>, toggle <toggle>, slide <slider> <value>, tap <x> <y> [times], wait <frames>, show, quit"); continue;
+                case "press": Press(rest.Split(' ').Select(w => int.TryParse(w, out int v) ? v : 1).ToArray()); break;
+                case "tap": Tap(rest); break;
+                case "type": if (Find<InputField>(First(rest)) != null) Use<InputField>(First(rest), f => { f.text = Last(rest); f.onEndEdit.Invoke(f.text); });
+                    else Use<TMP_InputField>(First(rest), f => { f.text = Last(rest); f.onEndEdit.Invoke(f.text); }); break;
+                case "choose": if (Find<Dropdown>(First(rest)) != null) Use<Dropdown>(First(rest), d => d.value = d.options.FindIndex(o => o.text == Last(rest)));
+                    else Use<TMP_Dropdown>(First(rest), d => d.value = d.options.FindIndex(o => o.text == Last(rest))); break;
+                case "key": if (Enum.TryParse(rest, out KeyCode key)) { Input.SetKey(key, true); EngineLoop.Tick(FRAME); Input.SetKey(key, false); } break;
+                default: Console.WriteLine("commands: click <button>, type <field> <text>, choose <dropdown> <option>, toggle <toggle>, slide <slider> <value>, tap <tile id>, press <x> <y> [times], key <KeyCode>, wait <frames>, show, quit"); continue;
             }
+            }
+            catch (Exception e) { Debug.LogException(e); }   // as Unity logs a handler's exception and goes on
             Frames(30);
             Show();
         }
@@ -72,7 +85,7 @@ public static class Program
     }
 
     /// <summary>Mouse clicks at a screen point (pixels from the bottom left), one press and release a frame apart.</summary>
-    private static void Tap(int[] aArgs)
+    private static void Press(int[] aArgs)
     {
         Input.mousePosition = new Vector3(aArgs.Length > 0 ? aArgs[0] : 0, aArgs.Length > 1 ? aArgs[1] : 0, 0);
         for (int i = 0; i < (aArgs.Length > 2 ? aArgs[2] : 1); i++)
@@ -90,6 +103,21 @@ public static class Program
         catch (Exception e) { Debug.LogException(e.InnerException ?? e); }
     }
 
+    /// <summary>A mouse click on the board tile of that id, through the main camera, over two frames.</summary>
+    private static void Tap(string aId)
+    {
+        HexagonalBoardTile tile = Object.FindObjectsOfType<HexagonalBoardTile>().FirstOrDefault(t => t.BoardTileID.ToString() == aId);
+        Camera camera = Camera.main;
+        if (tile == null || camera == null) { Console.WriteLine("no board tile " + aId); return; }
+        Vector3 local = Quaternion.Inverse(camera.transform.rotation) * (tile.transform.position - camera.transform.position);
+        float tan = (float)Math.Tan(camera.fieldOfView * 0.5f * Mathf.Deg2Rad);
+        Input.mousePosition = new Vector3((local.x / (local.z * tan * camera.aspect) + 1f) / 2f * camera.pixelWidth, (local.y / (local.z * tan) + 1f) / 2f * camera.pixelHeight, 0f);
+        Input.SetMouseButton(0, true);
+        EngineLoop.Tick(FRAME);
+        Input.SetMouseButton(0, false);
+        EngineLoop.Tick(FRAME);
+    }
+
     /// <summary>Moves the slider to the value and releases it.</summary>
     private static void Slide(Slider aSlider, string aValue)
     {
@@ -98,17 +126,23 @@ public static class Program
         foreach (IPointerUpHandler handler in aSlider.GetComponents<IPointerUpHandler>()) handler.OnPointerUp(release);
     }
 
-    /// <summary>The control of that type whose path (from its screen) or label matches, on a shown screen; "name #n" takes the n-th.</summary>
+    /// <summary>The control of that type whose path (from its screen) or label matches, on a shown screen; "name#n" (or "name #n") takes the n-th.</summary>
     private static void Use<T>(string aName, Action<T> aAction) where T : Component
     {
-        int hash = aName.LastIndexOf(" #", StringComparison.Ordinal);
-        int nth = hash > 0 && int.TryParse(aName.Substring(hash + 2), out int n) && n > 0 ? n : 1;
-        if (nth > 1 || aName.EndsWith(" #1")) aName = aName.Substring(0, hash);
+        T control = Find<T>(aName);
+        if (control == null) Console.WriteLine("no " + typeof(T).Name + " '" + aName + "' on screen");
+        else aAction(control);
+    }
+
+    private static T Find<T>(string aName) where T : Component
+    {
+        int hash = aName.LastIndexOf('#');
+        int nth = hash > 0 && int.TryParse(aName.Substring(hash + 1), out int n) && n > 0 ? n : 1;
+        if (hash > 0 && int.TryParse(aName.Substring(hash + 1), out _)) aName = aName.Substring(0, hash).TrimEnd();
         T control = Screens().Select(s => s.transform).Concat(Hubs()).SelectMany(s => s.GetComponentsInChildren<T>())
             .Where(c => string.Equals(Path(c.transform), aName, StringComparison.OrdinalIgnoreCase)
                 || string.Equals(Label(c), aName, StringComparison.OrdinalIgnoreCase)).Skip(nth - 1).FirstOrDefault();
-        if (control == null) Console.WriteLine("no " + typeof(T).Name + " '" + aName + "' on screen");
-        else aAction(control);
+        return control;
     }
 
     #region Showing
@@ -152,6 +186,8 @@ public static class Program
             TMP_Text tmp = child.GetComponent<TMP_Text>();
             Text text = child.GetComponent<Text>();
             string state = control == null ? null : control is TMP_InputField f ? "field " + Path(child) + " = \"" + f.text + "\""
+                : control is InputField lf ? "field " + Path(child) + " = \"" + lf.text + "\""
+                : control is Dropdown ld ? "dropdown " + Path(child) + " of " + string.Join(", ", ld.options.Select(o => o.text))
                 : control is TMP_Dropdown d ? "dropdown " + Path(child) + " = " + Label(control) + " of " + string.Join(", ", d.options.Select(o => o.text))
                 : control is Toggle t ? "toggle " + Path(child) + (t.isOn ? " [on]" : " [off]") + Named(control)
                 : control is Slider s ? "slider " + Path(child) + " = " + s.value
