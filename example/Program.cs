@@ -108,7 +108,9 @@ public static class Program
     private static void Click(Selectable aControl)
     {
         var click = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left };
-        foreach (IPointerClickHandler handler in aControl.GetComponents<IPointerClickHandler>()) handler.OnPointerClick(click);
+        // As in Unity, a handler's exception is logged and the frame loop goes on
+        try { foreach (IPointerClickHandler handler in aControl.GetComponents<IPointerClickHandler>()) handler.OnPointerClick(click); }
+        catch (Exception e) { Debug.LogException(e.InnerException ?? e); }
     }
 
     /// <summary>Moves the slider to the value and releases it.</summary>
@@ -143,12 +145,13 @@ public static class Program
     {
         ScreenManager manager = Object.FindObjectOfType<ScreenManager>();
         List<BaseScreen> screens = manager != null ? manager.GetActiveScreens() : Object.FindObjectsOfType<BaseScreen>().ToList();
-        // The SDK's views (its sign-in) are no BaseScreen; they show after the screens
+        // The SDK's views (its sign-in, the account check) are no BaseScreen; they show after the screens
         return screens.Where(s => s != null && s.gameObject.activeInHierarchy).Cast<Component>()
-            .Concat(Object.FindObjectsOfType<SignInPopUp>().Where(v => v.gameObject.activeInHierarchy)).ToList();
+            .Concat(Object.FindObjectsOfType<SignInPopUp>().Where(v => v.gameObject.activeInHierarchy))
+            .Concat(Object.FindObjectsOfType<ValidatedAccountPopUp>().Where(v => v.gameObject.activeInHierarchy)).ToList();
     }
 
-    private static bool IsView(Transform aObject) { return aObject.GetComponent<BaseScreen>() != null || aObject.GetComponent<SignInPopUp>() != null; }
+    private static bool IsView(Transform aObject) { return aObject.GetComponent<BaseScreen>() != null || aObject.GetComponent<SignInPopUp>() != null || aObject.GetComponent<ValidatedAccountPopUp>() != null; }
 
     private static void Show()
     {

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using LorvaTor.ScreenModule;
+using TorsaNix.Foundation;
 using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
@@ -36,12 +37,22 @@ namespace Game.Tests
 
         private static void Boot(Func<bool> aDone)
         {
-            EngineLoop.Reset();
-            // Other tests (and a hub torn down by the reset) leave an SDK root without the boot's delegate.
-            typeof(TorsaNix.Foundation.CoreApplication).GetField("_instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+            Reset();
             AssetLoader.Use(Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../src/Assets")));
             Object.Instantiate(AssetLoader.Load<GameObject>("Boot"));
             for (int i = 0; i < 600 && !aDone(); i++) EngineLoop.Tick(1f / 60f);
+        }
+
+        //! Clears the engine as at quit, so the behaviours that go do not make a new SDK root on their way, and the
+        //! next boot plays the intro (once a process) as the first one does
+        internal static void Reset()
+        {
+            PropertyInfo quitting = typeof(CoreApplication).GetProperty("IsQuitting");
+            quitting.SetValue(null, true);
+            EngineLoop.Reset();
+            quitting.SetValue(null, false);
+            typeof(CoreApplication).GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            typeof(BackgroundScreen).GetField("m_IsAppBooting", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, true);
         }
 
         private static bool MainMenuShown()
