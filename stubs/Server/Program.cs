@@ -1,6 +1,7 @@
 // Stand-in for the publisher's online services (a stand-in): starts the REST API and the scalable game
 // server on 127.0.0.1, on the ports the game's NetworkParameters asset names, with the fixed test
-// certificate (server.pfx, no password) whose public key that asset pins. Runs until Ctrl-C.
+// certificate (server.pfx, no password) whose public key that asset pins, and the user-reporting service
+// (UserReportingService). Runs until Ctrl-C.
 using System;
 using System.IO;
 using System.Security.Cryptography.X509Certificates;
@@ -12,6 +13,7 @@ namespace StandInServer
     {
         public const int REST_PORT = 47180;
         public const int GAME_PORT = 47181;
+        public const int USER_REPORTING_PORT = 47182;
 
         /// <summary>Starts both servers; the returned action stops them.</summary>
         public static Action Start(int aRestPort = REST_PORT, int aGamePort = GAME_PORT)
@@ -28,11 +30,15 @@ namespace StandInServer
         public static int Main(string[] args)
         {
             Action stop = Start();
+            var userReporting = new UserReportingService(USER_REPORTING_PORT);
+            userReporting.Start();
+            Console.WriteLine("User reporting service on http://127.0.0.1:" + USER_REPORTING_PORT + "/");
             Console.WriteLine("REST API on http://127.0.0.1:" + REST_PORT + "/, game server on 127.0.0.1:" + GAME_PORT + " (TLS)");
             var done = new ManualResetEventSlim();
             Console.CancelKeyPress += (s, e) => { e.Cancel = true; done.Set(); };
             done.Wait();
             stop();
+            userReporting.Stop();
             return 0;
         }
     }

@@ -12,18 +12,25 @@ using Object = UnityEngine.Object;
 namespace Game.Tests
 {
     /// <summary>Analytics: with the Development configuration the community hub's analytics tab shows the events.</summary>
-    public class AnalyticsTests
+    public class AnalyticsTests : IDisposable
     {
+        public AnalyticsTests() { Dispose(); }
+
+        /// <summary>The game quits and its objects go (the SDK's root is not asked for again as they go); the next boot is a fresh start.</summary>
+        public void Dispose()
+        {
+            var quitting = typeof(TorsaNix.Foundation.CoreApplication).GetProperty("IsQuitting");
+            quitting.SetValue(null, true);
+            EngineLoop.Reset();
+            quitting.SetValue(null, false);
+            typeof(BackgroundScreen).GetField("m_IsAppBooting", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, true);
+            MainMenuScreen.HasBeenShown = false;
+        }
+
         [Fact]
         public void AScreenThePlayerOpensIsAnEventInTheHubsAnalyticsLog()
         {
-            Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
-            EngineLoop.Reset();
-            AssetLoader.Use(Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../src/Assets")));
-            AssetLoader.Load<RuntimeConfig>("RuntimeConfig").configurationType = RuntimeConfig.ConfigurationType.Development;
-            MainMenuScreen.HasBeenShown = false;
-            Object.Instantiate(AssetLoader.Load<GameObject>("Boot"));
-            Frames(600, () => MainMenuScreen.HasBeenShown);
+            Boot(RuntimeConfig.ConfigurationType.Development);
 
             // Five clicks in the top right corner show the debug tools in the hub.
             Input.mousePosition = new Vector3(Screen.width - 10, Screen.height - 10, 0);
@@ -38,6 +45,38 @@ namespace Game.Tests
             AnalyticsLogTableViewCell cell = Object.FindObjectsOfType<AnalyticsLogTableViewCell>().Single(c => c.gameObject.activeInHierarchy);
             Assert.Equal("1 events", Object.FindObjectOfType<AnalyticsLogContentController>().transform.Find("Log/Message").GetComponent<TMPro.TMP_Text>().text);
             Assert.Equal("<b>SCREEN_DISPLAY</b> [ name = GenericPopup ]", cell.GetComponentInChildren<TMPro.TMP_Text>().text);
+        }
+
+        [Fact]
+        public void AReportCreatedWhileTheGameRunsReachesTheUserReportingService()
+        {
+            var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            var service = new StandInServer.UserReportingService(port);
+            service.Start();
+            Environment.SetEnvironmentVariable("TM_USER_REPORTING_URL", "http://127.0.0.1:" + port);
+            Boot(RuntimeConfig.ConfigurationType.Production);
+
+            TM.TMUserReporting.CreateUserReport("E42", "The board froze", "at TM_Game.Update()");
+            for (int i = 0; i < 500 && (service.Reports.Count == 0 || TM.TMUserReporting.IsSubmitting()); i++) { Frames(1); System.Threading.Thread.Sleep(10); }
+            service.Stop();
+
+            Newtonsoft.Json.Linq.JObject report = service.Reports.Single();
+            Assert.Contains(report["Fields"], f => (string)f["Name"] == "Message" && (string)f["Value"] == "The board froze");
+            var stackTrace = report["Attachments"].Single(a => (string)a["FileName"] == "Stacktrace.txt");
+            Assert.Equal("at TM_Game.Update()", System.Text.Encoding.UTF8.GetString(Convert.FromBase64String((string)stackTrace["Data"])));
+        }
+
+        /// <summary>Boots to the main menu as a fresh start of the game would, with that runtime configuration.</summary>
+        private static void Boot(RuntimeConfig.ConfigurationType aConfiguration)
+        {
+            Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+            AssetLoader.Use(Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../src/Assets")));
+            AssetLoader.Load<RuntimeConfig>("RuntimeConfig").configurationType = aConfiguration;
+            Object.Instantiate(AssetLoader.Load<GameObject>("Boot"));
+            Frames(600, () => MainMenuScreen.HasBeenShown);
         }
 
         private static void Frames(int aCount, Func<bool> aDone = null)
