@@ -90,7 +90,7 @@ public static class Program
     /// <summary>The control of that type whose path (from its screen) or label matches, on a shown screen.</summary>
     private static void Use<T>(string aName, Action<T> aAction) where T : Component
     {
-        T control = Screens().SelectMany(s => s.GetComponentsInChildren<T>())
+        T control = Screens().Select(s => s.transform).Concat(Hubs()).SelectMany(s => s.GetComponentsInChildren<T>())
             .FirstOrDefault(c => string.Equals(Path(c.transform), aName, StringComparison.OrdinalIgnoreCase)
                 || string.Equals(Label(c), aName, StringComparison.OrdinalIgnoreCase));
         if (control == null) Console.WriteLine("no " + typeof(T).Name + " '" + aName + "' on screen");
@@ -104,11 +104,10 @@ public static class Program
         List<BaseScreen> screens = manager != null ? manager.GetActiveScreens() : Object.FindObjectsOfType<BaseScreen>().ToList();
         // The SDK's views (its sign-in) are no BaseScreen; they show after the screens
         return screens.Where(s => s != null && s.gameObject.activeInHierarchy).Cast<Component>()
-            .Concat(Object.FindObjectsOfType<SignInPopUp>().Where(v => v.gameObject.activeInHierarchy))
-            .Concat(Object.FindObjectsOfType<TorsaNix.UserInterface.CommunityHubLayout>().Where(h => h.gameObject.activeInHierarchy && h.GetComponentInChildren<Selectable>() != null)).ToList();
+            .Concat(Object.FindObjectsOfType<SignInPopUp>().Where(v => v.gameObject.activeInHierarchy)).ToList();
     }
 
-    private static bool IsView(Transform aObject) { return aObject.GetComponent<BaseScreen>() != null || aObject.GetComponent<SignInPopUp>() != null || aObject.GetComponent<TorsaNix.UserInterface.CommunityHubLayout>() != null; }
+    private static bool IsView(Transform aObject) { return aObject.GetComponent<BaseScreen>() != null || aObject.GetComponent<SignInPopUp>() != null; }
 
     private static void Show()
     {
@@ -117,6 +116,17 @@ public static class Program
             Console.WriteLine("== " + (screen is BaseScreen b ? b.ScreenEnumValue.ToString() : screen.GetType().Name) + " ==");
             Show(screen.transform, "  ");
         }
+        foreach (Transform hub in Hubs())
+        {
+            Console.WriteLine("== CommunityHub ==");
+            Show(hub, "  ");
+        }
+    }
+
+    /// <summary>The SDK's community hub panel, while it holds a content.</summary>
+    private static IEnumerable<Transform> Hubs()
+    {
+        return Object.FindObjectsOfType<TorsaNix.UserInterface.CommunityHubLayout>().Where(h => h.gameObject.activeInHierarchy && h.GetComponentInChildren<Selectable>() != null).Select(h => h.transform);
     }
 
     private static void Show(Transform aObject, string aIndent)
@@ -154,7 +164,7 @@ public static class Program
     private static string Path(Transform aObject)
     {
         string path = aObject.name;
-        for (Transform t = aObject.parent; t != null && !IsView(t); t = t.parent) path = t.name + "/" + path;
+        for (Transform t = aObject.parent; t != null && !IsView(t) && t.GetComponent<TorsaNix.UserInterface.CommunityHubLayout>() == null; t = t.parent) path = t.name + "/" + path;
         return path;
     }
     #endregion
