@@ -1,7 +1,7 @@
 // The start: does the engine's part and no more. Loads the boot objects from src/Assets/, lets the game's
 // AppLauncher boot, runs the frame loop, prints the active screens with their texts and controls, and
 // passes typed commands to the controls: click <button>, type <field> <text>, choose <dropdown> <option>,
-// toggle <toggle>, slide <slider> <value>, wait <frames>, show, quit; it ends when the game quits.
+// toggle <toggle>, slide <slider> <value>, mouse <x> <y> [clicks], wait <frames>, show, quit; it ends when the game quits.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -51,10 +51,10 @@ public static class Program
                 case "click": Use<Selectable>(rest, c => Click(c)); break;
                 case "toggle": Use<Toggle>(rest, t => t.isOn = !t.isOn); break;
                 case "slide": Use<Slider>(First(rest), s => Slide(s, Last(rest))); break;
-                case "tap": Tap(rest.Split(' ').Select(w => int.TryParse(w, out int v) ? v : 1).ToArray()); break;
+                case "mouse": Mouse(rest.Split(' ').Select(w => int.TryParse(w, out int v) ? v : 1).ToArray()); break;
                 case "type": Use<TMP_InputField>(First(rest), f => { f.text = Last(rest); f.onEndEdit.Invoke(f.text); }); break;
                 case "choose": Use<TMP_Dropdown>(First(rest), d => d.value = d.options.FindIndex(o => o.text == Last(rest))); break;
-                default: Console.WriteLine("commands: click <button>, type <field> <text>, choose <dropdown> <option>, toggle <toggle>, slide <slider> <value>, tap <x> <y> [times], wait <frames>, show, quit"); continue;
+                default: Console.WriteLine("commands: click <button>, type <field> <text>, choose <dropdown> <option>, toggle <toggle>, slide <slider> <value>, mouse <x> <y> [clicks], wait <frames>, show, quit"); continue;
             }
             Frames(30);
             Show();
@@ -72,7 +72,7 @@ public static class Program
     }
 
     /// <summary>Mouse clicks at a screen point (pixels from the bottom left), one press and release a frame apart.</summary>
-    private static void Tap(int[] aArgs)
+    private static void Mouse(int[] aArgs)
     {
         Input.mousePosition = new Vector3(aArgs.Length > 0 ? aArgs[0] : 0, aArgs.Length > 1 ? aArgs[1] : 0, 0);
         for (int i = 0; i < (aArgs.Length > 2 ? aArgs[2] : 1); i++)
