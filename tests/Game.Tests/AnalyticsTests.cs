@@ -14,18 +14,9 @@ namespace Game.Tests
     /// <summary>Analytics: with the Development configuration the community hub's analytics tab shows the events.</summary>
     public class AnalyticsTests : IDisposable
     {
-        public AnalyticsTests() { Dispose(); }
+        public AnalyticsTests() { StartTests.FreshStart(); }
 
-        /// <summary>The game quits and its objects go (the SDK's root is not asked for again as they go); the next boot is a fresh start.</summary>
-        public void Dispose()
-        {
-            var quitting = typeof(TorsaNix.Foundation.CoreApplication).GetProperty("IsQuitting");
-            quitting.SetValue(null, true);
-            EngineLoop.Reset();
-            quitting.SetValue(null, false);
-            typeof(BackgroundScreen).GetField("m_IsAppBooting", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, true);
-            MainMenuScreen.HasBeenShown = false;
-        }
+        public void Dispose() { StartTests.FreshStart(); }
 
         [Fact]
         public void AScreenThePlayerOpensIsAnEventInTheHubsAnalyticsLog()

@@ -18,7 +18,7 @@ namespace Game.Tests
             Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", folder);
 
             // The main menu's Start runs through (version text, Resume state, first-time popups) once the hub is up.
-            MainMenuScreen.HasBeenShown = false;
+            FreshStart();
             Boot(() => MainMenuScreen.HasBeenShown);
             Assert.True(MainMenuShown() && MainMenuScreen.HasBeenShown);
             Assert.True(File.Exists(Path.Combine(folder, "BaseConfiguration", "Configuration.json")));
@@ -29,6 +29,19 @@ namespace Game.Tests
             // The intro (and the main menu after it) plays once a process, so this boot waits for the configuration.
             Boot(() => ApplicationManager.IsInstantiated && ApplicationManager.Instance.Configuration != null);
             Assert.Equal(0.25f, ApplicationManager.Instance.Configuration.Settings.MusicVolumePercentage);
+        }
+
+        /// <summary>The game quits and its objects go (the SDK's root is not asked for again as they go), so the next boot is a fresh start.</summary>
+        internal static void FreshStart()
+        {
+            var quitting = typeof(TorsaNix.Foundation.CoreApplication).GetProperty("IsQuitting");
+            quitting.SetValue(null, true);
+            EngineLoop.Reset();
+            // A root an earlier teardown asked for while the old one went is in no scene the reset unloads
+            if (TorsaNix.Foundation.CoreApplication.HasInstance) Object.DestroyImmediate(TorsaNix.Foundation.CoreApplication.Instance.gameObject);
+            quitting.SetValue(null, false);
+            typeof(BackgroundScreen).GetField("m_IsAppBooting", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, true);
+            MainMenuScreen.HasBeenShown = false;
         }
 
         private static void Boot(Func<bool> aDone)
