@@ -39,25 +39,34 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void AReportCreatedWhileTheGameRunsReachesTheUserReportingService()
+        public void AReportTheServiceCannotTakeIsDroppedAndTheNextReachesIt()
         {
             var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
             free.Start();
             int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
             free.Stop();
-            var service = new StandInServer.UserReportingService(port);
-            service.Start();
             Environment.SetEnvironmentVariable("TM_USER_REPORTING_URL", "http://127.0.0.1:" + port);
             Boot(RuntimeConfig.ConfigurationType.Production);
 
+            // No service listens yet: the send fails and the report is dropped
+            TM.TMUserReporting.CreateUserReport("E41", "Lost", "at A()");
+            Submitted();
+            var service = new StandInServer.UserReportingService(port);
+            service.Start();
             TM.TMUserReporting.CreateUserReport("E42", "The board froze", "at TM_Game.Update()");
-            for (int i = 0; i < 500 && (service.Reports.Count == 0 || TM.TMUserReporting.IsSubmitting()); i++) { Frames(1); System.Threading.Thread.Sleep(10); }
+            Submitted();
             service.Stop();
 
             Newtonsoft.Json.Linq.JObject report = service.Reports.Single();
             Assert.Contains(report["Fields"], f => (string)f["Name"] == "Message" && (string)f["Value"] == "The board froze");
             var stackTrace = report["Attachments"].Single(a => (string)a["FileName"] == "Stacktrace.txt");
             Assert.Equal("at TM_Game.Update()", System.Text.Encoding.UTF8.GetString(Convert.FromBase64String((string)stackTrace["Data"])));
+        }
+
+        /// <summary>Runs frames in real time until the report is made and sent (or its sending failed).</summary>
+        private static void Submitted()
+        {
+            for (int i = 0; i < 500 && !TM.TMUserReporting.CanCreateANewReport(); i++) { Frames(1); System.Threading.Thread.Sleep(10); }
         }
 
         /// <summary>Boots to the main menu as a fresh start of the game would, with that runtime configuration.</summary>
