@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using LorvaTor.ScreenModule;
 using TorsaNix.UserInterface;
 using UnityEngine;
@@ -12,24 +13,16 @@ using Object = UnityEngine.Object;
 namespace Game.Tests
 {
     /// <summary>Analytics: with the Development configuration the community hub's analytics tab shows the events.</summary>
-    public class AnalyticsTests : IDisposable
+    public class AnalyticsTests
     {
-        public AnalyticsTests() { StartTests.FreshStart(); }
-
-        public void Dispose() { StartTests.FreshStart(); }
-
         [Fact]
         public void AScreenThePlayerOpensIsAnEventInTheHubsAnalyticsLog()
         {
             Boot(RuntimeConfig.ConfigurationType.Development);
 
-            // Five clicks in the top right corner show the debug tools in the hub.
-            Input.mousePosition = new Vector3(Screen.width - 10, Screen.height - 10, 0);
-            for (int i = 0; i < 5; i++)
-            {
-                Input.SetMouseButton(0, true); Frames(1);
-                Input.SetMouseButton(0, false); Frames(1);
-            }
+            // The debug tools in the hub, as the code offers besides five clicks within a second in the top right corner.
+            TorsaNix.Foundation.CoreApplication.Instance.CoreApplicationDelegate.DisplayCommunityHubDebugContent();
+            Frames(1);
             Click("Content/AnalyticsLogContent(Clone)/Log/Clear");
             Click("Buttons/Quit");   // the main menu asks to confirm in the generic popup
 
@@ -73,8 +66,11 @@ namespace Game.Tests
         private static void Boot(RuntimeConfig.ConfigurationType aConfiguration)
         {
             Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+            EngineLoop.Reset();
             AssetLoader.Use(Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../src/Assets")));
             AssetLoader.Load<RuntimeConfig>("RuntimeConfig").configurationType = aConfiguration;
+            MainMenuScreen.HasBeenShown = false;
+            typeof(BackgroundScreen).GetField("m_IsAppBooting", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);   // the intro, once a process
             Object.Instantiate(AssetLoader.Load<GameObject>("Boot"));
             Frames(600, () => MainMenuScreen.HasBeenShown);
         }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using LorvaTor.ScreenModule;
 using UnityEngine;
 using Xunit;
@@ -18,7 +19,9 @@ namespace Game.Tests
             Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", folder);
 
             // The main menu's Start runs through (version text, Resume state, first-time popups) once the hub is up.
-            FreshStart();
+            // The intro plays once a process (a static): a boot in an earlier test played it, so this one is a fresh start again.
+            MainMenuScreen.HasBeenShown = false;
+            typeof(BackgroundScreen).GetField("m_IsAppBooting", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);
             Boot(() => MainMenuScreen.HasBeenShown);
             Assert.True(MainMenuShown() && MainMenuScreen.HasBeenShown);
             Assert.True(File.Exists(Path.Combine(folder, "BaseConfiguration", "Configuration.json")));
@@ -31,22 +34,11 @@ namespace Game.Tests
             Assert.Equal(0.25f, ApplicationManager.Instance.Configuration.Settings.MusicVolumePercentage);
         }
 
-        /// <summary>The game quits and its objects go (the SDK's root is not asked for again as they go), so the next boot is a fresh start.</summary>
-        internal static void FreshStart()
-        {
-            var quitting = typeof(TorsaNix.Foundation.CoreApplication).GetProperty("IsQuitting");
-            quitting.SetValue(null, true);
-            EngineLoop.Reset();
-            // A root an earlier teardown asked for while the old one went is in no scene the reset unloads
-            if (TorsaNix.Foundation.CoreApplication.HasInstance) Object.DestroyImmediate(TorsaNix.Foundation.CoreApplication.Instance.gameObject);
-            quitting.SetValue(null, false);
-            typeof(BackgroundScreen).GetField("m_IsAppBooting", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, true);
-            MainMenuScreen.HasBeenShown = false;
-        }
-
         private static void Boot(Func<bool> aDone)
         {
             EngineLoop.Reset();
+            // Other tests (and a hub torn down by the reset) leave an SDK root without the boot's delegate.
+            typeof(TorsaNix.Foundation.CoreApplication).GetField("_instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
             AssetLoader.Use(Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../src/Assets")));
             Object.Instantiate(AssetLoader.Load<GameObject>("Boot"));
             for (int i = 0; i < 600 && !aDone(); i++) EngineLoop.Tick(1f / 60f);
