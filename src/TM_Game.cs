@@ -99,6 +99,30 @@ public class TM_Game : MonoBehaviour, IServiceProvider
         m_OnlineSynchronizationService = new OnlineSynchronizationService{ IsActionSynchronized = true, IsGameStateSynchronized = true };
     }
 
+    IEnumerator Start()
+    {
+        LorvaTor.MonoSingleton<GameManager>.Instance.SetCurrentGame(this);
+        InitializeServices();
+        // A tutorial starts once the game is current, before its game data are created.
+        if (GameInfo.LocalGameSave != null && GameInfo.LocalGameSave.IsTutorial)
+        {
+            TM_TutorialManager.Instance.StartTutorial();
+        }
+        // An offline game that does not come from a save gets its save here.
+        if (!GameInfo.IsOnline && GameInfo.LocalGameSave == null)
+        {
+            SaveGameManager.Instance.GetLocalGame(GameInfo);
+        }
+        PlayerLogger = new PlayerLoggerController();
+        // The scene load's callback hides the menu screens after this first frame; the HUD comes after it.
+        yield return null;
+        InitializationCoroutine = StartCoroutine(InitializeGameCoroutine(() =>
+        {
+            HideLoadingScreen();
+            StartNewGame.Raise();
+        }));
+    }
+
     void OnDestroy()
     {
 

@@ -28,7 +28,9 @@ namespace UnityEngine
 
         public static void LogException(Exception exception)
         {
-            Write(LogType.Exception, exception.GetType().Name + ": " + exception.Message, exception.StackTrace ?? "");
+            // As Unity's console, the exception with the ones it wraps.
+            for (Exception e = exception; e != null; e = e.InnerException)
+                Write(LogType.Exception, e.GetType().Name + ": " + e.Message, e.StackTrace ?? "");
         }
 
         public static void Assert(bool condition, string message)
@@ -41,6 +43,7 @@ namespace UnityEngine
         private static void Write(LogType type, string message, string stackTrace)
         {
             string line = "[" + type + "] " + message;
+            if (type == LogType.Exception) line += "\n" + stackTrace;
             if (type == LogType.Log) Console.Out.WriteLine(line);
             else Console.Error.WriteLine(line);
             Application.RaiseLogMessage(message, stackTrace, type);
