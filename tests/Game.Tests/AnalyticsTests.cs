@@ -32,7 +32,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void AReportTheServiceCannotTakeIsDroppedAndTheNextReachesIt()
+        public void AReportMadeInAGameTheServiceCannotTakeIsDroppedAndTheNextReachesItWithTheSave()
         {
             var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
             free.Start();
@@ -40,6 +40,9 @@ namespace Game.Tests
             free.Stop();
             Environment.SetEnvironmentVariable("TM_USER_REPORTING_URL", "http://127.0.0.1:" + port);
             Boot(RuntimeConfig.ConfigurationType.Production);
+            Click("Buttons/Solo");
+            Click("Play");
+            Frames(600, () => GameManager.Instance.Game?.GameInfo?.LocalGameSave != null);
 
             // No service listens yet: the send fails and the report is dropped
             TM.TMUserReporting.CreateUserReport("E41", "Lost", "at A()");
@@ -54,6 +57,9 @@ namespace Game.Tests
             Assert.Contains(report["Fields"], f => (string)f["Name"] == "Message" && (string)f["Value"] == "The board froze");
             var stackTrace = report["Attachments"].Single(a => (string)a["FileName"] == "Stacktrace.txt");
             Assert.Equal("at TM_Game.Update()", System.Text.Encoding.UTF8.GetString(Convert.FromBase64String((string)stackTrace["Data"])));
+            LocalGameSave save = GameManager.Instance.Game.GameInfo.LocalGameSave;
+            var saved = report["Attachments"].Single(a => (string)a["Name"] == SaveGameManager.Instance.GetCurrentLocalSaveName(save));
+            Assert.Equal(save.GameID, (long)Newtonsoft.Json.Linq.JObject.Parse(System.Text.Encoding.UTF8.GetString(Convert.FromBase64String((string)saved["Data"])))["GameID"]);
         }
 
         /// <summary>Runs frames in real time until the report is made and sent (or its sending failed).</summary>
@@ -69,6 +75,7 @@ namespace Game.Tests
             EngineLoop.Reset();
             AssetLoader.Use(Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../src/Assets")));
             AssetLoader.Load<RuntimeConfig>("RuntimeConfig").configurationType = aConfiguration;
+            EngineLoop.BuildScene = name => Object.Instantiate(AssetLoader.Load<GameObject>("Scenes/" + name));
             MainMenuScreen.HasBeenShown = false;
             typeof(BackgroundScreen).GetField("m_IsAppBooting", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);   // the intro, once a process
             Object.Instantiate(AssetLoader.Load<GameObject>("Boot"));
