@@ -20,7 +20,7 @@ using Google.Protobuf;
 
 namespace StandInServer
 {
-    public class GameServer
+    public partial class GameServer
     {
         //! The game type the game's NetworkParameters asset names
         public const string GameType = "boardgame";
@@ -265,7 +265,7 @@ namespace StandInServer
                 case Message.RequestOneofCase.GameOverRequest: GameOver(game, aMessage.GameOverRequest); break;
                 case Message.RequestOneofCase.GameOutcomeConfirmationRequest: game.OutcomeNotSeen.Remove(game.LocalId(me)); break;
                 default:
-                    Error(aClient, gameId, ErrorCode.BadRequest);
+                    if (!HandleSocial(aClient, me, aMessage)) Error(aClient, gameId, ErrorCode.BadRequest);
                     break;
             }
         }
@@ -527,7 +527,7 @@ namespace StandInServer
         {
             var update = new AsyncBuddyPresencePartialUpdateRequest();
             (aPresent ? update.Present : update.Absent).Add(aAccount.Id);
-            foreach (Account other in m_Clients.Select(c => c.Account).Where(a => a != null && a.Buddies.Contains(aAccount.Id)).Distinct().ToList())
+            foreach (Account other in m_Clients.Select(c => c.Account).Where(a => a != null && (a.Buddies.Contains(aAccount.Id) || Watches(a, aAccount.Id))).Distinct().ToList())
                 SendTo(other, new Message { AsyncBuddyPresencePartialUpdateRequest = update });
         }
         #endregion
