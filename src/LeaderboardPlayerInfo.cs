@@ -111,5 +111,6 @@ public class LeaderboardPlayerInfo : MonoBehaviour
 
     public void OnPlayerProfileButtonTriggered()
     {
+        AsmodeeManager.Instance.ServerConnectionHandler.AddFriend(m_UserRankInfo.Id);
     }
 }

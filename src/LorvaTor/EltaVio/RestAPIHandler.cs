@@ -21,6 +21,15 @@ namespace LorvaTor.EltaVio
         public UserRankGetUserRankData RankInfo { get; private set; }
 
         /// <summary>
+        /// Asks the REST API for the signed-in user's rank in this game and keeps it in RankInfo.
+        /// </summary>
+        public void RequestRankInfo()
+        {
+            new UserRankFetchEndpoint(TorsaNix.Foundation.CoreApplication.Instance.OAuthGate.UserDetails.UserId, TorsaNix.Foundation.CoreApplication.Instance.NetworkParameters.GameType)
+                .Execute((result, webError) => { if (webError == null) RankInfo = result; });
+        }
+
+        /// <summary>
         /// The preferences changed in the colour screen are the ones held in GameData; the REST
         /// endpoint that would store them for the account is not part of the project, so they stay
         /// on this device for this session.
