@@ -1,8 +1,8 @@
 // Stand-in for UnityEngine.Debug (Unity engine): logs to standard output (Log) or standard error
-// (warnings, errors, exceptions, failed asserts) with their level, and raises Application's log event.
+// (warnings, errors, exceptions, failed asserts) with their level, and raises Application's log event;
+// isDebugBuild is what the host sets.
 using System;
 using System.Diagnostics;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -17,15 +17,8 @@ namespace UnityEngine
 
     public static class Debug
     {
-        public static bool isDebugBuild
-        {
-            get
-            {
-                Assembly entry = Assembly.GetEntryAssembly();
-                DebuggableAttribute debuggable = entry == null ? null : entry.GetCustomAttribute<DebuggableAttribute>();
-                return debuggable != null && debuggable.IsJITOptimizerDisabled;
-            }
-        }
+        /// <summary>A development build (Unity's build option): the host sets it (stand-in only); false by default.</summary>
+        public static bool isDebugBuild { get; set; }
 
         public static void Log(object message) { Write(LogType.Log, ToText(message), ""); }
         public static void LogWarning(object message) { Write(LogType.Warning, ToText(message), ""); }
@@ -35,7 +28,9 @@ namespace UnityEngine
 
         public static void LogException(Exception exception)
         {
-            Write(LogType.Exception, exception.GetType().Name + ": " + exception.Message, exception.StackTrace ?? "");
+            // As Unity's console, the exception with the ones it wraps.
+            for (Exception e = exception; e != null; e = e.InnerException)
+                Write(LogType.Exception, e.GetType().Name + ": " + e.Message, e.StackTrace ?? "");
         }
 
         public static void Assert(bool condition, string message)
@@ -48,6 +43,7 @@ namespace UnityEngine
         private static void Write(LogType type, string message, string stackTrace)
         {
             string line = "[" + type + "] " + message;
+            if (type == LogType.Exception) line += "\n" + stackTrace;
             if (type == LogType.Log) Console.Out.WriteLine(line);
             else Console.Error.WriteLine(line);
             Application.RaiseLogMessage(message, stackTrace, type);
