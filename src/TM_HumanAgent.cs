@@ -90,7 +90,7 @@ public class TM_HumanAgent : HumanAgent, ITerraformingMarsAgent
         {
             m_SellPatentAction = MonoSingleton<GameManager>.Instance.Game.GameData.GetPlayerBoardData(MonoSingleton<GameManager>.Instance.Game.GameInfo.GetLocalIDWithPlayer(m_Player)).PlayerActionBank.GetStandardProjectPlayerAction(aStandardProject);
             MonoSingleton<GameManager>.Instance.Game.HUD.EnableFunctionalities(false, false);
-            MonoSingleton<ScreenManager>.Instance.ShowScreen(EScreen.SellPatentPopupScreen);
+            MonoSingleton<ScreenManager>.Instance.ShowScreen(EScreen.SellPatentPopupScreen, "", -1);
         }
         else
         {
@@ -106,7 +106,7 @@ public class TM_HumanAgent : HumanAgent, ITerraformingMarsAgent
 
                     if (aStandardProject == EStandardProject.SellPatents)
                     {
-                        MonoSingleton<ScreenManager>.Instance.ShowScreen(EScreen.SellPatentPopupScreen);
+                        MonoSingleton<ScreenManager>.Instance.ShowScreen(EScreen.SellPatentPopupScreen, "", -1);
                     }
                 },
                 NoButtonCallback = delegate {
