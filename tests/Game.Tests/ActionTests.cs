@@ -36,6 +36,67 @@ namespace Game.Tests
             Assert.Equal(credits - 10, board.ResourceBank.MegaCredits.Quantity);
         }
 
+        [Fact]
+        public void TilesOnATappedBoardTileWithTheirBonus()
+        {
+            TM_PlayerBoardData board = StartSoloGame();
+            board.ResourceBank.MegaCredits.IncrementQuantityValue(30);
+            Click("Standard projects");
+            Click("Greenery/UseButton");
+            Click("Yes");
+            TM_GameBoardData boardData = GameManager.Instance.Game.GameData.BoardData;
+            Until(() => Object.FindObjectsOfType<HexagonalBoardTile>().Any(t => t.IsHighlighted()));
+            HexagonalBoardTile tile = Object.FindObjectsOfType<HexagonalBoardTile>().Where(t => t.IsHighlighted())
+                .First(t => boardData.GetGridElementByID(t.BoardTileID).GetPlacementBonusesCounts().ContainsKey(EBonusType.Plant));
+            int plants = board.ResourceBank.Plant.Quantity;
+            int bonus = boardData.GetGridElementByID(tile.BoardTileID).GetPlacementBonusesCounts()[EBonusType.Plant];
+            Tap(tile);
+            Until(Ready);
+            Assert.True(boardData.GetGridElementByID(tile.BoardTileID).IsOwned(1));
+            Assert.Equal(plants + bonus, board.ResourceBank.Plant.Quantity);
+            Assert.Equal(1, GameManager.Instance.Game.GameData.OxygenLevel.Value);
+        }
+
+        [Fact]
+        public void MilestonesAndAwards()
+        {
+            TM_PlayerBoardData board = StartSoloGame();
+            int credits = board.ResourceBank.MegaCredits.Quantity + 20;
+            board.ResourceBank.MegaCredits.IncrementQuantityValue(20);
+            Click("Milestones");
+            Click("UseButton");
+            Click("Yes");
+            Until(Ready);
+            Assert.NotEqual(0, GameManager.Instance.Game.GameData.MilestonesData.PurchasedAchievements);
+            Click("Awards");
+            Click("UseButton");
+            Click("Yes");
+            Until(Ready);
+            Assert.NotEqual(0, GameManager.Instance.Game.GameData.AwardsData.PurchasedAchievements);
+            Assert.Equal(credits - 16, board.ResourceBank.MegaCredits.Quantity);
+        }
+
+        [Fact]
+        public void ConversionsOfPlantsAndHeat()
+        {
+            TM_PlayerBoardData board = StartSoloGame();
+            board.ResourceBank.Plant.IncrementQuantityValue(8);
+            board.ResourceBank.Heat.IncrementQuantityValue(8);
+            int plants = board.ResourceBank.Plant.Quantity, heat = board.ResourceBank.Heat.Quantity;
+            Click("HeatConversion");
+            Click("Yes");
+            Until(Ready);
+            Assert.Equal(heat - 8, board.ResourceBank.Heat.Quantity);
+            Assert.Equal(-28, GameManager.Instance.Game.GameData.TemperatureLevel.Value);
+            Click("PlantConversion");
+            Click("Yes");
+            Until(() => Object.FindObjectsOfType<HexagonalBoardTile>().Any(t => t.IsHighlighted()));
+            Tap(Object.FindObjectsOfType<HexagonalBoardTile>().First(t => t.IsHighlighted()));
+            Until(Ready);
+            Assert.True(board.ResourceBank.Plant.Quantity < plants);
+            Assert.Equal(1, GameManager.Instance.Game.GameData.OxygenLevel.Value);
+        }
+
         /// <summary>Solo → Play → the first corporation → the starting cards → the action phase; the human's board.</summary>
         private static TM_PlayerBoardData StartSoloGame()
         {
@@ -90,6 +151,19 @@ namespace Game.Tests
             Assert.True(control != null, "no control " + aName + ": " + string.Join(", ", MonoSingleton<ScreenManager>.Instance.GetActiveScreens().Where(s => s != null && s.gameObject.activeInHierarchy).SelectMany(s => s.GetComponentsInChildren<Selectable>()).Select(c => PathOf(c.transform) + (c.interactable ? "" : "(x)"))));
             var click = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left };
             foreach (IPointerClickHandler handler in control.GetComponents<IPointerClickHandler>()) handler.OnPointerClick(click);
+            Tick(30);
+        }
+
+        /// <summary>A mouse click on the board tile through the main camera, as the start's tap does.</summary>
+        private static void Tap(HexagonalBoardTile aTile)
+        {
+            Camera camera = Camera.main;
+            Vector3 local = Quaternion.Inverse(camera.transform.rotation) * (aTile.transform.position - camera.transform.position);
+            float tan = (float)Math.Tan(camera.fieldOfView * 0.5f * Mathf.Deg2Rad);
+            Input.mousePosition = new Vector3((local.x / (local.z * tan * camera.aspect) + 1f) / 2f * camera.pixelWidth, (local.y / (local.z * tan) + 1f) / 2f * camera.pixelHeight, 0f);
+            Input.SetMouseButton(0, true);
+            Tick(1);
+            Input.SetMouseButton(0, false);
             Tick(30);
         }
 
