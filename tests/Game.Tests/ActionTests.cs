@@ -27,11 +27,7 @@ namespace Game.Tests
             Assert.Equal(2, board.ResourceBank.Energy.ProductionQuantity);
 
             int cards = board.HandCards.Count;
-            Click("Standard projects");
-            Click("SellPatents/UseButton");
-            Click("m_BtnSelect");
-            Click("SellButton");
-            Until(Ready);
+            SellACard();
             Assert.Equal(cards - 1, board.HandCards.Count);
             Assert.Equal(credits - 10, board.ResourceBank.MegaCredits.Quantity);
         }
@@ -83,6 +79,7 @@ namespace Game.Tests
             board.ResourceBank.Plant.IncrementQuantityValue(8);
             board.ResourceBank.Heat.IncrementQuantityValue(8);
             int plants = board.ResourceBank.Plant.Quantity, heat = board.ResourceBank.Heat.Quantity;
+            SellACard(); // an action: the tray's conversion buttons follow the playability it recomputes
             Click("HeatConversion");
             Click("Yes");
             Until(Ready);
@@ -115,6 +112,15 @@ namespace Game.Tests
             Click("DoneButton");
             Until(() => Ready() && !Shown(EScreen.CardSelectionScreen));
             return GameManager.Instance.Game.GameData.GetPlayerBoardData(1);
+        }
+
+        private static void SellACard()
+        {
+            Click("Standard projects");
+            Click("SellPatents/UseButton");
+            Click("m_BtnSelect");
+            Click("SellButton");
+            Until(Ready);
         }
 
         /// <summary>The human may act: the HUD's action buttons take clicks again.</summary>
