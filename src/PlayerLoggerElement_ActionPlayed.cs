@@ -59,7 +59,7 @@ public class PlayerLoggerElement_ActionPlayed : PlayerLoggerElement
 	}
 
 	/// <summary>
-	/// A played card whose event has sub-events gets the nested prefab. For a played card whose
+	/// A played card whose first sub-event plays a card gets the nested prefab (its rows are played cards). For a played card whose
 	/// first sub-event starts with PlayCard, the third-level event is also shown as the card played
 	/// from hand.
 	/// </summary>
@@ -69,7 +69,8 @@ public class PlayerLoggerElement_ActionPlayed : PlayerLoggerElement
 
 		GameActionEvent playedCardEvent = aGameActionEvent.ActionType == (int)EActionType.PlayCard ? aGameActionEvent : aGameActionEvent.SubActionEvents.Find(e => e.ActionType == (int)EActionType.PlayCard);
 
-		if (playedCardEvent != null && playedCardEvent.SubActionEvents != null && playedCardEvent.SubActionEvents.Count > 0)
+		if (playedCardEvent != null && playedCardEvent.SubActionEvents != null && playedCardEvent.SubActionEvents.Count > 0 &&
+			playedCardEvent.SubActionEvents[0].SubActionEvents.Exists(e => e.ActionType == (int)EActionType.PlayCard))
 		{
 			GameActionEvent fromHandEvent = null;
 

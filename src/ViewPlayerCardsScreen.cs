@@ -455,7 +455,7 @@ public class ViewPlayerCardsScreen : BaseScreen
     
     public void OnUseCard(int aCardId)
     {
-        MonoSingleton<GameManager>.Instance.Game.GameInfo.CurrentPlayer.HandleSelectActionSelection(EActionType.PlayCard, aCardId);
+        MonoSingleton<GameManager>.Instance.Game.GameInfo.CurrentPlayer.HandleSelectActionSelection(EActionType.PlayCard, new object[] { aCardId, 0, 0, 0, 0 });
         MonoSingleton<GameManager>.Instance.Game.HUD.HUDScreenManager.HideScreen(EScreen.ViewPlayerCardsScreen, false);
     }
 

@@ -33,6 +33,27 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void CardsWithARequirementMetOrNot()
+        {
+            TM_PlayerBoardData board = StartSoloGame();
+            board.ResourceBank.MegaCredits.IncrementQuantityValue(20);
+            // Our cards 57 (energy production at least 1: met, energy production +2) and 3 (temperature at least -24: not met)
+            foreach (int card in new[] { 57, 3 }) if (!board.HandCards.Contains(card)) board.AddCardToHand(card);
+            int credits = board.ResourceBank.MegaCredits.Quantity, production = board.ResourceBank.Energy.ProductionQuantity;
+
+            Click("CardHand");
+            Click(Preview<CardPreview>(3), "Expand");
+            Assert.False(Preview<BigCardPreview>(3).transform.Find("m_BtnUse").gameObject.activeSelf);
+            Click(Preview<BigCardPreview>(57), "m_BtnUse");
+            Click("Yes");
+            Until(Ready);
+            Assert.DoesNotContain(57, board.HandCards);
+            Assert.Contains(3, board.HandCards);
+            Assert.Equal(credits - 12, board.ResourceBank.MegaCredits.Quantity);
+            Assert.Equal(production + 2, board.ResourceBank.Energy.ProductionQuantity);
+        }
+
+        [Fact]
         public void TilesOnATappedBoardTileWithTheirBonus()
         {
             TM_PlayerBoardData board = StartSoloGame();
@@ -112,6 +133,20 @@ namespace Game.Tests
             Click("DoneButton");
             Until(() => Ready() && !Shown(EScreen.CardSelectionScreen));
             return GameManager.Instance.Game.GameData.GetPlayerBoardData(1);
+        }
+
+        /// <summary>The shown card view of that card.</summary>
+        private static T Preview<T>(int aCardId) where T : BaseCardPreview
+        {
+            return Object.FindObjectsOfType<T>().First(p => p.gameObject.activeInHierarchy && p.CardId == aCardId);
+        }
+
+        private static void Click(Component aRoot, string aName)
+        {
+            Selectable control = aRoot.transform.Find(aName).GetComponent<Selectable>();
+            var click = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left };
+            foreach (IPointerClickHandler handler in control.GetComponents<IPointerClickHandler>()) handler.OnPointerClick(click);
+            Tick(30);
         }
 
         private static void SellACard()
