@@ -51,6 +51,20 @@ namespace Game.Tests
             Assert.Contains(3, board.HandCards);
             Assert.Equal(credits - 12, board.ResourceBank.MegaCredits.Quantity);
             Assert.Equal(production + 2, board.ResourceBank.Energy.ProductionQuantity);
+
+            // Our blue card 66, then its action from the tray's blue cards: steel +1
+            if (!board.HandCards.Contains(66)) board.AddCardToHand(66);
+            Click("CardHand");
+            Click(Preview<CardPreview>(66), "Expand");
+            Click(Preview<BigCardPreview>(66), "m_BtnUse");
+            Click("Yes");
+            Until(Ready);
+            int steel = board.ResourceBank.Steel.Quantity;
+            Click("BlueCards");
+            Click("m_ActiveButton");
+            Click("Yes");
+            Until(Ready);
+            Assert.Equal(steel + 1, board.ResourceBank.Steel.Quantity);
         }
 
         [Fact]
