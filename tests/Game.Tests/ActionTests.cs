@@ -137,8 +137,14 @@ namespace Game.Tests
             AssetLoader.Use(Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../src/Assets")));
             EngineLoop.BuildScene = name => { if (AssetLoader.Exists("Scenes/" + name)) Object.Instantiate(AssetLoader.Load<GameObject>("Scenes/" + name)); };
             Object.Instantiate(AssetLoader.Load<GameObject>("Boot"));
-            Until(() => Shown(EScreen.MainMenuScreen) && Shown(EScreen.GenericPopup));
-            Click("No");
+            MainMenuScreen.HasBeenShown = false;
+            Until(() => Object.FindObjectOfType<BackgroundScreen>() != null);
+            Tick(120);
+            // The intro plays once a process: a later boot ends it as its animation clip would
+            if (!Shown(EScreen.MainMenuScreen)) Object.FindObjectOfType<BackgroundScreen>().OnIntroComplete();
+            Until(() => MainMenuScreen.HasBeenShown && Shown(EScreen.MainMenuScreen));
+            Tick(60);
+            if (Shown(EScreen.GenericPopup)) Click("No"); // the first start's tutorial question
             Click("Solo");
             Click("Play");
             Until(() => Shown(EScreen.CorporationSelectionPopup));
