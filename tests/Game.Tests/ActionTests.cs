@@ -1,0 +1,238 @@
+using System;
+using System.IO;
+using System.Linq;
+using LorvaTor;
+using LorvaTor.ScreenModule;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+using Object = UnityEngine.Object;
+
+namespace Game.Tests
+{
+    /// <summary>A player's actions from the HUD of a solo game started as the start starts it.</summary>
+    public class ActionTests
+    {
+        [Fact]
+        public void StandardProjects()
+        {
+            TM_PlayerBoardData board = StartSoloGame();
+            int credits = board.ResourceBank.MegaCredits.Quantity;
+            Click("Standard projects");
+            Click("PowerPlant/UseButton");
+            Click("Yes");
+            Until(Ready);
+            Assert.Equal(credits - 11, board.ResourceBank.MegaCredits.Quantity);
+            Assert.Equal(2, board.ResourceBank.Energy.ProductionQuantity);
+
+            int cards = board.HandCards.Count;
+            SellACard();
+            Assert.Equal(cards - 1, board.HandCards.Count);
+            Assert.Equal(credits - 10, board.ResourceBank.MegaCredits.Quantity);
+        }
+
+        [Fact]
+        public void CardsWithARequirementMetOrNot()
+        {
+            TM_PlayerBoardData board = StartSoloGame();
+            board.ResourceBank.MegaCredits.IncrementQuantityValue(20);
+            // Our cards 57 (energy production at least 1: met, energy production +2) and 3 (temperature at least -24: not met)
+            foreach (int card in new[] { 57, 3 }) if (!board.HandCards.Contains(card)) board.AddCardToHand(card);
+            int credits = board.ResourceBank.MegaCredits.Quantity, production = board.ResourceBank.Energy.ProductionQuantity;
+
+            Click("CardHand");
+            Click(Preview<CardPreview>(3), "Expand");
+            Assert.False(Preview<BigCardPreview>(3).transform.Find("m_BtnUse").gameObject.activeSelf);
+            Click(Preview<BigCardPreview>(57), "m_BtnUse");
+            Click("Yes");
+            Until(Ready);
+            Assert.DoesNotContain(57, board.HandCards);
+            Assert.Contains(3, board.HandCards);
+            Assert.Equal(credits - 12, board.ResourceBank.MegaCredits.Quantity);
+            Assert.Equal(production + 2, board.ResourceBank.Energy.ProductionQuantity);
+
+            // Our blue card 66, then its action from the tray's blue cards: steel +1
+            if (!board.HandCards.Contains(66)) board.AddCardToHand(66);
+            Click("CardHand");
+            Click(Preview<CardPreview>(66), "Expand");
+            Click(Preview<BigCardPreview>(66), "m_BtnUse");
+            Click("Yes");
+            Until(Ready);
+            int steel = board.ResourceBank.Steel.Quantity;
+            Click("BlueCards");
+            Click("m_ActiveButton");
+            Click("Yes");
+            Until(Ready);
+            Assert.Equal(steel + 1, board.ResourceBank.Steel.Quantity);
+        }
+
+        [Fact]
+        public void TilesOnATappedBoardTileWithTheirBonus()
+        {
+            TM_PlayerBoardData board = StartSoloGame();
+            board.ResourceBank.MegaCredits.IncrementQuantityValue(30);
+            Click("Standard projects");
+            Click("Greenery/UseButton");
+            Click("Yes");
+            TM_GameBoardData boardData = GameManager.Instance.Game.GameData.BoardData;
+            Until(() => Object.FindObjectsOfType<HexagonalBoardTile>().Any(t => t.IsHighlighted()));
+            HexagonalBoardTile tile = Object.FindObjectsOfType<HexagonalBoardTile>().Where(t => t.IsHighlighted())
+                .First(t => boardData.GetGridElementByID(t.BoardTileID).GetPlacementBonusesCounts().ContainsKey(EBonusType.Plant));
+            int plants = board.ResourceBank.Plant.Quantity;
+            int bonus = boardData.GetGridElementByID(tile.BoardTileID).GetPlacementBonusesCounts()[EBonusType.Plant];
+            Tap(tile);
+            Until(Ready);
+            Assert.True(boardData.GetGridElementByID(tile.BoardTileID).IsOwned(1));
+            Assert.Equal(plants + bonus, board.ResourceBank.Plant.Quantity);
+            Assert.Equal(1, GameManager.Instance.Game.GameData.OxygenLevel.Value);
+        }
+
+        [Fact]
+        public void MilestonesAndAwards()
+        {
+            TM_PlayerBoardData board = StartSoloGame();
+            int credits = board.ResourceBank.MegaCredits.Quantity + 20;
+            board.ResourceBank.MegaCredits.IncrementQuantityValue(20);
+            Click("Milestones");
+            Click("UseButton");
+            Click("Yes");
+            Until(Ready);
+            Assert.NotEqual(0, GameManager.Instance.Game.GameData.MilestonesData.PurchasedAchievements);
+            Click("Awards");
+            Click("UseButton");
+            Click("Yes");
+            Until(Ready);
+            Assert.NotEqual(0, GameManager.Instance.Game.GameData.AwardsData.PurchasedAchievements);
+            Assert.Equal(credits - 16, board.ResourceBank.MegaCredits.Quantity);
+        }
+
+        [Fact]
+        public void ConversionsOfPlantsAndHeat()
+        {
+            TM_PlayerBoardData board = StartSoloGame();
+            board.ResourceBank.Plant.IncrementQuantityValue(8);
+            board.ResourceBank.Heat.IncrementQuantityValue(8);
+            int plants = board.ResourceBank.Plant.Quantity, heat = board.ResourceBank.Heat.Quantity;
+            SellACard(); // an action: the tray's conversion buttons follow the playability it recomputes
+            Click("HeatConversion");
+            Click("Yes");
+            Until(Ready);
+            Assert.Equal(heat - 8, board.ResourceBank.Heat.Quantity);
+            Assert.Equal(-28, GameManager.Instance.Game.GameData.TemperatureLevel.Value);
+            Click("PlantConversion");
+            Click("Yes");
+            Until(() => Object.FindObjectsOfType<HexagonalBoardTile>().Any(t => t.IsHighlighted()));
+            Tap(Object.FindObjectsOfType<HexagonalBoardTile>().First(t => t.IsHighlighted()));
+            Until(Ready);
+            Assert.True(board.ResourceBank.Plant.Quantity < plants);
+            Assert.Equal(1, GameManager.Instance.Game.GameData.OxygenLevel.Value);
+        }
+
+        /// <summary>Solo → Play → the first corporation → the starting cards → the action phase; the human's board.</summary>
+        private static TM_PlayerBoardData StartSoloGame()
+        {
+            Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+            EngineLoop.Reset();
+            AssetLoader.Use(Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../src/Assets")));
+            EngineLoop.BuildScene = name => { if (AssetLoader.Exists("Scenes/" + name)) Object.Instantiate(AssetLoader.Load<GameObject>("Scenes/" + name)); };
+            Object.Instantiate(AssetLoader.Load<GameObject>("Boot"));
+            MainMenuScreen.HasBeenShown = false;
+            Until(() => Object.FindObjectOfType<BackgroundScreen>() != null);
+            Tick(120);
+            // The intro plays once a process: a later boot ends it as its animation clip would
+            if (!Shown(EScreen.MainMenuScreen)) Object.FindObjectOfType<BackgroundScreen>().OnIntroComplete();
+            Until(() => MainMenuScreen.HasBeenShown && Shown(EScreen.MainMenuScreen));
+            Tick(60);
+            if (Shown(EScreen.GenericPopup)) Click("No"); // the first start's tutorial question
+            Click("Solo");
+            Click("Play");
+            Until(() => Shown(EScreen.CorporationSelectionPopup));
+            Click("Confirm");
+            Until(() => Shown(EScreen.CardSelectionScreen));
+            Click("DoneButton");
+            Until(() => Ready() && !Shown(EScreen.CardSelectionScreen));
+            return GameManager.Instance.Game.GameData.GetPlayerBoardData(1);
+        }
+
+        /// <summary>The shown card view of that card.</summary>
+        private static T Preview<T>(int aCardId) where T : BaseCardPreview
+        {
+            return Object.FindObjectsOfType<T>().First(p => p.gameObject.activeInHierarchy && p.CardId == aCardId);
+        }
+
+        private static void Click(Component aRoot, string aName)
+        {
+            Selectable control = aRoot.transform.Find(aName).GetComponent<Selectable>();
+            var click = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left };
+            foreach (IPointerClickHandler handler in control.GetComponents<IPointerClickHandler>()) handler.OnPointerClick(click);
+            Tick(30);
+        }
+
+        private static void SellACard()
+        {
+            Click("Standard projects");
+            Click("SellPatents/UseButton");
+            Click("m_BtnSelect");
+            Click("SellButton");
+            Until(Ready);
+        }
+
+        /// <summary>The human may act: the HUD's action buttons take clicks again.</summary>
+        private static bool Ready()
+        {
+            TM_Game game = GameManager.Instance.Game;
+            var requested = game.GetRequestedPlayerToPlay();
+            return game.HUD.TopActionButtons.GetComponentInChildren<Button>().interactable && !game.GetGameActionEventPlayer().IsPlaying
+                && requested != null && (game.GameInfo.GetPlayerWithLocalId(requested.PlayerID)?.NbActionsLeft ?? 0) > 0;
+        }
+
+        private static void Tick(int aFrames)
+        {
+            for (int i = 0; i < aFrames; i++) EngineLoop.Tick(1f / 60f);
+        }
+
+        private static void Until(Func<bool> aDone)
+        {
+            for (int i = 0; i < 3000 && !aDone(); i++) EngineLoop.Tick(1f / 60f);
+            Assert.True(aDone(), string.Join(",", MonoSingleton<ScreenManager>.Instance.GetActiveScreens().Select(s => s.ScreenEnumValue)));
+        }
+
+        private static bool Shown(EScreen aScreen)
+        {
+            return Object.FindObjectsOfType<BaseScreen>().Any(s => s.ScreenEnumValue == aScreen && s.gameObject.activeInHierarchy);
+        }
+
+        /// <summary>Clicks the shown control whose path under its screen ends so, or whose label is so; n-th match with aNth.</summary>
+        private static void Click(string aName, int aNth = 1)
+        {
+            Selectable control = MonoSingleton<ScreenManager>.Instance.GetActiveScreens().Where(s => s != null && s.gameObject.activeInHierarchy)
+                .SelectMany(s => s.GetComponentsInChildren<Selectable>())
+                .Where(c => PathOf(c.transform).EndsWith(aName) || c.GetComponentInChildren<TMPro.TMP_Text>()?.text == aName).Skip(aNth - 1).FirstOrDefault();
+            Assert.True(control != null, "no control " + aName + ": " + string.Join(", ", MonoSingleton<ScreenManager>.Instance.GetActiveScreens().Where(s => s != null && s.gameObject.activeInHierarchy).SelectMany(s => s.GetComponentsInChildren<Selectable>()).Select(c => PathOf(c.transform) + (c.interactable ? "" : "(x)"))));
+            var click = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left };
+            foreach (IPointerClickHandler handler in control.GetComponents<IPointerClickHandler>()) handler.OnPointerClick(click);
+            Tick(30);
+        }
+
+        /// <summary>A mouse click on the board tile through the main camera, as the start's tap does.</summary>
+        private static void Tap(HexagonalBoardTile aTile)
+        {
+            Camera camera = Camera.main;
+            Vector3 local = Quaternion.Inverse(camera.transform.rotation) * (aTile.transform.position - camera.transform.position);
+            float tan = (float)Math.Tan(camera.fieldOfView * 0.5f * Mathf.Deg2Rad);
+            Input.mousePosition = new Vector3((local.x / (local.z * tan * camera.aspect) + 1f) / 2f * camera.pixelWidth, (local.y / (local.z * tan) + 1f) / 2f * camera.pixelHeight, 0f);
+            Input.SetMouseButton(0, true);
+            Tick(1);
+            Input.SetMouseButton(0, false);
+            Tick(30);
+        }
+
+        private static string PathOf(Transform aObject)
+        {
+            string path = aObject.name;
+            for (Transform t = aObject.parent; t != null && t.GetComponent<BaseScreen>() == null; t = t.parent) path = t.name + "/" + path;
+            return path;
+        }
+    }
+}
