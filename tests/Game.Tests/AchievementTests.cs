@@ -71,7 +71,7 @@ namespace Game.Tests
         {
             aFolder = aFolder ?? Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", aFolder);
-            EngineLoop.Reset();
+            StartTests.Reset();
             AssetLoader.Use(Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../src/Assets")));
             Object.Instantiate(AssetLoader.Load<GameObject>("Boot"));
             for (int i = 0; i < 600 && !(ApplicationManager.IsInstantiated && ApplicationManager.Instance.Configuration?.AchievementProgression.Count == 35); i++)

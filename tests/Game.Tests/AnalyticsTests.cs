@@ -72,7 +72,7 @@ namespace Game.Tests
         private static void Boot(RuntimeConfig.ConfigurationType aConfiguration)
         {
             Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
-            EngineLoop.Reset();
+            StartTests.Reset();
             AssetLoader.Use(Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../src/Assets")));
             AssetLoader.Load<RuntimeConfig>("RuntimeConfig").configurationType = aConfiguration;
             EngineLoop.BuildScene = name => Object.Instantiate(AssetLoader.Load<GameObject>("Scenes/" + name));

@@ -18,7 +18,7 @@ namespace Game.Tests
         public void TheDebugScreensCheatChangesTheAnimationSpeedAndItsConsoleCallsAMethodOnAnInstance()
         {
             Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
-            EngineLoop.Reset();
+            StartTests.Reset();
             AssetLoader.Use(Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../src/Assets")));
             AssetLoader.Load<RuntimeConfig>("RuntimeConfig").configurationType = RuntimeConfig.ConfigurationType.Development;
             Debug.isDebugBuild = true;

@@ -41,7 +41,7 @@ namespace Game.Tests
         {
             string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", folder);
-            EngineLoop.Reset();
+            StartTests.Reset();
             AssetLoader.Use(Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../src/Assets")));
             EngineLoop.BuildScene = name => Object.Instantiate(AssetLoader.Load<GameObject>("Scenes/" + name));
             Object.Instantiate(AssetLoader.Load<GameObject>("Boot"));

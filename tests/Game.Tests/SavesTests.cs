@@ -49,10 +49,7 @@ namespace Game.Tests
 
         internal static void Boot()
         {
-            EngineLoop.Reset();
-            // Each boot is a fresh start: the intro plays once a process (a static).
-            MainMenuScreen.HasBeenShown = false;
-            typeof(BackgroundScreen).GetField("m_IsAppBooting", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, true);
+            StartTests.Reset();
             AssetLoader.Use(Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../src/Assets")));
             // As the start: the game scene is built from its prefab when the game loads it.
             EngineLoop.BuildScene = name => { if (AssetLoader.Exists("Scenes/" + name)) Object.Instantiate(AssetLoader.Load<GameObject>("Scenes/" + name)); };

@@ -66,7 +66,7 @@ namespace Game.Tests
 
         private static void Boot(Func<bool> aDone, int aFrames)
         {
-            EngineLoop.Reset();
+            StartTests.Reset();
             AssetLoader.Use(Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../src/Assets")));
             Object.Instantiate(AssetLoader.Load<GameObject>("Boot"));
             for (int i = 0; i < aFrames && !aDone(); i++) EngineLoop.Tick(1f / 60f);

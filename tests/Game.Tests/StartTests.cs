@@ -53,6 +53,7 @@ namespace Game.Tests
             quitting.SetValue(null, false);
             typeof(CoreApplication).GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             typeof(BackgroundScreen).GetField("m_IsAppBooting", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, true);
+            MainMenuScreen.HasBeenShown = false;
         }
 
         private static bool MainMenuShown()

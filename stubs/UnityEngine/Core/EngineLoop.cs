@@ -59,6 +59,7 @@ namespace UnityEngine
             Object.ClearPendingDestroys();
             Time.Reset();
             Input.Reset();
+            BuildScene = null;
             s_FixedTime = 0f;
         }
 
