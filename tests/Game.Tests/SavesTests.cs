@@ -39,6 +39,30 @@ namespace Game.Tests
             Assert.Equal(new[] { "1.5", "1.3" }, subActions.Select(e => e.GameActionID));
         }
 
+        [Fact]
+        public void AGameLeftDuringItsActionsResumesFromTheResumeScreenAtTheSameTurn()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", folder);
+            Boot();
+            StateMachineTests.Click("No");
+            StateMachineTests.Click("Solo");
+            StateMachineTests.Click("Play");
+            StateMachineTests.Play(EStateMachine.Action);   // corporation and cards chosen: the save holds the setup
+            int credits = GameManager.Instance.Game.GameData.GetPlayerBoardData(1).ResourceBank[EResourceType.MegaCredit].Quantity;
+
+            // A new start: Resume lists the save with its generation, Play loads it at the player's turn.
+            Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", folder);
+            Boot();
+            StateMachineTests.Click("Resume");
+            Assert.Equal("1", Object.FindObjectOfType<ResumeGameScreenGameInfo>().GenerationText.text);
+            StateMachineTests.Click("Play");
+            for (int i = 0; i < 600 && !(GameManager.Instance.Game != null && GameManager.Instance.Game.InitializationComplete && GameManager.Instance.Game.GameFlow.CurrentPhase == EStateMachine.Action); i++) EngineLoop.Tick(0.1f);
+            Assert.Equal(EStateMachine.Action, GameManager.Instance.Game.GameFlow.CurrentPhase);
+            Assert.Equal(1, GameManager.Instance.Game.GameInfo.CurrentPlayerLocalId);
+            Assert.Equal(credits, GameManager.Instance.Game.GameData.GetPlayerBoardData(1).ResourceBank[EResourceType.MegaCredit].Quantity);
+        }
+
         private static void Write(string aName, int aVersion, IEvent aEvent)
         {
             var save = new LocalGameSave { SaveFileName = aName, SaveVersion = aVersion, GameStateBase = new GameStateBase(),

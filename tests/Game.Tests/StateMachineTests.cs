@@ -37,7 +37,7 @@ namespace Game.Tests
         }
 
         /// <summary>Plays the player's part until that phase: keeps the offered corporation and cards, answers popups, passes.</summary>
-        private static void Play(EStateMachine aPhase)
+        internal static void Play(EStateMachine aPhase)
         {
             for (int i = 0; i < 3000 && !(GameManager.Instance.Game != null && GameManager.Instance.Game.InitializationComplete && GameManager.Instance.Game.GameFlow.CurrentPhase == aPhase); i++)
             {
@@ -55,7 +55,7 @@ namespace Game.Tests
             return ScreenManager.IsInstantiated && ScreenManager.Instance.GetActiveScreens().Any(s => s != null && s.gameObject.activeInHierarchy && s.ScreenEnumValue == aScreen);
         }
 
-        private static bool Click(string aName)
+        internal static bool Click(string aName)
         {
             Button button = ScreenManager.Instance.GetActiveScreens().Where(s => s != null && s.gameObject.activeInHierarchy).SelectMany(s => s.GetComponentsInChildren<Button>())
                 .FirstOrDefault(b => b.interactable && (b.name == aName || b.GetComponentInChildren<TMP_Text>()?.text == aName));
