@@ -18,7 +18,7 @@ namespace Game.Tests
     {
         // Passes when the shuffled seat order (CreateGame shuffles by the clock's millisecond) keeps the AI off
         // the card paths that still stall the action phase (a played card's sub-action in the player log).
-        [Fact(Skip = "stalls on some seat orders: an AI's card play whose sub-action the player log treats as a forced action")]
+        [Fact]
         public void AGameAgainstAnAIReachesTheNextGeneration()
         {
             try
