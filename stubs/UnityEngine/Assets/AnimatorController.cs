@@ -2,7 +2,8 @@
 // stand-in that keeps of each state only what the game's code reacts to: the trigger that starts it, its
 // length and the events its clip sends (a method name at a time). A triggered state plays as frames pass
 // (at the animator's speed) and calls each event's method on the scripts of the animator's object, as Unity
-// does; nothing is drawn. Loaded by the assets loader like any other asset.
+// does; nothing is drawn. A state with no trigger is the entry state: it plays whenever its animator becomes
+// active, as Unity's animators enter their default state. Loaded by the assets loader like any other asset.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -44,6 +45,15 @@ namespace UnityEngine
 
         private static void Advance()
         {
+            foreach (Animator animator in Animator.s_All.ToList())
+            {
+                if (animator == null) { Animator.s_All.Remove(animator); continue; }
+                if (!animator.gameObject.IsLive || !animator.isActiveAndEnabled) { animator.m_Entered = false; continue; }
+                if (animator.m_Entered) continue;
+                animator.m_Entered = true;
+                AnimatorStateData entry = (animator.runtimeAnimatorController as AnimatorController)?.states.Find(s => string.IsNullOrEmpty(s.trigger));
+                if (entry != null && !s_Playing.Any(p => ReferenceEquals(p.animator, animator))) s_Playing.Add((animator, entry, -1f));
+            }
             foreach (var playing in s_Playing.ToList())
             {
                 s_Playing.Remove(playing);

@@ -7,7 +7,11 @@ namespace UnityEngine
 {
     public class Animator : Behaviour
     {
+        internal static readonly List<Animator> s_All = new List<Animator>();
+        internal bool m_Entered;   // its controller's entry state has started since it became active
         private readonly Dictionary<string, object> m_Parameters = new Dictionary<string, object>();
+
+        public Animator() { s_All.Add(this); }
         private string m_State = "";
 
         public float speed { get; set; } = 1f;
