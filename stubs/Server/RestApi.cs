@@ -7,41 +7,22 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
-using System.Threading;
 using Newtonsoft.Json;
 
 namespace StandInServer
 {
-    public class RestApi
+    public class RestApi : HttpService
     {
         private readonly Accounts m_Accounts;
-        private readonly HttpListener m_Listener = new HttpListener();
         //! Opponents met in online games, by account id
         public readonly Dictionary<int, HashSet<int>> Opponents = new Dictionary<int, HashSet<int>>();
 
-        public RestApi(Accounts aAccounts, int aPort)
+        public RestApi(Accounts aAccounts, int aPort) : base(aPort, "RestApi")
         {
             m_Accounts = aAccounts;
-            m_Listener.Prefixes.Add("http://127.0.0.1:" + aPort + "/");
         }
 
-        public void Start()
-        {
-            m_Listener.Start();
-            new Thread(() =>
-            {
-                while (m_Listener.IsListening)
-                {
-                    HttpListenerContext context;
-                    try { context = m_Listener.GetContext(); } catch (Exception) { return; }
-                    ThreadPool.QueueUserWorkItem(_ => Answer(context));
-                }
-            }) { IsBackground = true, Name = "RestApi" }.Start();
-        }
-
-        public void Stop() { m_Listener.Close(); }
-
-        private void Answer(HttpListenerContext aContext)
+        protected override void Answer(HttpListenerContext aContext)
         {
             int status = 200;
             object body;

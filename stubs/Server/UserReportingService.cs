@@ -7,41 +7,22 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
-using System.Threading;
 using Newtonsoft.Json.Linq;
 
 namespace StandInServer
 {
-    public class UserReportingService
+    public class UserReportingService : HttpService
     {
-        private readonly HttpListener m_Listener = new HttpListener();
         private readonly List<JObject> m_Reports = new List<JObject>();
 
-        public UserReportingService(int aPort)
+        public UserReportingService(int aPort) : base(aPort, "UserReporting")
         {
-            m_Listener.Prefixes.Add("http://127.0.0.1:" + aPort + "/");
         }
 
         //! The reports received, oldest first
         public List<JObject> Reports { get { lock (m_Reports) return m_Reports.ToList(); } }
 
-        public void Start()
-        {
-            m_Listener.Start();
-            new Thread(() =>
-            {
-                while (m_Listener.IsListening)
-                {
-                    HttpListenerContext context;
-                    try { context = m_Listener.GetContext(); } catch (Exception) { return; }
-                    ThreadPool.QueueUserWorkItem(_ => Answer(context));
-                }
-            }) { IsBackground = true, Name = "UserReporting" }.Start();
-        }
-
-        public void Stop() { m_Listener.Close(); }
-
-        private void Answer(HttpListenerContext aContext)
+        protected override void Answer(HttpListenerContext aContext)
         {
             string body = new StreamReader(aContext.Request.InputStream).ReadToEnd();
             string path = aContext.Request.Url.AbsolutePath.TrimEnd('/');

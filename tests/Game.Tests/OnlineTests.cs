@@ -29,27 +29,8 @@ namespace Game.Tests
             Action stop = StandInServer.Program.Start(restPort, gamePort);
             try
             {
-                Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
-                StartTests.Reset();
-                MainMenuScreen.HasBeenShown = false;
-                AssetLoader.Use(Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../src/Assets")));
-                AssetLoader.Load<RuntimeConfig>("RuntimeConfig").configurationType = RuntimeConfig.ConfigurationType.Production; // as shipped, whatever a test before set
-                Object.Instantiate(AssetLoader.Load<GameObject>("Boot"));
-                Assert.True(Frames(() => Screen(EScreen.MainMenuScreen) != null && MainMenuScreen.HasBeenShown));
-                NetworkParameters parameters = CoreApplication.Instance.NetworkParameters;
-                parameters.ScalableServerCredentials.HostPort = gamePort;
-                var environments = (List<NetworkParameters.RestApiEnvironment>)typeof(NetworkParameters).GetField("_restApiEnvironments", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(parameters);
-                environments[0].baseUrl = "http://127.0.0.1:" + restPort;
-
-                Click(Screen(EScreen.MainMenuScreen), "Buttons/Online");
-                Assert.True(Frames(() => Object.FindObjectOfType<SignInPopUp>() != null));
-                SignInPopUp signIn = Object.FindObjectOfType<SignInPopUp>();
-                signIn.transform.Find("Login").GetComponent<TMP_InputField>().text = "tester";
-                signIn.transform.Find("Password").GetComponent<TMP_InputField>().text = "secret";
-                Click(signIn, "SignIn");
-                Assert.True(Frames(() => Screen(EScreen.OnlineScreen) != null, 1500));
+                SignIn(restPort, gamePort);
                 LobbyWorkflow lobby = CoreApplication.Instance.ScalableServerManager.LobbyWorkflow;
-                Assert.True(Frames(() => lobby.LobbyState == LobbyState.InLobby));
 
                 Click(Screen(EScreen.OnlineScreen), "Buttons/CreatePublic");
                 Assert.True(Frames(() => Screen(EScreen.GameCreationScreenOnline) != null));
@@ -62,17 +43,43 @@ namespace Game.Tests
                 Assert.Equal("tester", lobby.LobbyGames[0].Players.Single().Name);
                 Assert.Equal(2, lobby.LobbyGames[0].Configuration.MaxPlayers);
             }
-            finally
-            {
-                // The game leaves first, so no thread of its connection outlives this test
-                if (CoreApplication.HasInstance) CoreApplication.Instance.ScalableServerManager.ServerConnection.Disconnect(false);
-                Frames(() => false, 5);
-                stop();
-                StartTests.Reset();
-            }
+            finally { Leave(stop); }
         }
 
-        private static int FreePort()
+        //! Boots as shipped, points the network settings at the server stand-in's ports, and signs in as "tester" from the main menu to the lobby
+        internal static void SignIn(int aRestPort, int aGamePort)
+        {
+            Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+            StartTests.Reset();
+            AssetLoader.Use(Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../src/Assets")));
+            AssetLoader.Load<RuntimeConfig>("RuntimeConfig").configurationType = RuntimeConfig.ConfigurationType.Production; // as shipped, whatever a test before set
+            Object.Instantiate(AssetLoader.Load<GameObject>("Boot"));
+            Assert.True(Frames(() => Screen(EScreen.MainMenuScreen) != null && MainMenuScreen.HasBeenShown));
+            NetworkParameters parameters = CoreApplication.Instance.NetworkParameters;
+            parameters.ScalableServerCredentials.HostPort = aGamePort;
+            var environments = (List<NetworkParameters.RestApiEnvironment>)typeof(NetworkParameters).GetField("_restApiEnvironments", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(parameters);
+            environments[0].baseUrl = "http://127.0.0.1:" + aRestPort;
+
+            Click(Screen(EScreen.MainMenuScreen), "Buttons/Online");
+            Assert.True(Frames(() => Object.FindObjectOfType<SignInPopUp>() != null));
+            SignInPopUp signIn = Object.FindObjectOfType<SignInPopUp>();
+            signIn.transform.Find("Login").GetComponent<TMP_InputField>().text = "tester";
+            signIn.transform.Find("Password").GetComponent<TMP_InputField>().text = "secret";
+            Click(signIn, "SignIn");
+            Assert.True(Frames(() => Screen(EScreen.OnlineScreen) != null, 1500));
+            Assert.True(Frames(() => CoreApplication.Instance.ScalableServerManager.LobbyWorkflow.LobbyState == LobbyState.InLobby));
+        }
+
+        //! The game leaves first, so no thread of its connection outlives the test; then the server stops
+        internal static void Leave(Action aStopServer)
+        {
+            if (CoreApplication.HasInstance) CoreApplication.Instance.ScalableServerManager.ServerConnection.Disconnect(false);
+            Frames(() => false, 5);
+            aStopServer();
+            StartTests.Reset();
+        }
+
+        internal static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -82,7 +89,7 @@ namespace Game.Tests
         }
 
         //! Runs frames in real time until the condition holds (true) or the frames run out (false)
-        private static bool Frames(Func<bool> aDone, int aMax = 600)
+        internal static bool Frames(Func<bool> aDone, int aMax = 600)
         {
             for (int i = 0; i < aMax; i++)
             {
@@ -93,12 +100,12 @@ namespace Game.Tests
             return aDone();
         }
 
-        private static BaseScreen Screen(EScreen aScreen)
+        internal static BaseScreen Screen(EScreen aScreen)
         {
             return Object.FindObjectsOfType<BaseScreen>().FirstOrDefault(s => s.ScreenEnumValue == aScreen && s.gameObject.activeInHierarchy);
         }
 
-        private static void Click(Component aView, string aPath)
+        internal static void Click(Component aView, string aPath)
         {
             Button button = aView.transform.Find(aPath).GetComponent<Button>();
             Assert.True(button.interactable);
