@@ -1,0 +1,67 @@
+using System;
+using System.IO;
+using System.Linq;
+using LorvaTor.SaveModule;
+using LorvaTor.ScreenModule;
+using TMPro;
+using UnityEngine;
+using Xunit;
+using Object = UnityEngine.Object;
+
+namespace Game.Tests
+{
+    /// <summary>A game's end: the final plant conversion and end game phases, the scores and the result screen.</summary>
+    public class EndGameTests
+    {
+        [Fact]
+        public void ASoloGameEndsAfterItsLastGenerationWithItsScoresByCategoryAndDoneRemovesItsSave()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", folder);
+            SavesTests.Boot();
+            StateMachineTests.Click("No");
+            StateMachineTests.Click("Solo");
+            StateMachineTests.Click("Play");
+            StateMachineTests.Play(EStateMachine.Action);
+
+            // A known position in the last generation (the Solo machine ends after generation 14): TR 20, a
+            // milestone, a city next to a greenery, a card worth 3 victory points.
+            TM_Game game = GameManager.Instance.Game;
+            TM_PlayerBoardData board = game.GameData.GetPlayerBoardData(1);
+            game.GameData.GenerationLevel = 14;
+            board.IncreaseTerraformingRating(20 - board.TerraformingRating);
+            game.GameData.MilestonesData.PurchaseAchievement(EMilestoneType.Mayor, 1);
+            TM_GridSlotTileData city = game.GameData.BoardData.GetAvailableCitySlots(1).First(s => game.GameData.BoardData.GetAvailableLandSlots(1).Any(l => l != s && game.GameData.BoardData.GetTileSlotsInRange(s.Infos.TileID).Contains(l)));
+            TM_GridSlotTileData greenery = game.GameData.BoardData.GetAvailableLandSlots(1).First(l => l != city && game.GameData.BoardData.GetTileSlotsInRange(city.Infos.TileID).Contains(l));
+            city.PlaceTile(new TM_GridTileData(EGridTileType.City, 1));
+            greenery.PlaceTile(new TM_GridTileData(EGridTileType.Greenery, 1));
+            int card = GameManager.Instance.DataSet.CardDataSet.Cards.First(c => c.Color != ECardColor.Red).CardId;
+            board.VictoryPointBank.AddVictoryPointEffect(new IncreaseVictoryPointEffect { VPEffect = ECardVPEffect.Static, Value = 3 }, card);
+            string save = game.GameInfo.LocalGameSave.SaveFileName;
+
+            // The player passes: production, the final plant conversion, the end game and its result screen.
+            StateMachineTests.Play(EStateMachine.EndGame);
+            ResultScreen result = null;
+            for (int i = 0; i < 600 && (result == null || result.State != EPlayerResultState.ScoreBoard); i++) { EngineLoop.Tick(0.1f); result = Object.FindObjectOfType<ResultScreen>(); }
+            Assert.Equal(EPlayerResultState.ScoreBoard, result.State);
+
+            PlayerScoreData score = game.ScoreManager.GetPlayerScores().Single(s => s.PlayerLocalId == 1);
+            Assert.Equal(new[] { 20, 5, 0, 1, 1, 3, 30 }, new[] { EScoreType.TerraFormingScore, EScoreType.MilestonesScore, EScoreType.AwardsScore,
+                EScoreType.CitiesScore, EScoreType.GreeneriesScore, EScoreType.VictoryPoints, EScoreType.FinalScore }.Select(score.GetScorePerType));
+            Assert.True(score.IsWinner);
+            // The player's row shows the same (awards, milestones, TR, cities, greeneries, cards, total) and no winner label: the title tells
+            // that the planet was not terraformed in time.
+            PlayerResultScore row = result.GetComponentsInChildren<PlayerResultScore>().Single();
+            Assert.Equal("0|5|20|1|1|3|30", string.Join("|", row.GetComponentsInChildren<TextMeshProUGUI>().Select(t => t.text).Where(t => t.Length > 0)));
+            Assert.Equal("The planet is not terraformed: you lose.", result.transform.Find("TxtWinnerTitle").GetComponent<TextMeshProUGUI>().text);
+
+            // Done leaves the game: its save is removed and the main menu comes back.
+            StateMachineTests.Click("Done");
+            StateMachineTests.Click("Yes");
+            for (int i = 0; i < 300 && !ScreenManager.Instance.GetActiveScreens().Any(s => s != null && s.ScreenEnumValue == EScreen.MainMenuScreen); i++) EngineLoop.Tick(0.1f);
+            Assert.Contains(ScreenManager.Instance.GetActiveScreens(), s => s != null && s.ScreenEnumValue == EScreen.MainMenuScreen);
+            Assert.DoesNotContain(SaveGameManager.Instance.GetLocalGames(), s => s.SaveFileName == save);
+            Assert.False(File.Exists(Path.Combine(folder, "LocalGameSave", save + ".json")));
+        }
+    }
+}
