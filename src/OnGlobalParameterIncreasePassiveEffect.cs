@@ -20,9 +20,9 @@ public class OnGlobalParameterIncreasePassiveEffect : PlayerPassiveEffect
 
 	private void OnGlobalParameterIncreaseHandler(int value, TM_GlobalParameterData eGlobalParameter)
 	{
-		// Oxygen changes are halved with integer division. For example, 1 step gives 0 and 3 steps
-		// give 1.
-		if (eGlobalParameter.GlobalParameterType == EGlobalParameter.OxygenLevel)
+		// Temperature changes are halved (a step raises it by 2 degrees), so each step of each
+		// parameter gives one rating.
+		if (eGlobalParameter.GlobalParameterType == EGlobalParameter.TemperatureLevel)
 		{
 			value /= 2;
 		}

@@ -216,7 +216,7 @@ namespace Game.Tests
         }
 
         /// <summary>A mouse click on the board tile through the main camera, as the start's tap does.</summary>
-        private static void Tap(HexagonalBoardTile aTile)
+        internal static void Tap(HexagonalBoardTile aTile)
         {
             Camera camera = Camera.main;
             Vector3 local = Quaternion.Inverse(camera.transform.rotation) * (aTile.transform.position - camera.transform.position);

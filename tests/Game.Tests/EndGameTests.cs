@@ -25,7 +25,8 @@ namespace Game.Tests
             StateMachineTests.Play(EStateMachine.Action);
 
             // A known position in the last generation (the Solo machine ends after generation 14): TR 20, a
-            // milestone, a city next to a greenery, a card worth 3 victory points.
+            // milestone, a city next to a greenery, a card worth 3 victory points, 8 plants for the final conversion,
+            // and the temperature raised one step in the player's turn (one more TR once the next action plays).
             TM_Game game = GameManager.Instance.Game;
             TM_PlayerBoardData board = game.GameData.GetPlayerBoardData(1);
             game.GameData.GenerationLevel = 14;
@@ -37,22 +38,30 @@ namespace Game.Tests
             greenery.PlaceTile(new TM_GridTileData(EGridTileType.Greenery, 1));
             int card = GameManager.Instance.DataSet.CardDataSet.Cards.First(c => c.Color != ECardColor.Red).CardId;
             board.VictoryPointBank.AddVictoryPointEffect(new IncreaseVictoryPointEffect { VPEffect = ECardVPEffect.Static, Value = 3 }, card);
+            game.GameData.TemperatureLevel.IncreaseValue(1);
+            board.ResourceBank.Plant.IncrementQuantityValue(8 - board.ResourceBank.Plant.Quantity);
             string save = game.GameInfo.LocalGameSave.SaveFileName;
 
-            // The player passes: production, the final plant conversion, the end game and its result screen.
+            // The player passes; after production, the final conversion places a greenery on a highlighted tile next
+            // to the city (the final greeneries raise no oxygen), then the end game shows the result screen.
+            StateMachineTests.Play(EStateMachine.FinalPlantConversion);
+            Func<HexagonalBoardTile> nextToCity = () => Object.FindObjectsOfType<HexagonalBoardTile>().FirstOrDefault(t => t.IsHighlighted()
+                && game.GameData.BoardData.GetTileSlotsInRange(city.Infos.TileID).Any(s => s.Infos.TileID == t.BoardTileID));
+            for (int i = 0; i < 300 && nextToCity() == null; i++) EngineLoop.Tick(0.1f);
+            ActionTests.Tap(nextToCity());
             StateMachineTests.Play(EStateMachine.EndGame);
             ResultScreen result = null;
             for (int i = 0; i < 600 && (result == null || result.State != EPlayerResultState.ScoreBoard); i++) { EngineLoop.Tick(0.1f); result = Object.FindObjectOfType<ResultScreen>(); }
             Assert.Equal(EPlayerResultState.ScoreBoard, result.State);
 
             PlayerScoreData score = game.ScoreManager.GetPlayerScores().Single(s => s.PlayerLocalId == 1);
-            Assert.Equal(new[] { 20, 5, 0, 1, 1, 3, 30 }, new[] { EScoreType.TerraFormingScore, EScoreType.MilestonesScore, EScoreType.AwardsScore,
+            Assert.Equal(new[] { 21, 5, 0, 2, 2, 3, 33 }, new[] { EScoreType.TerraFormingScore, EScoreType.MilestonesScore, EScoreType.AwardsScore,
                 EScoreType.CitiesScore, EScoreType.GreeneriesScore, EScoreType.VictoryPoints, EScoreType.FinalScore }.Select(score.GetScorePerType));
             Assert.True(score.IsWinner);
             // The player's row shows the same (awards, milestones, TR, cities, greeneries, cards, total) and no winner label: the title tells
             // that the planet was not terraformed in time.
             PlayerResultScore row = result.GetComponentsInChildren<PlayerResultScore>().Single();
-            Assert.Equal("0|5|20|1|1|3|30", string.Join("|", row.GetComponentsInChildren<TextMeshProUGUI>().Select(t => t.text).Where(t => t.Length > 0)));
+            Assert.Equal("0|5|21|2|2|3|33", string.Join("|", row.GetComponentsInChildren<TextMeshProUGUI>().Select(t => t.text).Where(t => t.Length > 0)));
             Assert.Equal("The planet is not terraformed: you lose.", result.transform.Find("TxtWinnerTitle").GetComponent<TextMeshProUGUI>().text);
 
             // Done leaves the game: its save is removed and the main menu comes back.
