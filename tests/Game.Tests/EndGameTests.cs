@@ -72,5 +72,49 @@ namespace Game.Tests
             Assert.DoesNotContain(SaveGameManager.Instance.GetLocalGames(), s => s.SaveFileName == save);
             Assert.False(File.Exists(Path.Combine(folder, "LocalGameSave", save + ".json")));
         }
+
+        [Fact]
+        public void AHotSeatGameWhoseScoresTieIsWonByTheMostCredits()
+        {
+            Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+            SavesTests.Boot();
+            StateMachineTests.Click("No");
+            StateMachineTests.Click("Local");
+            StateMachineTests.Click("Add player");
+            StateMachineTests.Click("Human");
+            StateMachineTests.Click("Create");
+            StateMachineTests.Play(EStateMachine.Action);
+
+            // The first player completes the terraforming in their turn: each step of each parameter (19, 14, 9)
+            // gives them one rating once their next action (the pass) plays. No plants for a final conversion.
+            TM_Game game = GameManager.Instance.Game;
+            int first = game.GameInfo.CurrentPlayerLocalId, second = game.GameInfo.GetPlayersLocalIDs().Single(id => id != first);
+            TM_PlayerBoardData a = game.GameData.GetPlayerBoardData(first), b = game.GameData.GetPlayerBoardData(second);
+            int rating = a.TerraformingRating;
+            game.GameData.OceanLevel.IncreaseValue(100);
+            game.GameData.TemperatureLevel.IncreaseValue(100);
+            game.GameData.OxygenLevel.IncreaseValue(100);
+            foreach (TM_PlayerBoardData board in new[] { a, b }) { board.ResourceBank.Plant.SetQuantityValue(0); board.ResourceBank.Plant.SetProductionQuantityValue(0); }
+
+            // The first player passes (their ratings play one by one), then the second; the last generation's
+            // production ends the game. The second player ties on rating and holds 5 more credits.
+            StateMachineTests.Click("EndTurnPanel");
+            StateMachineTests.Click("Yes");
+            for (int i = 0; i < 600 && a.TerraformingRating < rating + 42; i++) EngineLoop.Tick(0.1f);
+            StateMachineTests.Play(EStateMachine.FinalPlantConversion);
+            Assert.Equal(rating + 42, a.TerraformingRating);
+            b.IncreaseTerraformingRating(a.TerraformingRating - b.TerraformingRating);
+            b.ResourceBank.MegaCredits.SetQuantityValue(a.ResourceBank.MegaCredits.Quantity + 5);
+            StateMachineTests.Play(EStateMachine.EndGame);
+            ResultScreen result = null;
+            for (int i = 0; i < 600 && (result == null || result.State != EPlayerResultState.ScoreBoard); i++) { EngineLoop.Tick(0.1f); result = Object.FindObjectOfType<ResultScreen>(); }
+
+            PlayerScoreData[] scores = game.ScoreManager.GetPlayerScores().OrderBy(s => s.PlayerLocalId != second).ToArray();
+            Assert.Equal(scores[0].FinalScore, scores[1].FinalScore);
+            Assert.Equal(new[] { true, false }, scores.Select(s => s.IsWinner));
+            Assert.All(scores, s => Assert.True(s.HasEquality));
+            string name = GameManager.Instance.DataSet.ColorBank.GetPlayerColorDefinition(b.PlayerColor).GetLocalizedName();
+            Assert.Equal(name + " wins!", result.transform.Find("TxtWinnerTitle").GetComponent<TextMeshProUGUI>().text);
+        }
     }
 }
