@@ -32,21 +32,25 @@ namespace Game.Tests
             game.GameData.GenerationLevel = 14;
             board.IncreaseTerraformingRating(20 - board.TerraformingRating);
             game.GameData.MilestonesData.PurchaseAchievement(EMilestoneType.Mayor, 1);
-            TM_GridSlotTileData city = game.GameData.BoardData.GetAvailableCitySlots(1).First(s => game.GameData.BoardData.GetAvailableLandSlots(1).Any(l => l != s && game.GameData.BoardData.GetTileSlotsInRange(s.Infos.TileID).Contains(l)));
-            TM_GridSlotTileData greenery = game.GameData.BoardData.GetAvailableLandSlots(1).First(l => l != city && game.GameData.BoardData.GetTileSlotsInRange(city.Infos.TileID).Contains(l));
+            // (a city slot with no greenery around it yet, next to a free land slot)
+            TM_GameBoardData grid = game.GameData.BoardData;
+            TM_GridSlotTileData city = grid.GetAvailableCitySlots(1).First(s => grid.GetTileSlotsInRange(s.Infos.TileID, EGridTileType.Greenery).Count == 0
+                && grid.GetAvailableLandSlots(1).Any(l => l != s && grid.GetTileSlotsInRange(s.Infos.TileID).Contains(l)));
+            TM_GridSlotTileData greenery = grid.GetAvailableLandSlots(1).First(l => l != city && grid.GetTileSlotsInRange(city.Infos.TileID).Contains(l));
             city.PlaceTile(new TM_GridTileData(EGridTileType.City, 1));
             greenery.PlaceTile(new TM_GridTileData(EGridTileType.Greenery, 1));
             int card = GameManager.Instance.DataSet.CardDataSet.Cards.First(c => c.Color != ECardColor.Red).CardId;
             board.VictoryPointBank.AddVictoryPointEffect(new IncreaseVictoryPointEffect { VPEffect = ECardVPEffect.Static, Value = 3 }, card);
             game.GameData.TemperatureLevel.IncreaseValue(1);
-            board.ResourceBank.Plant.IncrementQuantityValue(8 - board.ResourceBank.Plant.Quantity);
+            board.ResourceBank.Plant.SetQuantityValue(8);
+            board.ResourceBank.Plant.SetProductionQuantityValue(0);
             string save = game.GameInfo.LocalGameSave.SaveFileName;
 
             // The player passes; after production, the final conversion places a greenery on a highlighted tile next
             // to the city (the final greeneries raise no oxygen), then the end game shows the result screen.
             StateMachineTests.Play(EStateMachine.FinalPlantConversion);
             Func<HexagonalBoardTile> nextToCity = () => Object.FindObjectsOfType<HexagonalBoardTile>().FirstOrDefault(t => t.IsHighlighted()
-                && game.GameData.BoardData.GetTileSlotsInRange(city.Infos.TileID).Any(s => s.Infos.TileID == t.BoardTileID));
+                && grid.GetTileSlotsInRange(city.Infos.TileID).Any(s => s.Infos.TileID == t.BoardTileID));
             for (int i = 0; i < 300 && nextToCity() == null; i++) EngineLoop.Tick(0.1f);
             ActionTests.Tap(nextToCity());
             StateMachineTests.Play(EStateMachine.EndGame);
