@@ -129,8 +129,42 @@ namespace Game.Tests
             Assert.Equal(1, GameManager.Instance.Game.GameData.OxygenLevel.Value);
         }
 
-        /// <summary>Solo → Play → the first corporation → the starting cards → the action phase; the human's board.</summary>
-        private static TM_PlayerBoardData StartSoloGame()
+        [Fact]
+        public void AnAwardFundedByACardAndAProductionStolen()
+        {
+            TM_PlayerBoardData board = StartSoloGame(true);
+            TM_PlayerBoardData opponent = GameManager.Instance.Game.GameData.PlayerBoardData.Values.First(b => b != board);
+            board.ResourceBank.MegaCredits.IncrementQuantityValue(20);
+            opponent.ResourceBank.MegaCredits.IncrementProductionQuantityValue(2);
+            // Our card 64 (its action funds an award for 0 M€), then our card 50 (steals 1 M€ production, kept)
+            foreach (int card in new[] { 64, 50 }) if (!board.HandCards.Contains(card)) board.AddCardToHand(card);
+            int credits = board.ResourceBank.MegaCredits.Quantity;
+            PlayCard(64);
+            Until(() => Shown(EScreen.FundAwards));
+            Click("UseButton");
+            Until(Ready);
+            Assert.NotEqual(0, GameManager.Instance.Game.GameData.AwardsData.PurchasedAchievements);
+            Assert.Equal(credits - 10, board.ResourceBank.MegaCredits.Quantity);
+
+            int production = board.ResourceBank.MegaCredits.ProductionQuantity, theirs = opponent.ResourceBank.MegaCredits.ProductionQuantity;
+            PlayCard(50);
+            Until(() => Shown(EScreen.StealResourceScreen));
+            Click("Confirm");
+            Until(() => board.ResourceBank.MegaCredits.ProductionQuantity != production);
+            Assert.Equal(production + 1, board.ResourceBank.MegaCredits.ProductionQuantity);
+            Assert.Equal(theirs - 1, opponent.ResourceBank.MegaCredits.ProductionQuantity);
+        }
+
+        private static void PlayCard(int aCardId)
+        {
+            Click("CardHand");
+            Click(Preview<CardPreview>(aCardId), "Expand");
+            Click(Preview<BigCardPreview>(aCardId), "m_BtnUse");
+            Click("Yes");
+        }
+
+        /// <summary>Solo → Play (or Local against an AI) → the first corporation → the starting cards → the action phase; the human's board.</summary>
+        private static TM_PlayerBoardData StartSoloGame(bool aAgainstAnAI = false)
         {
             Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
             EngineLoop.Reset();
@@ -145,14 +179,25 @@ namespace Game.Tests
             Until(() => MainMenuScreen.HasBeenShown && Shown(EScreen.MainMenuScreen));
             Tick(60);
             if (Shown(EScreen.GenericPopup)) Click("No"); // the first start's tutorial question
-            Click("Solo");
-            Click("Play");
+            if (aAgainstAnAI)
+            {
+                Click("Local");
+                Click("Add player");
+                Click("AI easy");
+                LorvaTor.EltaVio.AsmodeeManager.Instance.ServerConnectionHandler.GameInfo.ForceGameSeed(12);
+                Click("Create");
+            }
+            else
+            {
+                Click("Solo");
+                Click("Play");
+            }
             Until(() => Shown(EScreen.CorporationSelectionPopup));
             Click("Confirm");
             Until(() => Shown(EScreen.CardSelectionScreen));
             Click("DoneButton");
             Until(() => Ready() && !Shown(EScreen.CardSelectionScreen));
-            return GameManager.Instance.Game.GameData.GetPlayerBoardData(1);
+            return GameManager.Instance.Game.GameData.GetPlayerBoardData(GameManager.Instance.Game.GameInfo.CurrentPlayerLocalId);
         }
 
         /// <summary>The shown card view of that card.</summary>
@@ -184,7 +229,8 @@ namespace Game.Tests
             TM_Game game = GameManager.Instance.Game;
             var requested = game.GetRequestedPlayerToPlay();
             return game.HUD.TopActionButtons.GetComponentInChildren<Button>().interactable && !game.GetGameActionEventPlayer().IsPlaying
-                && requested != null && (game.GameInfo.GetPlayerWithLocalId(requested.PlayerID)?.NbActionsLeft ?? 0) > 0;
+                && requested != null && (game.GameInfo.GetPlayerWithLocalId(requested.PlayerID)?.NbActionsLeft ?? 0) > 0
+                && game.GameInfo.GetPlayerWithLocalId(requested.PlayerID).Agent is TM_HumanAgent;
         }
 
         private static void Tick(int aFrames)
