@@ -139,7 +139,7 @@ public class InvitePopupScreen : BaseScreen
         PreludeCorporationText.text = string.Format(LocalizationInterface.GetLocalizedText(ADDITIONAL_CORPORATION_TEXT_KEY), LocalizationInterface.GetLocalizedText(PRELUDE_TEXT_KEY), LocalizationInterface.GetLocalizedText(gameInfoData.ExtensionCorporationCards.Contains((int)EGameExtension.Prelude) ? "Menus/On" : "Menus/Off"));
         // The map key is built from the enum name, so renaming an EBoardType member changes the
         // looked-up text.
-        MapText.text = string.Format(LocalizationInterface.GetLocalizedText(MAP_TEXT_KEY), LocalizationInterface.GetLocalizedText("Menus/" + (EBoardType)gameInfoData.BoardType) + "Map");
+        MapText.text = string.Format(LocalizationInterface.GetLocalizedText(MAP_TEXT_KEY), LocalizationInterface.GetLocalizedText("Menus/" + (EBoardType)gameInfoData.BoardType + "Map"));
         // The highlight-draw block is shown only when extension corporation cards are in use.
         HighlightDrawCanvas.alpha = gameInfoData.ExtensionCorporationCards.Count > 0 ? 1 : 0;
     }

@@ -16,6 +16,8 @@ namespace StandInServer
         private readonly Accounts m_Accounts;
         //! Opponents met in online games, by account id
         public readonly Dictionary<int, HashSet<int>> Opponents = new Dictionary<int, HashSet<int>>();
+        //! The one game is known by every name a client has named it by (in a path or a game query), as well as by GameServer.GameType
+        private readonly HashSet<string> m_GameNames = new HashSet<string> { GameServer.GameType };
 
         public RestApi(Accounts aAccounts, int aPort) : base(aPort, "RestApi")
         {
@@ -61,6 +63,8 @@ namespace StandInServer
             }
             Account me = m_Accounts.ByToken(bearer);
             if (path.Length < 3 || path[0] != "main" || path[1] != "v1") return null;
+            string gameName = path[2] == "game" && path.Length >= 4 ? path[3] : path.Length >= 6 && path[4] == "rank" ? path[5] : query("game");
+            if (gameName != null) lock (m_GameNames) m_GameNames.Add(gameName);
 
             // /main/v1/user/{id|me}/…
             if (path[2] == "user" && path.Length >= 4)
@@ -93,7 +97,7 @@ namespace StandInServer
                 if (query("login_name") != null) found = found.Where(a => a.Login.IndexOf(query("login_name"), StringComparison.OrdinalIgnoreCase) >= 0);
                 if (query("user_ids") != null) { var ids = query("user_ids").Split(',').ToList(); found = found.Where(a => ids.Contains(a.Id.ToString())); }
                 return Page(found.ToList(), aRequest, "users", a => new { user_id = a.Id, login_name = a.Login, features = new string[0],
-                    onlinegames = new[] { new { game = GameServer.GameType, nbgames = a.NbGames, rank = a.Rank, karma = a.Karma, rankscore = a.RankScore } } });
+                    onlinegames = GameNames().Select(g => new { game = g, nbgames = a.NbGames, rank = a.Rank, karma = a.Karma, rankscore = a.RankScore }).ToArray() });
             }
             if (path[2] == "game" && path.Length >= 5 && path[4] == "ranks")
             {
@@ -103,6 +107,8 @@ namespace StandInServer
             }
             return null;
         }
+
+        private List<string> GameNames() { lock (m_GameNames) return m_GameNames.ToList(); }
 
         private object Token(Dictionary<string, string> aForm, ref int aStatus)
         {
