@@ -413,7 +413,7 @@ namespace StandInServer
         private StatusReport Report(Game aGame, bool aSummaryOnly = false)
         {
             var report = new StatusReport { GameId = aGame.Id, Status = aGame.Status, TurnId = aGame.TurnId, TurnIndex = aGame.TurnIndex, Configuration = aGame.Configuration,
-                SummaryData = aGame.SummaryData, GameCreatedAt = aGame.CreatedAt, Data = aSummaryOnly ? ByteString.Empty : aGame.Data };
+                SummaryData = aGame.SummaryData, GameCreatedAt = aGame.CreatedAt * 1000 /* ms, as the client reads it */, Data = aSummaryOnly ? ByteString.Empty : aGame.Data };
             report.NextPlayerIds.AddRange(aGame.NextPlayerIds);
             report.Players.AddRange(aGame.PlayerList());
             report.Forfeiters.AddRange(aGame.Forfeiters);

@@ -157,8 +157,6 @@ namespace LorvaTor.EltaVio
             {
                 AsmoLogger.Info("AsmodeeManager", string.Format("AuthenticationState:{0}", m_State));
                 AuthenticationStateDidChange?.Invoke(m_State);
-                if (m_State == AuthenticationState.Authenticated)
-                    RestApiHandler.RequestRankInfo();
             }
         }
 

@@ -21,7 +21,8 @@ namespace LorvaTor.EltaVio
         public UserRankGetUserRankData RankInfo { get; private set; }
 
         /// <summary>
-        /// Asks the REST API for the signed-in user's rank in this game and keeps it in RankInfo.
+        /// Asks the REST API for the signed-in user's rank in this game and keeps it in RankInfo; asked
+        /// each time the lobby is entered, after the sign-in and after a game.
         /// </summary>
         public void RequestRankInfo()
         {

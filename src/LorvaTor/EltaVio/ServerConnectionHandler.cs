@@ -285,6 +285,7 @@ namespace LorvaTor.EltaVio
         {
             MonoSingleton<TM_AmplitudeManager>.Instance.LogLobbyStartEvent();
             GetLobbyChatMessageHistory();
+            AsmodeeManager.Instance.RestApiHandler.RequestRankInfo();
         }
 
         void OnLobbyPlayersUpdated(IList<com.zenmerix.Player> players)
