@@ -367,12 +367,7 @@ namespace StandInServer
                 created.Players.AddRange(aGame.PlayerList());
                 SendTo(account, new Message { GameCreatedRequest = created });
             }
-            lock (m_Rest.Opponents)
-                foreach (Account a in aGame.Players)
-                {
-                    if (!m_Rest.Opponents.ContainsKey(a.Id)) m_Rest.Opponents[a.Id] = new HashSet<int>();
-                    m_Rest.Opponents[a.Id].UnionWith(aGame.Players.Where(b => b != a).Select(b => b.Id));
-                }
+            MetOpponents(aGame);
         }
         #endregion
 
@@ -405,7 +400,7 @@ namespace StandInServer
             aGame.Answers[aGame.LocalId(aMe)] = aAccept;
             SendToGame(aGame, new Message { InvitationAnsweredRequest = new InvitationAnsweredRequest { GameId = aGame.Id, Accept = aAccept, Invitee = aMe.ToPlayer(aGame.LocalId(aMe)) } });
             if (!aAccept) aGame.Status = GameStatus.Aborted;
-            else if (aGame.Answers.Count == aGame.Players.Count) aGame.Status = GameStatus.InProgress;
+            else if (aGame.Answers.Count == aGame.Players.Count) { aGame.Status = GameStatus.InProgress; MetOpponents(aGame); }
         }
         #endregion
 

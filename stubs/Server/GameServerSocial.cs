@@ -1,5 +1,5 @@
 // Stand-in for the publisher's scalable game server (a stand-in), its social part: the presence of the
-// players a client registers (present while signed in), told at once and on every change.
+// players a client registers (present while signed in), told at once and on every change; the opponents met.
 using System.Collections.Generic;
 using System.Linq;
 using com.zenmerix.async;
@@ -13,6 +13,17 @@ namespace StandInServer
         private readonly Dictionary<Account, HashSet<int>> m_Watched = new Dictionary<Account, HashSet<int>>();
 
         private bool Watches(Account aWatcher, int aId) { return m_Watched.TryGetValue(aWatcher, out HashSet<int> ids) && ids.Contains(aId); }
+
+        //! The players of a started game have met one another (the REST API's recent opponents)
+        private void MetOpponents(Game aGame)
+        {
+            lock (m_Rest.Opponents)
+                foreach (Account a in aGame.Players)
+                {
+                    if (!m_Rest.Opponents.ContainsKey(a.Id)) m_Rest.Opponents[a.Id] = new HashSet<int>();
+                    m_Rest.Opponents[a.Id].UnionWith(aGame.Players.Where(b => b != a).Select(b => b.Id));
+                }
+        }
 
         //! The messages the main dispatch does not know; false when this part knows none either
         private bool HandleSocial(Client aClient, Account aMe, Message aMessage)
