@@ -129,6 +129,44 @@ namespace Game.Tests
             Assert.Equal(1, GameManager.Instance.Game.GameData.OxygenLevel.Value);
         }
 
+        [Fact]
+        public void ChoicesAndCardResources()
+        {
+            TM_PlayerBoardData board = StartSoloGame();
+            board.ResourceBank.MegaCredits.IncrementQuantityValue(30);
+            // Our cards 70 (animals; played, an animal on itself) and 63 (microbes; action: a microbe, or 2 microbes for an animal on another card)
+            foreach (int card in new[] { 70, 63 })
+            {
+                if (!board.HandCards.Contains(card)) board.AddCardToHand(card);
+                Click("CardHand");
+                Click(Preview<CardPreview>(card), "Expand");
+                Click(Preview<BigCardPreview>(card), "m_BtnUse");
+                Click("Yes");
+                if (card == 70)
+                {
+                    Until(() => Shown(EScreen.PlayerCardResourceScreen));
+                    Click("ConfirmButton");
+                }
+                Until(Ready);
+            }
+            Assert.Equal(1, board.ResourcesOnCards[70].Item2);
+            board.AddResourceToCard(63, EResourceType.Microbe, 2);
+
+            Click("BlueCards");
+            Click(Object.FindObjectsOfType<CardActionElement>().First(e => e.gameObject.activeInHierarchy && e.CardId == 63), "m_ActiveButton");
+            Click("Yes");
+            Until(() => Shown(EScreen.ChooseCardActionCardScreen));
+            Click("CardActionChoice(Clone)", 2);
+            Click("ConfirmChoice");
+            Until(() => Shown(EScreen.PlayerCardResourceScreen));
+            Click("ConfirmButton"); // the 2 microbes spent from this card
+            Until(() => Shown(EScreen.PlayerCardResourceScreen));
+            Click("ConfirmButton"); // the animal onto card 70, the only animal card
+            Until(Ready);
+            Assert.Equal(0, board.ResourcesOnCards[63].Item2);
+            Assert.Equal(2, board.ResourcesOnCards[70].Item2);
+        }
+
         /// <summary>Solo → Play → the first corporation → the starting cards → the action phase; the human's board.</summary>
         private static TM_PlayerBoardData StartSoloGame()
         {
