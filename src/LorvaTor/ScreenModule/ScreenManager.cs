@@ -200,13 +200,14 @@ namespace LorvaTor.ScreenModule
         }
 
         /// <summary>
-        /// Hides every shown screen but the ones listed, without adding them to the history.
+        /// Hides every shown screen but the ones listed and the debug layer's, without adding them
+        /// to the history.
         /// </summary>
         public void HideAllScreens(List<EScreen> aScreensToKeep = null)
         {
             foreach (BaseScreen screen in m_ActiveScreens.ToArray())
             {
-                if (aScreensToKeep == null || !aScreensToKeep.Contains(screen.ScreenEnumValue))
+                if ((aScreensToKeep == null || !aScreensToKeep.Contains(screen.ScreenEnumValue)) && GetLayer(screen.ScreenEnumValue) != EScreenLayer.Debug)
                 {
                     HideScreen(screen);
                 }
