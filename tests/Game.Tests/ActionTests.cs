@@ -167,6 +167,31 @@ namespace Game.Tests
             Assert.Equal(2, board.ResourcesOnCards[70].Item2);
         }
 
+        [Fact]
+        public void ConvertedAndCopiedProduction()
+        {
+            TM_PlayerBoardData board = StartSoloGame();
+            board.ResourceBank.MegaCredits.IncrementQuantityValue(30);
+            var bank = board.ResourceBank;
+            int heat = bank.Heat.ProductionQuantity, energy = bank.Energy.ProductionQuantity, steel = bank.Steel.ProductionQuantity;
+            // Our cards 39 (heat production into energy production), 1 (building, steel production +1), 185 (copies a building card's production)
+            foreach (int card in new[] { 39, 1, 185 })
+            {
+                if (!board.HandCards.Contains(card)) board.AddCardToHand(card);
+                Click("CardHand");
+                Click(Preview<CardPreview>(card), "Expand");
+                Click(Preview<BigCardPreview>(card), "m_BtnUse");
+                Click("Yes");
+                if (card == 39) Until(() => Shown(EScreen.ChooseResourceToConvertCardScreen));
+                if (card == 185) Until(() => Shown(EScreen.CopyProductionScreen));
+                if (card != 1) Click(card == 39 ? "ConfirmConversion" : "ConfirmButton");
+                Until(Ready);
+            }
+            Assert.Equal(heat - 1, bank.Heat.ProductionQuantity);
+            Assert.Equal(energy + 1, bank.Energy.ProductionQuantity);
+            Assert.Equal(steel + 2, bank.Steel.ProductionQuantity);
+        }
+
         /// <summary>Solo → Play → the first corporation → the starting cards → the action phase; the human's board.</summary>
         private static TM_PlayerBoardData StartSoloGame()
         {
