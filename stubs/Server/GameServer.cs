@@ -32,6 +32,8 @@ namespace StandInServer
             public Stream Stream;
             public Account Account;
             public bool InLobby;
+            //! The game this client switched to (0: none), whose players see it in game
+            public long GameId;
         }
 
         private class Game
@@ -130,6 +132,7 @@ namespace StandInServer
                 {
                     m_Clients.Remove(client);
                     if (client.InLobby) SendLobbyPlayers();
+                    if (client.GameId != 0 && m_Games.TryGetValue(client.GameId, out Game left)) SendPresence(left);
                     if (client.Account != null && m_Clients.All(c => c.Account != client.Account))
                     {
                         PresenceToBuddies(client.Account, false);
@@ -246,7 +249,13 @@ namespace StandInServer
                 case Message.RequestOneofCase.AnswerInvitationRequest: Answer(aClient, me, game, aMessage.AnswerInvitationRequest.Accept); break;
                 case Message.RequestOneofCase.SwitchedToGameRequest:
                 case Message.RequestOneofCase.ResumeSyncGameRequest:
+                    aClient.GameId = gameId;
+                    SendPresence(game);
+                    break;
                 case Message.RequestOneofCase.LeaveSyncGameRequest:
+                    aClient.GameId = 0;
+                    SendPresence(game);
+                    break;
                 case Message.RequestOneofCase.SubscribePresenceRequest:
                     break;
                 case Message.RequestOneofCase.GetClocksRequest:
@@ -261,7 +270,11 @@ namespace StandInServer
                         SendTo(game.Players[id - 1], data);
                     break;
                 case Message.RequestOneofCase.CommitActionRequest: Commit(aClient, me, game, aMessage.CommitActionRequest); break;
-                case Message.RequestOneofCase.GameForfeitRequest: Forfeit(me, game, aMessage.GameForfeitRequest.Abort); break;
+                case Message.RequestOneofCase.GameForfeitRequest:
+                    if (aClient.GameId == gameId) aClient.GameId = 0;
+                    Forfeit(me, game, aMessage.GameForfeitRequest.Abort);
+                    SendPresence(game);
+                    break;
                 case Message.RequestOneofCase.GameOverRequest: GameOver(game, aMessage.GameOverRequest); break;
                 case Message.RequestOneofCase.GameOutcomeConfirmationRequest: game.OutcomeNotSeen.Remove(game.LocalId(me)); break;
                 default:
@@ -430,7 +443,9 @@ namespace StandInServer
         private void Commit(Client aClient, Account aMe, Game aGame, CommitActionRequest aRequest)
         {
             if (aGame.Status != GameStatus.InProgress) { Error(aClient, aGame.Id, ErrorCode.WrongState); return; }
-            if (aGame.LocalId(aMe) != aGame.TurnId) { Error(aClient, aGame.Id, ErrorCode.NotYourTurn); return; }
+            // A player in the game commits for a forfeiter, whom its client's AI plays
+            if (aGame.LocalId(aMe) != aGame.TurnId && !(aGame.Forfeiters.Contains(aGame.TurnId) && aRequest.PlayerId == aGame.TurnId && aGame.Players.Contains(aMe)))
+            { Error(aClient, aGame.Id, ErrorCode.NotYourTurn); return; }
             aGame.Data = aRequest.NextState;
             aGame.SummaryData = aRequest.NextSummaryData;
             aGame.NextPlayerIds.Clear();
@@ -440,6 +455,20 @@ namespace StandInServer
             Send(aClient, new Message { ActionCommitedRequest = new ActionCommitedRequest { GameId = aGame.Id, TurnIndex = aGame.TurnIndex } });
         }
 
+        //! Tells the game's players who is in it (switched to it), connected elsewhere, or away; a client lets only a player in game play for a forfeiter
+        private void SendPresence(Game aGame)
+        {
+            var update = new PlayerPresenceUpdateRequest { GameId = aGame.Id };
+            foreach (Player player in aGame.PlayerList())
+            {
+                List<Client> clients = m_Clients.Where(c => c.Account?.Id == player.WWWId).ToList();
+                if (clients.Any(c => c.GameId == aGame.Id)) update.InGame.Add(player.Id);
+                else if (clients.Count > 0) update.Present.Add(player.Id);
+                else update.Absent.Add(player.Id);
+            }
+            SendToGame(aGame, new Message { PlayerPresenceUpdateRequest = update });
+        }
+
         private void Forfeit(Account aMe, Game aGame, bool aAbort)
         {
             int id = aGame.LocalId(aMe);
@@ -447,9 +476,9 @@ namespace StandInServer
             aGame.Forfeiters.Add(id);
             SendToGame(aGame, new Message { GameForfeitedRequest = new GameForfeitedRequest { GameId = aGame.Id, PlayerId = id, Aborted = aAbort } });
             var remaining = aGame.PlayerList().Where(p => !aGame.Forfeiters.Contains(p.Id)).ToList();
-            if (remaining.Count > 1) return;
-            if (aGame.TurnId == id && remaining.Count == 1) aGame.TurnId = remaining[0].Id;
-            // The last one standing wins (our choice: score 1, the forfeiters 0)
+            // The forfeiter's seat plays on: the other clients replace it by an AI, which one of them runs; the game ends
+            // at its own end (GameOverRequest), or here once every player forfeited (our choice: all score 0)
+            if (remaining.Count > 0) return;
             var over = new GameOverRequest { GameId = aGame.Id };
             over.FinalScores.AddRange(aGame.PlayerList().Select(p => new FinalScore { PlayerId = p.Id, GameRank = remaining.Any(r => r.Id == p.Id) ? 1 : 2,
                 GameScore = remaining.Any(r => r.Id == p.Id) ? 1 : 0 }));

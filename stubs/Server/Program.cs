@@ -29,11 +29,14 @@ namespace StandInServer
 
         public static int Main(string[] args)
         {
-            Action stop = Start();
-            var userReporting = new UserReportingService(USER_REPORTING_PORT);
+            // Optional arguments: other REST, game server and user-reporting ports (so that several can run on one machine)
+            int[] ports = { REST_PORT, GAME_PORT, USER_REPORTING_PORT };
+            for (int i = 0; i < args.Length && i < ports.Length; i++) ports[i] = int.Parse(args[i]);
+            Action stop = Start(ports[0], ports[1]);
+            var userReporting = new UserReportingService(ports[2]);
             userReporting.Start();
-            Console.WriteLine("User reporting service on http://127.0.0.1:" + USER_REPORTING_PORT + "/");
-            Console.WriteLine("REST API on http://127.0.0.1:" + REST_PORT + "/, game server on 127.0.0.1:" + GAME_PORT + " (TLS)");
+            Console.WriteLine("User reporting service on http://127.0.0.1:" + ports[2] + "/");
+            Console.WriteLine("REST API on http://127.0.0.1:" + ports[0] + "/, game server on 127.0.0.1:" + ports[1] + " (TLS)");
             var done = new ManualResetEventSlim();
             Console.CancelKeyPress += (s, e) => { e.Cancel = true; done.Set(); };
             done.Wait();
