@@ -443,9 +443,9 @@ namespace StandInServer
         private void Commit(Client aClient, Account aMe, Game aGame, CommitActionRequest aRequest)
         {
             if (aGame.Status != GameStatus.InProgress) { Error(aClient, aGame.Id, ErrorCode.WrongState); return; }
-            // A player in the game commits for a forfeiter, whom its client's AI plays
-            if (aGame.LocalId(aMe) != aGame.TurnId && !(aGame.Forfeiters.Contains(aGame.TurnId) && aRequest.PlayerId == aGame.TurnId && aGame.Players.Contains(aMe)))
-            { Error(aClient, aGame.Id, ErrorCode.NotYourTurn); return; }
+            // The commit names the seat that acted: a player of the game may commit for another (the creator commits the colour
+            // order for the first player's turn; a client's AI plays a forfeiter's turns)
+            if (!aGame.Players.Contains(aMe) || aRequest.PlayerId != aGame.TurnId) { Error(aClient, aGame.Id, ErrorCode.NotYourTurn); return; }
             aGame.Data = aRequest.NextState;
             aGame.SummaryData = aRequest.NextSummaryData;
             aGame.NextPlayerIds.Clear();
