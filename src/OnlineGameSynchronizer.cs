@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 using TorsaNix.Foundation;
 using TorsaNix.UserInterface;
@@ -117,6 +118,8 @@ public class OnlineGameSynchronizer : MonoBehaviour
         {
             GameStateBase gameState = serverConnectionHandler.DeserializeProtoBufData<GameStateBase>(startedGame.Data.ToByteArray());
             gameInfo.GameState.Base = gameState;
+            // The state was committed before its player change was handled: the turn order is the report's, as LoadGame takes it
+            gameInfo.GameState.Base.NextPlayers = startedGame.NextPlayerIds.ToList();
             gameInfo.CurrentPlayerLocalId = startedGame.TurnId;
         }
         else
