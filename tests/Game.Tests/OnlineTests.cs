@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Http;
+using System.Net.Security;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
@@ -15,6 +17,10 @@ using TorsaNix.UserInterface.SSO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using com.zenmerix.async;
+using com.zenmerix.mm;
+using Google.Protobuf;
+using LorvaTor.EltaVio;
 using Object = UnityEngine.Object;
 
 namespace Game.Tests
@@ -44,6 +50,46 @@ namespace Game.Tests
                 Assert.Equal(2, lobby.LobbyGames[0].Configuration.MaxPlayers);
             }
             finally { Leave(stop); }
+        }
+
+        [Fact]
+        public void AGameStartsWhenASecondPlayerJoinsAndTheFirstTurnIsRelayedToThem()
+        {
+            int restPort = FreePort(), gamePort = FreePort();
+            Action stop = StandInServer.Program.Start(restPort, gamePort);
+            try
+            {
+                SignIn(restPort, gamePort);
+                EngineLoop.BuildScene = name => { if (AssetLoader.Exists("Scenes/" + name)) Object.Instantiate(AssetLoader.Load<GameObject>("Scenes/" + name)); };
+                LobbyWorkflow lobby = CoreApplication.Instance.ScalableServerManager.LobbyWorkflow;
+                Click(Screen(EScreen.OnlineScreen), "Buttons/CreatePublic");
+                Assert.True(Frames(() => Screen(EScreen.GameCreationScreenOnline) != null));
+                Click(Screen(EScreen.GameCreationScreenOnline), "Players/AddPlayer");
+                Frames(() => false, 5);
+                Click(Screen(EScreen.GameCreationScreenOnline), "Create");
+                Assert.True(Frames(() => lobby.LobbyGames.Count == 1));
+
+                // The second player, a plain client of the protocol, joins the full game, which starts
+                using (var bob = new PlainClient(restPort, gamePort, "bob"))
+                {
+                    bob.Send(new Message { LobbyJoinGameRequest = new LobbyJoinGameRequest { GameId = lobby.LobbyGames[0].GameId } });
+
+                    // The game loads on the tester's side; its first commit, the colour order, reaches bob with the game's state
+                    Message relayed = null;
+                    Assert.True(Frames(() => (relayed = bob.Take(Message.RequestOneofCase.ClientDataRequest)) != null, 3000));
+                    Assert.Equal("tester", relayed.ClientDataRequest.Sender.Name);
+                    var turn = (RentaBex.WelviNor.Plugin.Domain.Message.Message)AsmodeeManager.Instance.ServerConnectionHandler
+                        .DeserializeProtoBufData<RentaBex.WelviNor.Plugin.Domain.Message.IMessage>(relayed.ClientDataRequest.Data.ToByteArray());
+                    Assert.Contains(turn.GameState.Events, e => e is RentaBex.WelviNor.Game.Domain.GameState.Events.PlayerColorOrderEvent);
+                    // The server took the commit: the setup's corporation choice follows
+                    Assert.True(Frames(() => Screen(EScreen.CorporationSelectionPopup) != null, 1500));
+                }
+            }
+            finally
+            {
+                EngineLoop.BuildScene = null;
+                Leave(stop);
+            }
         }
 
         //! Boots as shipped, points the network settings at the server stand-in's ports, and signs in as "tester" from the main menu to the lobby
@@ -110,6 +156,62 @@ namespace Game.Tests
             Button button = aView.transform.Find(aPath).GetComponent<Button>();
             Assert.True(button.interactable);
             button.onClick.Invoke();
+        }
+        //! A player without the game: signs in through the REST API and speaks the game server's protocol (frames of a
+        //! 4-byte length and a message); what it receives is kept in order
+        private sealed class PlainClient : IDisposable
+        {
+            private readonly TcpClient m_Tcp;
+            private readonly SslStream m_Stream;
+            private readonly List<Message> m_Received = new List<Message>();
+
+            public PlainClient(int aRestPort, int aGamePort, string aLogin)
+            {
+                var form = new FormUrlEncodedContent(new Dictionary<string, string> { { "grant_type", "password" }, { "client_id", "game-client" },
+                    { "client_secret", "game-secret" }, { "username", aLogin }, { "password", "secret" } });
+                string json = new HttpClient().PostAsync("http://127.0.0.1:" + aRestPort + "/main/v2/oauth/token", form).Result.Content.ReadAsStringAsync().Result;
+                string token = System.Text.Json.JsonDocument.Parse(json).RootElement.GetProperty("access_token").GetString();
+                m_Tcp = new TcpClient("127.0.0.1", aGamePort);
+                m_Stream = new SslStream(m_Tcp.GetStream(), false, (sender, certificate, chain, errors) => true);
+                m_Stream.AuthenticateAsClient("127.0.0.1");
+                new Thread(Read) { IsBackground = true }.Start();
+                Send(new Message { AsyncAuthRequest = new AsyncAuthRequest { PartnerToken = new PartnerToken { Token = token }, GameType = StandInServer.GameServer.GameType } });
+            }
+
+            public void Send(Message aMessage)
+            {
+                byte[] payload = aMessage.ToByteArray();
+                m_Stream.Write(new[] { (byte)(payload.Length >> 24), (byte)(payload.Length >> 16), (byte)(payload.Length >> 8), (byte)payload.Length });
+                m_Stream.Write(payload);
+            }
+
+            public Message Take(Message.RequestOneofCase aCase)
+            {
+                lock (m_Received) return m_Received.FirstOrDefault(m => m.RequestCase == aCase);
+            }
+
+            private void Read()
+            {
+                try
+                {
+                    while (true)
+                    {
+                        byte[] header = ReadExactly(4);
+                        Message message = Message.Parser.ParseFrom(ReadExactly(header[0] << 24 | header[1] << 16 | header[2] << 8 | header[3]));
+                        lock (m_Received) m_Received.Add(message);
+                    }
+                }
+                catch (Exception) { }   // closed
+            }
+
+            private byte[] ReadExactly(int aSize)
+            {
+                var buffer = new byte[aSize];
+                m_Stream.ReadExactly(buffer, 0, aSize);
+                return buffer;
+            }
+
+            public void Dispose() { m_Tcp.Close(); }
         }
     }
 }
