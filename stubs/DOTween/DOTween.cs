@@ -81,7 +81,9 @@ namespace DG.Tweening
                     Kill(tween, false);
                     continue;
                 }
-                tween.GoTo(tween.m_Position + aDeltaTime);
+                // As DOTween's safe mode too: a tween whose callback throws is killed (the exception is still logged)
+                try { tween.GoTo(tween.m_Position + aDeltaTime); }
+                catch (System.Exception) { Kill(tween, false); throw; }
                 if (tween.m_Completed) Kill(tween, false);
             }
         }
