@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using LorvaTor.Console;
+using TMPro;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -15,11 +16,12 @@ namespace Game.Tests
     public class DebugTests
     {
         [Fact]
-        public void TheDebugScreensCheatChangesTheAnimationSpeedAndItsConsoleCallsAMethodOnAnInstance()
+        public void TheDebugScreensCheatsChangeTheAnimationSpeedAndAGamesCreditsAndItsConsoleCallsAMethodOnAnInstance()
         {
             Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
             StartTests.Reset();
             AssetLoader.Use(Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../src/Assets")));
+            EngineLoop.BuildScene = name => Object.Instantiate(AssetLoader.Load<GameObject>("Scenes/" + name));
             AssetLoader.Load<RuntimeConfig>("RuntimeConfig").configurationType = RuntimeConfig.ConfigurationType.Development;
             Debug.isDebugBuild = true;
             try
@@ -47,6 +49,19 @@ namespace Game.Tests
                 Input.SetKey(KeyCode.Return, false); Frames(1);
                 Assert.Equal("FPS", console.InstanceParent.GetComponentInChildren<ConsoleInstanceElement>().Text.text);
                 Assert.Equal("FPS : False\n", console.OutputText.text);
+
+                // Then a solo game: the debug screen stays over it, and the gameplay page's first entry (Add Resources, with
+                // player 1 and MegaCredit chosen) adds the typed amount, which the HUD's tray shows.
+                Click("ConsoleScreen(Clone)/Close");   // the console pauses the game while it is open
+                StateMachineTests.Click("No"); StateMachineTests.Click("Solo"); StateMachineTests.Click("Play");
+                StateMachineTests.Play(EStateMachine.Action);
+                TMP_Text credits = Object.FindObjectsOfType<TMP_Text>().Single(t => PathOf(t.transform).EndsWith("HUD_PlayerTray(Clone)/Resources/MegaCredit/Txt_Value"));
+                int before = int.Parse(credits.text);
+                Click("Overlay/Next");
+                Object.FindObjectOfType<DebugScreen>().GetComponentsInChildren<DebugAutoElement>()[0].GetComponentInChildren<TMP_InputField>().text = "10";
+                Click("DebugAutoElement(Clone)/Execute");
+                Frames(120);
+                Assert.Equal((before + 10).ToString(), credits.text);
             }
             finally { Debug.isDebugBuild = false; }
         }
