@@ -52,7 +52,7 @@ namespace Game.Tests
 
                 // Then a solo game: the debug screen stays over it, and the gameplay page's first entry (Add Resources, with
                 // player 1 and MegaCredit chosen) adds the typed amount, which the HUD's tray shows.
-                Click("ConsoleScreen(Clone)/Close");   // the console pauses the game while it is open
+                Click("ConsoleScreen(Clone)/Back");   // the console pauses the game while it is open
                 StateMachineTests.Click("No"); StateMachineTests.Click("Solo"); StateMachineTests.Click("Play");
                 StateMachineTests.Play(EStateMachine.Action);
                 TMP_Text credits = Object.FindObjectsOfType<TMP_Text>().Single(t => PathOf(t.transform).EndsWith("HUD_PlayerTray(Clone)/Resources/MegaCredit/Txt_Value"));
