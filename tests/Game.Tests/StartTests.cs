@@ -47,6 +47,8 @@ namespace Game.Tests
         //! next boot plays the intro (once a process) as the first one does
         internal static void Reset()
         {
+            // A game left running ends its flow as the game's quit does, so its states' static listeners go
+            if (LorvaTor.MonoSingleton<GameManager>.IsInstantiated && GameManager.Instance.Game != null) GameManager.Instance.Game.GameFlow.Stop();
             PropertyInfo quitting = typeof(CoreApplication).GetProperty("IsQuitting");
             quitting.SetValue(null, true);
             EngineLoop.Reset();

@@ -65,8 +65,9 @@ namespace UnityEngine
 
         private static void Run(string message)
         {
+            HashSet<Object> dying = Object.DueDestroys();
             foreach (MonoBehaviour b in Behaviours())
-                if (b.m_Started && !b.m_Destroyed && b.isActiveAndEnabled) b.Call(message);
+                if (b.m_Started && !b.m_Destroyed && b.isActiveAndEnabled && !dying.Contains(b) && !dying.Contains(b.gameObject)) b.Call(message);
         }
 
         private static List<MonoBehaviour> Behaviours()

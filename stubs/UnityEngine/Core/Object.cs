@@ -103,6 +103,12 @@ namespace UnityEngine
 
         internal static void ClearPendingDestroys() { s_PendingDestroys.Clear(); }
 
+        /// <summary>The objects whose destroy is due at the end of this frame: a script destroyed so gets no more updates.</summary>
+        internal static HashSet<Object> DueDestroys()
+        {
+            return new HashSet<Object>(s_PendingDestroys.Where(d => d.time <= Time.time).Select(d => d.obj), ReferenceEqualityComparer.Instance);
+        }
+
         internal virtual void DestroyNow() { m_Destroyed = true; }
         #endregion
 
