@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using LorvaTor.SaveModule;
+using LorvaTor.ScreenModule;
 using RentaBex.WelviNor.Game.Domain.GameState.Events;
 using RentaBex.WelviNor.Plugin.Domain.GameState;
 using UnityEngine;
@@ -61,6 +62,8 @@ namespace Game.Tests
             Assert.Equal(EStateMachine.Action, GameManager.Instance.Game.GameFlow.CurrentPhase);
             Assert.Equal(1, GameManager.Instance.Game.GameInfo.CurrentPlayerLocalId);
             Assert.Equal(credits, GameManager.Instance.Game.GameData.GetPlayerBoardData(1).ResourceBank[EResourceType.MegaCredit].Quantity);
+            // Saved events are replayed without asking again: no setup screen is left over the game.
+            Assert.False(ScreenManager.Instance.IsScreenShown(EScreen.CorporationSelectionPopup));
         }
 
         private static void Write(string aName, int aVersion, IEvent aEvent)
