@@ -77,7 +77,8 @@ public class PlayerLoggerElement_ActionPlayed : PlayerLoggerElement
 			if (aGameActionEvent.ActionType == (int)EActionType.PlayCard &&
 				aGameActionEvent.SubActionEvents.Count > 0 &&
 				aGameActionEvent.SubActionEvents[0].SubActionEvents.Count > 0 &&
-				aGameActionEvent.SubActionEvents[0].SubActionEvents[0].ActionType == (int)EActionType.PlayCard)
+				aGameActionEvent.SubActionEvents[0].SubActionEvents[0].ActionType == (int)EActionType.PlayCard &&
+				aGameActionEvent.SubActionEvents[0].SubActionEvents[0].SubActionEvents.Count > 0)
 			{
 				fromHandEvent = aGameActionEvent.SubActionEvents[0].SubActionEvents[0].SubActionEvents[0];
 			}

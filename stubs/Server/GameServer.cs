@@ -275,7 +275,11 @@ namespace StandInServer
                     Forfeit(me, game, aMessage.GameForfeitRequest.Abort);
                     SendPresence(game);
                     break;
-                case Message.RequestOneofCase.GameOverRequest: GameOver(game, aMessage.GameOverRequest); break;
+                case Message.RequestOneofCase.GameOverRequest:
+                    // Each client sends its result; one sent after the first is answered with the outcome it waits for
+                    if (game.Status != GameStatus.Outcome) GameOver(game, aMessage.GameOverRequest);
+                    else { var outcome = new GameOutcomeRequest { GameId = gameId }; outcome.KarmaUpdate.AddRange(game.KarmaUpdates); Send(aClient, new Message { GameOutcomeRequest = outcome }); }
+                    break;
                 case Message.RequestOneofCase.GameOutcomeConfirmationRequest: game.OutcomeNotSeen.Remove(game.LocalId(me)); break;
                 default:
                     if (!HandleSocial(aClient, me, aMessage)) Error(aClient, gameId, ErrorCode.BadRequest);
@@ -469,6 +473,11 @@ namespace StandInServer
             int id = aGame.LocalId(aMe);
             if (id == 0 || aGame.Forfeiters.Contains(id)) return;
             aGame.Forfeiters.Add(id);
+            // Our choice: a forfeiter loses at once (5 points of rank score, one game played), before the client goes back
+            // to the lobby and asks for its rank; the game's end leaves the seat out
+            aMe.RankScore -= 5;
+            aMe.NbGames++;
+            m_Accounts.UpdateRanks();
             SendToGame(aGame, new Message { GameForfeitedRequest = new GameForfeitedRequest { GameId = aGame.Id, PlayerId = id, Aborted = aAbort } });
             var remaining = aGame.PlayerList().Where(p => !aGame.Forfeiters.Contains(p.Id)).ToList();
             // The forfeiter's seat plays on: the other clients replace it by an AI, which one of them runs; the game ends
@@ -485,7 +494,7 @@ namespace StandInServer
             if (aGame.Status == GameStatus.Outcome) return;
             aGame.Status = GameStatus.Outcome;
             var outcome = new GameOutcomeRequest { GameId = aGame.Id };
-            foreach (FinalScore score in aRequest.FinalScores.Where(s => s.PlayerId >= 1 && s.PlayerId <= aGame.Players.Count))
+            foreach (FinalScore score in aRequest.FinalScores.Where(s => s.PlayerId >= 1 && s.PlayerId <= aGame.Players.Count && !aGame.Forfeiters.Contains(s.PlayerId)))
             {
                 Account account = aGame.Players[score.PlayerId - 1];
                 // Our choice: the winner gains 10 points of rank score, the others lose 5; karma rises by one a finished game
