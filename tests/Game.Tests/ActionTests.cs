@@ -230,15 +230,7 @@ namespace Game.Tests
         private static TM_PlayerBoardData StartSoloGame(bool aAgainstAnAI = false)
         {
             Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
-            EngineLoop.Reset();
-            AssetLoader.Use(Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../src/Assets")));
-            EngineLoop.BuildScene = name => { if (AssetLoader.Exists("Scenes/" + name)) Object.Instantiate(AssetLoader.Load<GameObject>("Scenes/" + name)); };
-            Object.Instantiate(AssetLoader.Load<GameObject>("Boot"));
-            MainMenuScreen.HasBeenShown = false;
-            Until(() => Object.FindObjectOfType<BackgroundScreen>() != null);
-            Tick(120);
-            // The intro plays once a process: a later boot ends it as its animation clip would
-            if (!Shown(EScreen.MainMenuScreen)) Object.FindObjectOfType<BackgroundScreen>().OnIntroComplete();
+            SavesTests.Boot();
             Until(() => MainMenuScreen.HasBeenShown && Shown(EScreen.MainMenuScreen));
             Tick(60);
             if (Shown(EScreen.GenericPopup)) Click("No"); // the first start's tutorial question

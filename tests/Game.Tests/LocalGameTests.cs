@@ -41,13 +41,7 @@ namespace Game.Tests
         {
             string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", folder);
-            StartTests.Reset();
-            AssetLoader.Use(Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../src/Assets")));
-            EngineLoop.BuildScene = name => Object.Instantiate(AssetLoader.Load<GameObject>("Scenes/" + name));
-            Object.Instantiate(AssetLoader.Load<GameObject>("Boot"));
-            for (int i = 0; i < 600 && !Shown(EScreen.MainMenuScreen); i++) EngineLoop.Tick(1f / 60f);
-            // The intro, whose end shows the main menu, plays once a process (the boot's flag is static).
-            if (!Shown(EScreen.MainMenuScreen)) Object.FindObjectOfType<BackgroundScreen>().OnIntroComplete();
+            SavesTests.Boot();
 
             Click("Local");
             Click("Add player");

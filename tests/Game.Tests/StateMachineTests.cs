@@ -18,11 +18,7 @@ namespace Game.Tests
         public void ASoloGameRunsThroughOneWholeGeneration()
         {
             Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
-            StartTests.Reset();
-            AssetLoader.Use(Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../src/Assets")));
-            EngineLoop.BuildScene = name => Object.Instantiate(AssetLoader.Load<GameObject>("Scenes/" + name));
-            Object.Instantiate(AssetLoader.Load<GameObject>("Boot"));
-            for (int i = 0; i < 600 && !MainMenuScreen.HasBeenShown; i++) EngineLoop.Tick(1f / 60f);
+            SavesTests.Boot();
             Click("No");
             Click("Solo");
             Click("Play");
