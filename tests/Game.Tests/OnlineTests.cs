@@ -38,14 +38,8 @@ namespace Game.Tests
                 SignIn(restPort, gamePort);
                 LobbyWorkflow lobby = CoreApplication.Instance.ScalableServerManager.LobbyWorkflow;
 
-                Click(Screen(EScreen.OnlineScreen), "Buttons/CreatePublic");
-                Assert.True(Frames(() => Screen(EScreen.GameCreationScreenOnline) != null));
-                Click(Screen(EScreen.GameCreationScreenOnline), "Players/AddPlayer");
-                Frames(() => false, 5);
-                Click(Screen(EScreen.GameCreationScreenOnline), "Create");
-
                 // The server lists the new game, with its creator, to the lobby
-                Assert.True(Frames(() => lobby.LobbyGames.Count == 1));
+                CreateTwoPlayerPublicGame(lobby);
                 Assert.Equal("tester", lobby.LobbyGames[0].Players.Single().Name);
                 Assert.Equal(2, lobby.LobbyGames[0].Configuration.MaxPlayers);
             }
@@ -62,12 +56,7 @@ namespace Game.Tests
                 SignIn(restPort, gamePort);
                 EngineLoop.BuildScene = name => { if (AssetLoader.Exists("Scenes/" + name)) Object.Instantiate(AssetLoader.Load<GameObject>("Scenes/" + name)); };
                 LobbyWorkflow lobby = CoreApplication.Instance.ScalableServerManager.LobbyWorkflow;
-                Click(Screen(EScreen.OnlineScreen), "Buttons/CreatePublic");
-                Assert.True(Frames(() => Screen(EScreen.GameCreationScreenOnline) != null));
-                Click(Screen(EScreen.GameCreationScreenOnline), "Players/AddPlayer");
-                Frames(() => false, 5);
-                Click(Screen(EScreen.GameCreationScreenOnline), "Create");
-                Assert.True(Frames(() => lobby.LobbyGames.Count == 1));
+                CreateTwoPlayerPublicGame(lobby);
 
                 // The second player, a plain client of the protocol, joins the full game, which starts
                 using (var bob = new PlainClient(restPort, gamePort, "bob"))
@@ -117,6 +106,17 @@ namespace Game.Tests
         }
 
         //! The game leaves first, so no thread of its connection outlives the test; then the server stops
+        //! Online screen → Create public → one more seat → Create, until the lobby lists the game
+        private static void CreateTwoPlayerPublicGame(LobbyWorkflow aLobby)
+        {
+            Click(Screen(EScreen.OnlineScreen), "Buttons/CreatePublic");
+            Assert.True(Frames(() => Screen(EScreen.GameCreationScreenOnline) != null));
+            Click(Screen(EScreen.GameCreationScreenOnline), "Players/AddPlayer");
+            Frames(() => false, 5);
+            Click(Screen(EScreen.GameCreationScreenOnline), "Create");
+            Assert.True(Frames(() => aLobby.LobbyGames.Count == 1));
+        }
+
         internal static void Leave(Action aStopServer)
         {
             if (CoreApplication.HasInstance) CoreApplication.Instance.ScalableServerManager.ServerConnection.Disconnect(false);
