@@ -188,7 +188,7 @@ public static class Program
                 : control is Slider s ? "slider " + Path(child) + " = " + s.value
                 : control is Scrollbar b ? "scrollbar " + Path(child) + " = " + b.value
                 : "button " + Path(child) + Named(control) + Switch(child);
-            if (state != null) Console.WriteLine(aIndent + "[" + state + (control.interactable ? "" : " (disabled)") + "]");
+            if (state != null) Console.WriteLine(aIndent + "[" + state + (control.IsInteractable() ? "" : " (disabled)") + "]");
             else if (tmp != null && tmp.text.Length > 0) Console.WriteLine(aIndent + tmp.text);
             else if (text != null && text.text.Length > 0) Console.WriteLine(aIndent + text.text);
             if (control == null) Show(child, aIndent);

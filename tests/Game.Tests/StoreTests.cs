@@ -52,6 +52,15 @@ namespace Game.Tests
             OnlineGameParameters parameters = ApplicationManager.Instance.Configuration.OnlineGameParameters;
             Assert.Equal(new[] { 0, (int)EBoardType.Tharsis }, Sanitized(parameters));
 
+            // Locked on the creation screen: its controls refuse input and its Shop button opens the store on it.
+            Click("Back");
+            Click("Solo");
+            Transform prelude = Object.FindObjectOfType<GameSettingsPanel>().transform.Find("Prelude");
+            Assert.False(prelude.Find("Next").GetComponent<Button>().IsInteractable());
+            prelude.Find("Locked/Shop").GetComponent<Button>().onClick.Invoke();
+            Tick(5, () => false);
+            Assert.StartsWith("Prelude:", Object.FindObjectOfType<StoreScreen>().transform.Find("Extension/Description").GetComponent<TextMeshProUGUI>().text);
+
             // The test's own grant, announced as the store manager announces an owned product.
             Click("Back");
             CoreApplication.Instance.NotificationCenter.PostNotification(new StoreManagerProcessPurchaseNotification("Prelude"));
