@@ -34,6 +34,7 @@ namespace Game.Tests
                 Click("AutoEndTurn/Switch");
                 Click("PlanetShift/Switch");
                 Click("AnimationSpeed/Next");
+                Click("Resolution/Next");
                 Click("Languages/French");
                 Assert.Equal("Rapide", Control<TextMeshProUGUI>("AnimationSpeed/Fast").text);
                 Click("Back");
@@ -48,6 +49,11 @@ namespace Game.Tests
                 Assert.False(settings.DoEnablePlanetShift);
                 Assert.Equal("AnimationSpeedFast", settings.AnimationSpeedFactor.name);
                 Assert.Equal("French", LocalizationInterface.Language);
+                // The engine keeps the resolution: Settings shows it again.
+                for (int i = 0; i < 300 && Control<Button>("Buttons/Options") == null; i++) EngineLoop.Tick(1f / 60f);
+                Click("Buttons/Options");
+                Click("Settings");
+                Assert.Equal("1280x720:60Hz", Control<TextMeshProUGUI>("Resolution/Value").text);
             }
             finally { LocalizationInterface.Language = "English"; }
         }

@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine.Screen and Resolution (Unity engine): the display's size, resolutions and
-// full-screen state, held as plain state that SetResolution changes; nothing is shown.
+// full-screen state that SetResolution changes, kept as the engine keeps them, in the player's preferences
+// (PlayerPrefs), so the next start finds them again; nothing is shown.
 using System;
 
 namespace UnityEngine
@@ -21,6 +22,10 @@ namespace UnityEngine
 
     public static class Screen
     {
+        private const string WIDTH_KEY = "Screenmanager Resolution Width";
+        private const string HEIGHT_KEY = "Screenmanager Resolution Height";
+        private const string FULL_SCREEN_KEY = "Screenmanager Is Fullscreen mode";
+
         private static readonly Resolution[] s_Resolutions =
         {
             new Resolution { width = 1280, height = 720, refreshRate = 60 },
@@ -29,13 +34,13 @@ namespace UnityEngine
             new Resolution { width = 1920, height = 1080, refreshRate = 60 }
         };
 
-        public static int width { get; private set; } = 1920;
-        public static int height { get; private set; } = 1080;
+        public static int width { get { return PlayerPrefs.GetInt(WIDTH_KEY, 1920); } private set { PlayerPrefs.SetInt(WIDTH_KEY, value); } }
+        public static int height { get { return PlayerPrefs.GetInt(HEIGHT_KEY, 1080); } private set { PlayerPrefs.SetInt(HEIGHT_KEY, value); } }
         public static float dpi { get { return 96f; } }
-        public static bool fullScreen { get; set; } = true;
+        public static bool fullScreen { get { return PlayerPrefs.GetInt(FULL_SCREEN_KEY, 1) == 1; } set { PlayerPrefs.SetInt(FULL_SCREEN_KEY, value ? 1 : 0); } }
         public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
 
-        public static Resolution currentResolution { get { return s_Resolutions[s_Resolutions.Length - 1]; } }
+        public static Resolution currentResolution { get { return new Resolution { width = width, height = height, refreshRate = 60 }; } }
         public static Resolution[] resolutions { get { return (Resolution[])s_Resolutions.Clone(); } }
 
         public static void SetResolution(int width, int height, bool fullscreen, int preferredRefreshRate)
