@@ -1,0 +1,36 @@
+using System;
+using System.IO;
+using System.Reflection;
+using LorvaTor.EltaVio;
+using LorvaTor.ScreenModule;
+using LorvaTor.StateMachine;
+using TMPro;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>The main menu's Online and Profile, whose handler the connection state machine picks.</summary>
+    public class MainMenuTests
+    {
+        [Fact]
+        public void WithNoNetworkOnlineAndProfileShowTheNoConnectionPopupWhoseOkReturnsToTheMenu()
+        {
+            Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+            SavesTests.Boot();
+            OnlineTests.Click(OnlineTests.Screen(EScreen.GenericPopup), "Buttons/No"); // the first start's tutorial question
+            Assert.True(OnlineTests.Frames(() => OnlineTests.Screen(EScreen.GenericPopup) == null));
+            foreach (string button in new[] { "Buttons/Online", "Buttons/Profile" })
+            {
+                // The sign-in state a machine with no network has (this one may have one), taken by the state machine's next update
+                typeof(AsmodeeManager).GetField("m_State", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(AsmodeeManager.Instance, AsmodeeManager.AuthenticationState.NoNetwork);
+                AssetLoader.Load<SimpleStateMachine>("StateMachines/ConnectionStateMachine").Update();
+                OnlineTests.Click(OnlineTests.Screen(EScreen.MainMenuScreen), button);
+                Assert.True(OnlineTests.Frames(() => OnlineTests.Screen(EScreen.GenericPopup) != null));
+                Assert.Equal("No connection", OnlineTests.Screen(EScreen.GenericPopup).transform.Find("Title").GetComponent<TMP_Text>().text);
+                OnlineTests.Click(OnlineTests.Screen(EScreen.GenericPopup), "Buttons/Ok");
+                Assert.True(OnlineTests.Frames(() => OnlineTests.Screen(EScreen.GenericPopup) == null && OnlineTests.Screen(EScreen.MainMenuScreen) != null));
+            }
+        }
+    }
+}
