@@ -153,8 +153,12 @@ public static class Program
 
     private static bool IsView(Transform aObject) { return aObject.GetComponent<BaseScreen>() != null || aObject.GetComponent<SignInPopUp>() != null || aObject.GetComponent<ValidatedAccountPopUp>() != null; }
 
+    private static int s_ShownURLs;
+
     private static void Show()
     {
+        // A page the game opens (Application.OpenURL) shows as its URL, once
+        for (; s_ShownURLs < Application.openedURLs.Count; s_ShownURLs++) Console.WriteLine("== opened " + Application.openedURLs[s_ShownURLs] + " ==");
         foreach (Component screen in Screens())
         {
             Console.WriteLine("== " + (screen is BaseScreen b ? b.ScreenEnumValue.ToString() : screen.GetType().Name) + " ==");
