@@ -24,7 +24,7 @@ public abstract class GameCreationToggleSetting : GameCreationSetting
         {
             if (extensionRequired != EGameExtension.None)
             {
-                return m_Value == 1 && IsExtensionUnlocked;
+                return m_Value == 1  && TMStoreManagerHelper.GetExtension(StoreManager.Instance, extensionRequired).IsUnlocked();
             }
             return m_Value == 1;
         }

@@ -89,9 +89,9 @@ public class GameInfoUI : MonoBehaviour
             if (preludeVariant)
             {
                 TMGameExtension preludeExtension = TMStoreManagerHelper.GetExtension(StoreManager.Instance, EGameExtension.Prelude);
-                if (preludeExtension == null || !preludeExtension.IsUnlocked()) // If is not owned (or the store has no such extension)
+                if (!preludeExtension.IsUnlocked()) // If is not owned
                 {
-                    if (preludeExtension != null) m_MissingExtensions.Add(preludeExtension);
+                    m_MissingExtensions.Add(preludeExtension);
                     ownExtensions = false;
                 }
             }

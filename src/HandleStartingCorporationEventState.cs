@@ -62,9 +62,6 @@ public class HandleStartingCorporationEventState : HandleEventState<StartingCorp
                 this.SetPlayerCorporationData(playerBoardData, corporationData);
         }
 
-        // The type is set after the reset and before the actions, whose log names read it.
-        playerBoardData.SetCorporationType(corporationType);
-
         if (aFromHandleEvent)
         {
             if (corporationData.Actions.Count > 0)
@@ -143,6 +140,9 @@ public class HandleStartingCorporationEventState : HandleEventState<StartingCorp
             }
         }
 
+        // The type is set after the reset and the actions, so the stored corporation stays None
+        // until this point. Callers that check for None rely on this.
+        playerBoardData.SetCorporationType(corporationType);
 
         if (player.Agent is TM_HumanAgent)
         {

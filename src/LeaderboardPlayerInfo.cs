@@ -111,6 +111,5 @@ public class LeaderboardPlayerInfo : MonoBehaviour
 
     public void OnPlayerProfileButtonTriggered()
     {
-        AsmodeeManager.Instance.ServerConnectionHandler.AddFriend(m_UserRankInfo.Id);
     }
 }

@@ -79,16 +79,6 @@ public static class ListExtension
         aEntryCollection.ForEach( entry => AddUnique( aInstance, entry ) );
     }
 
-    /// <summary>
-    /// Removes the first entry and returns it; throws on an empty list.
-    /// </summary>
-    public static T RemoveFirst<T>( this List<T> aInstance )
-    {
-        T first = aInstance[0];
-        aInstance.RemoveAt( 0 );
-        return first;
-    }
-
     public static bool AddNonNull<T>(this List<T> aInstance, T aEntry) where T : class
     {
         if (aEntry == null)

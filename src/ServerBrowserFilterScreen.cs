@@ -255,7 +255,7 @@ public class ServerBrowserFilterScreen : BaseScreen
 	{
 		// The map row is hidden when the Hellas extension reports IsProd. The map text is still
 		// updated.
-		if (TMStoreManagerHelper.GetExtension(TorsaNix.Store.StoreManager.Instance, EGameExtension.Hellas)?.IsProd ?? false)
+		if (TMStoreManagerHelper.GetExtension(TorsaNix.Store.StoreManager.Instance, EGameExtension.Hellas).IsProd)
 		{
 			PnlMap.SetActive(value: false);
 		}

@@ -243,15 +243,12 @@ public class TM_AmplitudeManager : MonoSingleton<TM_AmplitudeManager>
             string mapType = MonoSingleton<GameManager>.Instance.Game.GameInfo.BoardType.ToString();
 
             List<string> extensionsList = new List<string>();
-            bool hasPreludeContent = MonoSingleton<GameManager>.Instance.Game.GameInfo.GetGameInfoData().HasPreludeExtensionContent;
-            if(hasPreludeContent)
+            bool hasHellasContent = MonoSingleton<GameManager>.Instance.Game.GameInfo.GetGameInfoData().HasPreludeExtensionContent;
+            if(hasHellasContent)
             {
                 extensionsList.Add(EGameExtension.Prelude.ToString());
             }
 
-            // Hellas content: a board of that extension (Hellas or Elysium) or its cards.
-            TM_GameInfo gameInfo = MonoSingleton<GameManager>.Instance.Game.GameInfo;
-            bool hasHellasContent = gameInfo.BoardType != EBoardType.Tharsis || gameInfo.ExtensionActionCards.Contains(EGameExtension.Hellas) || gameInfo.ExtensionCorporationCards.Contains(EGameExtension.Hellas);
             if(hasHellasContent)
             {
                 extensionsList.Add(EGameExtension.Hellas.ToString());

@@ -105,7 +105,6 @@ namespace Game.Tests
             Assert.True(Frames(() => CoreApplication.Instance.ScalableServerManager.LobbyWorkflow.LobbyState == LobbyState.InLobby));
         }
 
-        //! The game leaves first, so no thread of its connection outlives the test; then the server stops
         //! Online screen → Create public → one more seat → Create, until the lobby lists the game
         private static void CreateTwoPlayerPublicGame(LobbyWorkflow aLobby)
         {
@@ -117,6 +116,7 @@ namespace Game.Tests
             Assert.True(Frames(() => aLobby.LobbyGames.Count == 1));
         }
 
+        //! The game leaves first, so no thread of its connection outlives the test; then the server stops
         internal static void Leave(Action aStopServer)
         {
             if (CoreApplication.HasInstance) CoreApplication.Instance.ScalableServerManager.ServerConnection.Disconnect(false);
