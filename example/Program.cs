@@ -28,7 +28,6 @@ public static class Program
         // The build's runtime configuration (Production unless TM_RUNTIME_CONFIGURATION names another, e.g. Development)
         string configuration = Environment.GetEnvironmentVariable("TM_RUNTIME_CONFIGURATION");
         if (!string.IsNullOrEmpty(configuration)) AssetLoader.Load<RuntimeConfig>("RuntimeConfig").configurationType = Enum.Parse<RuntimeConfig.ConfigurationType>(configuration);
-        Debug.isDebugBuild = configuration == "Development";   // the Development configuration is a development build
         try { Object.Instantiate(AssetLoader.Load<GameObject>("Boot")); }
         catch (InvalidDataException e) { Console.Error.WriteLine("Cannot boot: " + e.Message); return 1; }
         for (int i = 0; i < 600 && !Object.FindObjectsOfType<BaseScreen>().Any(s => s.ScreenEnumValue == EScreen.MainMenuScreen); i++)

@@ -30,6 +30,10 @@ namespace Game.Tests
                 typeof(BackgroundScreen).GetField("m_IsAppBooting", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);   // the intro, once a process
                 Object.Instantiate(AssetLoader.Load<GameObject>("Boot"));
                 Frames(600, () => MainMenuScreen.HasBeenShown);
+                // AppLauncher skips the debug-only modules: the test starts the DebugModule itself.
+                LorvaTor.BaseModule module = AssetLoader.Load<LorvaTor.BaseModule>("Modules/DebugModule");
+                module.GlobalInit(new GameObject("Modules").transform);
+                module.OnInitiationCompleted();
 
                 // DEBUG shows the hub's debug tabs; the application tools tab opens the debug screen on its main menu page.
                 Click("Debug");

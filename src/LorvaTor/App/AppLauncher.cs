@@ -64,11 +64,11 @@ namespace LorvaTor.App
             GameObject modulesParentObj = new GameObject("Modules");
             modulesParentObj.transform.SetParent(m_ApplicationManagerObj.transform);
 
-            // Debug-only modules are skipped but in a development build; one frame is yielded per
-            // module to spread the start-up cost.
+            // Debug-only modules are skipped; one frame is yielded per module to spread the
+            // start-up cost.
             foreach (var module in AppConfig.Modules)
             {
-                if (!module.UseInDebugOnly || Debug.isDebugBuild)
+                if (!module.UseInDebugOnly)
                 {
                     module.GlobalInit(modulesParentObj.transform);
                 }

@@ -1,6 +1,6 @@
 // Stand-in for UnityEngine.Debug (Unity engine): logs to standard output (Log) or standard error
 // (warnings, errors, exceptions, failed asserts) with their level, and raises Application's log event;
-// isDebugBuild is what the host sets.
+// isDebugBuild is false (a release build); only a test's own call sets it.
 using System;
 using System.Diagnostics;
 
@@ -17,7 +17,7 @@ namespace UnityEngine
 
     public static class Debug
     {
-        /// <summary>A development build (Unity's build option): the host sets it (stand-in only); false by default.</summary>
+        /// <summary>A development build (Unity's build option): false, as the start is a release build; only a test sets it (stand-in only).</summary>
         public static bool isDebugBuild { get; set; }
 
         public static void Log(object message) { Write(LogType.Log, ToText(message), ""); }
