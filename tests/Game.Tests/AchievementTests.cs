@@ -10,6 +10,7 @@ using Newtonsoft.Json.Linq;
 using TMPro;
 using UnityEngine;
 using Xunit;
+using static Game.Tests.TestHost;
 using Object = UnityEngine.Object;
 
 namespace Game.Tests
@@ -18,7 +19,7 @@ namespace Game.Tests
     public class AchievementTests
     {
         [Fact]
-        public void AFinishedTutorialUnlocksItsAchievementsWhichTheScreenAndTheNextStartShow()
+        public void TheStepEventOfACompletedTutorialUnlocksItsAchievementsWhichThePopupTheScreenAndTheNextStartShow()
         {
             string folder = Boot();
             // The boot's tutorial manager: its first tutorial's step changes reach the achievements through the game event.
@@ -35,11 +36,11 @@ namespace Game.Tests
             Assert.True((bool)saved[(int)EAchievementList.TutorialGameStructure]["AchievementActivated"]);
             Assert.True((bool)saved[(int)EAchievementList.FirstJourney]["AchievementActivated"]);
             Assert.False((bool)saved[(int)EAchievementList.TeamEffort]["AchievementActivated"]);
-            Tick(10);
+            Frames(10);
             Assert.Equal("First Steps", Text(Screen(EScreen.AchievementPopup), "Title"));
 
             MonoSingleton<ScreenManager>.Instance.ShowScreen(EScreen.AchievementScreen);
-            Tick(2);
+            Frames(2);
             BaseScreen screen = Screen(EScreen.AchievementScreen);
             AchievementPanel[] panels = screen.GetComponentsInChildren<AchievementPanel>();
             Assert.Equal(30, panels.Length);
@@ -71,22 +72,8 @@ namespace Game.Tests
         {
             aFolder = aFolder ?? Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", aFolder);
-            StartTests.Reset();
-            AssetLoader.Use(Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../src/Assets")));
-            Object.Instantiate(AssetLoader.Load<GameObject>("Boot"));
-            for (int i = 0; i < 600 && !(ApplicationManager.IsInstantiated && ApplicationManager.Instance.Configuration?.AchievementProgression.Count == 35); i++)
-                EngineLoop.Tick(1f / 60f);
+            TestHost.Boot();
             return aFolder;
-        }
-
-        private static void Tick(int aFrames)
-        {
-            for (int i = 0; i < aFrames; i++) EngineLoop.Tick(1f / 60f);
-        }
-
-        private static BaseScreen Screen(EScreen aScreen)
-        {
-            return MonoSingleton<ScreenManager>.Instance.GetActiveScreens().Single(s => s.ScreenEnumValue == aScreen);
         }
 
         private static string Text(BaseScreen aScreen, string aPath)

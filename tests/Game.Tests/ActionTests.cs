@@ -7,6 +7,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
+using static Game.Tests.TestHost;
 using Object = UnityEngine.Object;
 
 namespace Game.Tests
@@ -230,9 +231,9 @@ namespace Game.Tests
         private static TM_PlayerBoardData StartSoloGame(bool aAgainstAnAI = false)
         {
             Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
-            SavesTests.Boot();
+            Boot();
             Until(() => MainMenuScreen.HasBeenShown && Shown(EScreen.MainMenuScreen));
-            Tick(60);
+            Frames(60);
             if (Shown(EScreen.GenericPopup)) Click("No"); // the first start's tutorial question
             if (aAgainstAnAI)
             {
@@ -261,14 +262,6 @@ namespace Game.Tests
             return Object.FindObjectsOfType<T>().First(p => p.gameObject.activeInHierarchy && p.CardId == aCardId);
         }
 
-        private static void Click(Component aRoot, string aName)
-        {
-            Selectable control = aRoot.transform.Find(aName).GetComponent<Selectable>();
-            var click = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left };
-            foreach (IPointerClickHandler handler in control.GetComponents<IPointerClickHandler>()) handler.OnPointerClick(click);
-            Tick(30);
-        }
-
         private static void SellACard()
         {
             Click("Standard projects");
@@ -288,52 +281,10 @@ namespace Game.Tests
                 && game.GameInfo.GetPlayerWithLocalId(requested.PlayerID).Agent is TM_HumanAgent;
         }
 
-        private static void Tick(int aFrames)
-        {
-            for (int i = 0; i < aFrames; i++) EngineLoop.Tick(1f / 60f);
-        }
-
         private static void Until(Func<bool> aDone)
         {
-            for (int i = 0; i < 3000 && !aDone(); i++) EngineLoop.Tick(1f / 60f);
+            Frames(3000, aDone);
             Assert.True(aDone(), string.Join(",", MonoSingleton<ScreenManager>.Instance.GetActiveScreens().Select(s => s.ScreenEnumValue)));
-        }
-
-        private static bool Shown(EScreen aScreen)
-        {
-            return Object.FindObjectsOfType<BaseScreen>().Any(s => s.ScreenEnumValue == aScreen && s.gameObject.activeInHierarchy);
-        }
-
-        /// <summary>Clicks the shown control whose path under its screen ends so, or whose label is so; n-th match with aNth.</summary>
-        private static void Click(string aName, int aNth = 1)
-        {
-            Selectable control = MonoSingleton<ScreenManager>.Instance.GetActiveScreens().Where(s => s != null && s.gameObject.activeInHierarchy)
-                .SelectMany(s => s.GetComponentsInChildren<Selectable>())
-                .Where(c => PathOf(c.transform).EndsWith(aName) || c.GetComponentInChildren<TMPro.TMP_Text>()?.text == aName).Skip(aNth - 1).FirstOrDefault();
-            Assert.True(control != null, "no control " + aName + ": " + string.Join(", ", MonoSingleton<ScreenManager>.Instance.GetActiveScreens().Where(s => s != null && s.gameObject.activeInHierarchy).SelectMany(s => s.GetComponentsInChildren<Selectable>()).Select(c => PathOf(c.transform) + (c.interactable ? "" : "(x)"))));
-            var click = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left };
-            foreach (IPointerClickHandler handler in control.GetComponents<IPointerClickHandler>()) handler.OnPointerClick(click);
-            Tick(30);
-        }
-
-        /// <summary>A mouse click on the board tile through the main camera, as the start's tap does.</summary>
-        internal static void Tap(HexagonalBoardTile aTile)
-        {
-            Camera camera = Camera.main;
-            Vector3 local = Quaternion.Inverse(camera.transform.rotation) * (aTile.transform.position - camera.transform.position);
-            float tan = (float)Math.Tan(camera.fieldOfView * 0.5f * Mathf.Deg2Rad);
-            Input.mousePosition = new Vector3((local.x / (local.z * tan * camera.aspect) + 1f) / 2f * camera.pixelWidth, (local.y / (local.z * tan) + 1f) / 2f * camera.pixelHeight, 0f);
-            Input.SetMouseButton(0, true);
-            Tick(1);
-            Input.SetMouseButton(0, false);
-            Tick(30);
-        }
-
-        private static string PathOf(Transform aObject)
-        {
-            string path = aObject.name;
-            for (Transform t = aObject.parent; t != null && t.GetComponent<BaseScreen>() == null; t = t.parent) path = t.name + "/" + path;
-            return path;
         }
     }
 }

@@ -1,13 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using LorvaTor.ScreenModule;
 using TorsaNix.UserInterface;
 using UnityEngine;
-using UnityEngine.EventSystems;
-using UnityEngine.UI;
 using Xunit;
+using static Game.Tests.TestHost;
 using Object = UnityEngine.Object;
 
 namespace Game.Tests
@@ -18,11 +15,11 @@ namespace Game.Tests
         [Fact]
         public void AScreenThePlayerOpensIsAnEventInTheHubsAnalyticsLog()
         {
-            Boot(RuntimeConfig.ConfigurationType.Development);
+            Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+            Boot(() => AssetLoader.Load<RuntimeConfig>("RuntimeConfig").configurationType = RuntimeConfig.ConfigurationType.Development);
 
-            // The debug tools in the hub, as the code offers besides five clicks within a second in the top right corner.
-            TorsaNix.Foundation.CoreApplication.Instance.CoreApplicationDelegate.DisplayCommunityHubDebugContent();
-            Frames(1);
+            // The debug tools in the hub: five taps within a second in the top right corner.
+            Tap(new Vector3(1800, 1000, 0), 5);
             Click("Content/AnalyticsLogContent(Clone)/Log/Clear");
             Click("Buttons/Quit");   // the main menu asks to confirm in the generic popup
 
@@ -34,12 +31,10 @@ namespace Game.Tests
         [Fact]
         public void AReportMadeInAGameTheServiceCannotTakeIsDroppedAndTheNextReachesItWithTheSave()
         {
-            var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
+            int port = FreePort();
             Environment.SetEnvironmentVariable("TM_USER_REPORTING_URL", "http://127.0.0.1:" + port);
-            Boot(RuntimeConfig.ConfigurationType.Production);
+            Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+            Boot();
             Click("Buttons/Solo");
             Click("Play");
             Frames(600, () => GameManager.Instance.Game?.GameInfo?.LocalGameSave != null);
@@ -65,39 +60,7 @@ namespace Game.Tests
         /// <summary>Runs frames in real time until the report is made and sent (or its sending failed).</summary>
         private static void Submitted()
         {
-            for (int i = 0; i < 500 && !TM.TMUserReporting.CanCreateANewReport(); i++) { Frames(1); System.Threading.Thread.Sleep(10); }
-        }
-
-        /// <summary>Boots to the main menu as a fresh start of the game would, with that runtime configuration.</summary>
-        private static void Boot(RuntimeConfig.ConfigurationType aConfiguration)
-        {
-            Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
-            StartTests.Reset();
-            AssetLoader.Use(Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../src/Assets")));
-            AssetLoader.Load<RuntimeConfig>("RuntimeConfig").configurationType = aConfiguration;
-            EngineLoop.BuildScene = name => Object.Instantiate(AssetLoader.Load<GameObject>("Scenes/" + name));
-            MainMenuScreen.HasBeenShown = false;
-            typeof(BackgroundScreen).GetField("m_IsAppBooting", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);   // the intro, once a process
-            Object.Instantiate(AssetLoader.Load<GameObject>("Boot"));
-            Frames(600, () => MainMenuScreen.HasBeenShown);
-        }
-
-        private static void Frames(int aCount, Func<bool> aDone = null)
-        {
-            for (int i = 0; i < aCount && (aDone == null || !aDone()); i++) EngineLoop.Tick(1f / 60f);
-        }
-
-        private static void Click(string aPath)
-        {
-            Button button = Object.FindObjectsOfType<Button>().First(b => b.gameObject.activeInHierarchy && PathOf(b.transform).EndsWith(aPath));
-            foreach (IPointerClickHandler handler in button.GetComponents<IPointerClickHandler>())
-                handler.OnPointerClick(new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left });
-            Frames(30);
-        }
-
-        private static string PathOf(Transform aObject)
-        {
-            return aObject.parent == null ? aObject.name : PathOf(aObject.parent) + "/" + aObject.name;
+            Frames(() => TM.TMUserReporting.CanCreateANewReport(), 500);
         }
     }
 }

@@ -1,13 +1,12 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using LorvaTor.Console;
 using TMPro;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
+using static Game.Tests.TestHost;
 using Object = UnityEngine.Object;
 
 namespace Game.Tests
@@ -19,17 +18,10 @@ namespace Game.Tests
         public void TheDebugScreensCheatsChangeTheAnimationSpeedAndAGamesCreditsAndItsConsoleCallsAMethodOnAnInstance()
         {
             Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
-            StartTests.Reset();
-            AssetLoader.Use(Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../src/Assets")));
-            EngineLoop.BuildScene = name => Object.Instantiate(AssetLoader.Load<GameObject>("Scenes/" + name));
-            AssetLoader.Load<RuntimeConfig>("RuntimeConfig").configurationType = RuntimeConfig.ConfigurationType.Development;
-            Debug.isDebugBuild = true;
+            Debug.isDebugBuild = true;   // the test's own development build
             try
             {
-                MainMenuScreen.HasBeenShown = false;
-                typeof(BackgroundScreen).GetField("m_IsAppBooting", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);   // the intro, once a process
-                Object.Instantiate(AssetLoader.Load<GameObject>("Boot"));
-                Frames(600, () => MainMenuScreen.HasBeenShown);
+                Boot(() => AssetLoader.Load<RuntimeConfig>("RuntimeConfig").configurationType = RuntimeConfig.ConfigurationType.Development);
                 // AppLauncher skips the debug-only modules: the test starts the DebugModule itself.
                 LorvaTor.BaseModule module = AssetLoader.Load<LorvaTor.BaseModule>("Modules/DebugModule");
                 module.GlobalInit(new GameObject("Modules").transform);
@@ -37,8 +29,7 @@ namespace Game.Tests
 
                 // DEBUG shows the hub's debug tabs; the application tools tab opens the debug screen on its main menu page.
                 Click("Debug");
-                Object.FindObjectsOfType<Toggle>().Last(t => PathOf(t.transform).Contains("TabBar/")).isOn = true;
-                Frames(5);
+                Click("TabBar/Tab(Clone)", 2);
                 Click("ApplicationToolsContent(Clone)/DebugScreen");
                 Dropdown speeds = Object.FindObjectsOfType<Dropdown>().Single();
                 speeds.value = speeds.options.FindIndex(o => o.text.StartsWith("AnimationSpeedFast"));
@@ -46,7 +37,7 @@ namespace Game.Tests
                 Assert.Equal("AnimationSpeedFast", ApplicationManager.Instance.Configuration.Settings.AnimationSpeedFactor.name);
 
                 // ShowConsole (the page's fifth Auto entry), then a type's member: its instances are listed, Return calls it.
-                Click("DebugAutoElement(Clone)/Execute", 4);
+                Click("DebugAutoElement(Clone)/Execute", 5);
                 ConsoleScreen console = Object.FindObjectOfType<ConsoleScreen>();
                 console.InputField.text = "DebugFPSCounter.IsFPSActive";
                 Input.SetKey(KeyCode.Return, true); Frames(1);
@@ -57,8 +48,8 @@ namespace Game.Tests
                 // Then a solo game: the debug screen stays over it, and the gameplay page's first entry (Add Resources, with
                 // player 1 and MegaCredit chosen) adds the typed amount, which the HUD's tray shows.
                 Click("ConsoleScreen(Clone)/Back");   // the console pauses the game while it is open
-                StateMachineTests.Click("No"); StateMachineTests.Click("Solo"); StateMachineTests.Click("Play");
-                StateMachineTests.Play(EStateMachine.Action);
+                Click("No"); Click("Solo"); Click("Play");
+                Play(EStateMachine.Action);
                 TMP_Text credits = Object.FindObjectsOfType<TMP_Text>().Single(t => PathOf(t.transform).EndsWith("HUD_PlayerTray(Clone)/Resources/MegaCredit/Txt_Value"));
                 int before = int.Parse(credits.text);
                 Click("Overlay/Next");
@@ -68,24 +59,6 @@ namespace Game.Tests
                 Assert.Equal((before + 10).ToString(), credits.text);
             }
             finally { Debug.isDebugBuild = false; }
-        }
-
-        private static void Frames(int aCount, Func<bool> aDone = null)
-        {
-            for (int i = 0; i < aCount && (aDone == null || !aDone()); i++) EngineLoop.Tick(1f / 60f);
-        }
-
-        private static void Click(string aPath, int aSkip = 0)
-        {
-            Button button = Object.FindObjectsOfType<Button>().Where(b => b.gameObject.activeInHierarchy && PathOf(b.transform).EndsWith(aPath)).Skip(aSkip).First();
-            foreach (IPointerClickHandler handler in button.GetComponents<IPointerClickHandler>())
-                handler.OnPointerClick(new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left });
-            Frames(5);
-        }
-
-        private static string PathOf(Transform aObject)
-        {
-            return aObject.parent == null ? aObject.name : PathOf(aObject.parent) + "/" + aObject.name;
         }
     }
 }

@@ -6,6 +6,7 @@ using LorvaTor.ScreenModule;
 using TMPro;
 using UnityEngine;
 using Xunit;
+using static Game.Tests.TestHost;
 using Object = UnityEngine.Object;
 
 namespace Game.Tests
@@ -18,11 +19,11 @@ namespace Game.Tests
         {
             string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", folder);
-            SavesTests.Boot();
-            StateMachineTests.Click("No");
-            StateMachineTests.Click("Solo");
-            StateMachineTests.Click("Play");
-            StateMachineTests.Play(EStateMachine.Action);
+            Boot();
+            Click("No");
+            Click("Solo");
+            Click("Play");
+            Play(EStateMachine.Action);
 
             // A known position in the last generation (the Solo machine ends after generation 14): TR 20, a
             // milestone, a city next to a greenery, a card worth 3 victory points, 8 plants for the final conversion,
@@ -48,12 +49,12 @@ namespace Game.Tests
 
             // The player passes; after production, the final conversion places a greenery on a highlighted tile next
             // to the city (the final greeneries raise no oxygen), then the end game shows the result screen.
-            StateMachineTests.Play(EStateMachine.FinalPlantConversion);
+            Play(EStateMachine.FinalPlantConversion);
             Func<HexagonalBoardTile> nextToCity = () => Object.FindObjectsOfType<HexagonalBoardTile>().FirstOrDefault(t => t.IsHighlighted()
                 && grid.GetTileSlotsInRange(city.Infos.TileID).Any(s => s.Infos.TileID == t.BoardTileID));
             for (int i = 0; i < 300 && nextToCity() == null; i++) EngineLoop.Tick(0.1f);
-            ActionTests.Tap(nextToCity());
-            StateMachineTests.Play(EStateMachine.EndGame);
+            Tap(nextToCity());
+            Play(EStateMachine.EndGame);
             ResultScreen result = null;
             for (int i = 0; i < 600 && (result == null || result.State != EPlayerResultState.ScoreBoard); i++) { EngineLoop.Tick(0.1f); result = Object.FindObjectOfType<ResultScreen>(); }
             Assert.Equal(EPlayerResultState.ScoreBoard, result.State);
@@ -69,8 +70,8 @@ namespace Game.Tests
             Assert.Equal("The planet is not terraformed: you lose.", result.transform.Find("TxtWinnerTitle").GetComponent<TextMeshProUGUI>().text);
 
             // Done leaves the game: its save is removed and the main menu comes back.
-            StateMachineTests.Click("Done");
-            StateMachineTests.Click("Yes");
+            Click("Done");
+            Click("Yes");
             for (int i = 0; i < 300 && !ScreenManager.Instance.GetActiveScreens().Any(s => s != null && s.ScreenEnumValue == EScreen.MainMenuScreen); i++) EngineLoop.Tick(0.1f);
             Assert.Contains(ScreenManager.Instance.GetActiveScreens(), s => s != null && s.ScreenEnumValue == EScreen.MainMenuScreen);
             Assert.DoesNotContain(SaveGameManager.Instance.GetLocalGames(), s => s.SaveFileName == save);
@@ -81,13 +82,13 @@ namespace Game.Tests
         public void AHotSeatGameWhoseScoresTieIsWonByTheMostCredits()
         {
             Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
-            SavesTests.Boot();
-            StateMachineTests.Click("No");
-            StateMachineTests.Click("Local");
-            StateMachineTests.Click("Add player");
-            StateMachineTests.Click("Human");
-            StateMachineTests.Click("Create");
-            StateMachineTests.Play(EStateMachine.Action);
+            Boot();
+            Click("No");
+            Click("Local");
+            Click("Add player");
+            Click("Human");
+            Click("Create");
+            Play(EStateMachine.Action);
 
             // The first player completes the terraforming in their turn: each step of each parameter (19, 14, 9)
             // gives them one rating once their next action (the pass) plays. No plants for a final conversion.
@@ -102,14 +103,14 @@ namespace Game.Tests
 
             // The first player passes (their ratings play one by one), then the second; the last generation's
             // production ends the game. The second player ties on rating and holds 5 more credits.
-            StateMachineTests.Click("EndTurnPanel");
-            StateMachineTests.Click("Yes");
+            Click("EndTurnPanel");
+            Click("Yes");
             for (int i = 0; i < 600 && a.TerraformingRating < rating + 42; i++) EngineLoop.Tick(0.1f);
-            StateMachineTests.Play(EStateMachine.FinalPlantConversion);
+            Play(EStateMachine.FinalPlantConversion);
             Assert.Equal(rating + 42, a.TerraformingRating);
             b.IncreaseTerraformingRating(a.TerraformingRating - b.TerraformingRating);
             b.ResourceBank.MegaCredits.SetQuantityValue(a.ResourceBank.MegaCredits.Quantity + 5);
-            StateMachineTests.Play(EStateMachine.EndGame);
+            Play(EStateMachine.EndGame);
             ResultScreen result = null;
             for (int i = 0; i < 600 && (result == null || result.State != EPlayerResultState.ScoreBoard); i++) { EngineLoop.Tick(0.1f); result = Object.FindObjectOfType<ResultScreen>(); }
 

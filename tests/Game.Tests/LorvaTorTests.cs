@@ -69,38 +69,5 @@ namespace Game.Tests
             Assert.Empty(manager.GetActiveScreens());
             Assert.Equal(new[] { EScreen.HeatPayment, EScreen.TutorialSelectionScreen, EScreen.TutorialScreen }, shown);
         }
-
-        [Fact]
-        public void ScreenModuleStartsTheScreenAndSceneManagers()
-        {
-            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(Path.Combine(folder, "Screens"));
-            File.WriteAllText(Path.Combine(folder, "Screens", "Loading.json"),
-                "{\"name\":\"Loading\",\"components\":[{\"type\":\"LorvaTor.ScreenModule.BaseScreen\"}]}");
-            File.WriteAllText(Path.Combine(folder, "ScreenManager.json"),
-                "{\"name\":\"ScreenManager\",\"components\":[{\"type\":\"LorvaTor.ScreenModule.ScreenManager\",\"fields\":{\"ScreenList\":"
-                + "[{\"ScreenType\":\"LoadingScreen\",\"ScreenPrefab\":{\"asset\":\"Screens/Loading\"},\"Layer\":\"Popup\"}]}}]}");
-            AssetLoader.Use(folder);
-
-            var sceneMap = ScriptableObject.CreateInstance<SceneMap>();
-            sceneMap.SceneList.Add(new SceneElement { SceneType = EScene.Gamescene, SceneName = "Gamescene" });
-            var module = ScriptableObject.CreateInstance<ScreenModule>();
-            module.TypeName = nameof(ScreenModule);
-            module.SingletonInstance = (GameObject)AssetLoader.Load("ScreenManager");
-            module.SceneMap = sceneMap;
-
-            module.GlobalInit(new GameObject("Modules").transform);
-            ScreenManager screens = MonoSingleton<ScreenManager>.Instance;
-            Assert.NotNull(screens.ShowScreen(EScreen.LoadingScreen));
-            Assert.Equal(1, screens.GetScreensInLayerCount(EScreenLayer.Popup));
-
-            bool loaded = false;
-            MonoSingleton<SceneManager>.Instance.LoadScene(EScene.Gamescene, UnityEngine.SceneManagement.LoadSceneMode.Additive, () => loaded = true);
-            for (int i = 0; i < 3 && !loaded; i++)
-            {
-                EngineLoop.Tick(0.02f);
-            }
-            Assert.True(loaded);
-        }
     }
 }

@@ -2,12 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Http;
-using System.Net.Security;
-using System.Net.Sockets;
 using System.Reflection;
-using System.Threading;
 using LorvaTor.ScreenModule;
 using TMPro;
 using TorsaNix.Foundation;
@@ -17,6 +12,7 @@ using TorsaNix.UserInterface.SSO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Game.Tests.TestHost;
 using com.zenmerix.async;
 using com.zenmerix.mm;
 using Google.Protobuf;
@@ -29,7 +25,7 @@ namespace Game.Tests
     public class OnlineTests
     {
         [Fact]
-        public void SignsInFromTheMainMenuAndCreatesAPublicGameThatTheLobbyLists()
+        public void AGameStartsWhenASecondPlayerJoinsAndTheFirstTurnIsRelayedToThem()
         {
             int restPort = FreePort(), gamePort = FreePort();
             Action stop = StandInServer.Program.Start(restPort, gamePort);
@@ -42,21 +38,6 @@ namespace Game.Tests
                 CreateTwoPlayerPublicGame(lobby);
                 Assert.Equal("tester", lobby.LobbyGames[0].Players.Single().Name);
                 Assert.Equal(2, lobby.LobbyGames[0].Configuration.MaxPlayers);
-            }
-            finally { Leave(stop); }
-        }
-
-        [Fact]
-        public void AGameStartsWhenASecondPlayerJoinsAndTheFirstTurnIsRelayedToThem()
-        {
-            int restPort = FreePort(), gamePort = FreePort();
-            Action stop = StandInServer.Program.Start(restPort, gamePort);
-            try
-            {
-                SignIn(restPort, gamePort);
-                EngineLoop.BuildScene = name => { if (AssetLoader.Exists("Scenes/" + name)) Object.Instantiate(AssetLoader.Load<GameObject>("Scenes/" + name)); };
-                LobbyWorkflow lobby = CoreApplication.Instance.ScalableServerManager.LobbyWorkflow;
-                CreateTwoPlayerPublicGame(lobby);
 
                 // The second player, a plain client of the protocol, joins the full game, which starts
                 using (var bob = new PlainClient(restPort, gamePort, "bob"))
@@ -85,10 +66,7 @@ namespace Game.Tests
         internal static void SignIn(int aRestPort, int aGamePort)
         {
             Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
-            StartTests.Reset();
-            AssetLoader.Use(Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../src/Assets")));
-            AssetLoader.Load<RuntimeConfig>("RuntimeConfig").configurationType = RuntimeConfig.ConfigurationType.Production; // as shipped, whatever a test before set
-            Object.Instantiate(AssetLoader.Load<GameObject>("Boot"));
+            Boot();
             Assert.True(Frames(() => Screen(EScreen.MainMenuScreen) != null && MainMenuScreen.HasBeenShown));
             NetworkParameters parameters = CoreApplication.Instance.NetworkParameters;
             parameters.ScalableServerCredentials.HostPort = aGamePort;
@@ -122,96 +100,7 @@ namespace Game.Tests
             if (CoreApplication.HasInstance) CoreApplication.Instance.ScalableServerManager.ServerConnection.Disconnect(false);
             Frames(() => false, 5);
             aStopServer();
-            StartTests.Reset();
-        }
-
-        internal static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
-        //! Runs frames in real time until the condition holds (true) or the frames run out (false)
-        internal static bool Frames(Func<bool> aDone, int aMax = 600)
-        {
-            for (int i = 0; i < aMax; i++)
-            {
-                if (aDone()) return true;
-                EngineLoop.Tick(1f / 60f);
-                Thread.Sleep(10);
-            }
-            return aDone();
-        }
-
-        internal static BaseScreen Screen(EScreen aScreen)
-        {
-            return Object.FindObjectsOfType<BaseScreen>().FirstOrDefault(s => s.ScreenEnumValue == aScreen && s.gameObject.activeInHierarchy);
-        }
-
-        internal static void Click(Component aView, string aPath)
-        {
-            Button button = aView.transform.Find(aPath).GetComponent<Button>();
-            Assert.True(button.interactable);
-            button.onClick.Invoke();
-        }
-        //! A player without the game: signs in through the REST API and speaks the game server's protocol (frames of a
-        //! 4-byte length and a message); what it receives is kept in order
-        private sealed class PlainClient : IDisposable
-        {
-            private readonly TcpClient m_Tcp;
-            private readonly SslStream m_Stream;
-            private readonly List<Message> m_Received = new List<Message>();
-
-            public PlainClient(int aRestPort, int aGamePort, string aLogin)
-            {
-                var form = new FormUrlEncodedContent(new Dictionary<string, string> { { "grant_type", "password" }, { "client_id", "game-client" },
-                    { "client_secret", "game-secret" }, { "username", aLogin }, { "password", "secret" } });
-                string json = new HttpClient().PostAsync("http://127.0.0.1:" + aRestPort + "/main/v2/oauth/token", form).Result.Content.ReadAsStringAsync().Result;
-                string token = System.Text.Json.JsonDocument.Parse(json).RootElement.GetProperty("access_token").GetString();
-                m_Tcp = new TcpClient("127.0.0.1", aGamePort);
-                m_Stream = new SslStream(m_Tcp.GetStream(), false, (sender, certificate, chain, errors) => true);
-                m_Stream.AuthenticateAsClient("127.0.0.1");
-                new Thread(Read) { IsBackground = true }.Start();
-                Send(new Message { AsyncAuthRequest = new AsyncAuthRequest { PartnerToken = new PartnerToken { Token = token }, GameType = StandInServer.GameServer.GameType } });
-            }
-
-            public void Send(Message aMessage)
-            {
-                byte[] payload = aMessage.ToByteArray();
-                m_Stream.Write(new[] { (byte)(payload.Length >> 24), (byte)(payload.Length >> 16), (byte)(payload.Length >> 8), (byte)payload.Length });
-                m_Stream.Write(payload);
-            }
-
-            public Message Take(Message.RequestOneofCase aCase)
-            {
-                lock (m_Received) return m_Received.FirstOrDefault(m => m.RequestCase == aCase);
-            }
-
-            private void Read()
-            {
-                try
-                {
-                    while (true)
-                    {
-                        byte[] header = ReadExactly(4);
-                        Message message = Message.Parser.ParseFrom(ReadExactly(header[0] << 24 | header[1] << 16 | header[2] << 8 | header[3]));
-                        lock (m_Received) m_Received.Add(message);
-                    }
-                }
-                catch (Exception) { }   // closed
-            }
-
-            private byte[] ReadExactly(int aSize)
-            {
-                var buffer = new byte[aSize];
-                m_Stream.ReadExactly(buffer, 0, aSize);
-                return buffer;
-            }
-
-            public void Dispose() { m_Tcp.Close(); }
+            Reset();
         }
     }
 }

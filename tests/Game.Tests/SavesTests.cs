@@ -8,6 +8,7 @@ using RentaBex.WelviNor.Game.Domain.GameState.Events;
 using RentaBex.WelviNor.Plugin.Domain.GameState;
 using UnityEngine;
 using Xunit;
+using static Game.Tests.TestHost;
 using Object = UnityEngine.Object;
 
 namespace Game.Tests
@@ -46,18 +47,18 @@ namespace Game.Tests
             string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", folder);
             Boot();
-            StateMachineTests.Click("No");
-            StateMachineTests.Click("Solo");
-            StateMachineTests.Click("Play");
-            StateMachineTests.Play(EStateMachine.Action);   // corporation and cards chosen: the save holds the setup
+            Click("No");
+            Click("Solo");
+            Click("Play");
+            Play(EStateMachine.Action);   // corporation and cards chosen: the save holds the setup
             int credits = GameManager.Instance.Game.GameData.GetPlayerBoardData(1).ResourceBank[EResourceType.MegaCredit].Quantity;
 
             // A new start: Resume lists the save with its generation, Play loads it at the player's turn.
             Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", folder);
             Boot();
-            StateMachineTests.Click("Resume");
+            Click("Resume");
             Assert.Equal("1", Object.FindObjectOfType<ResumeGameScreenGameInfo>().GenerationText.text);
-            StateMachineTests.Click("Play");
+            Click("Play");
             for (int i = 0; i < 600 && !(GameManager.Instance.Game != null && GameManager.Instance.Game.InitializationComplete && GameManager.Instance.Game.GameFlow.CurrentPhase == EStateMachine.Action); i++) EngineLoop.Tick(0.1f);
             Assert.Equal(EStateMachine.Action, GameManager.Instance.Game.GameFlow.CurrentPhase);
             Assert.Equal(1, GameManager.Instance.Game.GameInfo.CurrentPlayerLocalId);
@@ -72,17 +73,6 @@ namespace Game.Tests
                 StateSummary = TerraformingMarsProto.TerraformingMarsProtoExtensions.GenerateDefaultStateSummary() };
             save.GameStateBase.Events.Add(aEvent);
             save.Save();
-        }
-
-        internal static void Boot()
-        {
-            StartTests.Reset();
-            AssetLoader.Use(Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../src/Assets")));
-            // As the start: the game scene is built from its prefab when the game loads it.
-            EngineLoop.BuildScene = name => { if (AssetLoader.Exists("Scenes/" + name)) Object.Instantiate(AssetLoader.Load<GameObject>("Scenes/" + name)); };
-            Object.Instantiate(AssetLoader.Load<GameObject>("Boot"));
-            for (int i = 0; i < 600 && !(MainMenuScreen.HasBeenShown && SaveGameManager.IsInstantiated); i++) EngineLoop.Tick(1f / 60f);
-            for (int i = 0; i < 30; i++) EngineLoop.Tick(1f / 60f);
         }
     }
 }

@@ -9,6 +9,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
+using static Game.Tests.TestHost;
 using Object = UnityEngine.Object;
 
 namespace Game.Tests
@@ -22,9 +23,7 @@ namespace Game.Tests
             Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
             try
             {
-                Boot(() => Control<Button>("Buttons/Options") != null, 300);
-                // The intro plays once a process: when an earlier test played it, its last event is sent here.
-                if (Control<Button>("Buttons/Options") == null) Object.FindObjectOfType<BackgroundScreen>().OnIntroComplete();
+                Boot();
 
                 Click("Buttons/Options");
                 Click("Settings");
@@ -41,7 +40,7 @@ namespace Game.Tests
                 Assert.Equal("Quitter", Control<TextMeshProUGUI>("Buttons/Quit/Text").text);
 
                 LocalizationInterface.Language = "English";
-                Boot(() => ApplicationManager.IsInstantiated && ApplicationManager.Instance.Configuration != null, 600);
+                Boot();
                 ApplicationSettings settings = ApplicationManager.Instance.Configuration.Settings;
                 Assert.Equal(0.4f, settings.MusicVolumePercentage);
                 Assert.True(settings.DoAutomaticallyEndTurn);
@@ -62,23 +61,6 @@ namespace Game.Tests
             var settings = new ApplicationSettings { AnimationSpeedFactor = saved };
             settings.RebindScriptableVariables(list);
             Assert.Same(list[0], settings.AnimationSpeedFactor);
-        }
-
-        private static void Boot(Func<bool> aDone, int aFrames)
-        {
-            StartTests.Reset();
-            AssetLoader.Use(Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../src/Assets")));
-            Object.Instantiate(AssetLoader.Load<GameObject>("Boot"));
-            for (int i = 0; i < aFrames && !aDone(); i++) EngineLoop.Tick(1f / 60f);
-        }
-
-        /// <summary>Clicks the button at that path on a shown screen, as a player does, and lets a few frames pass.</summary>
-        private static void Click(string aPath)
-        {
-            Button button = Control<Button>(aPath);
-            Assert.NotNull(button);
-            button.OnPointerClick(new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left });
-            for (int i = 0; i < 5; i++) EngineLoop.Tick(1f / 60f);
         }
 
         private static T Control<T>(string aPath) where T : Component

@@ -9,6 +9,7 @@ using TorsaNix.Store;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Game.Tests.TestHost;
 using Object = UnityEngine.Object;
 
 namespace Game.Tests
@@ -20,19 +21,7 @@ namespace Game.Tests
         public void ShopRefusesBuyingAndOnlyAnOwnedExtensionOpensItsContent()
         {
             Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
-            // The intro (and the main menu after it) plays once a process: this boot and the next test's play it.
-            FieldInfo appBooting = typeof(BackgroundScreen).GetField("m_IsAppBooting", BindingFlags.NonPublic | BindingFlags.Static);
-            appBooting.SetValue(null, true);
-            MainMenuScreen.HasBeenShown = false;
-            Reset();
-            string assets = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../src/Assets"));
-            // The build's platform (other tests leave another one there, still open: a new file is written).
-            string config = Path.Combine(Application.streamingAssetsPath, "config.cfg");
-            File.Delete(config);
-            File.Copy(Path.Combine(assets, "StreamingAssets/config.cfg"), config);
-            AssetLoader.Use(assets);
-            Object.Instantiate(AssetLoader.Load<GameObject>("Boot"));
-            Tick(600, () => MainMenuScreen.HasBeenShown);
+            Boot();
 
             Click("Shop");
             StoreScreen shop = Object.FindObjectOfType<StoreScreen>();
@@ -43,7 +32,7 @@ namespace Game.Tests
             Application.LogCallback log = (aMessage, aStack, aType) => refusal = aType == LogType.Error && aMessage.Contains("Purchase failed") ? aMessage : refusal;
             Application.logMessageReceivedThreaded += log;
             Click("Buy");
-            Tick(90, () => false);
+            Frames(90);
             Application.logMessageReceivedThreaded -= log;
             Assert.Contains("Purchasing was not initialized correctly", refusal);
             Assert.True(shop.transform.Find("Extension/Buy").GetComponent<Button>().interactable);
@@ -57,15 +46,6 @@ namespace Game.Tests
             CoreApplication.Instance.NotificationCenter.PostNotification(new StoreManagerProcessPurchaseNotification("Prelude"));
             Assert.True(TMStoreManagerHelper.GetExtension(StoreManager.Instance, EGameExtension.Prelude).IsUnlocked());
             Assert.Equal(new[] { 1, (int)EBoardType.Tharsis }, Sanitized(parameters));
-            appBooting.SetValue(null, true);
-            Reset();
-        }
-
-        /// <summary>No scene left, and no SDK root: the one that a torn-down hub asks for has no boot delegate.</summary>
-        private static void Reset()
-        {
-            EngineLoop.Reset();
-            typeof(CoreApplication).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
 
         private static int[] Sanitized(OnlineGameParameters aParameters)
@@ -74,17 +54,6 @@ namespace Game.Tests
             aParameters.BoardType = EBoardType.Hellas;
             aParameters.SanitizeParametersForExtensions();
             return new[] { aParameters.UsePreludePhase, (int)aParameters.BoardType };
-        }
-
-        private static void Click(string aLabel)
-        {
-            Object.FindObjectsOfType<Button>().First(b => b.gameObject.activeInHierarchy && b.GetComponentInChildren<TMP_Text>()?.text == aLabel).onClick.Invoke();
-            Tick(5, () => false);
-        }
-
-        private static void Tick(int aFrames, Func<bool> aDone)
-        {
-            for (int i = 0; i < aFrames && !aDone(); i++) EngineLoop.Tick(1f / 60f);
         }
     }
 }

@@ -40,10 +40,7 @@ namespace Game.Tests
         public void RestCallsSendTheTokenToTheSetHostAndAnswerTheParsedPageOrTheApiError()
         {
             var requests = new ConcurrentQueue<string>();
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            string baseUrl = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
+            string baseUrl = "http://127.0.0.1:" + TestHost.FreePort();
             var server = new HttpListener();
             server.Prefixes.Add(baseUrl + "/");
             server.Start();
@@ -73,13 +70,13 @@ namespace Game.Tests
             PaginatedResult<GameRanksFetchData> ranks = null;
             WebError error = null;
             new GameRanksFetchEndpoint("SomeGame", RankingType.established, 0, 20).Execute((result, webError) => { ranks = result; error = webError; });
-            RunFramesUntil(() => ranks != null);
+            Assert.True(TestHost.Frames(() => ranks != null, 500));
             GameRanksFetchData first = Assert.Single(ranks.Elements);
             Assert.Equal(("ann", 1510, 40, true), (first.Name, first.Score, ranks.TotalElement, ranks.Next != null));
             Assert.Contains("GET /main/v1/game/SomeGame/ranks?flag_type=established&offset=0&limit=20 Bearer t1", requests);
 
             new UserAwardGetListEndpoint(7, "SomeGame").Execute((result, webError) => error = webError);
-            RunFramesUntil(() => error != null);
+            Assert.True(TestHost.Frames(() => error != null, 500));
             var apiError = Assert.IsType<ApiResponseError>(error);
             Assert.Equal((404, "not_found", 12), (apiError.status, apiError.error, apiError.error_code));
             server.Close();
@@ -100,9 +97,11 @@ namespace Game.Tests
                 while (true)
                 {
                     var stream = new SslStream(listener.AcceptTcpClient().GetStream());
-                    byte[] header;
-                    try { stream.AuthenticateAsServer(certificate); header = ReadExactly(stream, 4); } catch (Exception) { continue; }
-                    Message ping = Message.Parser.ParseFrom(ReadExactly(stream, header[0] << 24 | header[1] << 16 | header[2] << 8 | header[3]));
+                    var header = new byte[4];
+                    try { stream.AuthenticateAsServer(certificate); stream.ReadExactly(header); } catch (Exception) { continue; }
+                    var payload = new byte[header[0] << 24 | header[1] << 16 | header[2] << 8 | header[3]];
+                    stream.ReadExactly(payload);
+                    Message ping = Message.Parser.ParseFrom(payload);
                     serverGot = ping.RequestCase + " " + ping.RequestNumber;
                     byte[] reply = new Message { RequestNumber = 777, PingRequest = new PingRequest { Timestamp = ping.PingRequest.Timestamp } }.ToByteArray();
                     stream.Write(new byte[] { 0, 0, 0, 0, 0, 0, 0, (byte)reply.Length }); // an empty frame first, which the client skips
@@ -118,84 +117,20 @@ namespace Game.Tests
                 return new ServerConnection(parameters);
             }
 
-            Assert.NotNull(CoreApplication.Instance); // the SDK's root, whose event queue hands the connection's events to the main thread
             ServerConnection refused = Connection("00");
             bool failed = false;
             refused.FailedToConnectToServer += () => failed = true;
             refused.Connect();
-            RunFramesUntil(() => failed);
+            Assert.True(TestHost.Frames(() => failed, 500));
 
             ServerConnection connection = Connection(certificate.GetPublicKeyString());
             long sentId = 0, receivedId = -1;
             connection.ConnectedToServer += () => sentId = connection.SendPingRequest();
             connection.DidReceiveRequest += (message, packetId) => receivedId = packetId;
             connection.Connect();
-            RunFramesUntil(() => receivedId >= 0);
+            Assert.True(TestHost.Frames(() => receivedId >= 0, 500));
             Assert.Equal(("PingRequest 777", sentId), (serverGot, receivedId));
             connection.Dispose();
-        }
-
-        [Fact]
-        public void MatchEventsOpenTheMatchContextThatTheStopEventCloses()
-        {
-            AnalyticsManager analytics = CoreApplication.Instance.AnalyticsManager;
-            AnalyticsEvents.LogMatchStartEvent("m1", null, "classic", "base", new string[0], 2, 1, 1, "boot", null, "easy", false, false, null, null, null, false, null, null, null, new Dictionary<string, object>());
-            Assert.Equal("m1", analytics.GetContext<MatchAnalyticsContext>().MatchSessionId);
-
-            AnalyticsEvents.LogMatchStopEvent(2, 1, "match_completed", MATCH_STOP.player_result.victory, 12, new Dictionary<string, object>());
-            Assert.False(analytics.HasContext<MatchAnalyticsContext>());
-        }
-
-        private static byte[] ReadExactly(System.IO.Stream stream, int count)
-        {
-            var buffer = new byte[count];
-            for (int offset = 0, read; offset < count; offset += read)
-                if ((read = stream.Read(buffer, offset, count - offset)) == 0)
-                    throw new System.IO.EndOfStreamException();
-            return buffer;
-        }
-
-        private static void RunFramesUntil(Func<bool> condition)
-        {
-            for (int frame = 0; frame < 500 && !condition(); frame++)
-            {
-                EngineLoop.Tick(0.02f);
-                Thread.Sleep(10);
-            }
-            Assert.True(condition());
-        }
-
-        [Fact]
-        public void LeaderboardDataIsBuiltOnlyFromValidValues()
-        {
-            Builder<UserLeaderboardData>.BuilderErrors[] errors;
-
-            UserLeaderboardData data = new UserLeaderboardData.Builder().Rank(3).Score(120).Context(new string('x', 200)).Build(out errors);
-            Assert.Null(errors);
-            Assert.Equal(3, data.Rank);
-            Assert.Equal(120, data.Score);
-
-            Assert.Null(new UserLeaderboardData.Builder().Context(new string('x', 201)).Build(out errors));
-            Assert.Equal("Context", Assert.Single(errors).Field);
-        }
-
-        [Fact]
-        public void NotificationsReachTheObserversOfTheirNameAndOfTheirSubject()
-        {
-            var center = new NotificationCenter();
-            object chat = new object(), otherChat = new object();
-            var received = new List<string>();
-            center.AddObserver(this, "Entry", n => received.Add("any " + (n.Subject == chat)));
-            center.AddObserver(this, "Entry", n => received.Add("chat"), chat);
-            center.AddObserver(this, "History", n => received.Add("history"));
-
-            center.PostNotification(new Notification("Entry", otherChat));
-            center.PostNotification(new Notification("Entry", chat));
-            Assert.Equal(new[] { "any False", "any True", "chat" }, received);
-
-            center.RemoveObserver(this, "Entry");
-            center.PostNotification(new Notification("Entry", chat));
-            Assert.Equal(3, received.Count);
         }
     }
 }

@@ -3,9 +3,9 @@ using System.IO;
 using System.Linq;
 using TMPro;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
+using static Game.Tests.TestHost;
 using Object = UnityEngine.Object;
 
 namespace Game.Tests
@@ -17,7 +17,7 @@ namespace Game.Tests
         public void TheFirstTutorialsStepsShowTheirTextsAndAdvanceOnTheActionEachAsks()
         {
             Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
-            SavesTests.Boot();
+            Boot();
             Click("No");                  // the first start's "tutorial first?" popup
             Click("Tutorial");
             Click("Game structure");
@@ -32,7 +32,7 @@ namespace Game.Tests
             Assert.StartsWith("End your turn", Popup());
 
             // An action step waits for the action it asks: OK is not there, ending the turn moves on.
-            Assert.Null(Button("OK"));
+            Assert.Null(Control("OK"));
             Click("EndTurnPanel");      // the player tab's end turn button
             Click("Yes");
             Assert.StartsWith("The other player now plays", Popup());
@@ -42,25 +42,6 @@ namespace Game.Tests
         {
             TutorialScreen screen = Object.FindObjectOfType<TutorialScreen>();
             return screen == null ? null : string.Join("|", screen.GetComponentsInChildren<TextMeshProUGUI>().Where(t => t.gameObject.activeInHierarchy && t.text.Length > 0 && t.GetComponentInParent<Button>() == null).Select(t => t.text));
-        }
-
-        private static Button Button(string aLabel)
-        {
-            return Object.FindObjectsOfType<Button>().FirstOrDefault(b => b.gameObject.activeInHierarchy && (b.GetComponentInChildren<TMP_Text>()?.text == aLabel || b.name == aLabel));
-        }
-
-        private static void Click(string aLabel)
-        {
-            Button button = Button(aLabel);
-            Assert.True(button != null, "no button " + aLabel);
-            foreach (IPointerClickHandler handler in button.GetComponents<IPointerClickHandler>())
-                handler.OnPointerClick(new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left });
-            Frames(30);
-        }
-
-        private static void Frames(int aCount, Func<bool> aDone = null)
-        {
-            for (int i = 0; i < aCount && (aDone == null || !aDone()); i++) EngineLoop.Tick(1f / 60f);
         }
     }
 }

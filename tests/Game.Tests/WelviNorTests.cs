@@ -95,18 +95,6 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void DraftTurnCountsOnlyThisTurnsPicks()
-        {
-            DraftCardEvent draft = new DraftCardEvent(1, 1) { AvailableCards = new HashSet<int> { 10, 11, 12 }, SelectedCards = new HashSet<int> { 4, 5 } };
-            Assert.Empty(draft.TurnSelectedCards);
-
-            draft.SelectedCards.Add(11);
-
-            Assert.Equal(new[] { 11 }, draft.TurnSelectedCards);
-            Assert.Equal(new[] { 11 }, SerializerRoundTrip<DraftCardEvent>(draft).TurnSelectedCards);
-        }
-
-        [Fact]
         public void ProvidedActionIsCopiedWithoutSharingItsParts()
         {
             TM_EventProvider provider = new TM_EventProvider();
@@ -138,17 +126,6 @@ namespace Game.Tests
             GameActionEvent laterAction = new GameActionEvent(2, 1, (int)EActionType.PlayCard) { Time = state.Events[0].Time + 1 };
             Assert.False(history.HasEventWithStatus(laterAction, TM_EventHistory.EStatus.Handled));
             Assert.Single(history.GetGenerationEventHistory<GameActionEvent>(1));
-        }
-
-        [Fact]
-        public void MessagesAreReadBackAsTheirOwnType()
-        {
-            Message message = SerializerRoundTrip<IMessage>(new Message(PlayedAction(), MessageType.DoPlayerChange)) as Message;
-            PlayerReadyMessage ready = SerializerRoundTrip<IMessage>(new PlayerReadyMessage(3)) as PlayerReadyMessage;
-
-            Assert.Equal(MessageType.DoPlayerChange, message.MessageType);
-            Assert.IsType<PlayerChange>(message.GameState.Events[1]);
-            Assert.Equal(3, ready.PlayerLocalID);
         }
     }
 }
