@@ -7,6 +7,7 @@ using LorvaTor.StateMachine;
 using TMPro;
 using UnityEngine;
 using Xunit;
+using static Game.Tests.TestHost;
 
 namespace Game.Tests
 {
@@ -17,19 +18,19 @@ namespace Game.Tests
         public void WithNoNetworkOnlineAndProfileShowTheNoConnectionPopupWhoseOkReturnsToTheMenu()
         {
             Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
-            SavesTests.Boot();
-            OnlineTests.Click(OnlineTests.Screen(EScreen.GenericPopup), "Buttons/No"); // the first start's tutorial question
-            Assert.True(OnlineTests.Frames(() => OnlineTests.Screen(EScreen.GenericPopup) == null));
+            Boot();
+            Click(Screen(EScreen.GenericPopup), "Buttons/No"); // the first start's tutorial question
+            Assert.True(Frames(() => Screen(EScreen.GenericPopup) == null));
             foreach (string button in new[] { "Buttons/Online", "Buttons/Profile" })
             {
                 // The sign-in state a machine with no network has (this one may have one), taken by the state machine's next update
                 typeof(AsmodeeManager).GetField("m_State", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(AsmodeeManager.Instance, AsmodeeManager.AuthenticationState.NoNetwork);
                 AssetLoader.Load<SimpleStateMachine>("StateMachines/ConnectionStateMachine").Update();
-                OnlineTests.Click(OnlineTests.Screen(EScreen.MainMenuScreen), button);
-                Assert.True(OnlineTests.Frames(() => OnlineTests.Screen(EScreen.GenericPopup) != null));
-                Assert.Equal("No connection", OnlineTests.Screen(EScreen.GenericPopup).transform.Find("Title").GetComponent<TMP_Text>().text);
-                OnlineTests.Click(OnlineTests.Screen(EScreen.GenericPopup), "Buttons/Ok");
-                Assert.True(OnlineTests.Frames(() => OnlineTests.Screen(EScreen.GenericPopup) == null && OnlineTests.Screen(EScreen.MainMenuScreen) != null));
+                Click(Screen(EScreen.MainMenuScreen), button);
+                Assert.True(Frames(() => Screen(EScreen.GenericPopup) != null));
+                Assert.Equal("No connection", Screen(EScreen.GenericPopup).transform.Find("Title").GetComponent<TMP_Text>().text);
+                Click(Screen(EScreen.GenericPopup), "Buttons/Ok");
+                Assert.True(Frames(() => Screen(EScreen.GenericPopup) == null && Screen(EScreen.MainMenuScreen) != null));
             }
         }
     }

@@ -46,8 +46,7 @@ namespace Game.Tests
             Click("Solo");
             Transform prelude = Object.FindObjectOfType<GameSettingsPanel>().transform.Find("Prelude");
             Assert.False(prelude.Find("Next").GetComponent<Button>().IsInteractable());
-            prelude.Find("Locked/Shop").GetComponent<Button>().onClick.Invoke();
-            Tick(5, () => false);
+            Click(prelude, "Locked/Shop");
             Assert.StartsWith("Prelude:", Object.FindObjectOfType<StoreScreen>().transform.Find("Extension/Description").GetComponent<TextMeshProUGUI>().text);
 
             // The test's own grant, announced as the store manager announces an owned product.
