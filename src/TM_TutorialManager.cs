@@ -227,7 +227,7 @@ public class TM_TutorialManager : TutorialManager
                 YesButtonCallback = () =>
                 {
                     ExitTutoGame();
-                    GameManager.Instance.Game.QuitGame(false, (EScreen)(-1));
+                    GameManager.Instance.Game.QuitGame(false);
                     // The next tutorial is selected after quitting the current game, then launched
                     // like a fresh selection.
                     SelectTutorial(CurrentTutorialIndex + 1);

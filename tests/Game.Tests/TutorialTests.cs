@@ -36,6 +36,16 @@ namespace Game.Tests
             Click("EndTurnPanel");      // the player tab's end turn button
             Click("Yes");
             Assert.StartsWith("The other player now plays", Popup());
+
+            // Played to its end (research: Done, buy no card), the offer's Yes starts the next tutorial at its first step.
+            Frames(9000, () => Button("Done") != null);
+            Click("Done");
+            Click("Yes");
+            Frames(9000, () => Popup() != null && Popup().StartsWith("That is the whole round"));
+            Click("OK");
+            Click("Yes");
+            Frames(600, () => Popup() != null && Popup().StartsWith("Standard projects"));
+            Assert.Equal("Standard projects|Standard projects are always available: pay their cost in MegaCredits for their effect.", Popup());
         }
 
         private static string Popup()
