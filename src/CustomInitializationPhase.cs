@@ -94,9 +94,10 @@ public class CustomInitializationPhase : InitializationPhase
 
         HUD_GlobalParameters aGlobalParametersHud = m_aGame.HUD.GlobalParameters;
 
-        aGameData.OxygenLevel.SetValue (m_CustomSetupData.OxygenLevel);
-        aGameData.TemperatureLevel.SetValue (m_CustomSetupData.TemperatureLevel);
-        aGameData.OceanLevel.SetValue (m_CustomSetupData.OceanLevel);
+        // A setup is no raise: no change event, so no player gains rating or achievements for it.
+        aGameData.OxygenLevel.SetValue (m_CustomSetupData.OxygenLevel, false);
+        aGameData.TemperatureLevel.SetValue (m_CustomSetupData.TemperatureLevel, false);
+        aGameData.OceanLevel.SetValue (m_CustomSetupData.OceanLevel, false);
         // Generation is assigned directly here, unlike the levels above, which go through
         // SetValue.
         aGameData.GenerationLevel = m_CustomSetupData.GenerationLevel;

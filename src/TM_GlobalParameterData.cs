@@ -74,7 +74,7 @@ public class TM_GlobalParameterData : BaseData
         }
     }
 
-    public void SetValue(int aValue)
+    public void SetValue(int aValue, bool aNotify = true)
     {
         int previous = Value;
         Value = aValue;
@@ -87,7 +87,7 @@ public class TM_GlobalParameterData : BaseData
             LorvaTor.MonoSingleton<GameManager>.Instance.Game.HUD.Callout.Show(LocalizationInterface.GetLocalizedText("EndGame/CalloutImmediate"), true, duration);
         }
         
-        if (OnGlobalParameterChanged != null && previous != Value)
+        if (OnGlobalParameterChanged != null && previous != Value && aNotify)
         {
             // Reports the signed delta as the first argument. The event is static, so listeners
             // receive changes from every instance, copies included.
