@@ -201,8 +201,8 @@ public class TM_TutorialStepBehaviour : TutorialStepBehaviour
 
 
 
-		// Blocker //
-		TM_TutorialManager.Instance.TutorialScreen.HideBlocker();
+		// Popup //
+		TM_TutorialManager.Instance.TutorialScreen.HidePopup();
 
 		// UI Buttons //
 		if (TMData.BlockUIButtons)

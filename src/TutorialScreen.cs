@@ -131,6 +131,10 @@ public class TutorialScreen : BaseScreen
 	public void HidePopup()
 	{
 		m_Arrow.gameObject.SetActive(false);
+		if (m_CurrentPopup != null)
+		{
+			m_CurrentPopup.Hide();
+		}
 		m_CanvasGroup.alpha = 0;
 		m_CanvasGroup.blocksRaycasts = m_CanvasGroup.interactable = false;
 	}
