@@ -38,7 +38,7 @@ namespace Game.Tests
             Assert.StartsWith("The other player now plays", Popup());
 
             // Played to its end (research: Done, buy no card), the offer's Yes starts the next tutorial at its first step.
-            Frames(9000, () => Button("Done") != null);
+            Frames(9000, () => Control("Done") != null);
             Click("Done");
             Click("Yes");
             Frames(9000, () => Popup() != null && Popup().StartsWith("That is the whole round"));
