@@ -69,13 +69,11 @@ public class ViralEnhancersPassiveEffect : PlayerPassiveEffect
             CardPlayerAction cardPlayerAction = action as CardPlayerAction;
             foreach (var tag in m_RequiredTags)
             {
-                // Any one matching tag returns one each of animal, plant and microbe. The number
-                // of matching tags does not change this.
+                // Any one matching tag returns one plant, the only choice that goes to the bank (an
+                // animal goes to a card). The number of matching tags does not change this.
                 if (cardPlayerAction.CardData.Tags.Contains(tag)) return new Dictionary<TM_ResourceData, int>
                 {
-                    {m_resourcesDataAnimal, 1},
-                    {m_resourcesDataPlant, 1},
-                    {m_resourcesDataMicrobe, 1}
+                    {m_resourcesDataPlant, 1}
                 };
             }
         }
