@@ -59,9 +59,8 @@ public class PlayerLoggerElement_ActionPlayed : PlayerLoggerElement
 	}
 
 	/// <summary>
-	/// A played card whose first sub-event plays a card gets the nested prefab (its rows are played cards). For a played card whose
-	/// first sub-event starts with PlayCard, the third-level event is also shown as the card played
-	/// from hand.
+	/// A played card whose first sub-event plays a card gets the nested prefab (its rows are played cards): the card, the card
+	/// it plays from the hand and, when that one plays a card from the hand too, that card.
 	/// </summary>
 	public PlayerLoggerActionPlayed AddGameActionEventToPlayerLog(GameActionEvent aGameActionEvent, UnityAction<PlayerLoggerActionPlayed> OnClickEvent)
 	{
@@ -80,11 +79,11 @@ public class PlayerLoggerElement_ActionPlayed : PlayerLoggerElement
 				aGameActionEvent.SubActionEvents[0].SubActionEvents[0].ActionType == (int)EActionType.PlayCard &&
 				aGameActionEvent.SubActionEvents[0].SubActionEvents[0].SubActionEvents.Count > 0)
 			{
-				fromHandEvent = aGameActionEvent.SubActionEvents[0].SubActionEvents[0].SubActionEvents[0];
+				fromHandEvent = aGameActionEvent.SubActionEvents[0].SubActionEvents[0].SubActionEvents[0].SubActionEvents.Find(e => e.ActionType == (int)EActionType.PlayCard);
 			}
 
 			logActionPlayed = Instantiate(ActionPlayedSelectAndPlayCardFromHandPrefab, ActionsPlayedContainer);
-			((PlayerLoggerRecursivePlayedCardsActionPlayed)logActionPlayed).Initialize(aGameActionEvent, playedCardEvent.SubActionEvents[0], fromHandEvent, OnClickEvent);
+			((PlayerLoggerRecursivePlayedCardsActionPlayed)logActionPlayed).Initialize(aGameActionEvent, playedCardEvent.SubActionEvents[0].SubActionEvents.Find(e => e.ActionType == (int)EActionType.PlayCard), fromHandEvent, OnClickEvent);
 		}
 		else
 		{

@@ -16,8 +16,6 @@ namespace Game.Tests
     /// <summary>A local game against an AI, from the main menu's Local button, played with the screens' controls.</summary>
     public class LocalGameTests
     {
-        // Passes when the shuffled seat order (CreateGame shuffles by the clock's millisecond) keeps the AI off
-        // the card paths that still stall the action phase (a played card's sub-action in the player log).
         [Fact]
         public void AGameAgainstAnAIReachesTheNextGeneration()
         {
