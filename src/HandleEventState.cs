@@ -77,7 +77,7 @@ public abstract class HandleEventState<TEvent> : HandleEventState
     /// </summary>
     public void UpdateEventStatus()
     {
-        if (!(_EventProvider.CurrentEvent is TEvent))
+        if (!(_EventProvider?.CurrentEvent is TEvent))
         {
             return;
         }
