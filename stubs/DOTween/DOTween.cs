@@ -81,9 +81,10 @@ namespace DG.Tweening
                     Kill(tween, false);
                     continue;
                 }
-                // As DOTween's safe mode too: a tween whose callback throws is killed (the exception is still logged)
+                // As DOTween's safe mode too: a tween whose callback throws is killed, the error logged as a warning (its default)
+                // and the other tweens go on
                 try { tween.GoTo(tween.m_Position + aDeltaTime); }
-                catch (System.Exception) { Kill(tween, false); throw; }
+                catch (System.Exception e) { Kill(tween, false); UnityEngine.Debug.LogWarning("An error inside a tween callback was taken care of: " + e); }
                 if (tween.m_Completed) Kill(tween, false);
             }
         }
