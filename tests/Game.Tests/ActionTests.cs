@@ -92,6 +92,7 @@ namespace Game.Tests
         public void MilestonesAndAwards()
         {
             TM_PlayerBoardData board = StartSoloGame();
+            board.AddCardsToHand(GameManager.Instance.Game.GameData.DrawActionCards(2)); // 12 cards: our Planner milestone
             int credits = board.ResourceBank.MegaCredits.Quantity + 20;
             board.ResourceBank.MegaCredits.IncrementQuantityValue(20);
             Click("Milestones");

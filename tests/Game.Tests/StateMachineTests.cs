@@ -32,6 +32,20 @@ namespace Game.Tests
             Assert.Equal(2, GameManager.Instance.Game.GameData.GenerationLevel);
         }
 
+        [Fact]
+        public void TheBeginnerCorporationsTenSetupCardsAreFree()
+        {
+            Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+            SavesTests.Boot();
+            Click("No");
+            Click("Solo");
+            Click("Play");
+            Play(EStateMachine.Action);   // the first corporation offered, Beginner, and its 10 cards
+            TM_PlayerBoardData board = GameManager.Instance.Game.GameData.GetPlayerBoardData(1);
+            Assert.Equal(10, board.HandCards.Count);
+            Assert.Equal(42, board.ResourceBank.MegaCredits.Quantity);   // our Beginner's 42 M€, none paid
+        }
+
         /// <summary>Plays the player's part until that phase: keeps the offered corporation and cards, answers popups, passes.</summary>
         internal static void Play(EStateMachine aPhase)
         {
