@@ -89,6 +89,17 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void EcolinesGreeneryCostsOnePlantLess()
+        {
+            TM_PlayerBoardData board = StartSoloGame();
+            PlayerPassiveEffect ecoline = GameManager.Instance.DataSet.CorporationDataSet.GetDataInfoByCorporationType(ECorporationType.Ecoline)
+                .Effects[0].CreatePassiveEffect(new PlayerActionCreationArgs { PlayerID = 1, CardID = -1 });
+            board.PassiveEffectBank.AddPassiveEffect(ecoline);
+            ecoline.Initialize();
+            Assert.Equal(7, GameManager.Instance.Game.GetPlayerConversionCost(1, EResourceType.Plant));
+        }
+
+        [Fact]
         public void MilestonesAndAwards()
         {
             TM_PlayerBoardData board = StartSoloGame();
