@@ -73,6 +73,7 @@ public class SoloGameCreationScreen : BaseScreen
        var groupDeckIds = new List<int> {1};
 
        currentGameInfo.CurrentStateMachineID = EStateMachine.Solo;
+       currentGameInfo.SetGameAsSoloModeGame();
        currentGameInfo.SetExtensionParameters(onlineGameParams);
        currentGameInfo.UseBeginnerCorporation = true;
        

@@ -102,7 +102,7 @@ namespace Game.Tests
         [Fact]
         public void MilestonesAndAwards()
         {
-            TM_PlayerBoardData board = StartSoloGame();
+            TM_PlayerBoardData board = StartSoloGame(true);
             board.AddCardsToHand(GameManager.Instance.Game.GameData.DrawActionCards(2)); // 12 cards: our Planner milestone
             int credits = board.ResourceBank.MegaCredits.Quantity + 20;
             board.ResourceBank.MegaCredits.IncrementQuantityValue(20);
@@ -114,7 +114,7 @@ namespace Game.Tests
             Click("Awards");
             Click("UseButton");
             Click("Yes");
-            Until(Ready);
+            Until(() => board.ResourceBank.MegaCredits.Quantity == credits - 16); // the turn's second action: no action left
             Assert.NotEqual(0, GameManager.Instance.Game.GameData.AwardsData.PurchasedAchievements);
             Assert.Equal(credits - 16, board.ResourceBank.MegaCredits.Quantity);
         }
