@@ -435,9 +435,11 @@ public class HUD_PlayerTab : MonoBehaviour
             else
             {
                 string aiCorporationText = "";
-                if (m_PlayerData.Corporation != ECorporationType.None)
+                // Read from the game data at each update: applying a stash copies new board objects into it.
+                ECorporationType aiCorporation = m_CurrentGame.GameData.GetPlayerBoardData(m_PlayerData.PlayerLocalID).Corporation;
+                if (aiCorporation != ECorporationType.None)
                 {
-                    aiCorporationText = LocalizationInterface.GetLocalizedText(MonoSingleton<GameManager>.Instance.DataSet.CorporationDataSet.GetDataInfoByCorporationType(m_PlayerData.Corporation).CorporationNameLocalizationId);
+                    aiCorporationText = LocalizationInterface.GetLocalizedText(MonoSingleton<GameManager>.Instance.DataSet.CorporationDataSet.GetDataInfoByCorporationType(aiCorporation).CorporationNameLocalizationId);
                 }
 
                 // A replaced online seat shows the AI level key and the corporation in brackets;
