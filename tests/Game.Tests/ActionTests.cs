@@ -90,9 +90,21 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void MilestonesAndAwards()
+        public void EcolinesGreeneryCostsOnePlantLess()
         {
             TM_PlayerBoardData board = StartSoloGame();
+            PlayerPassiveEffect ecoline = GameManager.Instance.DataSet.CorporationDataSet.GetDataInfoByCorporationType(ECorporationType.Ecoline)
+                .Effects[0].CreatePassiveEffect(new PlayerActionCreationArgs { PlayerID = 1, CardID = -1 });
+            board.PassiveEffectBank.AddPassiveEffect(ecoline);
+            ecoline.Initialize();
+            Assert.Equal(7, GameManager.Instance.Game.GetPlayerConversionCost(1, EResourceType.Plant));
+        }
+
+        [Fact]
+        public void MilestonesAndAwards()
+        {
+            TM_PlayerBoardData board = StartSoloGame(true);
+            board.AddCardsToHand(GameManager.Instance.Game.GameData.DrawActionCards(2)); // 12 cards: our Planner milestone
             int credits = board.ResourceBank.MegaCredits.Quantity + 20;
             board.ResourceBank.MegaCredits.IncrementQuantityValue(20);
             Click("Milestones");
@@ -103,7 +115,7 @@ namespace Game.Tests
             Click("Awards");
             Click("UseButton");
             Click("Yes");
-            Until(Ready);
+            Until(() => board.ResourceBank.MegaCredits.Quantity == credits - 16); // the turn's second action: no action left
             Assert.NotEqual(0, GameManager.Instance.Game.GameData.AwardsData.PurchasedAchievements);
             Assert.Equal(credits - 16, board.ResourceBank.MegaCredits.Quantity);
         }

@@ -9,13 +9,19 @@ namespace Game.Tests
     public class StateMachineTests
     {
         [Fact]
-        public void ASoloGameRunsThroughOneWholeGeneration()
+        public void ASoloGameRunsThroughOneWholeGenerationWithTheBeginnersSetupCardsFree()
         {
             Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
             Boot();
             Click("No");
             Click("Solo");
             Click("Play");
+
+            // The first corporation offered, Beginner, receives its 10 setup cards free.
+            Play(EStateMachine.Action);
+            TM_PlayerBoardData board = GameManager.Instance.Game.GameData.GetPlayerBoardData(1);
+            Assert.Equal(10, board.HandCards.Count);
+            Assert.Equal(42, board.ResourceBank.MegaCredits.Quantity);   // our Beginner's 42 M€, none paid
 
             // Setup, actions (the player passes), production, player order and research, then the next
             // generation's actions, all through the Solo machine.
