@@ -62,6 +62,9 @@ namespace Game.Tests
                 using (var bob = new PlainClient(restPort, gamePort, "bob"))
                 {
                     bob.Send(new Message { LobbyJoinGameRequest = new LobbyJoinGameRequest { GameId = lobby.LobbyGames[0].GameId } });
+                    Message created = null;
+                    Assert.True(Frames(() => (created = bob.Take(Message.RequestOneofCase.GameCreatedRequest)) != null));
+                    bob.Send(new Message { GameForfeitRequest = new GameForfeitRequest { GameId = created.GameCreatedRequest.GameId } });
 
                     // The game loads on the tester's side; its first commit, the colour order, reaches bob with the game's state
                     Message relayed = null;
@@ -72,6 +75,13 @@ namespace Game.Tests
                     Assert.Contains(turn.GameState.Events, e => e is RentaBex.WelviNor.Game.Domain.GameState.Events.PlayerColorOrderEvent);
                     // The server took the commit: the setup's corporation choice follows
                     Assert.True(Frames(() => Screen(EScreen.CorporationSelectionPopup) != null, 1500));
+
+                    // Bob, who forfeited as the game began, is played by the AI that the tester's start runs for his seat: it makes
+                    // his choices, plays his turns and, after production, researches for him, so the next generation's actions begin
+                    StateMachineTests.Play(EStateMachine.Research);
+                    StateMachineTests.Play(EStateMachine.Action);
+                    Assert.Equal(EStateMachine.Action, GameManager.Instance.Game.GameFlow.CurrentPhase);
+                    Assert.Equal(2, GameManager.Instance.Game.GameData.GenerationLevel);
                 }
             }
             finally
@@ -113,6 +123,7 @@ namespace Game.Tests
             Assert.True(Frames(() => Screen(EScreen.GameCreationScreenOnline) != null));
             Click(Screen(EScreen.GameCreationScreenOnline), "Players/AddPlayer");
             Frames(() => false, 5);
+            AsmodeeManager.Instance.ServerConnectionHandler.GameInfo.ForceGameSeed(1);   // the same deal each run (the seed is our choice)
             Click(Screen(EScreen.GameCreationScreenOnline), "Create");
             Assert.True(Frames(() => aLobby.LobbyGames.Count == 1));
         }
