@@ -471,7 +471,7 @@ public class MainMenuScreen : BaseScreen
 
     public void OnProfileButtonTriggerWhenLoggedOut()
     {
-        StartSSOFlow("organic", OnProfileButtonTriggerWhenLoggedIn);
+        StartSSOFlow("organic", () => MonoSingleton<AsmodeeManager>.Instance.RestApiHandler.RequestRankAndGameData(OnProfileButtonTriggerWhenLoggedIn));
     }
 
     public void OnProfileButtonTriggerWhenLoggedIn()

@@ -1,6 +1,7 @@
 // Stand-in for the publisher's account service (a stand-in, in memory): a login signs up on first use with
 // its password and must give the same one after; access and refresh tokens name the account they were
-// given to; each account keeps its karma, rank, games played, buddies and ignored players.
+// given to; each account keeps its karma, rank, games played, buddies and ignored players, awards, e-mail, game
+// data and password reset requests.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -21,6 +22,13 @@ namespace StandInServer
         public readonly HashSet<int> Buddies = new HashSet<int>();
         public readonly HashSet<int> Ignored = new HashSet<int>();
         public readonly List<string> Awards = new List<string>();
+        //! Null until the user gives one; our choice: the stand-in mails nothing, so an account has nothing to confirm
+        public string Email;
+        public bool Validated = true;
+        //! The game's own data (its preferences) as the client sent it; null until sent
+        public string GameData;
+        //! When a password reset was last asked
+        public DateTime? PasswordResetAskedAt;
 
         public com.zenmerix.Player ToPlayer(int aLocalId = 0)
         {

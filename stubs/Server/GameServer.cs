@@ -34,6 +34,8 @@ namespace StandInServer
             public bool InLobby;
             //! The game this client switched to (0: none), whose players see it in game
             public long GameId;
+            //! Whether the client subscribed to the presence service: only then is it told of its buddies' and watched players' presence
+            public bool PresenceSubscribed;
         }
 
         private class Game
@@ -50,6 +52,9 @@ namespace StandInServer
             public readonly Dictionary<int, bool> Answers = new Dictionary<int, bool>();
             public readonly List<KarmaUpdate> KarmaUpdates = new List<KarmaUpdate>();
             public long CreatedAt = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            //! The time each seat has spent on its turns, and when the turn under way began (ms)
+            public readonly Dictionary<int, long> TimeUsed = new Dictionary<int, long>();
+            public long TurnStartedAt;
 
             public int LocalId(Account aAccount) { return Players.IndexOf(aAccount) + 1; }
             public IEnumerable<Player> PlayerList() { return Players.Select((a, i) => a.ToPlayer(i + 1)); }
@@ -257,11 +262,11 @@ namespace StandInServer
                     SendPresence(game);
                     break;
                 case Message.RequestOneofCase.SubscribePresenceRequest:
+                    aClient.PresenceSubscribed = true;
                     break;
                 case Message.RequestOneofCase.GetClocksRequest:
                     var clocks = new ClocksStatusRequest { GameId = gameId };
-                    clocks.Clock.AddRange(game.PlayerList().Select(p => new StatusReport.Types.PlayerClock { PlayerId = p.Id, Clock = new GameClock
-                        { StartedAt = game.CreatedAt, Timestamp = DateTimeOffset.UtcNow.ToUnixTimeSeconds(), Armed = p.Id == game.TurnId } }));
+                    clocks.Clock.AddRange(Clocks(game));
                     Send(aClient, new Message { ClocksStatusRequest = clocks });
                     break;
                 case Message.RequestOneofCase.MulticastDataRequest:
@@ -375,6 +380,7 @@ namespace StandInServer
         private void StartGame(Game aGame)
         {
             aGame.Status = GameStatus.InProgress;
+            aGame.TurnStartedAt = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
             aGame.TurnId = aGame.Configuration.FirstPlayer >= 1 && aGame.Configuration.FirstPlayer <= aGame.Players.Count ? aGame.Configuration.FirstPlayer : 1;
             aGame.NextPlayerIds.Clear();
             aGame.NextPlayerIds.Add(aGame.TurnId);
@@ -417,7 +423,8 @@ namespace StandInServer
             aGame.Answers[aGame.LocalId(aMe)] = aAccept;
             SendToGame(aGame, new Message { InvitationAnsweredRequest = new InvitationAnsweredRequest { GameId = aGame.Id, Accept = aAccept, Invitee = aMe.ToPlayer(aGame.LocalId(aMe)) } });
             if (!aAccept) aGame.Status = GameStatus.Aborted;
-            else if (aGame.Answers.Count == aGame.Players.Count) { aGame.Status = GameStatus.InProgress; MetOpponents(aGame); }
+            else if (aGame.Answers.Count == aGame.Players.Count)
+            { aGame.Status = GameStatus.InProgress; aGame.TurnStartedAt = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(); MetOpponents(aGame); }
         }
         #endregion
 
@@ -431,6 +438,7 @@ namespace StandInServer
             report.Forfeiters.AddRange(aGame.Forfeiters);
             report.OutcomeNotSeen.AddRange(aGame.OutcomeNotSeen);
             report.KarmaUpdate.AddRange(aGame.KarmaUpdates);
+            report.Clock.AddRange(Clocks(aGame));
             if (aGame.InvitedBy != 0)
             {
                 report.Invitation = new InvitationDetails { InvitedBy = aGame.InvitedBy };
@@ -449,9 +457,21 @@ namespace StandInServer
             aGame.SummaryData = aRequest.NextSummaryData;
             aGame.NextPlayerIds.Clear();
             aGame.NextPlayerIds.AddRange(aRequest.NextPlayerIds);
+            long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+            aGame.TimeUsed[aGame.TurnId] = aGame.TimeUsed.GetValueOrDefault(aGame.TurnId) + now - aGame.TurnStartedAt;
+            aGame.TurnStartedAt = now;
             aGame.TurnId = aGame.NextPlayerIds.Count > 0 ? aGame.NextPlayerIds[0] : aGame.TurnId;
             aGame.TurnIndex++;
             Send(aClient, new Message { ActionCommitedRequest = new ActionCommitedRequest { GameId = aGame.Id, TurnIndex = aGame.TurnIndex } });
+        }
+
+        //! Each seat's clock: the game's time a player (its Timeout, in seconds) less what the seat spent on its turns, the turn
+        //! under way included (ms, the client reads no more)
+        private static IEnumerable<StatusReport.Types.PlayerClock> Clocks(Game aGame)
+        {
+            long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), duration = aGame.Configuration.Timeout * 1000L;
+            return aGame.PlayerList().Select(p => new StatusReport.Types.PlayerClock { PlayerId = p.Id, Clock = new GameClock { Duration = duration,
+                Remaining = Math.Max(0, duration - aGame.TimeUsed.GetValueOrDefault(p.Id) - (p.Id == aGame.TurnId ? now - aGame.TurnStartedAt : 0)) } });
         }
 
         //! Tells the game's players who is in it (switched to it), connected elsewhere, or away; a client lets only a player in game play for a forfeiter
@@ -479,14 +499,9 @@ namespace StandInServer
             aMe.NbGames++;
             m_Accounts.UpdateRanks();
             SendToGame(aGame, new Message { GameForfeitedRequest = new GameForfeitedRequest { GameId = aGame.Id, PlayerId = id, Aborted = aAbort } });
-            var remaining = aGame.PlayerList().Where(p => !aGame.Forfeiters.Contains(p.Id)).ToList();
             // The forfeiter's seat plays on: the other clients replace it by an AI, which one of them runs; the game ends
-            // at its own end (GameOverRequest), or here once every player forfeited (our choice: all score 0)
-            if (remaining.Count > 0) return;
-            var over = new GameOverRequest { GameId = aGame.Id };
-            over.FinalScores.AddRange(aGame.PlayerList().Select(p => new FinalScore { PlayerId = p.Id, GameRank = remaining.Any(r => r.Id == p.Id) ? 1 : 2,
-                GameScore = remaining.Any(r => r.Id == p.Id) ? 1 : 0 }));
-            GameOver(aGame, over);
+            // at its own end (GameOverRequest), or here once every player forfeited, each of whom has lost already
+            if (aGame.Forfeiters.Count == aGame.Players.Count) GameOver(aGame, new GameOverRequest { GameId = aGame.Id });
         }
 
         private void GameOver(Game aGame, GameOverRequest aRequest)
@@ -560,8 +575,8 @@ namespace StandInServer
         {
             var update = new AsyncBuddyPresencePartialUpdateRequest();
             (aPresent ? update.Present : update.Absent).Add(aAccount.Id);
-            foreach (Account other in m_Clients.Select(c => c.Account).Where(a => a != null && (a.Buddies.Contains(aAccount.Id) || Watches(a, aAccount.Id))).Distinct().ToList())
-                SendTo(other, new Message { AsyncBuddyPresencePartialUpdateRequest = update });
+            foreach (Client other in m_Clients.Where(c => c.PresenceSubscribed && (c.Account.Buddies.Contains(aAccount.Id) || Watches(c.Account, aAccount.Id))).ToList())
+                Send(other, new Message { AsyncBuddyPresencePartialUpdateRequest = update });
         }
         #endregion
     }

@@ -1,6 +1,6 @@
 // Stand-in for the publisher's REST API (a stand-in): plain HTTP on 127.0.0.1, answering the calls the game
-// makes (OAuth tokens, the signed-in user, users, ranks, opponents, awards, password reset) and the online
-// version file, from the in-memory accounts.
+// makes (OAuth tokens, the signed-in user and its e-mail, users, ranks, opponents, awards, game data, password
+// reset) and the online version file, from the in-memory accounts.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -72,11 +72,16 @@ namespace StandInServer
                 Account user = path[3] == "me" ? me : m_Accounts.ById(int.TryParse(path[3], out int id) ? id : 0);
                 if (user == null) { aStatus = 404; return new { error = "unknown_user", status = 404 }; }
                 if (path.Length == 4)
-                    return new { data = new { user_id = user.Id, login_name = user.Login, email = user.Login + "@example.com", validated = true,
+                    return new { data = new { user_id = user.Id, login_name = user.Login, email = user.Email, validated = user.Validated,
                         join_date = user.JoinDate.ToString("yyyy-MM-ddTHH:mm:ssZ"), coppa = false } };
+                if (aRequest.HttpMethod != "GET" && user != me) { aStatus = 403; return new { error = "forbidden", status = 403 }; }
+                if (path[4] == "email")
+                    lock (user) { user.Email = (string)Body(aRequest)["email"]; return new { error = false, status = 200 }; }
+                if (path[4] == "gamedata")
+                    lock (user) { user.GameData = (string)Body(aRequest)["data"]; return new { error = false, status = 200 }; }
                 if (path[4] == "awards" && aRequest.HttpMethod == "POST")
                 {
-                    lock (user) user.Awards.Add(new StreamReader(aRequest.InputStream).ReadToEnd());
+                    lock (user) user.Awards.AddRange(Body(aRequest)["awards"].Select(a => (string)a["tag"]).Where(tag => !user.Awards.Contains(tag)).Distinct().ToList());
                     return new { error = false, status = 200 };
                 }
                 if (path[4] == "awards")
@@ -89,7 +94,7 @@ namespace StandInServer
                     lock (Opponents) return new { data = new { opponents = (Opponents.TryGetValue(user.Id, out HashSet<int> ids) ? ids : new HashSet<int>())
                         .Select(m_Accounts.ById).Select(a => new { user_id = a.Id, login_name = a.Login }).ToArray() } };
                 if (path[4] == "password")
-                    return new { error = false, status = 200 };
+                    lock (user) { user.PasswordResetAskedAt = DateTime.UtcNow; return new { error = false, status = 200 }; }
             }
             if (path[2] == "users")
             {
@@ -98,6 +103,12 @@ namespace StandInServer
                 if (query("user_ids") != null) { var ids = query("user_ids").Split(',').ToList(); found = found.Where(a => ids.Contains(a.Id.ToString())); }
                 return Page(found.ToList(), aRequest, "users", a => new { user_id = a.Id, login_name = a.Login, features = new string[0],
                     onlinegames = GameNames().Select(g => new { game = g, nbgames = a.NbGames, rank = a.Rank, karma = a.Karma, rankscore = a.RankScore }).ToArray() });
+            }
+            if (path[2] == "game" && path.Length >= 5 && path[4] == "gamedata")
+            {
+                var ids = (query("user_ids") ?? "").Split(',').ToList();
+                return new { data = new { gamedata = m_Accounts.All().Where(a => ids.Contains(a.Id.ToString()) && a.GameData != null)
+                    .Select(a => new { user_id = a.Id, data = a.GameData }).ToArray() } };
             }
             if (path[2] == "game" && path.Length >= 5 && path[4] == "ranks")
             {
@@ -145,6 +156,11 @@ namespace StandInServer
             var page = aItems.Skip(offset).Take(limit).Select(aMake).ToArray();
             var links = offset + limit < aItems.Count ? (object)new { next = "offset=" + (offset + limit) } : new { };
             return new { data = new Dictionary<string, object> { { "total", aItems.Count }, { "_links", links }, { aName, page } } };
+        }
+
+        private static Newtonsoft.Json.Linq.JObject Body(HttpListenerRequest aRequest)
+        {
+            return Newtonsoft.Json.Linq.JObject.Parse(new StreamReader(aRequest.InputStream).ReadToEnd());
         }
 
         private static Dictionary<string, string> Form(HttpListenerRequest aRequest)

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using Newtonsoft.Json;
 using TorsaNix.Network.RestApi;
 
 namespace LorvaTor.EltaVio
@@ -21,41 +23,54 @@ namespace LorvaTor.EltaVio
         public UserRankGetUserRankData RankInfo { get; private set; }
 
         /// <summary>
-        /// Asks the REST API for the signed-in user's rank in this game and keeps it in RankInfo; asked
-        /// each time the lobby is entered, after the sign-in and after a game.
+        /// Asks the REST API for the signed-in user's rank in this game and game data, keeps them in RankInfo and GameData,
+        /// then calls aDone; asked each time the lobby is entered (after the sign-in and after a game), and by the Profile's
+        /// sign-in before the Profile shows them.
         /// </summary>
-        public void RequestRankInfo()
+        public void RequestRankAndGameData(Action aDone = null)
         {
-            new UserRankFetchEndpoint(TorsaNix.Foundation.CoreApplication.Instance.OAuthGate.UserDetails.UserId, TorsaNix.Foundation.CoreApplication.Instance.NetworkParameters.GameType)
-                .Execute((result, webError) => { if (webError == null) RankInfo = result; });
+            int userId = TorsaNix.Foundation.CoreApplication.Instance.OAuthGate.UserDetails.UserId;
+            new UserRankFetchEndpoint(userId, TorsaNix.Foundation.CoreApplication.Instance.NetworkParameters.GameType).Execute((result, webError) =>
+            {
+                if (webError == null) RankInfo = result;
+                FetchGameData(new[] { userId }, gameData =>
+                {
+                    if (gameData.ContainsKey(userId)) GameData = gameData[userId];
+                    aDone?.Invoke();
+                });
+            });
         }
 
         /// <summary>
-        /// The preferences changed in the colour screen are the ones held in GameData; the REST
-        /// endpoint that would store them for the account is not part of the project, so they stay
-        /// on this device for this session.
+        /// Keeps the preferences changed in the colour screen, held in GameData, on the account.
         /// </summary>
         public void PostUserGameData()
         {
-            TorsaNix.Utils.AsmoLogger.Info("RestAPIHandler", "Game data kept locally: random colour " + GameData.RandomColor);
+            new UserGameDataUpdateEndpoint(TorsaNix.Foundation.CoreApplication.Instance.NetworkParameters.GameType, JsonConvert.SerializeObject(GameData)).Execute(null);
         }
 
         /// <summary>
-        /// Fills each preference from the user's game data: the signed-in user's own data is known
-        /// here, every other user counts as choosing a random colour. The callback gets the same
-        /// list back.
+        /// Fills each preference from its user's game data kept on the account; a user who kept none counts as
+        /// choosing a random colour. The callback gets the same list back.
         /// </summary>
         public void RequestUsersColorPreferences(List<PlayerColorPreference> aPreferences, Action<List<PlayerColorPreference>> aCallback)
         {
-            var persistence = MonoSingleton<AsmodeeManager>.Instance.ServerConnectionHandler.Persistence;
-            int connectedUserId = persistence != null && persistence.ConnectedPlayer != null ? persistence.ConnectedPlayer.WWWId : -1;
-
-            foreach (PlayerColorPreference preference in aPreferences)
+            FetchGameData(aPreferences.Select(p => p.UserId).ToArray(), gameData =>
             {
-                preference.Setup(preference.UserId == connectedUserId ? GameData : null);
-            }
+                foreach (PlayerColorPreference preference in aPreferences)
+                {
+                    preference.Setup(gameData.ContainsKey(preference.UserId) ? gameData[preference.UserId] : null);
+                }
 
-            aCallback?.Invoke(aPreferences);
+                aCallback?.Invoke(aPreferences);
+            });
+        }
+
+        //! The users' game data by user id; a failed call gives none
+        private void FetchGameData(int[] aUserIds, Action<Dictionary<int, UserGameData>> aCallback)
+        {
+            new UserGameDataFetchEndpoint(aUserIds, TorsaNix.Foundation.CoreApplication.Instance.NetworkParameters.GameType)
+                .Execute((result, webError) => aCallback((result ?? new Dictionary<int, string>()).ToDictionary(p => p.Key, p => JsonConvert.DeserializeObject<UserGameData>(p.Value))));
         }
     }
 }

@@ -285,7 +285,7 @@ namespace LorvaTor.EltaVio
         {
             MonoSingleton<TM_AmplitudeManager>.Instance.LogLobbyStartEvent();
             GetLobbyChatMessageHistory();
-            AsmodeeManager.Instance.RestApiHandler.RequestRankInfo();
+            AsmodeeManager.Instance.RestApiHandler.RequestRankAndGameData();
         }
 
         void OnLobbyPlayersUpdated(IList<com.zenmerix.Player> players)
