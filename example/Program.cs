@@ -51,7 +51,7 @@ public static class Program
             {
             switch (words[0])
             {
-                case "quit": Application.Quit(); EngineLoop.Tick(FRAME); return 0;
+                case "quit": Application.Quit(); return 0;
                 case "show": Show(); continue;
                 case "wait": Frames(int.TryParse(rest, out int n) ? n : 1); break;
                 case "click": Use<Selectable>(rest, c => Click(c)); break;
@@ -80,7 +80,7 @@ public static class Program
 
     private static void Frames(int aCount)
     {
-        for (int i = 0; i < aCount; i++) { EngineLoop.Tick(FRAME); System.Threading.Thread.Sleep((int)(FRAME * 1000)); }
+        for (int i = 0; i < aCount && !Application.isQuitRequested; i++) { EngineLoop.Tick(FRAME); System.Threading.Thread.Sleep((int)(FRAME * 1000)); }
     }
 
     /// <summary>A tap on the board tile of that id: the screen point where the main camera sees it.</summary>

@@ -443,6 +443,10 @@ public class GameCreationScreen : BaseScreen
         {
             title = m_GameCreationData.GameDetails.Configuration.Name;
         }
+        else if (m_GameCreationData.StatusReport != null)
+        {
+            title = m_GameCreationData.StatusReport.Configuration.Name;
+        }
 
         
         // On the settings panel this header replaces any game name set above.

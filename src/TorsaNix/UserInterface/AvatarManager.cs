@@ -73,7 +73,7 @@ namespace TorsaNix.UserInterface
             return LoadPlayerAvatar(player?.WWWId ?? 0, image, completion);
         }
 
-        //! completion gets false when the player has no known picture or it could not be downloaded
+        //! A player with no known picture keeps the default avatar; completion gets false when a picture could not be downloaded
         public RetrievalHandle LoadPlayerAvatar(int userId, Image image, Action<bool> completion = null)
         {
             var handle = new RetrievalHandle();
@@ -82,7 +82,7 @@ namespace TorsaNix.UserInterface
             string url;
             if (!_urlByUserId.TryGetValue(userId, out url))
             {
-                completion?.Invoke(false);
+                completion?.Invoke(true);
                 return handle;
             }
 
