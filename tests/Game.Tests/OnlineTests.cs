@@ -56,11 +56,15 @@ namespace Game.Tests
                     Assert.Contains(turn.GameState.Events, e => e is RentaBex.WelviNor.Game.Domain.GameState.Events.PlayerColorOrderEvent);
                     // The server took the commit: the setup's corporation choice follows
                     Assert.True(Frames(() => Screen(EScreen.CorporationSelectionPopup) != null, 1500));
+                    // As a player looks at the offer, the started game's first status report arrives and syncs the game before any choice
+                    bool reported = false;
+                    AsmodeeManager.Instance.ServerConnectionHandler.StartedGameListReceived += () => reported = true;
+                    Assert.True(Frames(() => reported));
 
                     // Bob, who forfeited as the game began, is played by the AI that the tester's start runs for his seat: it makes
                     // his choices, plays his turns and, after production, researches for him, so the next generation's actions begin
-                    StateMachineTests.Play(EStateMachine.Research);
-                    StateMachineTests.Play(EStateMachine.Action);
+                    Play(EStateMachine.Research);
+                    Play(EStateMachine.Action);
                     Assert.Equal(EStateMachine.Action, GameManager.Instance.Game.GameFlow.CurrentPhase);
                     Assert.Equal(2, GameManager.Instance.Game.GameData.GenerationLevel);
                 }
