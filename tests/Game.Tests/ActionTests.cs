@@ -242,7 +242,7 @@ namespace Game.Tests
         /// <summary>Solo → Play (or Local against an AI) → the first corporation → the starting cards → the action phase; the human's board.</summary>
         private static TM_PlayerBoardData StartSoloGame(bool aAgainstAnAI = false)
         {
-            Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+            NewDataFolder();
             Boot();
             Until(() => MainMenuScreen.HasBeenShown && Shown(EScreen.MainMenuScreen));
             Frames(60);

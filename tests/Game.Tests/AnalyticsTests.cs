@@ -15,7 +15,7 @@ namespace Game.Tests
         [Fact]
         public void AScreenThePlayerOpensIsAnEventInTheHubsAnalyticsLog()
         {
-            Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+            NewDataFolder();
             Boot(() => AssetLoader.Load<RuntimeConfig>("RuntimeConfig").configurationType = RuntimeConfig.ConfigurationType.Development);
 
             // The debug tools in the hub: five taps within a second in the top right corner.
@@ -33,7 +33,7 @@ namespace Game.Tests
         {
             int port = FreePort();
             Environment.SetEnvironmentVariable("TM_USER_REPORTING_URL", "http://127.0.0.1:" + port);
-            Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+            NewDataFolder();
             Boot();
             Click("Buttons/Solo");
             Click("Play");

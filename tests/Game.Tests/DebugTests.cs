@@ -17,7 +17,7 @@ namespace Game.Tests
         [Fact]
         public void TheDebugScreensCheatsChangeTheAnimationSpeedAndAGamesCreditsAndItsConsoleCallsAMethodOnAnInstance()
         {
-            Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+            NewDataFolder();
             Debug.isDebugBuild = true;   // the test's own development build
             try
             {

@@ -17,8 +17,7 @@ namespace Game.Tests
         [Fact]
         public void ASoloGameEndsAfterItsLastGenerationWithItsScoresByCategoryAndDoneRemovesItsSave()
         {
-            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", folder);
+            string folder = NewDataFolder();
             Boot();
             Click("No");
             Click("Solo");
@@ -81,7 +80,7 @@ namespace Game.Tests
         [Fact]
         public void AHotSeatGameWhoseScoresTieIsWonByTheMostCredits()
         {
-            Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+            NewDataFolder();
             Boot();
             Click("No");
             Click("Local");

@@ -32,8 +32,7 @@ namespace Game.Tests
         /// <summary>Boots to the main menu and creates a local game with one human and one AI.</summary>
         private static void StartLocalGameAgainstAnAI()
         {
-            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", folder);
+            string folder = NewDataFolder();
             Boot();
 
             Click("Local");

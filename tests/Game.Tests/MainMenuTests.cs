@@ -17,7 +17,7 @@ namespace Game.Tests
         [Fact]
         public void WithNoNetworkOnlineAndProfileShowTheNoConnectionPopupWhoseOkReturnsToTheMenu()
         {
-            Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+            NewDataFolder();
             Boot();
             Click(Screen(EScreen.GenericPopup), "Buttons/No"); // the first start's tutorial question
             Assert.True(Frames(() => Screen(EScreen.GenericPopup) == null));

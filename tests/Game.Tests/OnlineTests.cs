@@ -79,7 +79,7 @@ namespace Game.Tests
         //! Boots as shipped, points the network settings at the server stand-in's ports, and signs in as "tester" from the main menu to the lobby
         internal static void SignIn(int aRestPort, int aGamePort)
         {
-            Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+            NewDataFolder();
             Boot();
             Assert.True(Frames(() => Screen(EScreen.MainMenuScreen) != null && MainMenuScreen.HasBeenShown));
             NetworkParameters parameters = CoreApplication.Instance.NetworkParameters;

@@ -19,7 +19,7 @@ namespace Game.Tests
         [Fact]
         public void ABootMigratesAnOlderSaveKeepingItsGameStateAndRemovesOneThatCannotBeMigrated()
         {
-            Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+            NewDataFolder();
             Boot();
             // A version 8 save whose DrawCard event on card 143 has its child ids in the old order (step 9 swaps them).
             var drawCard = new GameActionEvent(1, 1, (int)EActionType.DrawCard) { GameActionID = "1", Cards = new List<int> { 143 } };
@@ -44,8 +44,7 @@ namespace Game.Tests
         [Fact]
         public void AGameLeftDuringItsActionsResumesFromTheResumeScreenAtTheSameTurn()
         {
-            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", folder);
+            string folder = NewDataFolder();
             Boot();
             Click("No");
             Click("Solo");

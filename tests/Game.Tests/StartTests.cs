@@ -13,8 +13,7 @@ namespace Game.Tests
         [Fact]
         public void BootsToTheMainMenuAndASecondBootFindsTheSavedConfiguration()
         {
-            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", folder);
+            string folder = NewDataFolder();
 
             // The main menu's Start runs through (version text, Resume state, first-time popups) once the hub is up.
             Boot();

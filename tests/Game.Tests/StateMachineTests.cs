@@ -11,7 +11,7 @@ namespace Game.Tests
         [Fact]
         public void ASoloGameRunsThroughOneWholeGenerationWithTheBeginnersSetupCardsFree()
         {
-            Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+            NewDataFolder();
             Boot();
             Click("No");
             Click("Solo");

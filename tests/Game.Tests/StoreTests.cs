@@ -20,7 +20,7 @@ namespace Game.Tests
         [Fact]
         public void ShopRefusesBuyingAndOnlyAnOwnedExtensionOpensItsContent()
         {
-            Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+            NewDataFolder();
             Boot();
 
             Click("Shop");

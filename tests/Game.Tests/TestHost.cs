@@ -28,6 +28,14 @@ namespace Game.Tests
     /// <summary>What the tests share: a boot as the start's, frames, the shown screens, a player's clicks and taps, a free port and a plain client of the game server.</summary>
     internal static class TestHost
     {
+        /// <summary>Points the data folder (Application.persistentDataPath) at a new empty folder, as a fresh machine has; returns it.</summary>
+        internal static string NewDataFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", folder);
+            return folder;
+        }
+
         /// <summary>Boots to the main menu as the start does, from a fresh engine; aBeforeBoot sets what the boot objects find (a runtime configuration).</summary>
         internal static void Boot(Action aBeforeBoot = null)
         {

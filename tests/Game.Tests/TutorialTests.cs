@@ -16,7 +16,7 @@ namespace Game.Tests
         [Fact]
         public void TheFirstTutorialsStepsShowTheirTextsAndAdvanceOnTheActionEachAsks()
         {
-            Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+            NewDataFolder();
             Boot();
             Click("No");                  // the first start's "tutorial first?" popup
             Click("Tutorial");

@@ -25,8 +25,7 @@ namespace Game.Tests
 
         static GameStateBase SaveFileRoundTrip(GameStateBase aState)
         {
-            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Environment.SetEnvironmentVariable("TM_PERSISTENT_DATA_PATH", folder);
+            string folder = TestHost.NewDataFolder();
             // An absolute name keeps the file in the temporary folder on every platform.
             string fileName = Path.Combine(folder, "Saves", "game.sav");
             SaveManager.SaveGameState(aState, fileName);
