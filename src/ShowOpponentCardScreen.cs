@@ -273,14 +273,19 @@ public class ShowOpponentCardScreen : BaseScreen, IPointerClickHandler
    {
       // Set first so clicks arriving during the hide are ignored.
       _isClosing = true;
-      
-      if (_OnComplete != null)
-      {
-         _OnComplete();
-      }
+      System.Action onComplete = _OnComplete;
       _OnComplete = null;
       _sequence = null;
 
-      GameManager.Instance.Game.HUD.HUDScreenManager.HideScreen(this);
+      if (onComplete != null)
+      {
+         onComplete();
+      }
+
+      // A show from inside the completion (its InitInfo clears _isClosing) keeps the screen and its own callback.
+      if (_isClosing)
+      {
+         GameManager.Instance.Game.HUD.HUDScreenManager.HideScreen(this);
+      }
    }
 }

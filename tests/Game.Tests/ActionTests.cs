@@ -168,6 +168,28 @@ namespace Game.Tests
             Assert.Equal(theirs - 1, opponent.ResourceBank.MegaCredits.ProductionQuantity);
         }
 
+        [Fact]
+        public void AnAIsBlueCardActionRevealsACardAndTheTurnGoesOn()
+        {
+            TM_PlayerBoardData board = StartSoloGame(true);
+            TM_PlayerBoardData ai = GameManager.Instance.Game.GameData.PlayerBoardData.Values.First(b => b != board);
+            // Our card 62 (its action reveals the deck's top card) played by the AI, with no cards and only the M€ that its AI asks for a draw
+            ai.AddCardToUsedCards(62);
+            ai.PlayerActionBank.AddAction(new BlueCardPlayerAction(ai.PlayerLocalID, 62), PlayerActionBank.EPlayerActionCategory.AvailableActions);
+            ai.ClearCardsFromHand();
+            ai.ResourceBank.MegaCredits.IncrementQuantityValue(GameManager.Instance.Game.GameData.CardPurchaseCost - ai.ResourceBank.MegaCredits.Quantity);
+            int shown = 0;
+            MonoSingleton<ScreenManager>.Instance.OnScreenShown += (screen, action) => shown += screen == EScreen.ShowOpponentCardScreen ? 1 : 0;
+
+            // The human's action and end of turn; the AI's blue-card display completes by showing the revealed card on the
+            // same screen, then the human's turn comes again
+            SellACard();
+            Click("Skip");
+            Click("Yes");
+            Until(Ready);
+            Assert.Equal(2, shown);
+        }
+
         private static void PlayCard(int aCardId)
         {
             Click("CardHand");
