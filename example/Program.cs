@@ -10,6 +10,7 @@ using System.IO;
 using System.Linq;
 using LorvaTor.ScreenModule;
 using TMPro;
+using TorsaNix.Network.UI;
 using TorsaNix.UserInterface.SSO;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -144,13 +145,14 @@ public static class Program
     {
         ScreenManager manager = Object.FindObjectOfType<ScreenManager>();
         List<BaseScreen> screens = manager != null ? manager.GetActiveScreens() : Object.FindObjectsOfType<BaseScreen>().ToList();
-        // The SDK's views (its sign-in, the account check) are no BaseScreen; they show after the screens
+        // The SDK's views (its sign-in, the account check, an alert) are no BaseScreen; they show after the screens
         return screens.Where(s => s != null && s.gameObject.activeInHierarchy).Cast<Component>()
             .Concat(Object.FindObjectsOfType<SignInPopUp>().Where(v => v.gameObject.activeInHierarchy))
-            .Concat(Object.FindObjectsOfType<ValidatedAccountPopUp>().Where(v => v.gameObject.activeInHierarchy)).ToList();
+            .Concat(Object.FindObjectsOfType<ValidatedAccountPopUp>().Where(v => v.gameObject.activeInHierarchy))
+            .Concat(Object.FindObjectsOfType<AlertController>().Where(v => v.gameObject.activeInHierarchy)).ToList();
     }
 
-    private static bool IsView(Transform aObject) { return aObject.GetComponent<BaseScreen>() != null || aObject.GetComponent<SignInPopUp>() != null || aObject.GetComponent<ValidatedAccountPopUp>() != null; }
+    private static bool IsView(Transform aObject) { return aObject.GetComponent<BaseScreen>() != null || aObject.GetComponent<SignInPopUp>() != null || aObject.GetComponent<ValidatedAccountPopUp>() != null || aObject.GetComponent<AlertController>() != null; }
 
     private static int s_ShownURLs;
 

@@ -76,6 +76,42 @@ namespace Game.Tests
             }
         }
 
+        [Fact]
+        public void StoppingTheServerInAGameShowsOneConnectionAlertWhoseBackLeavesForTheMenu()
+        {
+            int restPort = FreePort(), gamePort = FreePort();
+            Action stop = StandInServer.Program.Start(restPort, gamePort);
+            try
+            {
+                SignIn(restPort, gamePort);
+                LobbyWorkflow lobby = CoreApplication.Instance.ScalableServerManager.LobbyWorkflow;
+                CreateTwoPlayerPublicGame(lobby);
+                using (var bob = new PlainClient(restPort, gamePort, "bob"))
+                {
+                    bob.Send(new Message { LobbyJoinGameRequest = new LobbyJoinGameRequest { GameId = lobby.LobbyGames[0].GameId } });
+                    Assert.True(Frames(() => Screen(EScreen.CorporationSelectionPopup) != null, 3000));
+
+                    // The server goes: the game shows the interface skin's alert, once, with its text and Back
+                    stop();
+                    Assert.True(Frames(() => Object.FindObjectOfType<TorsaNix.Network.UI.AlertController>() != null));
+                    Frames(30);
+                    var alert = Object.FindObjectsOfType<TorsaNix.Network.UI.AlertController>().Single();
+                    Assert.Equal("Connecting...", alert.transform.Find("Message").GetComponent<TMP_Text>().text);
+                    Assert.Equal("Back", alert.GetComponentsInChildren<Button>().Single().GetComponentInChildren<TMP_Text>().text);
+
+                    // Back quits the game for the main menu
+                    Click(alert, "Actions/AlertActionButton(Clone)");
+                    Assert.True(Frames(() => Screen(EScreen.MainMenuScreen) != null));
+                    Assert.Null(Object.FindObjectOfType<TorsaNix.Network.UI.AlertController>());
+                }
+            }
+            finally
+            {
+                EngineLoop.BuildScene = null;
+                Leave(stop);
+            }
+        }
+
         //! Boots as shipped, points the network settings at the server stand-in's ports, and signs in as "tester" from the main menu to the lobby
         internal static void SignIn(int aRestPort, int aGamePort)
         {
