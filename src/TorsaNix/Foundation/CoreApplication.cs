@@ -58,6 +58,7 @@ namespace TorsaNix.Foundation
         public ApplicationPreferences Preferences { get; private set; }
         public LocalizationManager LocalizationManager { get; private set; }
         public OAuthGate OAuthGate { get; private set; }
+        public InfrastructureStatusMonitor InfrastructureStatusMonitor { get; private set; }
         public ScalableServerManager ScalableServerManager { get; private set; }
         public PushNotificationManager PushNotificationManager { get; private set; }
         public PlatformManager PlatformManager { get; private set; }
@@ -109,6 +110,11 @@ namespace TorsaNix.Foundation
 
             ScalableServerManager = gameObject.AddComponent<ScalableServerManager>();
             ScalableServerManager.Initialize(NetworkParameters);
+
+            InfrastructureStatusMonitor = new InfrastructureStatusMonitor();
+            InfrastructureStatusMonitor.Init(CoreApplicationData.InfrastructureStatusComponentIdsToMonitor, CoreApplicationData.InfrastructureStatusMonitoringRefreshInterval);
+            if (CoreApplicationData.CheckInfrastructureStatusAtLaunchTime)
+                InfrastructureStatusMonitor.CheckInfrastructureStatus();
 
             PushNotificationManager = new PushNotificationManager();
             PushNotificationManager.Init();

@@ -303,6 +303,7 @@ namespace TorsaNix.Network
 			// HTTP error codes and network failures both report failure with no data.
 			if(request.isHttpError || request.isNetworkError)
 			{
+				AsmoLogger.Warning(_kModuleName, "Status page not read: " + request.error);
 				onCompletion?.Invoke(false, null);
 			}
 			else
