@@ -364,6 +364,7 @@ namespace StandInServer
                 : aGame.Players.Count >= aGame.Configuration.MaxPlayers ? LobbyJoinDeniedRequest.Types.JoinError.GameFull
                 : aGame.Password.Length > 0 && aGame.Password != aPassword ? LobbyJoinDeniedRequest.Types.JoinError.PasswordMismatch
                 : aGame.Players.Any(p => p.Ignored.Contains(aMe.Id)) ? LobbyJoinDeniedRequest.Types.JoinError.Ignored
+                : aMe.Karma < aGame.Configuration.MinKarma ? LobbyJoinDeniedRequest.Types.JoinError.NotEnoughKarma
                 : (LobbyJoinDeniedRequest.Types.JoinError?)null;
             if (cause != null)
             {
@@ -493,11 +494,9 @@ namespace StandInServer
             int id = aGame.LocalId(aMe);
             if (id == 0 || aGame.Forfeiters.Contains(id)) return;
             aGame.Forfeiters.Add(id);
-            // Our choice: a forfeiter loses at once (5 points of rank score, one game played), before the client goes back
-            // to the lobby and asks for its rank; the game's end leaves the seat out
-            aMe.RankScore -= 5;
-            aMe.NbGames++;
-            m_Accounts.UpdateRanks();
+            // Our choice: a forfeiter of a rated game loses at once (5 points of rank score, one game played), before the client
+            // goes back to the lobby and asks for its rank; the game's end leaves the seat out
+            if (aGame.Configuration.Rated) { aMe.RankScore -= 5; aMe.NbGames++; m_Accounts.UpdateRanks(); }
             SendToGame(aGame, new Message { GameForfeitedRequest = new GameForfeitedRequest { GameId = aGame.Id, PlayerId = id, Aborted = aAbort } });
             // The forfeiter's seat plays on: the other clients replace it by an AI, which one of them runs; the game ends
             // at its own end (GameOverRequest), or here once every player forfeited, each of whom has lost already
@@ -512,11 +511,11 @@ namespace StandInServer
             foreach (FinalScore score in aRequest.FinalScores.Where(s => s.PlayerId >= 1 && s.PlayerId <= aGame.Players.Count && !aGame.Forfeiters.Contains(s.PlayerId)))
             {
                 Account account = aGame.Players[score.PlayerId - 1];
-                // Our choice: the winner gains 10 points of rank score, the others lose 5; karma rises by one a finished game
+                // Our choice: in a rated game the winner gains 10 points of rank score, the others lose 5 (the games played count
+                // rated games, as the rank does); karma rises by one a finished game
                 var karma = new KarmaUpdate { PlayerId = score.PlayerId, OldKarma = account.Karma, NewKarma = Math.Min(100, account.Karma + 1) };
                 account.Karma = karma.NewKarma;
-                account.RankScore += score.GameRank == 1 ? 10 : -5;
-                account.NbGames++;
+                if (aGame.Configuration.Rated) { account.RankScore += score.GameRank == 1 ? 10 : -5; account.NbGames++; }
                 outcome.KarmaUpdate.Add(karma);
                 aGame.KarmaUpdates.Add(karma);
                 aGame.OutcomeNotSeen.Add(score.PlayerId);
