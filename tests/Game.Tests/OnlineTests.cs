@@ -38,6 +38,8 @@ namespace Game.Tests
                 CreateTwoPlayerPublicGame(lobby);
                 Assert.Equal("tester", lobby.LobbyGames[0].Players.Single().Name);
                 Assert.Equal(2, lobby.LobbyGames[0].Configuration.MaxPlayers);
+                // The time chosen on the creation screen (one step above the default 2 h) is the game's at the server
+                Assert.Equal(18000, lobby.LobbyGames[0].Configuration.Timeout);
 
                 // The second player, a plain client of the protocol, joins the full game, which starts
                 using (var bob = new PlainClient(restPort, gamePort, "bob"))
@@ -97,11 +99,12 @@ namespace Game.Tests
             Assert.True(Frames(() => CoreApplication.Instance.ScalableServerManager.LobbyWorkflow.LobbyState == LobbyState.InLobby));
         }
 
-        //! Online screen → Create public → one more seat → Create, until the lobby lists the game
+        //! Online screen → Create public → the next time a player → one more seat → Create, until the lobby lists the game
         private static void CreateTwoPlayerPublicGame(LobbyWorkflow aLobby)
         {
             Click(Screen(EScreen.OnlineScreen), "Buttons/CreatePublic");
             Assert.True(Frames(() => Screen(EScreen.GameCreationScreenOnline) != null));
+            Click(Screen(EScreen.GameCreationScreenOnline), "Panels/Settings/Time/Next");
             Click(Screen(EScreen.GameCreationScreenOnline), "Players/AddPlayer");
             Frames(() => false, 5);
             AsmodeeManager.Instance.ServerConnectionHandler.GameInfo.ForceGameSeed(1);   // the same deal each run (the seed is our choice)
