@@ -43,6 +43,8 @@ public class CommitActionToServer : USerializableState
         // The local player may not act until the commit completes and the server callback allows
         // play again.
         gameInfo.ForbidLocalPlayerToPlay();
+        // Not synchronized until this commit is: a buffered choice comes after the commits made for a seat this start plays for
+        onlineSynchronizationService.Desynchronize();
     }
 
     public override void Update()

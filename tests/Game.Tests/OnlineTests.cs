@@ -17,6 +17,10 @@ using com.zenmerix.async;
 using com.zenmerix.mm;
 using Google.Protobuf;
 using LorvaTor.EltaVio;
+using RentaBex.WelviNor.Game.Domain.GameState.Events;
+using RentaBex.WelviNor.Game.Domain.Message;
+using IEvent = RentaBex.WelviNor.Plugin.Domain.GameState.IEvent;
+using TurnMessage = RentaBex.WelviNor.Plugin.Domain.Message.Message;
 using Object = UnityEngine.Object;
 
 namespace Game.Tests
@@ -27,15 +31,21 @@ namespace Game.Tests
         [Fact]
         public void AGameStartsWhenASecondPlayerJoinsAndTheFirstTurnIsRelayedToThem()
         {
-            int restPort = FreePort(), gamePort = FreePort();
-            Action stop = StandInServer.Program.Start(restPort, gamePort);
+            int restPort = 0, gamePort = 0;
+            Action stop = null;
             try
             {
-                SignIn(restPort, gamePort);
-                LobbyWorkflow lobby = CoreApplication.Instance.ScalableServerManager.LobbyWorkflow;
-
-                // The server lists the new game, with its creator, to the lobby
-                CreateTwoPlayerPublicGame(lobby);
+                // The server lists the new game, with its creator, to the lobby. The creation shuffles the seats: all is started
+                // again until the tester plays first in generation 1, so that bob comes first in its research
+                LobbyWorkflow lobby = null;
+                while (lobby?.LobbyGames[0].Configuration.FirstPlayer != 1)
+                {
+                    if (stop != null) Leave(stop);
+                    stop = StandInServer.Program.Start(restPort = FreePort(), gamePort = FreePort());
+                    SignIn(restPort, gamePort);
+                    lobby = CoreApplication.Instance.ScalableServerManager.LobbyWorkflow;
+                    CreateTwoPlayerPublicGame(lobby);
+                }
                 Assert.Equal("tester", lobby.LobbyGames[0].Players.Single().Name);
                 Assert.Equal(2, lobby.LobbyGames[0].Configuration.MaxPlayers);
 
@@ -45,7 +55,7 @@ namespace Game.Tests
                     bob.Send(new Message { LobbyJoinGameRequest = new LobbyJoinGameRequest { GameId = lobby.LobbyGames[0].GameId } });
                     Message created = null;
                     Assert.True(Frames(() => (created = bob.Take(Message.RequestOneofCase.GameCreatedRequest)) != null));
-                    bob.Send(new Message { GameForfeitRequest = new GameForfeitRequest { GameId = created.GameCreatedRequest.GameId } });
+                    long gameId = created.GameCreatedRequest.GameId;
 
                     // The game loads on the tester's side; its first commit, the colour order, reaches bob with the game's state
                     Message relayed = null;
@@ -61,9 +71,41 @@ namespace Game.Tests
                     AsmodeeManager.Instance.ServerConnectionHandler.StartedGameListReceived += () => reported = true;
                     Assert.True(Frames(() => reported));
 
-                    // Bob, who forfeited as the game began, is played by the AI that the tester's start runs for his seat: it makes
-                    // his choices, plays his turns and, after production, researches for him, so the next generation's actions begin
+                    // Bob plays his turns as his start commits them, once the tester's player change gives him the turn: his setup
+                    // (the beginner corporation, no card bought), then a pass in the actions; each event and his player change back
+                    ServerConnectionHandler handler = AsmodeeManager.Instance.ServerConnectionHandler;
+                    Action<IEvent> bobPlays = aEvent =>
+                    {
+                        TurnMessage last = null;
+                        Play(() =>
+                        {
+                            for (Message m; (m = bob.Take(Message.RequestOneofCase.ClientDataRequest)) != null;)
+                                last = handler.DeserializeProtoBufData<RentaBex.WelviNor.Plugin.Domain.Message.IMessage>(m.ClientDataRequest.Data.ToByteArray()) as TurnMessage ?? last;
+                            return last?.GameState.Events.Last() is PlayerChange change && change.PlayerLocalID == 2;
+                        });
+                        last.GameState.NextPlayers = new List<int> { 2, 1 };
+                        foreach (IEvent e in new[] { aEvent, new PlayerChange(1, 2) { LastPlayingPlayerLocalID = 2 } })
+                        {
+                            last.GameState.Events.Add(e);
+                            last.MessageType = e is PlayerChange ? MessageType.DoPlayerChange : MessageType.DoGameAction;
+                            bob.Send(new Message { MulticastDataRequest = new MulticastDataRequest { GameId = gameId, Data = ByteString.CopyFrom(handler.SerializeProtoBufData(last)), RecipientIds = { 1 } } });
+                            var commit = new CommitActionRequest { GameId = gameId, PlayerId = 2, NextState = ByteString.CopyFrom(handler.SerializeProtoBufData(last.GameState)), NextSummaryData = ByteString.Empty };
+                            commit.NextPlayerIds.AddRange(e is PlayerChange ? new[] { 1, 2 } : new[] { 2, 1 });
+                            bob.Send(new Message { CommitActionRequest = commit });
+                        }
+                    };
+                    bobPlays(new StartingCardEvent(2, 2) { Corporation = (int)ECorporationType.Beginner, SelectedCards = new List<int>() });
+                    bobPlays(new GameActionEvent(2, 2, (int)EActionType.EndTurn) { GameActionID = EndTurnPlayerAction.END_TURN_ACTION_ID.ToString(), TurnEndType = (int)EEndTurnType.Pass });
+
+                    // In generation 1's research, whose order bob leads, the tester's start asks the tester's choice; then bob forfeits
                     Play(EStateMachine.Research);
+                    Assert.True(Frames(() => Shown(EScreen.CardSelectionScreen)));
+                    Assert.Equal(2, GameManager.Instance.Game.GameInfo.CurrentPlayerLocalId);
+                    bob.Send(new Message { GameForfeitRequest = new GameForfeitRequest { GameId = gameId } });
+                    Assert.True(Frames(() => GameManager.Instance.Game.GameInfo.IsPlayerReplaced(2)));
+
+                    // The AI that the tester's start runs for bob's seat researches for him before the tester's buffered choice is
+                    // committed, so the next generation's actions begin
                     Play(EStateMachine.Action);
                     Assert.Equal(EStateMachine.Action, GameManager.Instance.Game.GameFlow.CurrentPhase);
                     Assert.Equal(2, GameManager.Instance.Game.GameData.GenerationLevel);

@@ -214,7 +214,7 @@ namespace Game.Tests
 
             public Message Take(Message.RequestOneofCase aCase)
             {
-                lock (m_Received) return m_Received.FirstOrDefault(m => m.RequestCase == aCase);
+                lock (m_Received) { Message message = m_Received.FirstOrDefault(m => m.RequestCase == aCase); m_Received.Remove(message); return message; }
             }
 
             private void Read()
