@@ -165,6 +165,7 @@ public class TM_PlayerBoardData : BaseData
             AvailableCorporations = AvailableCorporations == null ? new List<ECorporationType>() : new List<ECorporationType>(AvailableCorporations),
             AvailablePreludeCards = AvailablePreludeCards == null ? new List<int>() : new List<int>(AvailablePreludeCards),
             AvailableCards = AvailableCards == null ? new List<int>() : new List<int>(AvailableCards),
+            m_SelectedDraftCards = m_SelectedDraftCards == null ? null : new HashSet<int>(m_SelectedDraftCards),
             Corporation = Corporation,
             PlayerColor = PlayerColor,
             ForcedCorporationActions = new List<PlayerAction>(ForcedCorporationActions),
