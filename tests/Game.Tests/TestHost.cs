@@ -212,6 +212,7 @@ namespace Game.Tests
                 m_Stream.Write(payload);
             }
 
+            /// <summary>The first received message of that kind that was not taken yet; null when there is none.</summary>
             public Message Take(Message.RequestOneofCase aCase)
             {
                 lock (m_Received) { Message message = m_Received.FirstOrDefault(m => m.RequestCase == aCase); m_Received.Remove(message); return message; }
