@@ -212,9 +212,10 @@ namespace Game.Tests
                 m_Stream.Write(payload);
             }
 
+            /// <summary>The first received message of that kind that was not taken yet; null when there is none.</summary>
             public Message Take(Message.RequestOneofCase aCase)
             {
-                lock (m_Received) return m_Received.FirstOrDefault(m => m.RequestCase == aCase);
+                lock (m_Received) { Message message = m_Received.FirstOrDefault(m => m.RequestCase == aCase); m_Received.Remove(message); return message; }
             }
 
             private void Read()
