@@ -326,6 +326,15 @@ public class TM_Game : MonoBehaviour, IServiceProvider
 
         GameFlow.Stop();
 
+        string wayOut = aIsForfeit ? "resign" : "quit";
+
+        // Only a forfeit reports a defeat result. A plain quit sends no result.
+        TorsaNix.Analytics.MATCH_STOP.player_result? playerResult = aIsForfeit ? TorsaNix.Analytics.MATCH_STOP.player_result.defeat : default(TorsaNix.Analytics.MATCH_STOP.player_result?);
+        // This computes the scores (or reads the cached ones) at quit time so the rank can be
+        // reported.
+        TM_AmplitudeManager.Instance.LogMatchStopEvent(wayOut, LorvaTor.MonoSingleton<GameManager>.Instance.Game.ScoreManager.GetMyRank(), playerResult);
+        TM_AmplitudeManager.Instance.LogTableStopEvent(wayOut, null);
+
         if (LorvaTor.MonoSingleton<GameManager>.Instance.Game.GameInfo.IsOnline)
         {
 
@@ -347,16 +356,6 @@ public class TM_Game : MonoBehaviour, IServiceProvider
         {
             SaveGameManager.Instance.RemoveLocalGame(GameInfo.LocalGameSave);
         }
-
-
-        string wayOut = aIsForfeit ? "resign" : "quit";
-
-        // Only a forfeit reports a defeat result. A plain quit sends no result.
-        TorsaNix.Analytics.MATCH_STOP.player_result? playerResult = aIsForfeit ? TorsaNix.Analytics.MATCH_STOP.player_result.defeat : default(TorsaNix.Analytics.MATCH_STOP.player_result?);
-        // This computes the scores (or reads the cached ones) at quit time so the rank can be
-        // reported.
-        TM_AmplitudeManager.Instance.LogMatchStopEvent(wayOut, LorvaTor.MonoSingleton<GameManager>.Instance.Game.ScoreManager.GetMyRank(), playerResult);
-        TM_AmplitudeManager.Instance.LogTableStopEvent(wayOut, null);
 
 
         //do at end
