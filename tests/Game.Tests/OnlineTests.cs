@@ -127,14 +127,8 @@ namespace Game.Tests
             Action stop = StandInServer.Program.Start(restPort, gamePort);
             try
             {
-                SignIn(restPort, gamePort);
-                LobbyWorkflow lobby = CoreApplication.Instance.ScalableServerManager.LobbyWorkflow;
-                CreateTwoPlayerPublicGame(lobby);
-                using (var bob = new PlainClient(restPort, gamePort, "bob"))
+                using (StartWithBob(restPort, gamePort))
                 {
-                    bob.Send(new Message { LobbyJoinGameRequest = new LobbyJoinGameRequest { GameId = lobby.LobbyGames[0].GameId } });
-                    Assert.True(Frames(() => Screen(EScreen.CorporationSelectionPopup) != null, 3000));
-
                     // The server goes: the game shows the interface skin's alert, once, with its text and Back
                     stop();
                     Assert.True(Frames(() => Object.FindObjectOfType<TorsaNix.Network.UI.AlertController>() != null));
@@ -156,11 +150,61 @@ namespace Game.Tests
             }
         }
 
+        [Fact]
+        public void BackOnAPublicGamesCreationScreenLeavesTheGameForTheOnlineScreen()
+        {
+            int restPort = FreePort(), gamePort = FreePort();
+            Action stop = StandInServer.Program.Start(restPort, gamePort);
+            try
+            {
+                SignIn(restPort, gamePort);
+                LobbyWorkflow lobby = CoreApplication.Instance.ScalableServerManager.LobbyWorkflow;
+                CreateTwoPlayerPublicGame(lobby);
+
+                // The screen's own Back: the server's lobby no longer lists the game, and the Online screen is back
+                Click(Screen(EScreen.GameCreationScreenOnline), "Back");
+                Assert.True(Frames(() => lobby.LobbyGames.Count == 0 && Screen(EScreen.OnlineScreen) != null));
+                Assert.Null(Screen(EScreen.GameCreationScreenOnline));
+            }
+            finally { Leave(stop); }
+        }
+
+        [Fact]
+        public void QuittingAnOnlineGameLogsItsMatchAndTableStop()
+        {
+            int restPort = FreePort(), gamePort = FreePort();
+            Action stop = StandInServer.Program.Start(restPort, gamePort);
+            try
+            {
+                using (StartWithBob(restPort, gamePort, () => AssetLoader.Load<RuntimeConfig>("RuntimeConfig").configurationType = RuntimeConfig.ConfigurationType.Development))
+                {
+                    // The game menu's Main menu, confirmed: the stop events are those of the game as it was, with the tester's seat
+                    Click(Screen(EScreen.GameOptionScreen), "HamburgerMenu/Menu");
+                    Click(Screen(EScreen.GameOptionScreen), "HamburgerMenu/Window/MainMenu");
+                    Click(Screen(EScreen.GenericPopup), "Buttons/Yes");
+                    Assert.True(Frames(() => Screen(EScreen.MainMenuScreen) != null));
+                    TorsaNix.Analytics.AnalyticsLog log = CoreApplication.Instance.AnalyticsManager.AnalyticsLog;
+                    var events = Enumerable.Range(0, log.Size).Select(log.ItemAtIndex).ToList();
+                    var matchStop = events.Single(e => e.EventType == "MATCH_STOP");
+                    Assert.Equal("quit", matchStop.Properties["end_reason"].ToString());
+                    Assert.Equal(2, Convert.ToInt32(matchStop.Properties["player_count_human"]));
+                    Assert.True(matchStop.Properties.ContainsKey("player_faction"));
+                    var tableStop = events.Single(e => e.EventType == "TABLE_STOP");
+                    Assert.Equal("quit", tableStop.Properties["end_reason"].ToString());
+                }
+            }
+            finally
+            {
+                EngineLoop.BuildScene = null;
+                Leave(stop);
+            }
+        }
+
         //! Boots as shipped, points the network settings at the server stand-in's ports, and signs in as "tester" from the main menu to the lobby
-        internal static void SignIn(int aRestPort, int aGamePort)
+        internal static void SignIn(int aRestPort, int aGamePort, Action aBeforeBoot = null)
         {
             NewDataFolder();
-            Boot();
+            Boot(aBeforeBoot);
             Assert.True(Frames(() => Screen(EScreen.MainMenuScreen) != null && MainMenuScreen.HasBeenShown));
             NetworkParameters parameters = CoreApplication.Instance.NetworkParameters;
             parameters.ScalableServerCredentials.HostPort = aGamePort;
@@ -188,6 +232,18 @@ namespace Game.Tests
             AsmodeeManager.Instance.ServerConnectionHandler.GameInfo.ForceGameSeed(1);   // the same deal each run (the seed is our choice)
             Click(Screen(EScreen.GameCreationScreenOnline), "Create");
             Assert.True(Frames(() => aLobby.LobbyGames.Count == 1));
+        }
+
+        //! Signs in, creates a two-player public game, and lets bob, a plain client, join it: the game starts at the corporation choice
+        private static PlainClient StartWithBob(int aRestPort, int aGamePort, Action aBeforeBoot = null)
+        {
+            SignIn(aRestPort, aGamePort, aBeforeBoot);
+            LobbyWorkflow lobby = CoreApplication.Instance.ScalableServerManager.LobbyWorkflow;
+            CreateTwoPlayerPublicGame(lobby);
+            var bob = new PlainClient(aRestPort, aGamePort, "bob");
+            bob.Send(new Message { LobbyJoinGameRequest = new LobbyJoinGameRequest { GameId = lobby.LobbyGames[0].GameId } });
+            Assert.True(Frames(() => Screen(EScreen.CorporationSelectionPopup) != null, 3000));
+            return bob;
         }
 
         //! The game leaves first, so no thread of its connection outlives the test; then the server stops
