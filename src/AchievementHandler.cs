@@ -173,8 +173,8 @@ public static class AchievementHandler
                     case EAwardType.Contractor:
                         return __PlayerData.TagBank.GetTagQuantity(ETagType.Building);
                     case EAwardType.Celebrity:
-                        // Counts used cards with no color or a green color that cost 20 or more.
-                        return MonoSingleton<GameManager>.Instance.DataSet.CardDataSet.GetCardsByCondition(__PlayerData.UsedCards, x => (x.Color == ECardColor.None || x.Color == ECardColor.Green) && x.Cost >= 20).Count;
+                        // Counts used cards with no color, a green color or a blue color that cost 20 or more.
+                        return MonoSingleton<GameManager>.Instance.DataSet.CardDataSet.GetCardsByCondition(__PlayerData.UsedCards, x => (x.Color == ECardColor.None || x.Color == ECardColor.Green || x.Color == ECardColor.Blue) && x.Cost >= 20).Count;
                     case EAwardType.Industrialist:
                         return __ResourceBank.Steel.Quantity + __ResourceBank.Energy.Quantity;
                     case EAwardType.DesertSettler:
