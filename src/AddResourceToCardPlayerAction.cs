@@ -52,9 +52,9 @@ public class AddResourceToCardPlayerAction : PlayerAction
         }
         else if (m_CardResourceTarget == ECardResourceTarget.AnotherOfYourCards)
         {
-            foreach (var cardResources in MonoSingleton<GameManager>.Instance.Game.GameData.GetPlayerBoardData(PlayerID).ResourcesOnCards.Values)
+            foreach (var cardResources in MonoSingleton<GameManager>.Instance.Game.GameData.GetPlayerBoardData(PlayerID).ResourcesOnCards)
             {
-                if (cardResources.Item1 == m_ResourceType)
+                if (cardResources.Key != m_CardID && cardResources.Value.Item1 == m_ResourceType)
                 {
                     return true;
                 }
