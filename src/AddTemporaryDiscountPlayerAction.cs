@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 using RentaBex.WelviNor.Game.Domain.GameState.Events;
 using LorvaTor;
@@ -35,6 +36,7 @@ public class AddTemporaryDiscountPlayerAction : PlayerAction
         // CreateActionEventSpecific having filled the event.
         if (actionEvent.TemporaryDiscountType == (int)ETemporaryDiscountType.Card)
         {
+            List<object> flaggedActions = new List<object>();
             foreach (var action in m_PlayerBoardData.PlayerActionBank.AvailableActions)
             {
                 // AIEvaluated marks actions already being scored, so nested evaluations of other
@@ -42,14 +44,18 @@ public class AddTemporaryDiscountPlayerAction : PlayerAction
                 if(action.ActionID != ActionID && actionEvent.TemporaryDiscountType == (int)ETemporaryDiscountType.Card && !action.AIEvaluated)
                 {
                     action.AIEvaluated = true;
+                    flaggedActions.Add(action);
                     float evaluatedAction = action.EvaluateAIValueSpecific();
                     retVal = Math.Max(retVal, evaluatedAction);
                 }
             }
-            // All flags are cleared afterwards, including ones that were set before this call.
+            // Only the flags set by this call are cleared afterwards.
             foreach (var action in m_PlayerBoardData.PlayerActionBank.AvailableActions)
             {
-                action.AIEvaluated = false;
+                if (flaggedActions.Contains(action))
+                {
+                    action.AIEvaluated = false;
+                }
             }
         }
         
