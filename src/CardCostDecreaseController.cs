@@ -80,9 +80,9 @@ public class CardCostDecreaseController : MonoBehaviour
                 // Part of the cost the player's own stock of the paid resource cannot cover; zero
                 // when the stock is enough.
                 int minDifferenceNeeded = Math.Max(0, CurrentCost - m_PlayerBoardData.ResourceBank[m_ConvertedResources].Quantity);
-                // Rounds to nearest and then adds one for any remainder, e.g. 7 short at rate 3
+                // Divides down and then adds one for any remainder, e.g. 7 short at rate 3
                 // gives 2 + 1 = 3 units.
-                int minAmountNeeded = (int)Math.Round((double)minDifferenceNeeded / conversionRate) + (minDifferenceNeeded % conversionRate > 0 ? 1 : 0);
+                int minAmountNeeded = minDifferenceNeeded / conversionRate + (minDifferenceNeeded % conversionRate > 0 ? 1 : 0);
                 // The forced minimum never exceeds what the player may convert.
                 int minResourceAmount = Math.Min(conversionMax, Math.Max(0, minAmountNeeded));
                 panel.Initialize(minResourceAmount, conversionMax, conversionRate, OnAmountChanged);
@@ -169,7 +169,7 @@ public class CardCostDecreaseController : MonoBehaviour
                 int resourceCost = CurrentCost + panel.CurrentAmount * panel.ConversionRate;
                 resourceCost = Mathf.Clamp(resourceCost, 0, BaseCost);
                 int minDifferenceNeeded = Math.Max(0, resourceCost - m_PlayerBoardData.ResourceBank[m_ConvertedResources].Quantity);
-                int minAmountNeeded = (int)Math.Round((double)minDifferenceNeeded / panel.ConversionRate) + (minDifferenceNeeded % panel.ConversionRate > 0 ? 1 : 0);
+                int minAmountNeeded = minDifferenceNeeded / panel.ConversionRate + (minDifferenceNeeded % panel.ConversionRate > 0 ? 1 : 0);
                 // Capped by the panel's maximum so min never passes max.
                 int minResource = Math.Min(panel.MaxResourceAmount, Math.Max(0, minAmountNeeded));
                 panel.SetMinResourceAmount(minResource);
