@@ -54,9 +54,13 @@ public class CommitActionToServer : USerializableState
             return;
         }
 
-        // Find returns null when the game is missing from the started games list, and the next
-        // line would then throw.
+        // Find returns null when the game is missing from the started games list, and the state
+        // then waits across frames until it appears.
         StatusReport gameCurrentTurnIndex = serverConnectionHandler.StartedGamesList.Find(x => x.GameId == gameInfo.GameID);
+        if (gameCurrentTurnIndex == null)
+        {
+            return;
+        }
 
         gameInfo.GetTurnIndex();
         int actingPlayerID = GetActingPlayerID();
