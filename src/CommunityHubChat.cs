@@ -15,11 +15,13 @@ public class CommunityHubChat : MonoBehaviour
 
     private List<Player> m_CurrentPlayers;
 
+    private ChatController m_ChatController;
+
     private void OnEnable()
     {
-	    // A new ChatController is created on every enable and none is destroyed on disable, so
-	    // re-enabling adds another one.
+	    // A new ChatController is created on every enable and destroyed again on disable.
 	    ChatController chatController = GameObject.Instantiate<ChatController>(ChatControllerPrefab, ChatContainer);
+	    m_ChatController = chatController;
 	    chatController.Initialize(0);
 	    // Refresh now, because the count would otherwise stay stale until the next lobby list
 	    // arrives.
@@ -29,6 +31,11 @@ public class CommunityHubChat : MonoBehaviour
 
     private void OnDisable()
     {
+        if (m_ChatController != null)
+        {
+            Destroy(m_ChatController.gameObject);
+            m_ChatController = null;
+        }
         if (AsmodeeManager.IsInstantiated)//I hate you Unity, you never destroy things in order as a result, AsmodeeManager instance may be null here
         {
             AsmodeeManager.Instance.ServerConnectionHandler.PlayerInLobbyListReceived -= UpdateChatPresence;
