@@ -89,6 +89,7 @@ public class CommunityHubPlayersLists : MonoBehaviour
         // rows. Update creates the rows a few per frame.
         m_QueuedUsers = new Queue<Player>(NordadexManager.Instance.ServerConnectionHandler.LobbyPlayerList);
 
+        SearchUsersContainer.RemoveAllChildren();
         m_SearchedUserList = new List<NordadexUser>();
         m_QueueSearchedUser = new Queue<UserSearchResult>();
         // Snapshot of the lobby, diffed against the new list in OnPlayerInLobbyListReceived to
@@ -343,15 +344,16 @@ public class CommunityHubPlayersLists : MonoBehaviour
         // reaches this method only through the tab switch and ClearInputField.
         if (m_Filter == EFilterState.SearchFriendInRecentlyMet)
         {
-            foreach (NordadexUser userObj in m_SearchedUserList)
+            for (int i = 0; i < m_SearchedUserList.Count; i++)
             {
+                NordadexUser userObj = m_SearchedUserList[i];
                 if (!string.IsNullOrEmpty(FilterInputField.text))
                 {
-                    userObj.gameObject.SetActive(userObj.playerName.text.ToLower().Contains(FilterInputField.text.ToLower()));
+                    userObj.gameObject.SetActive(i < m_refreshCount && userObj.playerName.text.ToLower().Contains(FilterInputField.text.ToLower()));
                 }
                 else
                 {
-                    userObj.gameObject.SetActive(true);
+                    userObj.gameObject.SetActive(i < m_refreshCount);
                 }
             }
         }
