@@ -105,10 +105,10 @@ public class ConvertResourcePlayerAction : PlayerAction
         var gameEvent = GetActionEvent();
         var playerBoardData = GetEvaluableGameData(false).GetPlayerBoardData(PlayerID);
 
-        // The shortfall is measured against MegaCredits, whatever the paid resource is. Each
+        // The shortfall is measured against the stock of the paid resource. Each
         // substitute then covers what it can, and the amount it uses is recorded in
         // ResourcesToSpend.
-        int numberRemainingneeded = m_ConvertQuantity - playerBoardData.ResourceBank[EResourceType.MegaCredit].Quantity;
+        int numberRemainingneeded = m_ConvertQuantity - playerBoardData.ResourceBank[m_ResourceType].Quantity;
         GetCostReductionResources(ref m_resourceReduction, playerBoardData);
         foreach (var type in m_resourceReduction)
         {
