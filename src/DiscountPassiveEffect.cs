@@ -36,8 +36,8 @@ public class DiscountPassiveEffect : PlayerPassiveEffect
     }
 
     /// <summary>
-    /// This constructor and the next one leave m_EffectData unset. ActivatePassiveEffect reads
-    /// ReducedValue from it, while the AI value uses m_DiscountQuantity.
+    /// This constructor and the next one leave m_EffectData unset. ActivatePassiveEffect and
+    /// the AI value both use m_DiscountQuantity.
     /// </summary>
     public DiscountPassiveEffect(int aPlayerID, ETagType aTagType, int aDiscountQuantity ) : base(aPlayerID)
     {
@@ -96,10 +96,10 @@ public class DiscountPassiveEffect : PlayerPassiveEffect
         switch (m_DiscountType)
         {
             case EDiscountType.CardPrice:
-                HandleCardPriceDiscount(m_DiscountTag, m_EffectData.ReducedValue);
+                HandleCardPriceDiscount(m_DiscountTag, m_DiscountQuantity);
                 break;
             case EDiscountType.StandardProject:
-                HandleStandardProjectDiscount(m_DiscountStandardProject, m_EffectData.ReducedValue);
+                HandleStandardProjectDiscount(m_DiscountStandardProject, m_DiscountQuantity);
                 break;
         }
     }
