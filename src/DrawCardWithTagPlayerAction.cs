@@ -61,9 +61,9 @@ public class DrawCardWithTagPlayerAction : PlayerAction
         System.Collections.Generic.List<int> lListCardDrawed = new System.Collections.Generic.List<int>();
 
         System.Collections.Generic.List<int> drawnCards = new System.Collections.Generic.List<int>();
-        // The bound is re-read on every pass while each draw shrinks the deck, so the loop can
-        // stop before every remaining card has been examined.
-        for (int i = 0; i < GameManager.Instance.Game.GameData.CountRemaningActionCard(); ++i)
+        // The bound is read once before drawing, so each remaining card can be examined.
+        int lRemainingCount = GameManager.Instance.Game.GameData.CountRemaningActionCard();
+        for (int i = 0; i < lRemainingCount; ++i)
         {
             drawnCards = GameManager.Instance.Game.GameData.DrawActionCards(1);
             if (IsCardContainsTag(drawnCards[0], m_TagToDraw))
