@@ -124,7 +124,7 @@ public class HUDScreen : BaseScreen
         {
             // Closes the options screen opened in InitializeHamburgerButton, so it does not
             // outlive the HUD.
-            MonoSingleton<ScreenManager>.Instance.HideScreenIfShowed(EScreen.OptionScreen);
+            MonoSingleton<ScreenManager>.Instance.HideScreenIfShowed(EScreen.GameOptionScreen);
         }
     }
 
