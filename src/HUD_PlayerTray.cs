@@ -319,8 +319,8 @@ public class HUD_PlayerTray : MonoBehaviour
         m_PlayerData.ResourceBank.MegaCredits.OnResourceChanged += SetResourceData;
         m_PlayerData.OnHandCardsAmountChanged += OnHandCardAmountChanged;
         m_PlayerData.OnUsedCardsAmountChanged += OnUsedCardsAmountChanged;
-        // This is a static event raised for any player, and OnCorporationSet does not filter on
-        // the player id.
+        // This is a static event raised for any player, and OnCorporationSet filters on the
+        // player id.
         TM_PlayerBoardData.OnCorporationSet += OnCorporationSet;
         m_PlayerData.VictoryPointBank.OnVictoryPointsChanged += OnVictoryPointsChanged;
         m_PlayerData.TagBank.OnTagQuantityChanged += OnTagQuantityChanged;
@@ -439,6 +439,10 @@ public class HUD_PlayerTray : MonoBehaviour
 
     private void OnCorporationSet(int aPlayerLocalID, ECorporationType aCorporationType)
     {
+        if (aPlayerLocalID != m_PlayerData.PlayerLocalID)
+        {
+            return;
+        }
         // None maps to Beginner, so the effect count has a base before a corporation is chosen.
         var corpInfo = Instance.DataSet.CorporationDataSet.GetDataInfoByCorporationType(aCorporationType == ECorporationType.None ? ECorporationType.Beginner : aCorporationType);
         m_InitialCardEffects = corpInfo.CountEffects();
