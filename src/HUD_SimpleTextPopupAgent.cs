@@ -41,9 +41,10 @@ public class HUD_SimpleTextPopupAgent : MonoBehaviour
 			return;
 		}
 
-		// Opponent end-turn popups and the confirm-dialogs-off setting both skip straight to
-		// confirmation.
-		if(!MonoSingleton<ApplicationManager>.Instance.Configuration.Settings.DoDisableConfirmDialogs && !m_IsOpponentEndTurnPopup)
+		// Opponent end-turn popups while the show-opponent-end-turn setting is off, and the
+		// confirm-dialogs-off setting, both skip straight to confirmation.
+		if(!MonoSingleton<ApplicationManager>.Instance.Configuration.Settings.DoDisableConfirmDialogs &&
+			(!m_IsOpponentEndTurnPopup || MonoSingleton<ApplicationManager>.Instance.Configuration.Settings.DoShowOpponentEndTurn))
 		{
 			DisplayPopup();
 		}
