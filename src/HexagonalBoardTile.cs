@@ -58,7 +58,7 @@ public class HexagonalBoardTile : MonoBehaviour {
         Position = aGridPosition;
         BoardTileID = gridSlotTileData.Infos.TileID;
         name = "HexTile [" + Position.x + "," + Position.y + "," + Position.z + "] - ID - " + BoardTileID;
-        m_ChildMeshRenderer = GetComponentInChildren<MeshRenderer>();
+        m_ChildMeshRenderer = System.Array.Find(GetComponentsInChildren<MeshRenderer>(), r => r.gameObject != gameObject);
         string.Format("No mesh renderer was found in this tile ({0}) children !", name);
         ClearLocationName();
         InitializeLocationName(gridSlotTileData.Infos.LocationName);
