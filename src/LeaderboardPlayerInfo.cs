@@ -97,6 +97,8 @@ public class LeaderboardPlayerInfo : MonoBehaviour
 
     private void OnFriendListReceived()
     {
+        if (m_UserRankInfo == null)
+            return;
         // The connected player's own row never shows the friend marker.
         if (!(AsmodeeManager.Instance.ServerConnectionHandler.Persistence.ConnectedPlayer != null && AsmodeeManager.Instance.ServerConnectionHandler.Persistence.ConnectedPlayer.WWWId == m_UserRankInfo.Id))
         {
