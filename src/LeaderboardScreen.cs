@@ -127,6 +127,7 @@ public class LeaderboardScreen : BaseScreen
             yield return waitEndOfFrame;
         }
         m_CurrentlyShowed = m_MaxShowed;
+        LoadingLeaderboardInfo.SetActive(false);
         foreach (GameObject go in createdGameObjects)
         {
             go.gameObject.SetActive(true);
