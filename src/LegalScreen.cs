@@ -106,7 +106,7 @@ public class LegalScreen : BaseScreen
         }
         else
         {
-            // lastvalue only changes when no shift happens.
+            // Without a shift, lastvalue follows the current value.
             tabScreens[TabScreenId].lastvalue = currentValue;
         }
 
@@ -114,6 +114,7 @@ public class LegalScreen : BaseScreen
         {
             UpdateText(TabScreenId);
             yield return null;
+            tabScreens[TabScreenId].lastvalue = tabScreens[TabScreenId].scrollbar.value;
         }
     }
 
