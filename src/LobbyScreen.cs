@@ -87,7 +87,7 @@ public class LobbyScreen : BaseScreen
 		for (int i = 0; i < m_PlayerSlots.Count; ++i)
         {
 			// Returns the player's own slot or the first empty one, whichever comes first.
-			if (m_PlayerSlots[i].GetPlayer() == null || m_PlayerSlots[i].GetPlayer().DowPlayer.Id == aPlayerId)
+			if (m_PlayerSlots[i].GetPlayer() == null || (m_PlayerSlots[i].GetPlayer().DowPlayer != null && m_PlayerSlots[i].GetPlayer().DowPlayer.Id == aPlayerId))
             {
 				return m_PlayerSlots[i];
 			}
@@ -98,6 +98,7 @@ public class LobbyScreen : BaseScreen
 	private void OnPlayerJoined(com.zenmerix.Player aDowPlayer)
     {
         AsmoLogger.Info("Lobby", "Player Joined Lobby : " + aDowPlayer.Name);
+        if (m_PlayerSlots == null) return;
 		LobbyPlayerUI NewSlot = GetPlayerSlot(aDowPlayer.Id);
         TM_Player p = AsmodeeManager.Instance.ServerConnectionHandler.GameInfo.GetPlayerWithWwwId(aDowPlayer.WWWId) as TM_Player;
         // Assumes a slot was found; a full lobby without a match returns null here.
@@ -106,6 +107,7 @@ public class LobbyScreen : BaseScreen
 
 	private void OnPlayerLeaved(com.zenmerix.Player aDowPlayer)
     {
+        if (m_PlayerSlots == null) return;
         for (int i = 0; i < m_PlayerSlots.Count; ++i)
         {
 			// Matches the leaving player by reference, not by id.
