@@ -733,8 +733,8 @@ namespace LorvaTor.AchievementModule
             // Whoever brings a parameter to its maximum is recorded as its last raiser.
             if (param.Value >= param.MaxValue)
             {
-                // Uses the current player, not a checked human player, so the FinalTouch check
-                // below runs for any player.
+                // Records the current player, whoever it is; FinalTouch below goes only to a
+                // player who can activate achievements.
                 param.PlayerIncreasedLastPoint = MonoSingleton<GameManager>.Instance.Game.GameInfo.CurrentPlayerLocalId;
             }
 
@@ -749,7 +749,7 @@ namespace LorvaTor.AchievementModule
                 }
             }
 
-            if (allComplete)
+            if (allComplete && CanActivateAchievements(MonoSingleton<GameManager>.Instance.Game.GameInfo.GetPlayerWithLocalId(MonoSingleton<GameManager>.Instance.Game.GameInfo.CurrentPlayerLocalId)))
             {
                 ActivateAchievement(EAchievementList.FinalTouch);
             }
