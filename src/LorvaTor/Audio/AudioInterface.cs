@@ -403,8 +403,8 @@ namespace LorvaTor.Audio
 
 
         /// <summary>
-        /// The wrapper is a component on the pooled object's GameObject, so one object is reused
-        /// across plays instead of being added again each time.
+        /// The wrapper is a component on the pooled object's GameObject; each play gets a new one
+        /// and the wrapper of an earlier play is invalidated and removed.
         /// </summary>
         private class AudioObj : MonoBehaviour, IAudioObj
         {
@@ -418,17 +418,18 @@ namespace LorvaTor.Audio
                     return null;
                 }
 
-                // The existing component is reused when the pooled object already carries one.
-                AudioObj audioObj = aObj.gameObject.GetComponent<AudioObj>();
-                if (audioObj == null)
+                // Wrappers from an earlier use of the pooled object are invalidated and removed.
+                AudioObj[] previous = aObj.gameObject.GetComponents<AudioObj>();
+                for (int i = 0; i < previous.Length; i++)
                 {
-                    audioObj = aObj.gameObject.AddComponent<AudioObj>();
+                    previous[i].m_AudioObject = null;
+                    Destroy(previous[i]);
                 }
+                AudioObj audioObj = aObj.gameObject.AddComponent<AudioObj>();
 
                 audioObj.m_AudioObject = aObj;
                 audioObj.m_AudioId = aObj.audioID;
-                // Handlers from an earlier use of the pooled object are dropped so they do not
-                // fire for the new sound.
+                // The new wrapper starts with no handlers.
                 audioObj.CompletelyPlayed = null;
                 // This assignment replaces any completion delegate the object held before.
                 aObj.completelyPlayedDelegate = audioObj.OnSoundCompleted;
