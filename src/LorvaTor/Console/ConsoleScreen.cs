@@ -87,7 +87,7 @@ namespace LorvaTor.Console
             else
                 BtnInstanceColor.color = Color.red;
 
-            if (Input.GetKeyDown(KeyCode.Tab))
+            if (Input.GetKeyDown(KeyCode.Tab) && m_HighlightedElemIndex >= 0 && m_HighlightedElemIndex < m_TypeMethodList.Count)
             {
                 m_TypeMethodList[m_HighlightedElemIndex].OnClick();
                 SetInputFieldFocus();
@@ -199,22 +199,25 @@ namespace LorvaTor.Console
                 return;
             OutputText.text = string.Empty;
             string[] splittedString = InputField.text.Split('.');
-            string typeName = splittedString[0];
+            int typeEnd = 0;
+            while (typeEnd < splittedString.Length - 1 && Type.GetType(string.Join(".", splittedString, 0, typeEnd + 1)) == null)
+                typeEnd++;
+            string typeName = string.Join(".", splittedString, 0, typeEnd + 1);
             UpdateTypeSuggestion(typeName);
             Type tempType = m_CurrentType;
-            // Type.GetType resolves only the full name, with its namespace, as typed before the
-            // first '.'.
+            // Type.GetType resolves the full name, with its namespace: the shortest '.'-separated
+            // prefix that resolves is the type, and the next segment is the member.
             m_CurrentType = Type.GetType(typeName);
             bool tempTypeChanged = tempType != m_CurrentType;
             // Instance rows are rebuilt only when the type changes or a rebuild is forced, so
             // selections survive while the member part is typed.
             if (tempTypeChanged || aForceUpdate)
                 ClearList(InstanceParent);
-            if (m_CurrentType == null || splittedString.Length <= 1)
+            if (m_CurrentType == null || splittedString.Length <= typeEnd + 1)
                 return;
             if (tempTypeChanged || aForceUpdate)
                 UpdateInstanceList();
-            UpdateMethodSuggestion(splittedString[1]);
+            UpdateMethodSuggestion(splittedString[typeEnd + 1]);
         }
 
         public void OnExecute()
@@ -385,8 +388,10 @@ namespace LorvaTor.Console
         void SetHighlightedElementIndex(int aIndex, bool aDeselectPrevious)
         {
             //Set previous suggestion text color back to black
-            if (m_HighlightedElemIndex != -1 && aDeselectPrevious)
+            if (m_HighlightedElemIndex != -1 && m_HighlightedElemIndex < m_TypeMethodList.Count && aDeselectPrevious)
                 m_TypeMethodList[m_HighlightedElemIndex].SetTextColorDeselected();
+            if (m_TypeMethodList.Count == 0)
+                return;
             //Change to the next suggestion
             m_HighlightedElemIndex = Mathf.Clamp(aIndex, 0, m_TypeMethodList.Count - 1);
             m_TypeMethodList[m_HighlightedElemIndex].SetTextColorSelected();
