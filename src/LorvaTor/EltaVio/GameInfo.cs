@@ -283,9 +283,9 @@ namespace LorvaTor.EltaVio
             m_ResumingSynchronousPlayers.Clear();
             m_GameConfiguration = null;
             GameID = 0;
-            // A plain GameState is created here instead of calling CreateGameState, so an override
-            // of that method does not apply after a reset.
-            GameState = new GameState(this);
+            // The game state is created through CreateGameState, so an override of that method
+            // applies after a reset.
+            GameState = CreateGameState();
             // Setting this last runs UpdateUserAllowedToPlay against the already cleared state,
             // unless the ID was already -1.
             CurrentPlayerLocalId = -1;
@@ -442,9 +442,8 @@ namespace LorvaTor.EltaVio
         {
             foreach (var item in _Players.Values)
             {
-                // This assumes every seat has a network player attached; a seat with a null
-                // DowPlayer throws here.
-                if (item.DowPlayer.WWWId == AsmodeeManager.Instance.ServerConnectionHandler.Persistence.ConnectedPlayer.WWWId)
+                // Seats without a network player attached are skipped.
+                if (item.DowPlayer != null && item.DowPlayer.WWWId == AsmodeeManager.Instance.ServerConnectionHandler.Persistence.ConnectedPlayer.WWWId)
                     return item;
             }
 
