@@ -728,6 +728,9 @@ namespace LorvaTor.EltaVio
             CoreApplication.Instance.ScalableServerManager.GeneralWorkflow.AddBuddy(
                 delegate (ErrorCode? errorCode, com.zenmerix.Player addedBuddy)
                 {
+                    if (errorCode != null)
+                        return;
+
                     Player realPlayer = GetLobbyPlayer(WWWId);
                     if (realPlayer == null)
                         realPlayer = new Player(addedBuddy, GameWorkflow.Presence.absent);
@@ -759,6 +762,9 @@ namespace LorvaTor.EltaVio
             CoreApplication.Instance.ScalableServerManager.GeneralWorkflow.AddIgnore(
                 delegate (ErrorCode? errorCode, com.zenmerix.Player addedIgnore)
                 {
+                    if (errorCode != null)
+                        return;
+
                     Player realPlayer = GetLobbyPlayer(WWWId);
                     if (realPlayer == null)
                         realPlayer = new Player(addedIgnore, GameWorkflow.Presence.absent);
@@ -882,6 +888,9 @@ namespace LorvaTor.EltaVio
                     delegate (ErrorCode? errorCode, GameDetails gameDetails)
                     {
                         // Create game response is only received after first player joins
+                        if (errorCode != null)
+                            return;
+
                         Persistence.SetCurrentGameDetails(gameDetails);
                         GameInfo.SetGameInfo(Persistence.CurrentGameDetails.Configuration, Persistence.CurrentGameDetails.GameId);
                         TriggerPlayerJoinedEvent(Persistence.ConnectedPlayer);
@@ -940,6 +949,9 @@ namespace LorvaTor.EltaVio
                             JoinGameDenied?.Invoke(joinError.Value);
                             return;
                         }
+
+                        if (errorCode != null)
+                            return;
 
                         Persistence.SetCurrentGameDetails(gameDetails);
                         GameInfo.SetGameInfo(Persistence.CurrentGameDetails.Configuration, Persistence.CurrentGameDetails.GameId);
