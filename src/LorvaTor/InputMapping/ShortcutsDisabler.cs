@@ -51,10 +51,10 @@ namespace LorvaTor.InputMapping
                 return;
 
             ShortcutDisablerManager disablerManager = ShortcutDisablerManager.Instance;
-            // Except is lazy. It is evaluated again in RevertDisableShortcuts, so changes to
-            // either list in between change which shortcuts get reverted. It also drops
+            // Except is lazy, so its result is stored as a list. RevertDisableShortcuts reverts
+            // exactly these shortcuts, even if either list changes in between. It also drops
             // duplicates.
-            m_DisabledShortcuts = disablerManager.ShortcutList.Except(m_EnabledShortcutList);
+            m_DisabledShortcuts = disablerManager.ShortcutList.Except(m_EnabledShortcutList).ToList();
             
             foreach (InputShortcut shortcut in m_DisabledShortcuts)
             {
