@@ -43,8 +43,8 @@ namespace LorvaTor.Localization
                 string prevLang = LocalizationManager.CurrentLanguage;
                 LocalizationManager.CurrentLanguage = value;
 
-                // This throws if no language was set beforehand, because prevLang would be null.
-                if (!prevLang.Equals(value)) RaiseOnLanguageChanged();
+                // prevLang is null if no language was set beforehand.
+                if (!string.Equals(prevLang, value)) RaiseOnLanguageChanged();
             }
         }
 
