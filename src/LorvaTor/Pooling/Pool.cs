@@ -105,12 +105,12 @@ namespace LorvaTor.Pooling
         {
             if (m_WarmupItemsCount > 0)
             {
-                aItemCount -= m_WarmupItemsCount;
+                int delta = aItemCount - m_WarmupItemsCount;
 
-                if (aItemCount == 0) return false;
-                else if (aItemCount < 0)
+                if (delta == 0) return false;
+                else if (delta < 0)
                 {
-                    Debug.LogWarningFormat("Attempting to warmup {0} less instances than initially for {1}.", (-aItemCount).ToString(), this);
+                    Debug.LogWarningFormat("Attempting to warmup {0} less instances than initially for {1}.", (-delta).ToString(), this);
                     return false;                  
                 }
             }
@@ -163,6 +163,7 @@ namespace LorvaTor.Pooling
             while (m_Stack.Count > 0)
             {
                 var instance = m_Stack.Pop();
+                if (instance == null) continue;
                 // Destroy takes effect at the end of the frame, so the component is disabled first
                 // to stop it running in the meantime.
                 instance.enabled = false;
@@ -337,9 +338,9 @@ namespace LorvaTor.Pooling
 
             instance.transform.SetParent(parent, worldPositionStays);
 
-            instance.GetComponent<PoolInstance>();
+            var poolHandler = instance.GetComponent<PoolInstance>();
 
-            var poolHandler = instance.AddComponent<PoolInstance>(); //Every pool item has a PoolInstance component.
+            if (poolHandler == null) poolHandler = instance.AddComponent<PoolInstance>(); //Every pool item has a PoolInstance component.
 
             // The source prefab is what PoolManager and DoesBelongsTo use to map an instance back
             // to its pool.
