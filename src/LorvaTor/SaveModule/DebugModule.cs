@@ -155,8 +155,8 @@ namespace LorvaTor.SaveModule
                 ApplicationManager.Instance.Configuration.Settings.DoAutomaticallyEndTurn = true;
                 ApplicationManager.Instance.Configuration.Settings.DoDisableConfirmDialogs = true;
                 ApplicationManager.Instance.Configuration.Settings.AnimationSpeedFactor = ApplicationManager.Instance.AnimationSpeedList.Find(x => x.Value.skip == ApplicationSettings.EAnimationSkipType.All);
-                // Only errors are logged, which keeps the CheckSaveInfo progress lines readable.
-                AsmoLogger.GlobalLogLevel = AsmoLogger.Severity.Error;
+                // Info and above are logged, so the CheckSaveInfo progress lines are reported.
+                AsmoLogger.GlobalLogLevel = AsmoLogger.Severity.Info;
                 GameManager.Instance.StartCoroutine(CheckAllSavesAsync());
                 // Returning here means the AI vs AI launch is skipped even when its flag is also
                 // present.
@@ -343,8 +343,8 @@ namespace LorvaTor.SaveModule
         }
 
         /// <summary>
-        /// Writes the summary for one match. An existing file is overwritten from the start without
-        /// being truncated, so leftover bytes from a longer earlier file can remain at the end.
+        /// Writes the summary for one match. An existing file is truncated and overwritten from the
+        /// start.
         /// </summary>
         public void PrintResults(string path)
         {
@@ -359,7 +359,7 @@ namespace LorvaTor.SaveModule
             }
             else
             {
-                stream = File.OpenWrite(path);
+                stream = File.Create(path);
             }
 
             StreamWriter writer = new StreamWriter(stream);
