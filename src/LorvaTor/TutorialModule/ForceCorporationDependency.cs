@@ -27,10 +27,11 @@ namespace LorvaTor.TutorialModule
 		}
 
 		/// <summary>
-		/// Empty, so if the step ends before the popup opens the OnScreenShown subscription stays.
+		/// Removes the OnScreenShown subscription in case the step ends before the popup opens.
 		/// </summary>
 		public override void Cease()
 		{
+			MonoSingleton<ScreenManager>.Instance.OnScreenShown -= OnScreenShown;
 		}
 
 		private void OnScreenShown(EScreen aScreen, string aNavAction)
