@@ -101,7 +101,7 @@ namespace LorvaTor.TutorialModule
             TutorialStepJump stepJump = aArgs as TutorialStepJump;
             // Ignores jumps that do not belong to the current step, so a leftover jump cannot move
             // the tutorial.
-            if(stepJumpBehaviour == null || Data == null || !Data.CurrentStep.StepJumps.Contains(stepJump))
+            if(stepJumpBehaviour == null || Data == null || Data.CurrentStep == null || !Data.CurrentStep.StepJumps.Contains(stepJump))
                 return;
 
             MoveToStep(stepJump.TargetJumpToStep);
