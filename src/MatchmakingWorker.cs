@@ -25,8 +25,8 @@ public class MatchmakingWorker : MonoBehaviour
 
     public void Initialize(float aTimeWaitPerReset)
     {
-        // Input is scaled by 1000 and then passed to WaitForSeconds.
-        m_TimeWaitPerReset = aTimeWaitPerReset * 1000;
+        // Input is in seconds and is passed to WaitForSeconds as is.
+        m_TimeWaitPerReset = aTimeWaitPerReset;
         CoreApplication.Instance.ScalableServerManager.LobbyWorkflow.LobbyGamesUpdated += LobbyGamesUpdated;
         // Stale game info and any current game are cleared before the search begins.
         MonoSingleton<AsmodeeManager>.Instance.ServerConnectionHandler.GameInfo.Reset();
@@ -124,6 +124,7 @@ public class MatchmakingWorker : MonoBehaviour
         // create a game.
         MonoSingleton<AsmodeeManager>.Instance.ServerConnectionHandler.LeaveGame();
         m_JoinedGame = false;
+        m_FoundGame = null;
     }
 
     private bool CanJoinGame(GameDetails aGameDetails)
