@@ -18,13 +18,14 @@ public class MathUtil
 		return aAngle;
 	}
 
+	private static readonly DateTime sTimeOrigin = DateTime.UtcNow;
+
 	public static float CurrentTimeInSeconds
 	{
 		get
 		{
-			// Seconds since year 1 are about 6e10, beyond float precision, so the result moves in
-			// steps of thousands of seconds.
-			return (float)(DateTime.UtcNow - DateTime.MinValue).TotalSeconds;
+			// Seconds since this class was first used, small enough to keep fine float precision.
+			return (float)(DateTime.UtcNow - sTimeOrigin).TotalSeconds;
 		}
 	}
 
