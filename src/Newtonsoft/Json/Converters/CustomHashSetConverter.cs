@@ -41,7 +41,7 @@ namespace Newtonsoft.Json.Converters
             // fail.
             var items = JObject.Load(reader).Property("$values").Value;
 
-            foreach (var item in items.Values())
+            foreach (var item in items.Children())
             {
                 var itemReader = item.CreateReader();
                 // Each item goes through the serializer, so converters for the element type still
