@@ -225,7 +225,7 @@ public class PerspectiveCameraController : MonoBehaviour
         _orthoCamera.orthographicSize = orthographicSizeBase;
 
         var seq = DOTween.Sequence();
-        seq.Append(_camera.transform.DOMove(ZoomOutPosition, aTweenDuration).SetEase(Ease.InOutQuad));
+        seq.Append(_camTarget.DOLocalMove(ZoomOutPosition, aTweenDuration).SetEase(Ease.InOutQuad));
         seq.AppendCallback(() =>
         {
             m_ZoomAnimationOngoing = false;

@@ -11,6 +11,11 @@ namespace DG.Tweening
             return DOTween.Add(new ValueTweener<Vector3>(() => target.position, v => target.position = v, endValue, duration, Vector3.LerpUnclamped, target));
         }
 
+        public static Tweener DOLocalMove(this Transform target, Vector3 endValue, float duration)
+        {
+            return DOTween.Add(new ValueTweener<Vector3>(() => target.localPosition, v => target.localPosition = v, endValue, duration, Vector3.LerpUnclamped, target));
+        }
+
         public static Tweener DOAnchorPos(this RectTransform target, Vector2 endValue, float duration)
         {
             return DOTween.Add(new ValueTweener<Vector2>(() => target.anchoredPosition, v => target.anchoredPosition = v, endValue, duration, Vector2.LerpUnclamped, target));
