@@ -83,6 +83,7 @@ public class PlayerCardResourceScreen : LorvaTor.ScreenModule.BaseScreen
         }
 
         m_AmountToAdd = aResourceQuantity;
+        m_CardIDToIgnore = aCardIDToIgnore;
         // With a fixed card, every card is listed, plus the target with zero resources if it holds
         // none yet.
         Dictionary<int, Eppy.TupleLH<EResourceType, int>> cardResources = GetCardResources(aPlayerID, aCardID, aResourceToAdd, aResourceQuantity);
@@ -175,12 +176,13 @@ public class PlayerCardResourceScreen : LorvaTor.ScreenModule.BaseScreen
 
 		m_CardResourceElements.Add(cardResourceInstance);
 
-		// The first row reaching the minimum that is the target, or that matches the type when
-		// choosing, is preselected, in dictionary enumeration order. A zero-resource target is not
+		// The first row reaching the minimum that is the target, or that matches the type and can be
+		// selected when choosing, is preselected, in dictionary enumeration order. A zero-resource target is not
 		// preselected when the minimum is above zero.
 		if (m_SelectedCardID == -1 && cardResource.Value.Item2 >= aMinimumAmountNeeded)
 		{
-			if ((!m_ChooseCard && cardResource.Key == aCardIDToHighlight) || (m_ChooseCard && cardResource.Value.Item1 == resourceType))
+			if ((!m_ChooseCard && cardResource.Key == aCardIDToHighlight) || (m_ChooseCard && cardResource.Value.Item1 == resourceType &&
+			    (m_AmountToAdd > 0 || (m_AmountToAdd < 0 && cardResource.Value.Item2 > 0 && !m_PlayerBoardData.IsCardAndRessourceProtectedFromEveryone(cardData.CardId, cardData.HeldResource)))))
 			{
 				cardResourceInstance.HighlightWithQuantity(true, m_AmountToAdd);
 				m_SelectedCardID = cardResource.Key;
