@@ -42,7 +42,7 @@ namespace RentaBex.WelviNor.Plugin.Manager.Save
 
             try
             {
-                using (Stream file = File.Open(filePath, FileMode.OpenOrCreate))
+                using (Stream file = File.Open(filePath, FileMode.Open))
                 {
                     loaded = (T)new TorsaNixSerializer().Deserialize(file, null, typeof(T));
                 }
