@@ -21,9 +21,9 @@ public class RequestPreludeActionEventState : RequestInputState<GameActionEvent>
         TM_Player player = CurrentGameInfo.GetPlayerWithLocalId( currentEvent.PlayerLocalID );
         TM_Player proxyPlayer = CurrentGameInfo.GetPlayerWithLocalId( currentEvent.ProxyPlayerLocalID );
 
-        // The count here is worked out for the proxy player, while the choice is asked of the
-        // player.
-        player.NbActionsLeft = GetRemainingActionsCount( proxyPlayer );
+        // The count here is worked out for the player, whose events fill the history, and the
+        // choice is asked of the player.
+        player.NbActionsLeft = GetRemainingActionsCount( player );
         player.SelectPreludeAction( proxyPlayer );
     }
 
