@@ -227,7 +227,7 @@ public class ScoreManager
             LorvaTor.MonoSingleton<AchievementManager>.Instance.ActivateAchievement(EAchievementList.GreatChampion);
         }
 
-        if (!TM_TutorialManager.Instance.IsTutorialActive() && finalScore >= 100)
+        if (!isAI && !TM_TutorialManager.Instance.IsTutorialActive() && finalScore >= 100)
         {
             LorvaTor.MonoSingleton<AchievementManager>.Instance.ActivateAchievement(EAchievementList.Master);
         }
