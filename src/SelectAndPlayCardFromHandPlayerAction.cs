@@ -102,14 +102,17 @@ public class SelectAndPlayCardFromHandPlayerAction : PlayerAction
         }
 
         // Here bestPlayableCard is null when no other hand card is playable under the discount.
-        value += bestPlayableCard.GetAIValue();
+        if (bestPlayableCard != null)
+        {
+            value += bestPlayableCard.GetAIValue();
 
-        // The best card's event is stored as the single sub-event and its ID as the target, so the
-        // AI's choice is played without asking for input.
-        GameActionEvent customEvent = GetActionEvent();
-        customEvent.SubActionEvents.Clear();
-        customEvent.SubActionEvents.Add(bestPlayableCard.GetActionEvent());
-        customEvent.TargetChildActionID = bestPlayableCard.ActionID;
+            // The best card's event is stored as the single sub-event and its ID as the target, so the
+            // AI's choice is played without asking for input.
+            GameActionEvent customEvent = GetActionEvent();
+            customEvent.SubActionEvents.Clear();
+            customEvent.SubActionEvents.Add(bestPlayableCard.GetActionEvent());
+            customEvent.TargetChildActionID = bestPlayableCard.ActionID;
+        }
 
         // Caches are cleared for every hand card, m_CardID included, before the temporary
         // modifiers are dropped.
