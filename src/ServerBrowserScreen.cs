@@ -135,6 +135,11 @@ public class ServerBrowserScreen : BaseScreen
                     }
                 }
             }
+            else if (m_GameInfos.ContainsKey(game.GameId))
+            {
+                Destroy(m_GameInfos[game.GameId].gameObject);
+                m_GameInfos.Remove(game.GameId);
+            }
         }
 
         m_TxtNoGame.gameObject.SetActive(m_GameInfos.Count <= 0);
