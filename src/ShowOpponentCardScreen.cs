@@ -219,10 +219,11 @@ public class ShowOpponentCardScreen : BaseScreen, IPointerClickHandler
    /// </summary>
    protected virtual void Close()
    {
-      if (_isClosing)
+      if (_isClosing || !_canClose)
       {
          return;
       }
+      _canClose = false;
 
       if (_cardAnimator != null)
       {
