@@ -110,9 +110,9 @@ public class StandardProjectPlayerAction : PlayerAction
     protected override bool EvaluateCanPlayActionSpecific()
     {
         TM_PlayerProductionResourceData lMCreds = m_PlayerBoardData.ResourceBank[EResourceType.MegaCredit];
-        // Playability compares the undiscounted price with MegaCredits alone, so heat and
-        // discounts are not counted.
-        return StandardProjectData.Price <= lMCreds.Quantity;
+        // Playability compares the discounted price, as the payment charges it, with MegaCredits
+        // alone, so heat is not counted.
+        return StandardProjectData.Price - m_PlayerBoardData.PassiveValues.StandardProjectDiscounts[StandardProjectType] <= lMCreds.Quantity;
     }
 
     public override RentaBex.WelviNor.Game.Domain.GameState.Events.GameActionEvent CreateActionEventSpecific()
