@@ -61,6 +61,12 @@ public class TMPLetteringEffect : MonoBehaviour
         // Starts negative, so nothing is written until the delay passes. With an offset of 0.4,
         // the letter waits 0.4 s and then fades over charAnimTime.
         float timeSpent = 0 - timeOffset;
+        verticesColor[vertexIndex].a = 0;
+        verticesColor[vertexIndex + 1].a = 0;
+        verticesColor[vertexIndex + 2].a = 0;
+        verticesColor[vertexIndex + 3].a = 0;
+        textMesh.colors32 = verticesColor;
+        m_textMeshPro.canvasRenderer.SetMesh(textMesh);
         while (timeSpent < charAnimTime)
         {
             timeSpent += Time.deltaTime;
