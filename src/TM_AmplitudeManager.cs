@@ -243,8 +243,9 @@ public class TM_AmplitudeManager : MonoSingleton<TM_AmplitudeManager>
             string mapType = MonoSingleton<GameManager>.Instance.Game.GameInfo.BoardType.ToString();
 
             List<string> extensionsList = new List<string>();
-            bool hasHellasContent = MonoSingleton<GameManager>.Instance.Game.GameInfo.GetGameInfoData().HasPreludeExtensionContent;
-            if(hasHellasContent)
+            bool hasPreludeContent = MonoSingleton<GameManager>.Instance.Game.GameInfo.GetGameInfoData().HasPreludeExtensionContent;
+            bool hasHellasContent = MonoSingleton<GameManager>.Instance.Game.GameInfo.BoardType != EBoardType.Tharsis;
+            if(hasPreludeContent)
             {
                 extensionsList.Add(EGameExtension.Prelude.ToString());
             }
