@@ -84,9 +84,9 @@ public class TM_GameAchievementsData<T> : BaseData
 
 	    foreach (TupleLH<T, int> achievement in GetAchievements())
 	    {
-		    // The check compares against the current local player, not aPlayerID. Empty slots are
+		    // The check compares against aPlayerID. Empty slots are
 		    // skipped.
-		    if (achievement != null && achievement.Item2 != GameManager.Instance.Game.GameInfo.CurrentPlayerLocalId)
+		    if (achievement != null && achievement.Item2 != aPlayerID)
 		    {
 			    return false;
 		    }
