@@ -64,6 +64,7 @@ public class TM_GameData : BaseData
         MilestonesData = aSource.MilestonesData.Copy<TM_MilestonesData>();
 
         ActionCardsDeck = aSource.ActionCardsDeck.Clone();
+        PreludeCardsDeck = aSource.PreludeCardsDeck.Clone();
         // New collections are built for the corporation queue and the discard pile, so draws and
         // discards on the copy do not change the source.
         Corporations = new Queue<ECorporationType>(aSource.Corporations);
