@@ -586,8 +586,11 @@ public class TM_HumanAgent : HumanAgent, ITerraformingMarsAgent
         int aAvailableConversions = AvailableConversionsCount();
         bool anyGreeneryPlayableOnBoard = (aAvailableConversions > 0 && game.GameData.BoardData.GetAvailableGreenerySlots(game.GameInfo.CurrentPlayerLocalId).Count > 0);
         // ShowLastPlantConversionCallout raises EndTurn by itself when no greenery can be placed.
-        // On the auto-skip path below, EndTurn may therefore be raised twice in one call.
-        ShowLastPlantConversionCallout(aAvailableConversions);
+        // It is not called on the auto-skip path below, which raises EndTurn on its own.
+        if (m_FirstPlantSelectionHasBeenAsked || anyGreeneryPlayableOnBoard)
+        {
+            ShowLastPlantConversionCallout(aAvailableConversions);
+        }
         // The end-game greenery step is skipped automatically only the first time it is asked and
         // only when no greenery can be placed. Once the player has been asked, later calls always
         // show the selection state.
