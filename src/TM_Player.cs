@@ -290,9 +290,9 @@ public class TM_Player : Player, IDisposable, IServiceUser
         }
         else if(m_EventProvider.CurrentEvent is FinalPlantConversionEvent)
         {
-            // Needs strictly more plants than the conversion cost; equal to the cost counts as
-            // nothing to convert, skipping the popup.
-            if (m_Game.GameData.GetPlayerBoardData(LocalID).ResourceBank.Plant.Quantity > m_Game.GetPlayerConversionCost(LocalID, EResourceType.Plant)
+            // Needs at least as many plants as the conversion cost; fewer counts as nothing to
+            // convert, skipping the popup.
+            if (m_Game.GameData.GetPlayerBoardData(LocalID).ResourceBank.Plant.Quantity >= m_Game.GetPlayerConversionCost(LocalID, EResourceType.Plant)
             && GameManager.Instance.Game.GameData.BoardData.GetAvailableGreenerySlots(LocalID).Count > 0)
             {
                 GenericPopupInfo info = new GenericPopupInfo();
