@@ -92,7 +92,7 @@ public static class PlayerActionQuantityCalculator
 
             // Wild tags are disabled when Wild is requested, or when Event is the only requested
             // tag.
-            if (aTags.HasFlag(ETagType.Wild) || (aTags.HasOffsetFlag(ETagType.Event) && aTags.IsSingleFlag()))
+            if (aTags.HasOffsetFlag(ETagType.Wild) || (aTags.HasOffsetFlag(ETagType.Event) && aTags.IsSingleFlag()))
             {
                 aEnabledWildTags = false;
             }
