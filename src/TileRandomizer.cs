@@ -31,8 +31,8 @@ public class TileRandomizer : MonoBehaviour
             
         if(Randomizer == null)
         {
-            // The seed is the millisecond of first use, from 0 to 999.
-            Randomizer = new System.Random(DateTime.Now.Millisecond);
+            // The seed comes from a new GUID on first use, so each randomizer differs.
+            Randomizer = new System.Random(Guid.NewGuid().GetHashCode());
         }
 
         // Counts are rebuilt on every call with keys 0 to GameObjectArray.Length-1. A neighbour's
