@@ -5,6 +5,7 @@ using UnityEngine;
 /// Localization keys for a tooltip's title and description. Each subclass ties the keys to one
 /// action type.
 /// </summary>
+[Serializable]
 public abstract class TooltipInfo
 {
 	public string TitleLocId;
