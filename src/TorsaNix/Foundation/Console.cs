@@ -199,7 +199,7 @@ namespace TorsaNix.Foundation
             }
 
             public string PrettyPrint() {
-                return "{LogString}\n{StackTrace}";
+                return $"{CompleteLogString}\n{CompleteStackTrace}";
             }
         }
     }
