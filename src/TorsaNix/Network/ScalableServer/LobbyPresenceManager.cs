@@ -265,9 +265,10 @@ namespace TorsaNix.Network.ScalableServer
 
                     _playerWWWIdsToUnregisterAfterDelay.Clear();
 
-                    // Presence and lobby events are unhooked on each tick, even while subscribed
-                    // players remain; they are hooked again only by the next new subscription.
-                    UnsubscribePresenceService ();
+                    // Presence and lobby events are unhooked on a tick only when no subscribed
+                    // players remain; they are hooked again by the next new subscription.
+                    if (_playerToSubscriptionItems.Count == 0)
+                        UnsubscribePresenceService ();
                 });
         }
 
