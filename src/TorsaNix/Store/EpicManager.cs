@@ -149,8 +149,11 @@ namespace TorsaNix.Store
 
             // Built last because EpicAchievement reads the static platform interface in its
             // constructor.
-            m_epicUser = new EpicUser(credentialsEpic);
-            m_epicAchievement = new EpicAchievement();
+            if (m_PlatformInterface != null)
+            {
+                m_epicUser = new EpicUser(credentialsEpic);
+                m_epicAchievement = new EpicAchievement();
+            }
 
         }
 
@@ -173,8 +176,8 @@ namespace TorsaNix.Store
         {
             // The achievement notification and user logout are handled before the platform is
             // released.
-            m_epicAchievement.OnDestroy();
-            m_epicUser.Logout();
+            m_epicAchievement?.OnDestroy();
+            m_epicUser?.Logout();
 
             if (m_bPlatformInitialized)
             {
@@ -353,7 +356,7 @@ namespace TorsaNix.Store
         /// </summary>
         public void UnlockAchievement(string achievement)
         {
-            if (EpicUser.IsConnected)
+            if (m_epicUser != null && m_epicUser.IsConnected)
             {
                 if (this.m_achievementsToUnlock.Count > 0)
                 {
