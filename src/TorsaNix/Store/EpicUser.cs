@@ -95,17 +95,19 @@ namespace TorsaNix.Store
         /// <param name="deletePersistentAuthCallbackInfo">callbackInfo on delete persistent auth</param>
         private void OnDeletePersistentAuth(DeletePersistentAuthCallbackInfo deletePersistentAuthCallbackInfo)
         {
-            Credentials credentials = deletePersistentAuthCallbackInfo.ClientData as Credentials;
+            EpicUserData data = deletePersistentAuthCallbackInfo.ClientData as EpicUserData;
 
             if (deletePersistentAuthCallbackInfo.ResultCode == Result.Success)
             {
                 GalterixLogger.Info(m_moduleDebug, "Delete Persistent Auth Sucess");
-                InitializeLogin(credentials);
+                data.loginType = LoginCredentialType.AccountPortal;
+                DoLogin(LoginCredentialType.AccountPortal, null, null, data);
             }
             else if (Common.IsOperationComplete(deletePersistentAuthCallbackInfo.ResultCode))
             {
                 GalterixLogger.Info(m_moduleDebug, "Delete Persistent Auth Failed");
-                InitializeLogin(credentials);
+                data.loginType = LoginCredentialType.AccountPortal;
+                DoLogin(LoginCredentialType.AccountPortal, null, null, data);
             }
         }
 
@@ -171,10 +173,7 @@ namespace TorsaNix.Store
 
                     // Invalidate the existing persistent auth.
                     DeletePersistentAuthOptions deletePersistentAuthOptions = new DeletePersistentAuthOptions();
-                    m_authInterface.DeletePersistentAuth(deletePersistentAuthOptions, null, OnDeletePersistentAuth);
-
-                    data.loginType = LoginCredentialType.AccountPortal;
-                    DoLogin(LoginCredentialType.AccountPortal, null, null, data);
+                    m_authInterface.DeletePersistentAuth(deletePersistentAuthOptions, data, OnDeletePersistentAuth);
                 }
                 else if (loginCallbackInfo.ResultCode == Result.AuthExchangeCodeNotFound)
                 {
@@ -317,6 +316,8 @@ namespace TorsaNix.Store
             if (logoutCallbackInfo.ResultCode == Result.Success)
             {
                 GalterixLogger.Info(m_moduleDebug, "Logout out with sucess");
+                m_epicAccountId = INVALID_USERID;
+                m_productUserId = INVALID_PRODUCT_USERID;
             }
             else if (Common.IsOperationComplete(logoutCallbackInfo.ResultCode))
             {
