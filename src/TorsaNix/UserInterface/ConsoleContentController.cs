@@ -152,6 +152,8 @@ namespace TorsaNix.UserInterface
 
         public void Reload()
         {
+            if (_console != null)
+                ComputeStats();
             FilterLogItemsAndUpdateMessage();
 
             _tableView.ReloadData();
@@ -372,8 +374,7 @@ namespace TorsaNix.UserInterface
 
         /// <summary>
         /// Assigning a console unbinds the previous one, then binds the new one. Events that arrive
-        /// while this object is inactive are dropped. Counts are only rebuilt by the full-refresh
-        /// callback or by assigning a console.
+        /// while this object is inactive are dropped, and Reload rebuilds the counts.
         /// </summary>
         public Console Console
         {
