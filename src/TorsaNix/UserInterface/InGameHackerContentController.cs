@@ -444,18 +444,18 @@ namespace TorsaNix.UserInterface
             // The name label follows the typed card id, and an empty field clears it.
             if (!string.IsNullOrEmpty(_addCardCardInputField.text))
             {
-                int cardID = int.Parse(_addCardCardInputField.text);
-                TM_CardData card = MonoSingleton<GameManager>.Instance.DataSet.CardDataSet.GetCardById(cardID);
-                _addCardCardNameLabel.text = card.GetLocalizedName(true);
+                int cardID;
+                TM_CardData card = int.TryParse(_addCardCardInputField.text, out cardID) ? MonoSingleton<GameManager>.Instance.DataSet.CardDataSet.GetCardById(cardID) : null;
+                _addCardCardNameLabel.text = card != null ? card.GetLocalizedName(true) : "";
             }
             else
             {
                 _addCardCardNameLabel.text = "";
             }
 
-            // Needs a chosen player (not "-") and a non-empty card id.
+            // Needs a chosen player (not "-") and a card id that names a card.
             _addCardButton.interactable = _addCardPlayerDropDown.value != 0 &&
-                                          !string.IsNullOrEmpty(_addCardCardInputField.text);
+                                          !string.IsNullOrEmpty(_addCardCardNameLabel.text);
         }
 
         public void OnAddCardPlayerChanged()
