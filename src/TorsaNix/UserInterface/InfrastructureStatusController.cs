@@ -274,7 +274,7 @@ namespace TorsaNix.UserInterface
                             break;
 
                         case InfrastructureStatusMonitor.ScheduledMaintenance.ImpactType.Critical:
-                            cell.nameLabel.color = greenColor;
+                            cell.nameLabel.color = redColor;
                             break;
 
                         default:
