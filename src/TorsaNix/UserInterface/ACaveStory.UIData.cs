@@ -56,7 +56,16 @@ namespace TorsaNix.UserInterface
             var connection = Foundation.CoreApplication.Instance.ScalableServerManager.ServerConnection;
             // Subscribe before Connect so an early ConnectedToServer is not missed.
             connection.ConnectedToServer += _ConnectedToScalableServer;
+            connection.FailedToConnectToServer += _FailedToConnectToScalableServer;
             connection.Connect();
+        }
+
+        void _FailedToConnectToScalableServer()
+        {
+            var connection = Foundation.CoreApplication.Instance.ScalableServerManager.ServerConnection;
+            connection.ConnectedToServer -= _ConnectedToScalableServer;
+            connection.FailedToConnectToServer -= _FailedToConnectToScalableServer;
+            CallOnFailure();
         }
 
         void _ConnectedToScalableServer()
@@ -65,6 +74,7 @@ namespace TorsaNix.UserInterface
             // Unsubscribe at once so a later reconnection does not add the authentication handlers
             // twice.
             scalableServerManager.ServerConnection.ConnectedToServer -= _ConnectedToScalableServer;
+            scalableServerManager.ServerConnection.FailedToConnectToServer -= _FailedToConnectToScalableServer;
 
             var authentificationWorkflow = scalableServerManager.AuthenticationWorkflow;
             authentificationWorkflow.Authenticated += _AuthenticationWorkflowDidAuthenticate;

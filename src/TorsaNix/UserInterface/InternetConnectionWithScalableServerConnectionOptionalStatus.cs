@@ -61,7 +61,17 @@ namespace TorsaNix.UserInterface
         {
             ServerConnection serverConnection = CoreApplication.Instance.ScalableServerManager.ServerConnection;
             serverConnection.ConnectedToServer += _ConnectedToScalableServer;
+            serverConnection.FailedToConnectToServer += _FailedToConnectToScalableServer;
             serverConnection.Connect();
+        }
+
+        void _FailedToConnectToScalableServer()
+        {
+            ServerConnection serverConnection = CoreApplication.Instance.ScalableServerManager.ServerConnection;
+            serverConnection.ConnectedToServer -= _ConnectedToScalableServer;
+            serverConnection.FailedToConnectToServer -= _FailedToConnectToScalableServer;
+
+            CallOnFailure();
         }
 
         /// <summary>
@@ -72,6 +82,7 @@ namespace TorsaNix.UserInterface
         {
             ScalableServerManager scalableServerManager = CoreApplication.Instance.ScalableServerManager;
             scalableServerManager.ServerConnection.ConnectedToServer -= _ConnectedToScalableServer;
+            scalableServerManager.ServerConnection.FailedToConnectToServer -= _FailedToConnectToScalableServer;
 
             AuthenticationWorkflow authenticationWorkflow = scalableServerManager.AuthenticationWorkflow;
             authenticationWorkflow.Authenticated += _AuthenticationWorkflowDidAuthenticate;
