@@ -48,13 +48,25 @@ namespace TorsaNix.UserInterface
         private Player _player = null;
         private AvatarManager.RetrievalHandle _avatarHandle = null;
         private Action<Player> _pickPlayerAction;
+        private bool _started = false;
         public Player Player { get { return _player; } }
 
         private void Start()
         {
             var preferences = CoreApplication.Instance.Preferences;
-            // Subscribes once in Start and unsubscribes in OnDisable, so a row that is disabled
-            // and re-enabled no longer gets display mode changes.
+            // Subscribes first in Start, again in OnEnable after a re-enable, and unsubscribes in
+            // OnDisable, so a reused row keeps getting display mode changes.
+            preferences.InterfaceDisplayModeDidChange += RequireDimensionUpdate;
+            _started = true;
+        }
+
+        private void OnEnable()
+        {
+            if (!_started)
+            {
+                return;
+            }
+            var preferences = CoreApplication.Instance.Preferences;
             preferences.InterfaceDisplayModeDidChange += RequireDimensionUpdate;
         }
 
