@@ -399,6 +399,7 @@ namespace TorsaNix.UserInterface
 		{
 			base.Show();
 
+			CoreApplication.Instance.ScalableServerManager.LobbyWorkflow.LobbyPlayersUpdated -= LobbyWorkflow_LobbyPlayersUpdated;
 			CoreApplication.Instance.ScalableServerManager.LobbyWorkflow.LobbyPlayersUpdated += LobbyWorkflow_LobbyPlayersUpdated;
 		}
 
@@ -579,6 +580,17 @@ namespace TorsaNix.UserInterface
 		{
 			// Name and ownership filters still apply to the remote results.
 			DidUpdatePlayers(_playerListFromRESTAPI);
+		}
+
+		public override void Hide()
+		{
+			// Deactivating the GameObject stops the waiting coroutine, so its handle is dropped.
+			if (gameObject.activeInHierarchy == false)
+			{
+				_coroutineRefresh = null;
+			}
+
+			base.Hide();
 		}
 		
 		#endregion
