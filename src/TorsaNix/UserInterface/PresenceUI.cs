@@ -34,6 +34,7 @@ namespace TorsaNix.UserInterface
 
             // Only one id is kept, so Start and StopListeningToPresence always pick a single
             // source.
+            StopListeningToPresence();
             _localId = null;
             _globalId = globalId;
 
@@ -50,6 +51,7 @@ namespace TorsaNix.UserInterface
 
             // The local id is stored shifted by one, and this shifted value is what gets queried
             // and matched. For example, localId 0 is stored and looked up as 1.
+            StopListeningToPresence();
             _localId = localId + 1;
             _globalId = null;
 
