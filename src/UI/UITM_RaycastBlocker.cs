@@ -10,6 +10,11 @@ namespace UI
     public class RaycastBlocker : Graphic
     {
         public RaycastBlocker() { }
+
+        protected override void OnPopulateMesh(VertexHelper vh)
+        {
+            vh.Clear();
+        }
     }
 
     /// <summary>

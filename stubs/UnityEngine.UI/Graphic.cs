@@ -19,6 +19,15 @@ namespace UnityEngine.UI
         {
             get { return GetComponent<CanvasRenderer>() ?? gameObject.AddComponent<CanvasRenderer>(); }
         }
+
+        /// <summary>Fills the mesh that would be drawn; nothing is drawn here.</summary>
+        protected virtual void OnPopulateMesh(VertexHelper vh) { }
+    }
+
+    /// <summary>The mesh a Graphic fills; nothing is drawn, so it holds no vertices.</summary>
+    public class VertexHelper
+    {
+        public void Clear() { }
     }
 
     public abstract class MaskableGraphic : Graphic { }
