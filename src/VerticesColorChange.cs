@@ -68,7 +68,7 @@ public class VerticesColorChange : MonoBehaviour
             case EGridTileType.Normal:
                 colors[NearestVertexTo(point)] = new Color32(0, 0, 0, 0);
 
-                material = hexWaterMat;
+                material = hexGrayedMat;
                 break;
             case EGridTileType.Ocean:
                 colors[NearestVertexTo(point)] = new Color32(0, 255, 255, 0);
