@@ -65,6 +65,7 @@ public class ViewPlayerCardsScreen : BaseScreen
     /// </summary>
     private int openedByPlayerId;
     private Action<object[]> m_OnCardPlayed;
+    private bool m_IsOverlayListenerAttached = false;
 
     #region MonoBehaviour
     protected override void Awake()
@@ -204,6 +205,7 @@ public class ViewPlayerCardsScreen : BaseScreen
             State != EViewCardsScreenState.ViewPreludeCardsDuringAction)
         {
             HUDScreen.BlackOverlayClicked += OnCloseButtonClicked;
+            m_IsOverlayListenerAttached = true;
         }
 
         GameFlow.GameReplayStatusChanged += OnGameReplayStatusChanged;
@@ -212,11 +214,10 @@ public class ViewPlayerCardsScreen : BaseScreen
 
     private void DetachListeners()
     {
-        if (State != EViewCardsScreenState.ViewHandCardsDuringAction &&
-            State != EViewCardsScreenState.ViewPreludeCards &&
-            State != EViewCardsScreenState.ViewPreludeCardsDuringAction)
+        if (m_IsOverlayListenerAttached)
         {
             HUDScreen.BlackOverlayClicked -= OnCloseButtonClicked;
+            m_IsOverlayListenerAttached = false;
         }
 
         GameFlow.GameReplayStatusChanged -= OnGameReplayStatusChanged;
