@@ -68,6 +68,16 @@ namespace Game.Tests
             Assert.Equal(3, AchievementManager.Instance.GetProgressAchievement(EAchievementList.Terraformer));
         }
 
+        [Fact]
+        public void AnAIsHundredPointsDoNotUnlockTheMasterAchievement()
+        {
+            TM_PlayerBoardData board = ActionTests.StartSoloGame(true);
+            TM_PlayerBoardData ai = GameManager.Instance.Game.GameData.PlayerBoardData.Values.First(b => b != board);
+            ai.IncreaseTerraformingRating(100);
+            GameManager.Instance.Game.ScoreManager.CalculateAllPlayersScore();
+            Assert.False(AchievementManager.Instance.IsAchievementActivated(EAchievementList.Master));
+        }
+
         private static string Boot(string aFolder = null)
         {
             aFolder = aFolder ?? Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());

@@ -190,6 +190,21 @@ namespace Game.Tests
             Assert.Equal(2, shown);
         }
 
+        [Fact]
+        public void ASpaceCardPaidWithTitaniumTakesOnlyTheTitaniumItNeeds()
+        {
+            TM_PlayerBoardData board = StartSoloGame();
+            // Our card 16 (space, 8 M€) with 3 M€ and 10 titanium at 3 M€ each: 2 titanium and 2 M€ pay it
+            board.ResourceBank.MegaCredits.IncrementQuantityValue(3 - board.ResourceBank.MegaCredits.Quantity);
+            board.ResourceBank.Titanium.IncrementQuantityValue(10 - board.ResourceBank.Titanium.Quantity);
+            if (!board.HandCards.Contains(16)) board.AddCardToHand(16);
+            PlayCard(16);
+            Until(Ready);
+            Assert.DoesNotContain(16, board.HandCards);
+            Assert.Equal(8, board.ResourceBank.Titanium.Quantity);
+            Assert.Equal(1, board.ResourceBank.MegaCredits.Quantity);
+        }
+
         private static void PlayCard(int aCardId)
         {
             Click("CardHand");
@@ -262,7 +277,7 @@ namespace Game.Tests
         }
 
         /// <summary>Solo → Play (or Local against an AI) → the first corporation → the starting cards → the action phase; the human's board.</summary>
-        private static TM_PlayerBoardData StartSoloGame(bool aAgainstAnAI = false)
+        internal static TM_PlayerBoardData StartSoloGame(bool aAgainstAnAI = false)
         {
             NewDataFolder();
             Boot();
