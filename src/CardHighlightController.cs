@@ -238,26 +238,26 @@ public class CardHighlightController : BaseCardHighlightController
                 {
                     case ECardAction.IncreaseResource:
                         {
-                            IncreaseResourceAction aImRI = aCardActions[i] as IncreaseResourceAction;
-                            AddResourceToDictionary(aImRI.ResourceType, aImRI.IsResourceProduction, aImRI.Value);
+                            IncreaseResourceAction increaseResourceAction = aCardActions[i] as IncreaseResourceAction;
+                            AddResourceToDictionary(increaseResourceAction.ResourceType, increaseResourceAction.IsResourceProduction, increaseResourceAction.Value);
                             break;
                         }
                     case ECardAction.IncreaseGlobalParameter:
                         {
-                            IncreaseGlobalParameterAction aIImGP = aCardActions[i] as IncreaseGlobalParameterAction;
-                            AddGlobalParamToDictionary(aIImGP.GlobalResourceType, aIImGP.Value);
+                            IncreaseGlobalParameterAction increaseGlobalParameterAction = aCardActions[i] as IncreaseGlobalParameterAction;
+                            AddGlobalParamToDictionary(increaseGlobalParameterAction.GlobalResourceType, increaseGlobalParameterAction.Value);
                             break;
                         }
                     case ECardAction.IncreaseTerraforming:
                         {
-                            IncreaseTerraformingRatingAction aImTRa = aCardActions[i] as IncreaseTerraformingRatingAction;
-                            m_NumTerraformingRating += aImTRa.Value;
+                            IncreaseTerraformingRatingAction increaseTerraformingRatingAction = aCardActions[i] as IncreaseTerraformingRatingAction;
+                            m_NumTerraformingRating += increaseTerraformingRatingAction.Value;
                             break;
                         }
                     case ECardAction.AddTile:
                         {
-                            AddTileAction aImAT = aCardActions[i] as AddTileAction;
-                            if (aImAT.TileType == EGridTileType.MiningArea)
+                            AddTileAction addTileAction = aCardActions[i] as AddTileAction;
+                            if (addTileAction.TileType == EGridTileType.MiningArea)
                             {
                                 // Should be take modifications to this into account?
                                 // Thats the only action in the game and the modifications does not affect the actions.
@@ -268,11 +268,11 @@ public class CardHighlightController : BaseCardHighlightController
                         }
                     case ECardAction.GainForTilesInPlay:
                         {
-                            GainForTilesInPlayAction aGTIP = aCardActions[i] as GainForTilesInPlayAction;
+                            GainForTilesInPlayAction gainForTilesInPlayAction = aCardActions[i] as GainForTilesInPlayAction;
                             // The gain depends on tiles currently on the board, so the result
                             // reflects the game state when this controller is built.
-                            AddResourceToDictionary(aGTIP.ResourceTypeToGain, aGTIP.IsProductionResource, 
-                                PlayerActionQuantityCalculator.CalculateQuantityByTilesOnBoard(aGTIP.Target, aGTIP.GridTileType, m_PlayerID, aGTIP.IsMarsOnly));
+                            AddResourceToDictionary(gainForTilesInPlayAction.ResourceTypeToGain, gainForTilesInPlayAction.IsProductionResource, 
+                                PlayerActionQuantityCalculator.CalculateQuantityByTilesOnBoard(gainForTilesInPlayAction.Target, gainForTilesInPlayAction.GridTileType, m_PlayerID, gainForTilesInPlayAction.IsMarsOnly));
                             break;
                         }
                 }
@@ -284,33 +284,33 @@ public class CardHighlightController : BaseCardHighlightController
     {
         for (int i = 0; i < aCardEffects.Count; ++i)
         {
-            ECardEffect aEType = aCardEffects[i].EffectType;
-            switch (aEType)
+            ECardEffect effectType = aCardEffects[i].EffectType;
+            switch (effectType)
             {   
                 case ECardEffect.IncreaseResource:
                     {
-                        IncreaseResourceEffect aIE = aCardEffects[i] as IncreaseResourceEffect;
-                        AddResourceToDictionary(aIE.ResourceType, aIE.IsResourceProduction, aIE.Value);
+                        IncreaseResourceEffect increaseResourceEffect = aCardEffects[i] as IncreaseResourceEffect;
+                        AddResourceToDictionary(increaseResourceEffect.ResourceType, increaseResourceEffect.IsResourceProduction, increaseResourceEffect.Value);
                         break;
                     }
                 case ECardEffect.IncreaseTerraformingRating:
                     {
-                        IncreaseTerraformingRatingEffect aITR = aCardEffects[i] as IncreaseTerraformingRatingEffect;
-                        m_NumTerraformingRating += aITR.Value;
+                        IncreaseTerraformingRatingEffect increaseTerraformingRatingEffect = aCardEffects[i] as IncreaseTerraformingRatingEffect;
+                        m_NumTerraformingRating += increaseTerraformingRatingEffect.Value;
                         break;
                     }
                 case ECardEffect.AddCardToResource:
                     {
-                        AddResourceToCardEffect aATR = aCardEffects[i] as AddResourceToCardEffect;
-                        m_NumCardResources += aATR.Value;
+                        AddResourceToCardEffect addResourceToCardEffect = aCardEffects[i] as AddResourceToCardEffect;
+                        m_NumCardResources += addResourceToCardEffect.Value;
                         break;
                     }
                 case ECardEffect.ActionChoice:
                     {
-                        ActionChoiceEffect aAC = aCardEffects[i] as ActionChoiceEffect;
+                        ActionChoiceEffect actionChoiceEffect = aCardEffects[i] as ActionChoiceEffect;
                         // Nested choice effects are searched recursively, so every option of the
                         // choice is highlighted, not only the one picked.
-                        SearchEffects(aAC.ChoiceEffects);
+                        SearchEffects(actionChoiceEffect.ChoiceEffects);
                         break;
                     }
                 case ECardEffect.NitrogenRichAsteroid:
@@ -322,51 +322,51 @@ public class CardHighlightController : BaseCardHighlightController
                     }
                 case ECardEffect.SpendToGain:
                     {
-                        SpendToGainEffect aSTG = aCardEffects[i] as SpendToGainEffect;
-                        SearchEffects(aSTG.SpendingEffects);
-                        SearchEffects(aSTG.ResultingEffects);
+                        SpendToGainEffect spendToGainEffect = aCardEffects[i] as SpendToGainEffect;
+                        SearchEffects(spendToGainEffect.SpendingEffects);
+                        SearchEffects(spendToGainEffect.ResultingEffects);
                         break;
                     }
                 case ECardEffect.ConvertResource:
                     {
-                        ConvertResourceEffect aCR = aCardEffects[i] as ConvertResourceEffect;
+                        ConvertResourceEffect convertResourceEffect = aCardEffects[i] as ConvertResourceEffect;
                         // Conversion is shown as -1 and +1 production whatever the real rates are.
-                        AddResourceToDictionary(aCR.ResourceToConvert, true, -1);
-                        AddResourceToDictionary(aCR.ResourceToReceive, true, +1);
+                        AddResourceToDictionary(convertResourceEffect.ResourceToConvert, true, -1);
+                        AddResourceToDictionary(convertResourceEffect.ResourceToReceive, true, +1);
                         break;
                     }
                 case ECardEffect.GainOnTag:
                     {
-                        GainOnTagEffect aGNT = aCardEffects[i] as GainOnTagEffect;
-                        for (int j = 0; j < aGNT.GainedEffects.Count; ++j)
+                        GainOnTagEffect gainOnTagEffect = aCardEffects[i] as GainOnTagEffect;
+                        for (int j = 0; j < gainOnTagEffect.GainedEffects.Count; ++j)
                         {
-                            aEType = aGNT.GainedEffects[j].EffectType;
-                            switch (aEType)
+                            effectType = gainOnTagEffect.GainedEffects[j].EffectType;
+                            switch (effectType)
                             {
                                 case ECardEffect.IncreaseResource:
                                     {
-                                        IncreaseResourceEffect aIE = aGNT.GainedEffects[j] as IncreaseResourceEffect;
+                                        IncreaseResourceEffect increaseResourceEffect = gainOnTagEffect.GainedEffects[j] as IncreaseResourceEffect;
                                         // When counting by tags the calculated quantity replaces
                                         // the effect's own Value; for resources it is not
                                         // multiplied by Value.
-                                        if (aGNT.CalculateWithTags)
+                                        if (gainOnTagEffect.CalculateWithTags)
                                         {
-                                            AddResourceToDictionary(aIE.ResourceType, aIE.IsResourceProduction,
-                                            PlayerActionQuantityCalculator.CalculateQuantityByPlayerTags(aGNT.Target, aGNT.RequiredTags, m_PlayerID, aGNT.EnabledWildTags));
+                                            AddResourceToDictionary(increaseResourceEffect.ResourceType, increaseResourceEffect.IsResourceProduction,
+                                            PlayerActionQuantityCalculator.CalculateQuantityByPlayerTags(gainOnTagEffect.Target, gainOnTagEffect.RequiredTags, m_PlayerID, gainOnTagEffect.EnabledWildTags));
                                         }
                                         else
                                         {
-                                            AddResourceToDictionary(aIE.ResourceType, aIE.IsResourceProduction, aIE.Value);
+                                            AddResourceToDictionary(increaseResourceEffect.ResourceType, increaseResourceEffect.IsResourceProduction, increaseResourceEffect.Value);
                                         }
                                         break;
                                     }
                                 case ECardEffect.IncreaseTerraformingRating:
                                     {
-                                        IncreaseTerraformingRatingEffect aITR = aGNT.GainedEffects[j] as IncreaseTerraformingRatingEffect;
+                                        IncreaseTerraformingRatingEffect increaseTerraformingRatingEffect = gainOnTagEffect.GainedEffects[j] as IncreaseTerraformingRatingEffect;
                                         // TR counts only this player's matching tags, multiplied
                                         // by the effect value: 3 tags at 1 TR each give 3.
-                                        m_NumTerraformingRating += PlayerActionQuantityCalculator.CalculateQuantityByPlayerTags(aGNT.RequiredTags,
-                                            new List<int> { m_PlayerID }, m_PlayerID, aGNT.EnabledWildTags) * aITR.Value;
+                                        m_NumTerraformingRating += PlayerActionQuantityCalculator.CalculateQuantityByPlayerTags(gainOnTagEffect.RequiredTags,
+                                            new List<int> { m_PlayerID }, m_PlayerID, gainOnTagEffect.EnabledWildTags) * increaseTerraformingRatingEffect.Value;
                                         break;
                                     }
                             }
@@ -422,16 +422,16 @@ public class MissingRequirementHighlightController : BaseCardHighlightController
                 {
                     case ECardRequirement.GlobalParameterValue:
                         {
-                            GlobalParameterRequirement aReqGP = aRequirements[i] as GlobalParameterRequirement;
+                            GlobalParameterRequirement globalParameterRequirement = aRequirements[i] as GlobalParameterRequirement;
                             // Each failed requirement adds 1 to the entry; the missing-parameter
                             // highlight ignores the amount.
-                            AddGlobalParamToDictionary(aReqGP.GlobalParameter, 1);
+                            AddGlobalParamToDictionary(globalParameterRequirement.GlobalParameter, 1);
                             break;
                         }
                     case ECardRequirement.TilePlacedQuantity:
                         {
-                            AmountTilePlacedRequirement aReqTQ = aRequirements[i] as AmountTilePlacedRequirement;
-                            if (aReqTQ.TileType == EGridTileType.Ocean)
+                            AmountTilePlacedRequirement amountTilePlacedRequirement = aRequirements[i] as AmountTilePlacedRequirement;
+                            if (amountTilePlacedRequirement.TileType == EGridTileType.Ocean)
                             {
                                 // A failed ocean tile count is shown as the ocean global parameter
                                 // instead of a tile.
@@ -445,14 +445,14 @@ public class MissingRequirementHighlightController : BaseCardHighlightController
                         }
                     case ECardRequirement.Tags:
                         {
-                            TagRequirement aReqT = aRequirements[i] as TagRequirement;
-                            m_NumTags += aReqT.Value;
+                            TagRequirement tagRequirement = aRequirements[i] as TagRequirement;
+                            m_NumTags += tagRequirement.Value;
                             break;
                         }
                     case ECardRequirement.ResourceProductionRequirement:
                         {
-                            ResourceProductionRequirement aRRPR = aRequirements[i] as ResourceProductionRequirement;
-                            AddResourceToDictionary(aRRPR.ResourceType, true, aRRPR.Value);
+                            ResourceProductionRequirement resourceProductionRequirement = aRequirements[i] as ResourceProductionRequirement;
+                            AddResourceToDictionary(resourceProductionRequirement.ResourceType, true, resourceProductionRequirement.Value);
                             break;
                         }
                 }
@@ -481,8 +481,8 @@ public class MissingRequirementHighlightController : BaseCardHighlightController
     {
         if (aPlayerAction is IncreaseResourcePlayerAction)
         {
-            IncreaseResourcePlayerAction aIRPA = aPlayerAction as IncreaseResourcePlayerAction;
-            AddResourceToDictionary(aIRPA.ResourceType, aIRPA.IsProdResource, aIRPA.Quantity);
+            IncreaseResourcePlayerAction increaseResourcePlayerAction = aPlayerAction as IncreaseResourcePlayerAction;
+            AddResourceToDictionary(increaseResourcePlayerAction.ResourceType, increaseResourcePlayerAction.IsProdResource, increaseResourcePlayerAction.Quantity);
         }
         else
         {

@@ -55,11 +55,11 @@ public class ExpandPlayerCardsScreen : BaseScreen
     /// <summary>
     /// Static event, so listeners receive changes from whichever instance is showing.
     /// </summary>
-    private static void TriggerOnCardChanged(int aCardIndex)
+    private static void TriggerOnCardChanged(int aCardId)
     {
         if(OnCardChanged != null)
         {
-            OnCardChanged(aCardIndex);
+            OnCardChanged(aCardId);
         }
     }
 
@@ -475,7 +475,7 @@ public class ExpandPlayerCardsScreen : BaseScreen
             }
         }
 
-        // The event carries the card id, not the page index, despite the parameter name.
+        // The event carries the card id, not the page index.
         TriggerOnCardChanged(cardId);
     }
 

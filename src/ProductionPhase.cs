@@ -129,10 +129,10 @@ public class ProductionPhase : TM_Phase
 
         string calloutText = string.Format (LocalizationInterface.GetLocalizedText ("GameMessage/PlayerTurnBar"), color);
 
-        // Named as a skip flag but only passed as an argument to ShouldSkipAnimation; opponents
+        // Only passed as an argument to ShouldSkipAnimation; opponents
         // may get a different answer there.
-        bool shouldSkipAnimation = MonoSingleton <GameManager>.Instance.Game.GameInfo.GetPlayerWithLocalId (aPlayerLocalID).IsOpponent ();
-        if (!MonoSingleton<ApplicationManager>.Instance.Configuration.Settings.ShouldSkipAnimation(shouldSkipAnimation))
+        bool isOpponent = MonoSingleton <GameManager>.Instance.Game.GameInfo.GetPlayerWithLocalId (aPlayerLocalID).IsOpponent ();
+        if (!MonoSingleton<ApplicationManager>.Instance.Configuration.Settings.ShouldSkipAnimation(isOpponent))
             hud.Callout.Show (calloutText, true, m_ChangePlayerCalloutDuration, playerColor);
 
         HUD_PlayerTab player = hud.PlayerTabs.GetHudPlayer(aPlayerLocalID);
@@ -148,21 +148,21 @@ public class ProductionPhase : TM_Phase
 
     void TransferEnergyToHeat(int aPlayerLocalID, System.Action aCallback)
     {
-        TM_Game aLprGame = GetCurrentGame();
-        bool aIsReloading = aLprGame.GameFlow.IsReloadingGame;
-        bool shouldSkipAnimation = MonoSingleton <GameManager>.Instance.Game.GameInfo.GetPlayerWithLocalId (aPlayerLocalID).IsOpponent ();
-        // Despite its name, true means skip. The sequence is built only when it is false.
-        bool shouldAnimate = aIsReloading || MonoSingleton<ApplicationManager>.Instance.Configuration.Settings.ShouldSkipAnimation(shouldSkipAnimation);
+        TM_Game game = GetCurrentGame();
+        bool aIsReloading = game.GameFlow.IsReloadingGame;
+        bool isOpponent = MonoSingleton <GameManager>.Instance.Game.GameInfo.GetPlayerWithLocalId (aPlayerLocalID).IsOpponent ();
+        // The sequence is built only when it is false.
+        bool shouldSkipAnimation = aIsReloading || MonoSingleton<ApplicationManager>.Instance.Configuration.Settings.ShouldSkipAnimation(isOpponent);
 
         Sequence sequence = null;
-        if (!shouldAnimate)
+        if (!shouldSkipAnimation)
         {
             sequence = DOTween.Sequence ();
             LorvaTor.Audio.AudioInterface.PlaySound ("SFX_DASHBOARD_ENERGYTOHEAT", 1f, 0f, 0f);
         }
             
 
-        TM_PlayerResourceDataBank resourceBank = aLprGame.GameData.GetPlayerBoardData(aPlayerLocalID).ResourceBank;
+        TM_PlayerResourceDataBank resourceBank = game.GameData.GetPlayerBoardData(aPlayerLocalID).ResourceBank;
         // All energy is converted. For example, 5 energy and 2 heat become 0 energy and 7 heat.
         int quantity = resourceBank.Energy.Quantity;
         if (quantity > 0)
@@ -172,7 +172,7 @@ public class ProductionPhase : TM_Phase
 
             if (sequence != null)
             {
-                sequence.Append (aLprGame.HUD.PlayerTray.GetEnergyToHeatSequence());
+                sequence.Append (game.HUD.PlayerTray.GetEnergyToHeatSequence());
             }
         }
 
@@ -193,14 +193,14 @@ public class ProductionPhase : TM_Phase
 
     private void ProduceResources(int aPlayerLocalID, System.Action aCallback)
     {
-        TM_Game aLpgGame = GetCurrentGame();
+        TM_Game game = GetCurrentGame();
 
-        bool aIsReloading = aLpgGame.GameFlow.IsReloadingGame;
-        bool shouldSkipAnimation = MonoSingleton <GameManager>.Instance.Game.GameInfo.GetPlayerWithLocalId (aPlayerLocalID).IsOpponent ();
-        bool shouldAnimate = aIsReloading || MonoSingleton<ApplicationManager>.Instance.Configuration.Settings.ShouldSkipAnimation(shouldSkipAnimation);
+        bool aIsReloading = game.GameFlow.IsReloadingGame;
+        bool isOpponent = MonoSingleton <GameManager>.Instance.Game.GameInfo.GetPlayerWithLocalId (aPlayerLocalID).IsOpponent ();
+        bool shouldSkipAnimation = aIsReloading || MonoSingleton<ApplicationManager>.Instance.Configuration.Settings.ShouldSkipAnimation(isOpponent);
 
-        TM_PlayerBoardData playerBoard = aLpgGame.GameData.GetPlayerBoardData(aPlayerLocalID);
-        TM_PlayerResourceDataBank playerResourceBank = aLpgGame.GameData.GetPlayerBoardData(aPlayerLocalID).ResourceBank;
+        TM_PlayerBoardData playerBoard = game.GameData.GetPlayerBoardData(aPlayerLocalID);
+        TM_PlayerResourceDataBank playerResourceBank = game.GameData.GetPlayerBoardData(aPlayerLocalID).ResourceBank;
         Sequence globalSequence = DOTween.Sequence();
 
         EResourceType[] resourceTypes = new EResourceType[] {
@@ -212,7 +212,7 @@ public class ProductionPhase : TM_Phase
             EResourceType.Heat,
         };
 
-        HUDScreen aHud = aLpgGame.HUD;
+        HUDScreen aHud = game.HUD;
 
         for (int i = 0; i < resourceTypes.Length; i++)
         {
@@ -226,7 +226,7 @@ public class ProductionPhase : TM_Phase
             // animation targets the new total.
             resData.IncrementQuantityByProductionQuantity();
             
-            if (!shouldAnimate)
+            if (!shouldSkipAnimation)
             {
                 globalSequence.Join(hud_HUDPlayerTabResource.GetResourceProductionSequence(resData.Quantity, true));
             }
@@ -241,7 +241,7 @@ public class ProductionPhase : TM_Phase
         {
             HUD_PlayerTab playerTab = aHud.PlayerTabs.GetHudPlayer(aPlayerLocalID);
 
-            if (!shouldAnimate)
+            if (!shouldSkipAnimation)
             {
                 globalSequence.Append (hudPlayerTabResource.GetAddTerraformingRatingToResourceSequence (playerBoard.TerraformingRating))
                     .Join (playerTab.GetGlowOpenSequence ())

@@ -338,8 +338,8 @@ public class ResultScreen : BaseScreen
 			// Multiplayer counts as victory only when the first sorted player is not an opponent;
 			// ties for first are not reported as draw.
 			int firstPlayerLocalId = m_PlayerList[0].Item2.PlayerLocalId;
-			bool isFirstPlayer = gameInfo.GetPlayerWithLocalId(firstPlayerLocalId).IsOpponent();
-			if (!isFirstPlayer)
+			bool isFirstPlayerOpponent = gameInfo.GetPlayerWithLocalId(firstPlayerLocalId).IsOpponent();
+			if (!isFirstPlayerOpponent)
 				localPlayerResult = EPlayerResult.victory;
 			else
 				localPlayerResult = EPlayerResult.defeat;

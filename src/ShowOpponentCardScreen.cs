@@ -185,8 +185,8 @@ public class ShowOpponentCardScreen : BaseScreen, IPointerClickHandler
       }
       
       // Opponents' cards may use the fast path, depending on the skip-animation setting.
-      bool displayFastAnimation = GameManager.Instance.Game.GameInfo.GetPlayerWithLocalId(_playerID).IsOpponent();
-      bool shouldSkipAnimations = ApplicationManager.Instance.Configuration.Settings.ShouldSkipAnimation(displayFastAnimation);
+      bool isOpponent = GameManager.Instance.Game.GameInfo.GetPlayerWithLocalId(_playerID).IsOpponent();
+      bool shouldSkipAnimations = ApplicationManager.Instance.Configuration.Settings.ShouldSkipAnimation(isOpponent);
       
       _sequence = DOTween.Sequence();
       _sequence.AppendInterval(shouldSkipAnimations ? 0f : 0.3f);
@@ -230,8 +230,8 @@ public class ShowOpponentCardScreen : BaseScreen, IPointerClickHandler
          _cardAnimator.SetTrigger("Close");
       }
       
-      bool displayFastAnimation = GameManager.Instance.Game.GameInfo.GetPlayerWithLocalId(_playerID).IsOpponent();
-      bool shouldSkipAnimations = ApplicationManager.Instance.Configuration.Settings.ShouldSkipAnimation(displayFastAnimation);
+      bool isOpponent = GameManager.Instance.Game.GameInfo.GetPlayerWithLocalId(_playerID).IsOpponent();
+      bool shouldSkipAnimations = ApplicationManager.Instance.Configuration.Settings.ShouldSkipAnimation(isOpponent);
       
       _animTransform.DOKill(false);
       // Only this tween drives the next card when there is no CanvasGroup; otherwise the fade

@@ -135,25 +135,25 @@ public class StealResourceScreen : BaseScreen
         int minProduction = resourceData.MinimumProduction;
         int activePlayerID = GameManager.Instance.Game.GetRequestedPlayerToPlay().PlayerID;
 
-        // Despite the name, true means the resource is not protected.
-        bool isProtected = !boardData.IsResourceProtected(protectedResource, activePlayerID);
+        // True means the resource is not protected.
+        bool canBeStolen = !boardData.IsResourceProtected(protectedResource, activePlayerID);
         
         // Example: production 1, steal 2, minimum 0: 1 - 2 < 0, so the row is disabled.
-        if ((isProduction && !(resourceAmount - Math.Abs(amountToAdd) < minProduction)) && isProtected)
+        if ((isProduction && !(resourceAmount - Math.Abs(amountToAdd) < minProduction)) && canBeStolen)
         {
             // is production, and subtracting the amount to steal won't go under the minimum production (this can be expanded if needed)
-            playerResourceItem.Initialize(playerID, resourceToAdd, resourceAmount, amountToAdd, isProduction, OnCardElementSelected, !isProtected);
+            playerResourceItem.Initialize(playerID, resourceToAdd, resourceAmount, amountToAdd, isProduction, OnCardElementSelected, !canBeStolen);
         } 
-        else if (!isProduction && resourceAmount > 0 && isProtected)
+        else if (!isProduction && resourceAmount > 0 && canBeStolen)
         {
             // take all of the donor resource if there is not enough and not a production absolute value of resource will be oassed as a parameter
             amountToAdd = resourceAmount >= Math.Abs(amountToAdd) ? amountToAdd : -resourceAmount;
             // Example: 2 held, steal -5: amount becomes -2, taking all that is left.
-            playerResourceItem.Initialize(playerID, resourceToAdd, resourceAmount, amountToAdd, isProduction, OnCardElementSelected, !isProtected);
+            playerResourceItem.Initialize(playerID, resourceToAdd, resourceAmount, amountToAdd, isProduction, OnCardElementSelected, !canBeStolen);
         }
         else
         {
-            playerResourceItem.Initialize(playerID, resourceToAdd, resourceAmount, amountToAdd, isProduction, null, !isProtected);
+            playerResourceItem.Initialize(playerID, resourceToAdd, resourceAmount, amountToAdd, isProduction, null, !canBeStolen);
         }
         
         playerResourceElements.Add(playerResourceItem);

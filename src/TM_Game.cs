@@ -347,9 +347,9 @@ public class TM_Game : MonoBehaviour, IServiceProvider
             }
             else
             {
-                // The leave call is passed the authenticated flag, despite the variable's name.
-                bool leaveAnonymous = AsmodeeManager.Instance.IsAuthenticated;
-                AsmodeeManager.Instance.ServerConnectionHandler.LeaveGame(leaveAnonymous);
+                // The leave call is passed the authenticated flag.
+                bool enterLobby = AsmodeeManager.Instance.IsAuthenticated;
+                AsmodeeManager.Instance.ServerConnectionHandler.LeaveGame(enterLobby);
             }
         }
         else if (aIsForfeit)

@@ -619,11 +619,11 @@ public class TM_HumanAgent : HumanAgent, ITerraformingMarsAgent
     public int AvailableConversionsCount()
     {
         TM_Game game = MonoSingleton<GameManager>.Instance.Game;
-        TM_PlayerProductionResourceData aPlantBankAmount = (TM_PlayerProductionResourceData)game.GameData.GetPlayerBoardData(m_Player.LocalID).ResourceBank[EResourceType.Plant];
+        TM_PlayerProductionResourceData plantResource = (TM_PlayerProductionResourceData)game.GameData.GetPlayerBoardData(m_Player.LocalID).ResourceBank[EResourceType.Plant];
         int plantConversionCost = game.GetPlayerConversionCost(m_Player, EResourceType.Plant);
         // Integer division drops any leftover plants. For example, 17 plants at a cost of 8 gives
         // 2 conversions, and 7 plants gives 0. The cost must not be zero, or this line throws.
-        int aAvailableConversions = aPlantBankAmount.Quantity / plantConversionCost;
+        int aAvailableConversions = plantResource.Quantity / plantConversionCost;
         return aAvailableConversions;
     }
 

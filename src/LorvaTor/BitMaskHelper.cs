@@ -101,12 +101,12 @@ namespace LorvaTor
         }
 
         /// <summary>
-        /// Despite the parameter name, only the single bit at aMaxOffset is tested; lower bits have
+        /// Only the single bit at aOffset is tested; lower bits have
         /// no effect on the result.
         /// </summary>
-        public static bool HasAnyOffsetFlag(int aBitMask, int aMaxOffset)
+        public static bool HasAnyOffsetFlag(int aBitMask, int aOffset)
         {
-            return ((aBitMask & (1 << aMaxOffset)) != 0);
+            return ((aBitMask & (1 << aOffset)) != 0);
         }
     }
 
@@ -147,14 +147,14 @@ namespace LorvaTor
             return HasOffsetFlag(aSelf.GetHashCode(), aOffset);
         }
 
-        public static bool HasAnyOffsetFlag(this Enum aSelf, Enum aMaxOffset)
+        public static bool HasAnyOffsetFlag(this Enum aSelf, Enum aOffset)
         {
-            return HasAnyOffsetFlag(aSelf.GetHashCode(), aMaxOffset.GetHashCode());
+            return HasAnyOffsetFlag(aSelf.GetHashCode(), aOffset.GetHashCode());
         }
 
-        public static bool HasAnyOffsetFlag(this Enum aSelf, int aMaxOffset)
+        public static bool HasAnyOffsetFlag(this Enum aSelf, int aOffset)
         {
-            return HasAnyOffsetFlag(aSelf.GetHashCode(), aMaxOffset);
+            return HasAnyOffsetFlag(aSelf.GetHashCode(), aOffset);
         }
     }
 

@@ -26,10 +26,10 @@ namespace LorvaTor.AchievementModule
     {
         #region constants
         /// <summary>
-        /// Despite the name this is a prefix: tags are built as this text plus the enum value
+        /// Tags are built as this prefix plus the enum value
         /// padded to two digits, so id 7 gives "ACHIEVEMENT_07".
         /// </summary>
-        private const string ACHIEVEMENT_TAG_SUFFIX = "ACHIEVEMENT_";
+        private const string ACHIEVEMENT_TAG_PREFIX = "ACHIEVEMENT_";
         #endregion
 
         #region fields
@@ -279,9 +279,9 @@ namespace LorvaTor.AchievementModule
             {
                 return;
             }
-            int idforasmo = (int)aAchievementID;
+            int id = (int)aAchievementID;
             // Id 3 gives "ACHIEVEMENT_03", the same form GetAchievementID reads back.
-            string achievementTag = ACHIEVEMENT_TAG_SUFFIX + idforasmo.ToString("D2");
+            string achievementTag = ACHIEVEMENT_TAG_PREFIX + id.ToString("D2");
 
             //Asmodee awards
             UnlockAchievementForPlateformAsmodee(achievementTag);
@@ -395,7 +395,7 @@ namespace LorvaTor.AchievementModule
                 {
                     if (progression.AchievementActivated)
                     {
-                        string achievementTag = ACHIEVEMENT_TAG_SUFFIX + ((int)progression.AchievementID).ToString("D2");
+                        string achievementTag = ACHIEVEMENT_TAG_PREFIX + ((int)progression.AchievementID).ToString("D2");
 
                         UserAwardAddEndpoint wsUnlockAchievement = new UserAwardAddEndpoint(new AwardData[1] { new AwardData(achievementTag) });
                         wsUnlockAchievement.Execute((EndpointCallback)(webError => { }));
@@ -638,8 +638,8 @@ namespace LorvaTor.AchievementModule
                     ActivateAchievement(EAchievementList.MoneyMoney);
                 }
 
-                // Despite the name, every production resource must be at 4 or more.
-                bool productionHaveSixMore = true;
+                // Every production resource must be at 4 or more.
+                bool allProductionsAtLeastFour = true;
                 foreach (EResourceType type in
                     typeof(EResourceType)
                         .GetFields()
@@ -650,11 +650,11 @@ namespace LorvaTor.AchievementModule
                     // TM_ProductionResourceAttribute, found by reflection.
                     if (playerBoardData.ResourceBank[type].ProductionQuantity < 4)
                     {
-                        productionHaveSixMore = false;
+                        allProductionsAtLeastFour = false;
                     }
                 }
 
-                if (productionHaveSixMore)
+                if (allProductionsAtLeastFour)
                 {
                     ActivateAchievement(EAchievementList.SelfSufficient);
                 }
