@@ -771,7 +771,7 @@ public class GameCreationScreen : BaseScreen
     private void OnStartedGameListReceived()
     {
         AsmodeeManager.Instance.ServerConnectionHandler.StartedGameListReceived -= OnStartedGameListReceived;
-        AsmodeeManager.Instance.ServerConnectionHandler.JoinGame(m_PrivateGameDetails.GameId, "private_game");
+        AsmodeeManager.Instance.ServerConnectionHandler.JoinGame(m_PrivateGameDetails.GameId, AsmodeeManager.DEFAULT_PRIVATE_GAME_PASSWORD);
     }
 
     private bool HaveAllPlayersAccepted()
@@ -1038,7 +1038,7 @@ public class GameCreationScreen : BaseScreen
             gameParameters.MinimumRank, 
             System.Convert.ToBoolean(gameParameters.IsRankedGame),
             OnlineGameParameters.AllowedTimes[gameParameters.GameTime].Item2,
-            m_GameCreationData.IsPrivate? "private_game" : string.Empty,
+            m_GameCreationData.IsPrivate? AsmodeeManager.DEFAULT_PRIVATE_GAME_PASSWORD : string.Empty,
             inviteesWwwIds);
         
         SetGameCreated();

@@ -40,8 +40,8 @@ public class GameCreationTimeSettings : GameCreationSetting
         GetAndCheckCurrentTime();
 
         string toPrintValueType
-            = OnlineGameParameters.AllowedTimes[m_CurrentTime].Item2 >= 86400 ? LocalizationInterface.GetLocalizedText("Menus/DaysAbbreviation") :
-            OnlineGameParameters.AllowedTimes[m_CurrentTime].Item2 >= 3600 ? LocalizationInterface.GetLocalizedText("Menus/HoursAbbreviation") : LocalizationInterface.GetLocalizedText("Menus/MinutesAbbreviation");
+            = OnlineGameParameters.AllowedTimes[m_CurrentTime].Item2 >= OnlineGameParameters.TIME_ONE_DAY ? LocalizationInterface.GetLocalizedText("Menus/DaysAbbreviation") :
+            OnlineGameParameters.AllowedTimes[m_CurrentTime].Item2 >= OnlineGameParameters.TIME_ONE_HOUR ? LocalizationInterface.GetLocalizedText("Menus/HoursAbbreviation") : LocalizationInterface.GetLocalizedText("Menus/MinutesAbbreviation");
 
         TxtTime.text = OnlineGameParameters.AllowedTimes[m_CurrentTime].Item1 + toPrintValueType;
 

@@ -51,8 +51,8 @@ public class GameInfoUI : MonoBehaviour
         }
 
         TxtGameName.text = aGameDetails.Configuration.Name;
-        string toPrintValueType = aGameDetails.Configuration.Timeout >= 86400 ? LocalizationInterface.GetLocalizedText("Menus/DaysAbbreviation") :
-            aGameDetails.Configuration.Timeout >= 3600 ? LocalizationInterface.GetLocalizedText("Menus/HoursAbbreviation") : LocalizationInterface.GetLocalizedText("Menus/MinutesAbbreviation");
+        string toPrintValueType = aGameDetails.Configuration.Timeout >= OnlineGameParameters.TIME_ONE_DAY ? LocalizationInterface.GetLocalizedText("Menus/DaysAbbreviation") :
+            aGameDetails.Configuration.Timeout >= OnlineGameParameters.TIME_ONE_HOUR ? LocalizationInterface.GetLocalizedText("Menus/HoursAbbreviation") : LocalizationInterface.GetLocalizedText("Menus/MinutesAbbreviation");
         TxtGameTime.text = OnlineGameParameters.GetTimeStringFromValue(aGameDetails.Configuration.Timeout) + toPrintValueType;
 
         SetPlayerQuantity();

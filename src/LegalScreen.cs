@@ -58,7 +58,7 @@ public class LegalScreen : BaseScreen
         tabScreens[TabScreenId].linesCount.Clear();
         tabScreens[TabScreenId].textMesh.text = string.Empty;
 
-        for (int i = tabScreens[TabScreenId].currentKeyId; i < tabScreens[TabScreenId].currentKeyId + 4; ++i)
+        for (int i = tabScreens[TabScreenId].currentKeyId; i < tabScreens[TabScreenId].currentKeyId + PAGE_LOADED_COUNT; ++i)
         {
             // Keys carry a two-digit suffix, e.g. "Legal/PP_03".
             string content = LocalizationInterface.GetLocalizedText(tabScreens[TabScreenId].keyPrefixe + i.ToString("D2")) + "\n\n";

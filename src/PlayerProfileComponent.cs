@@ -112,7 +112,7 @@ public class PlayerProfileComponent : MonoBehaviour
             TxtTotalMatch.text = aRankInfo.NbGames.ToString();
             TxtKarma.text = ConvertKarmaValue(aRankInfo.Karma).ToString();
             // Fewer than 20 games shows the localized Unranked label instead of the score.
-            if (aRankInfo.NbGames < 20)
+            if (aRankInfo.NbGames < AsmodeeManager.NB_GAMES_FOR_RANKING)
             {
                 TxtRanking.text = LocalizationInterface.GetLocalizedText("Menus/Unranked");
             }
@@ -138,8 +138,7 @@ public class PlayerProfileComponent : MonoBehaviour
     /// </summary>
     private int ConvertKarmaValue(int aKarma)
     {
-        int aTemp = Mathf.CeilToInt((float)(aKarma / 20));
-        return Mathf.Min(5, aTemp+1);
+        return Mathf.Min(5, aKarma / 20 + 1);
     }
 
     private void UpdateAddFriendIgnoreButtons()

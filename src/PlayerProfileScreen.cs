@@ -48,7 +48,7 @@ public class PlayerProfileScreen : BaseScreen
             TxtRanking.text = info.Score.ToString();
             TxtTotalMatch.text = info.NbGames.ToString();
             // placaholder for ranking
-            if(info.NbGames < 20)
+            if(info.NbGames < AsmodeeManager.NB_GAMES_FOR_RANKING)
             {
                 TxtRanking.text = LocalizationInterface.GetLocalizedText("Menus/Unranked");
             }

@@ -367,11 +367,11 @@ public class ServerBrowserFilterScreen : BaseScreen
 			string textKey = "Menus/MinutesAbbreviation";
 			// Item2 is compared against 86400 and 3600, so it is read as seconds and only picks
 			// the unit label. Item1 is the number shown in front of it.
-			if (item >= 86400)
+			if (item >= OnlineGameParameters.TIME_ONE_DAY)
 			{
 				textKey = "Menus/DaysAbbreviation";
 			}
-			else if (item >= 3600)
+			else if (item >= OnlineGameParameters.TIME_ONE_HOUR)
 			{
 				textKey = "Menus/HoursAbbreviation";
 			}

@@ -218,7 +218,7 @@ namespace LorvaTor.EltaVio
             && _Players[playerID].Presence == Presence.inGame
             && !m_PlayersToReplace.Contains(playerID));
 
-            return proxyId > 0 ? proxyId : -1;
+            return proxyId > 0 ? proxyId : FORBIDDEN_PLAYER_ID;
         }
 
         public void ForbidLocalPlayerToPlay()
