@@ -220,8 +220,8 @@ public class CardCostDecreaseController : MonoBehaviour
             return 0;
         }
         int conversion = GameManager.Instance.DataSet.ConversionDataSet.GetMegaCreditConversionByResourceType(eResourceType) + aPlayerBoardData.PassiveValues.GetResourceBonusValue(eResourceType);
-        int value = (int)Mathf.CeilToInt((float)aRemainingCost / conversion);
-        value = (int)Mathf.Min(aMaxValue, value);
+        int value = Mathf.CeilToInt((float)aRemainingCost / conversion);
+        value = Mathf.Min(aMaxValue, value);
         aMinValueNeeded = value;
         return value * conversion;
     }

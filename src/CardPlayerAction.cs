@@ -185,7 +185,7 @@ public class CardPlayerAction : PlayerAction
 	{
 		// Value per credit of cost; the divisor is clamped to 1 so a zero or negative cost cannot
 		// divide by zero or flip the sign. Value 12 at cost 4 gives 3.
-		float num = GetAIValue() / Mathf.Max(1f, (float)GetAICost());
+		float num = GetAIValue() / Mathf.Max(1f, GetAICost());
 		foreach (BlueCardPlayerAction blueCardPlayerAction in m_BluePlayerActions)
 		{
 			num += blueCardPlayerAction.GetAIPoints() * m_PlayerDynamicValues.GenLeftMultiplier;
@@ -240,7 +240,7 @@ public class CardPlayerAction : PlayerAction
 		// Bonus for any card carrying positive victory points, valued in credits.
 		if (CardData.VictoryPointEffect != null && CardData.VictoryPointEffect.Value > 0)
 		{
-			num += (float)m_PlayerDynamicValues.NonNegativeVictoryPointsIcon * m_PlayerDynamicValues.NonNegativeVictoryPointIconGainInMC * m_PlayerDynamicValues.MegaCreditResourceValue;
+			num += m_PlayerDynamicValues.NonNegativeVictoryPointsIcon * m_PlayerDynamicValues.NonNegativeVictoryPointIconGainInMC * m_PlayerDynamicValues.MegaCreditResourceValue;
 		}
 		return num;
 	}
@@ -350,7 +350,7 @@ public class CardPlayerAction : PlayerAction
 		float num = 0f;
 		foreach (ETagType aTag in CardData.Tags)
 		{
-			num += (float)m_PlayerDynamicValues.GetBonusByTagType(aTag);
+			num += m_PlayerDynamicValues.GetBonusByTagType(aTag);
 		}
 		return num;
 	}

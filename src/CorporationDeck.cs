@@ -14,9 +14,6 @@ public class CorporationDeck : ScriptableObject
     // Methods
     public TM_CorporationDataInfo GetCorporationDataByType(ECorporationType aCorporationType)
     {
-        var gameData = GameManager.Instance.DataSet;
-        var cardData = gameData.CorporationDataSet.GetDataInfoByCorporationType(aCorporationType);
-
-        return cardData;
+        return GameManager.Instance.DataSet.CorporationDataSet.GetDataInfoByCorporationType(aCorporationType);
     }
 }

@@ -138,9 +138,7 @@ public class DiscardCardFromHandPlayerAction : PlayerAction
 
     public override GameActionEvent CreateActionEventSpecific()
     {
-        GameActionEvent lActionEvent = new GameActionEvent(PlayerID, GameManager.Instance.Game.GameInfo.UserAllowedToPlayLocalID, (int)EActionType.DiscardCardFromHand);
-
-        return lActionEvent;
+        return new GameActionEvent(PlayerID, GameManager.Instance.Game.GameInfo.UserAllowedToPlayLocalID, (int)EActionType.DiscardCardFromHand);
     }
 
     public override bool RequireInputToCompleteAction( GameActionEvent aGameActionEvent )

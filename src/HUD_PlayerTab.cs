@@ -326,9 +326,9 @@ public class HUD_PlayerTab : MonoBehaviour
         // still runs its callbacks.
         if(!shouldSkipAnimations)
         {
-            timerBeforeAnimation = (float)MonoSingleton<GameManager>.Instance.DataSet.HUDAnimationDataSet.ResourceParticleSystemDelay;
-            timerShowPopup = (float)MonoSingleton<GameManager>.Instance.DataSet.HUDAnimationDataSet.TimeResourceWonShown;
-            timerAfterAnimation = (float)MonoSingleton<GameManager>.Instance.DataSet.HUDAnimationDataSet.ResourceQuantityChangePostDelay;
+            timerBeforeAnimation = MonoSingleton<GameManager>.Instance.DataSet.HUDAnimationDataSet.ResourceParticleSystemDelay;
+            timerShowPopup = MonoSingleton<GameManager>.Instance.DataSet.HUDAnimationDataSet.TimeResourceWonShown;
+            timerAfterAnimation = MonoSingleton<GameManager>.Instance.DataSet.HUDAnimationDataSet.ResourceQuantityChangePostDelay;
         }
 
         // All visual and sound work sits inside the first callback, so nothing changes until the

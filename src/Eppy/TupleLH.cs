@@ -225,20 +225,17 @@ namespace Eppy
         /// </summary>
         public static TupleLH<T1, T2> Create<T1, T2>(T1 item1, T2 second)
         {
-            var tuple = new TupleLH<T1, T2>(item1, second);
-            return tuple;
+            return new TupleLH<T1, T2>(item1, second);
         }
 
         public static TupleLH<T1, T2, T3> Create<T1, T2, T3>(T1 item1, T2 second, T3 third)
         {
-            var tuple = new TupleLH<T1, T2, T3>(item1, second, third);
-            return tuple;
+            return new TupleLH<T1, T2, T3>(item1, second, third);
         }
 
         public static TupleLH<T1, T2, T3, T4> Create<T1, T2, T3, T4>(T1 item1, T2 second, T3 third, T4 fourth)
         {
-            var tuple = new TupleLH<T1, T2, T3, T4>(item1, second, third, fourth);
-            return tuple;
+            return new TupleLH<T1, T2, T3, T4>(item1, second, third, fourth);
         }
 
         public static void Unpack<T1, T2>(this TupleLH<T1, T2> tuple, out T1 ref1, out T2 ref2)

@@ -143,8 +143,7 @@ namespace TorsaNix.UserInterface
         {
             GameObject toasterGO = Instantiate(CoreApplication.Instance.InterfaceSkin.toasterPrefab);
             DontDestroyOnLoad(toasterGO);
-            Toaster toaster = toasterGO.GetComponent<Toaster>();
-            return toaster;
+            return toasterGO.GetComponent<Toaster>();
         }
 
         //================================

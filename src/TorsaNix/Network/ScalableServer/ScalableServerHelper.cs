@@ -125,7 +125,7 @@ namespace TorsaNix.Network.ScalableServer
         /// </summary>
         public static IMessage GetRequestByMessage(this Message message)
         {
-            int tag = (int)message.RequestNumber;
+            int tag = message.RequestNumber;
             if (RequestMapByTag.ContainsKey(tag))
             {
                 string tagName = RequestMapByTag [tag];
@@ -148,9 +148,9 @@ namespace TorsaNix.Network.ScalableServer
         /// </summary>
         public static string GetRequestName(int requestFieldNumber)
         {
-            if (RequestMapByTag.ContainsKey((int)requestFieldNumber))
+            if (RequestMapByTag.ContainsKey(requestFieldNumber))
             {
-                return RequestMapByTag[(int)requestFieldNumber];
+                return RequestMapByTag[requestFieldNumber];
             }
             else
             {

@@ -18,9 +18,7 @@ namespace RentaBex.WelviNor.Plugin.Manager.Save
 
         public static T LoadGameState<T>(string fileName) where T : GameStateBase
         {
-            T loaded = Deserialize<T>(ComputeSaveFilePath(fileName));
-
-            return loaded;
+            return Deserialize<T>(ComputeSaveFilePath(fileName));
         }
 
         private static void Serialize<T>(T objectToSerialize, string filePath) where T : GameStateBase
