@@ -181,7 +181,6 @@ public class AddResourceToCardPlayerAction : PlayerAction
         var game = MonoSingleton<GameManager>.Instance.Game;
         GameFlow gameFlow = game.GameFlow;
 
-        //TMPGAME-5
         //Ignore this action in replays
         if (m_CardResourceTarget == ECardResourceTarget.ThisCard)
         {
@@ -287,7 +286,6 @@ public class AddResourceToCardPlayerAction : PlayerAction
     {
         GameActionEvent gameActionEvent = GetActionEvent();
 
-        //TMPGAME-1645
         if(aPlayerID == -1)
         {
             gameActionEvent.ResourceInfo = new ResourceInformation((int)m_ResourceType, false, m_Amount);
@@ -426,7 +424,7 @@ public class AddResourceToCardPlayerAction : PlayerAction
             {
                 // The VP per resource is divided as numbers of the declared field types; if both
                 // are integers, 3 VP per 2 resources gives 1, not 1.5.
-                float currentVpPerResource = handCardData.VictoryPointEffect != null ? handCardData.VictoryPointEffect.Value / handCardData.VictoryPointEffect.CardResourceAmount : 0; //TMPGAME-1154
+                float currentVpPerResource = handCardData.VictoryPointEffect != null ? handCardData.VictoryPointEffect.Value / handCardData.VictoryPointEffect.CardResourceAmount : 0;
                 float newVpPerResource = cardData.VictoryPointEffect != null ? cardData.VictoryPointEffect.Value / cardData.VictoryPointEffect.CardResourceAmount : 0;
                 float deltaVp = (currentVpPerResource - newVpPerResource) * m_PlayerDynamicValues.VictoryPointValue;
                 // Taking from an own card that scores no better per resource is not worth it, so
@@ -443,7 +441,7 @@ public class AddResourceToCardPlayerAction : PlayerAction
         if (m_Amount > 0)
         {
             retVal += m_Amount * m_PlayerDynamicValues.GetResourceValueByType(targetResourceType);
-            if (aPlayerCard) //TMPGAME-1356
+            if (aPlayerCard)
             {
                 retVal += victoryDeltaFromVpIncrease; 
             }
@@ -452,7 +450,7 @@ public class AddResourceToCardPlayerAction : PlayerAction
         {
             // Taking from an opponent adds half a resource's value on top, since it also weakens
             // them.
-            float resourceBonus = !aPlayerCard ? m_PlayerDynamicValues.GetResourceValueByType(targetResourceType) / 2 : 0; //TMPGAME-1344
+            float resourceBonus = !aPlayerCard ? m_PlayerDynamicValues.GetResourceValueByType(targetResourceType) / 2 : 0;
             // realAmount is negative here, so Math.Abs turns the result into a positive value.
             retVal += Math.Abs(realAmount * (m_PlayerDynamicValues.GetResourceValueByType(targetResourceType) + resourceBonus + victoryDeltaFromVpIncrease));
         }
