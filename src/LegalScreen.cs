@@ -58,7 +58,7 @@ public class LegalScreen : BaseScreen
         tabScreens[TabScreenId].linesCount.Clear();
         tabScreens[TabScreenId].textMesh.text = string.Empty;
 
-        for (int i = tabScreens[TabScreenId].currentKeyId; i < tabScreens[TabScreenId].currentKeyId + 4; ++i)
+        for (int i = tabScreens[TabScreenId].currentKeyId; i < tabScreens[TabScreenId].currentKeyId + PAGE_LOADED_COUNT; ++i)
         {
             // Keys carry a two-digit suffix, e.g. "Legal/PP_03".
             string content = LocalizationInterface.GetLocalizedText(tabScreens[TabScreenId].keyPrefixe + i.ToString("D2")) + "\n\n";
@@ -106,7 +106,7 @@ public class LegalScreen : BaseScreen
         }
         else
         {
-            // lastvalue only changes when no shift happens.
+            // Without a shift, lastvalue follows the current value.
             tabScreens[TabScreenId].lastvalue = currentValue;
         }
 
@@ -114,6 +114,7 @@ public class LegalScreen : BaseScreen
         {
             UpdateText(TabScreenId);
             yield return null;
+            tabScreens[TabScreenId].lastvalue = tabScreens[TabScreenId].scrollbar.value;
         }
     }
 

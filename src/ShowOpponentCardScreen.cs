@@ -185,8 +185,8 @@ public class ShowOpponentCardScreen : BaseScreen, IPointerClickHandler
       }
       
       // Opponents' cards may use the fast path, depending on the skip-animation setting.
-      bool displayFastAnimation = GameManager.Instance.Game.GameInfo.GetPlayerWithLocalId(_playerID).IsOpponent();
-      bool shouldSkipAnimations = ApplicationManager.Instance.Configuration.Settings.ShouldSkipAnimation(displayFastAnimation);
+      bool isOpponent = GameManager.Instance.Game.GameInfo.GetPlayerWithLocalId(_playerID).IsOpponent();
+      bool shouldSkipAnimations = ApplicationManager.Instance.Configuration.Settings.ShouldSkipAnimation(isOpponent);
       
       _sequence = DOTween.Sequence();
       _sequence.AppendInterval(shouldSkipAnimations ? 0f : 0.3f);
@@ -219,18 +219,19 @@ public class ShowOpponentCardScreen : BaseScreen, IPointerClickHandler
    /// </summary>
    protected virtual void Close()
    {
-      if (_isClosing)
+      if (_isClosing || !_canClose)
       {
          return;
       }
+      _canClose = false;
 
       if (_cardAnimator != null)
       {
          _cardAnimator.SetTrigger("Close");
       }
       
-      bool displayFastAnimation = GameManager.Instance.Game.GameInfo.GetPlayerWithLocalId(_playerID).IsOpponent();
-      bool shouldSkipAnimations = ApplicationManager.Instance.Configuration.Settings.ShouldSkipAnimation(displayFastAnimation);
+      bool isOpponent = GameManager.Instance.Game.GameInfo.GetPlayerWithLocalId(_playerID).IsOpponent();
+      bool shouldSkipAnimations = ApplicationManager.Instance.Configuration.Settings.ShouldSkipAnimation(isOpponent);
       
       _animTransform.DOKill(false);
       // Only this tween drives the next card when there is no CanvasGroup; otherwise the fade

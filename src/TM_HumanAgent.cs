@@ -586,8 +586,11 @@ public class TM_HumanAgent : HumanAgent, ITerraformingMarsAgent
         int aAvailableConversions = AvailableConversionsCount();
         bool anyGreeneryPlayableOnBoard = (aAvailableConversions > 0 && game.GameData.BoardData.GetAvailableGreenerySlots(game.GameInfo.CurrentPlayerLocalId).Count > 0);
         // ShowLastPlantConversionCallout raises EndTurn by itself when no greenery can be placed.
-        // On the auto-skip path below, EndTurn may therefore be raised twice in one call.
-        ShowLastPlantConversionCallout(aAvailableConversions);
+        // It is not called on the auto-skip path below, which raises EndTurn on its own.
+        if (m_FirstPlantSelectionHasBeenAsked || anyGreeneryPlayableOnBoard)
+        {
+            ShowLastPlantConversionCallout(aAvailableConversions);
+        }
         // The end-game greenery step is skipped automatically only the first time it is asked and
         // only when no greenery can be placed. Once the player has been asked, later calls always
         // show the selection state.
@@ -616,11 +619,11 @@ public class TM_HumanAgent : HumanAgent, ITerraformingMarsAgent
     public int AvailableConversionsCount()
     {
         TM_Game game = MonoSingleton<GameManager>.Instance.Game;
-        TM_PlayerProductionResourceData aPlantBankAmount = (TM_PlayerProductionResourceData)game.GameData.GetPlayerBoardData(m_Player.LocalID).ResourceBank[EResourceType.Plant];
+        TM_PlayerProductionResourceData plantResource = (TM_PlayerProductionResourceData)game.GameData.GetPlayerBoardData(m_Player.LocalID).ResourceBank[EResourceType.Plant];
         int plantConversionCost = game.GetPlayerConversionCost(m_Player, EResourceType.Plant);
         // Integer division drops any leftover plants. For example, 17 plants at a cost of 8 gives
         // 2 conversions, and 7 plants gives 0. The cost must not be zero, or this line throws.
-        int aAvailableConversions = aPlantBankAmount.Quantity / plantConversionCost;
+        int aAvailableConversions = plantResource.Quantity / plantConversionCost;
         return aAvailableConversions;
     }
 
