@@ -36,7 +36,7 @@ public class AddTemporaryDiscountPlayerAction : PlayerAction
         // CreateActionEventSpecific having filled the event.
         if (actionEvent.TemporaryDiscountType == (int)ETemporaryDiscountType.Card)
         {
-            List<object> flaggedActions = new List<object>();
+            List<PlayerAction> flaggedActions = new List<PlayerAction>();
             foreach (var action in m_PlayerBoardData.PlayerActionBank.AvailableActions)
             {
                 // AIEvaluated marks actions already being scored, so nested evaluations of other
@@ -50,12 +50,9 @@ public class AddTemporaryDiscountPlayerAction : PlayerAction
                 }
             }
             // Only the flags set by this call are cleared afterwards.
-            foreach (var action in m_PlayerBoardData.PlayerActionBank.AvailableActions)
+            foreach (PlayerAction action in flaggedActions)
             {
-                if (flaggedActions.Contains(action))
-                {
-                    action.AIEvaluated = false;
-                }
+                action.AIEvaluated = false;
             }
         }
         
