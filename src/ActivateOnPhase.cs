@@ -60,7 +60,7 @@ public class ActivateOnPhase : MonoBehaviour
     /// Updates the game object's active state given a state machine ID.
     /// </summary>
     /// <param name="aPhaseStateMachineID">State machine ID to update from.</param>
-    private void UpdateGameObjectActiveState(EStateMachine aPhaseStateMachineID)
+    protected virtual void UpdateGameObjectActiveState(EStateMachine aPhaseStateMachineID)
     {
         bool is_activated = m_PhaseStateMachineID == aPhaseStateMachineID;
         // SetActive is called only on change, to avoid needless enable and disable callbacks.

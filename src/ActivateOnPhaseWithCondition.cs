@@ -43,15 +43,16 @@ public class ActivateOnPhaseWithCondition<TCondition> : ActivateOnPhase where TC
     #region Protected_Methods
 
     /// <summary>
-    /// Triggered when a phase starts, or ends, depending of the active state cache setting.
+    /// Triggered when a phase starts, or ends, depending of the active state cache setting, and
+    /// for the current phase in Awake.
     /// </summary>
-    /// <param name="aPhase">Phase that started or ended.</param>
-    protected override void UpdateGameObjectActiveState(TM_Phase aPhase)
+    /// <param name="aPhaseStateMachineID">State machine ID of the phase that started or ended.</param>
+    protected override void UpdateGameObjectActiveState(EStateMachine aPhaseStateMachineID)
     {
         // When the condition does not match, the active state is left unchanged rather than turned
         // off.
         if (m_Condition.IsSatisfied() == m_IsSatisfied)
-            base.UpdateGameObjectActiveState(aPhase);
+            base.UpdateGameObjectActiveState(aPhaseStateMachineID);
     }
 
     #endregion

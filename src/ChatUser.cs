@@ -37,13 +37,16 @@ public class ChatUser : MonoBehaviour
             // player they were added to.
             if (m_MonitorPresence)
             {
-                player.OnPresenceChanged -= UpdatePresence;
+                // Without a player yet, Initialize adds the presence handler to the first one.
+                if (player != null)
+                    player.OnPresenceChanged -= UpdatePresence;
                 AsmodeeManager.Instance.ServerConnectionHandler.PlayerInLobbyListReceived -= UpdatePresence;
             }
             m_MonitorPresence = value;
             if (m_MonitorPresence)
             {
-                player.OnPresenceChanged += UpdatePresence;
+                if (player != null)
+                    player.OnPresenceChanged += UpdatePresence;
                 AsmodeeManager.Instance.ServerConnectionHandler.PlayerInLobbyListReceived += UpdatePresence;
             }
             // Always refresh, so switching monitoring off resets the ring to white.
@@ -82,12 +85,14 @@ public class ChatUser : MonoBehaviour
         }
 
         player = aPlayer;
+        // A rank fetched for the previous player is not handed on for this one.
+        m_Ranking = null;
         if (m_MonitorPresence)
         {
             player.OnPresenceChanged += UpdatePresence;
         }
 
-        playerName.text = player.DowPlayer.Name;
+        playerName.text = player.Name;
 
         // Friend and ignore marks depend on the player, so they are recomputed on every
         // Initialize, not only when a list arrives.
@@ -114,7 +119,7 @@ public class ChatUser : MonoBehaviour
         }
 
         // A player found in the lobby list is shown white whatever their Presence value says.
-        var lobbyPlayer = AsmodeeManager.Instance.ServerConnectionHandler.LobbyPlayerList.FirstOrDefault(p => p.DowPlayer.WWWId == player.DowPlayer.WWWId);
+        var lobbyPlayer = AsmodeeManager.Instance.ServerConnectionHandler.LobbyPlayerList.FirstOrDefault(p => p.DowPlayer.WWWId == player.DowPlayer?.WWWId);
         if (lobbyPlayer != null)
         {
             avatarRing.color = Color.white;
@@ -149,11 +154,11 @@ public class ChatUser : MonoBehaviour
         if (player != null)
         {
             // Friend wins over ignored: at most one mark is shown.
-            if (AsmodeeManager.Instance.ServerConnectionHandler.FriendList.Exists(f => f.DowPlayer.WWWId == player.DowPlayer.WWWId))
+            if (AsmodeeManager.Instance.ServerConnectionHandler.FriendList.Exists(f => f.DowPlayer.WWWId == player.DowPlayer?.WWWId))
             {
                 friendIcon.SetActive(true);
             }
-            else if (AsmodeeManager.Instance.ServerConnectionHandler.IgnoreList.Exists(f => f.DowPlayer.WWWId == player.DowPlayer.WWWId))
+            else if (AsmodeeManager.Instance.ServerConnectionHandler.IgnoreList.Exists(f => f.DowPlayer.WWWId == player.DowPlayer?.WWWId))
             {
                 ignoreIcon.SetActive(true);
             }

@@ -44,6 +44,7 @@ public static class DebugInitGameCheats
 	[Debug(EDebugCategory.InitGame, "Set Board")]
 	public static void SetBoard([DebugDropdown("GetBoardTypeList")] EBoardType aBoardType)
 	{
+		AssertHavingCustomData();
 		s_CustomSetupData.BoardType = aBoardType;
 	}
 

@@ -213,6 +213,9 @@ public class HUD_CheckGameStateToggle : MonoBehaviour
             m_FunctionalitiesEnabledBeforeCheckGameState = hud.HasFunctionalitiesEnabled;
 
             hud.EnableFunctionalities(true);
+            // Hiding first swaps out any callout already showing, so the board view message shows
+            // now and is the one that switching off hides.
+            callout.Hide();
             callout.Show(LocalizationInterface.GetLocalizedText("GameMessage/CheckGameStateActive"));
             // A screen owner takes precedence over tile placement when both are set.
             if (checkGameStateToggleScreen != EScreen.Count)

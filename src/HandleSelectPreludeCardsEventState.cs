@@ -13,7 +13,8 @@ public class HandleSelectPreludeCardsEventState : HandleEventState<SelectPrelude
 {
     /// <summary>
     /// Stores the kept prelude cards in the hand. AI resources are boosted only while this event is
-    /// handled on its own, and actions are built only when it comes from a starting card event.
+    /// handled on its own, and actions are built only when it comes from a starting card event,
+    /// which then marks itself handled.
     /// </summary>
     public override void HandleEvent(SelectPreludeCardsEvent aEventToHandle)
     {
@@ -35,6 +36,8 @@ public class HandleSelectPreludeCardsEventState : HandleEventState<SelectPrelude
         {
             playerBoardData.CreateActionsFromPreludeCardsInHand();
         }
+
+        this.UpdateEventStatus();
     }
 
     /// <summary>

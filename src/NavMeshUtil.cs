@@ -140,8 +140,8 @@ public static class NavMeshUtil {
     }
 
     /// <summary>
-    /// Null entries are skipped; returns null for an empty list. A path with no corners measures
-    /// -1, so it beats any real path.
+    /// Null entries and paths with no corners (which measure -1) are skipped; returns null when no
+    /// path is left.
     /// </summary>
     public static NavMeshPath GetShortestPath(List<NavMeshPath> aPaths)
     {
@@ -156,7 +156,7 @@ public static class NavMeshUtil {
                 continue;
 
             float currentPathLength = NavMeshUtil.GetNavMeshPathLength(currentPath);
-            if (currentPathLength < shortestPathLength)
+            if (currentPathLength >= 0 && currentPathLength < shortestPathLength)
             {
                 shortestPathLength = currentPathLength;
                 shortestPath = currentPath;

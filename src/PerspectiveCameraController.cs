@@ -285,7 +285,8 @@ public class PerspectiveCameraController : MonoBehaviour
         // Bounds x and y to the same box as LimitPlanetMovement before tweening.
         aMoveToPos.x = Mathf.Clamp(aMoveToPos.x, -MaxMovementX, MaxMovementX);
         aMoveToPos.y = Mathf.Clamp(aMoveToPos.y, -MaxMovementY, MaxMovementY);
-        aMoveToPos.z = Mathf.Clamp(aMoveToPos.z, MaxZoomOutDistance, MaxZoomInDistance);
+        // z is kept between the two zoom limits, whichever of them is the lower.
+        aMoveToPos.z = Mathf.Clamp(aMoveToPos.z, Mathf.Min(MaxZoomOutDistance, MaxZoomInDistance), Mathf.Max(MaxZoomOutDistance, MaxZoomInDistance));
         // Input stays blocked until the appended callback runs.
         m_ZoomAnimationOngoing = true;
 

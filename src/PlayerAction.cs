@@ -408,11 +408,11 @@ public abstract class PlayerAction : IDisposable, IComparable<PlayerAction>
 
 	private bool EvaluateCanPlayAction()
 	{
-		// With valid overriding requirements the cost is checked here and then again below, so
-		// both paths require the cost to be affordable.
-		if (HasAndValidateOverridingRequirements() && !EvaluateCanAffordActionCost())
+		// Valid, fulfilled overriding requirements replace the checks below; only the cost must
+		// still be affordable.
+		if (HasAndValidateOverridingRequirements())
 		{
-			return false;
+			return EvaluateCanAffordActionCost();
 		}
 		if (!EvaluateCanAffordActionCost())
 		{
@@ -550,11 +550,9 @@ public abstract class PlayerAction : IDisposable, IComparable<PlayerAction>
 	public GameActionEvent CreateActionEvent()
 	{
 		GameActionEvent gameActionEvent = CreateActionEventSpecific();
-		// Children are sorted by priority before their events are collected, so sub-events follow
-		// priority order. This also changes the ChildActions order, which the index-based path
-		// lookup relies on.
-		ChildActions.Sort();
-		foreach (PlayerAction childAction in ChildActions)
+		// Children's events are collected in priority order, so sub-events follow priority order.
+		// ChildActions keeps its order, which the index-based path lookup relies on.
+		foreach (PlayerAction childAction in ChildActions.OrderBy(action => action))
 		{
 			if (childAction.CanPlayAction())
 			{

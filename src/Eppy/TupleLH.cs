@@ -244,21 +244,14 @@ namespace Eppy
             ref2 = tuple.Item2;
         }
 
-        /// <summary>
-        /// Only the first two parameters are out, so ref3 is assigned only locally and the caller
-        /// sees no change.
-        /// </summary>
-        public static void Unpack<T1, T2, T3>(this TupleLH<T1, T2, T3> tuple, out T1 ref1, out T2 ref2, T3 ref3)
+        public static void Unpack<T1, T2, T3>(this TupleLH<T1, T2, T3> tuple, out T1 ref1, out T2 ref2, out T3 ref3)
         {
             ref1 = tuple.Item1;
             ref2 = tuple.Item2;
             ref3 = tuple.Item3;
         }
 
-        /// <summary>
-        /// As above, ref3 and ref4 are not out, so only ref1 and ref2 reach the caller.
-        /// </summary>
-        public static void Unpack<T1, T2, T3, T4>(this TupleLH<T1, T2, T3, T4> tuple, out T1 ref1, out T2 ref2, T3 ref3, T4 ref4)
+        public static void Unpack<T1, T2, T3, T4>(this TupleLH<T1, T2, T3, T4> tuple, out T1 ref1, out T2 ref2, out T3 ref3, out T4 ref4)
         {
             ref1 = tuple.Item1;
             ref2 = tuple.Item2;

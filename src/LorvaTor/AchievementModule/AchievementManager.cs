@@ -553,14 +553,13 @@ namespace LorvaTor.AchievementModule
 
         public void OnAchievementAchieved(EAchievementList aAchievedID)
         {
-            // For each achievement that depends on the new one, the count of its activated
-            // dependencies is added to its progress.
+            // For each achievement that depends on the new one, its progress becomes the count of its
+            // activated dependencies.
             foreach (AchievementDataInfo achievement in m_AchievementDataSet.Where(
                 achievement => achievement.AchievementDependencyList.Any(dependencyID => dependencyID == aAchievedID)))
             {
-                // The full count is added again each time, so with three dependencies unlocked one
-                // by one the progress goes 1, 3, 6. Whether that matches ValueToReach is up to the
-                // data set.
+                // Only the difference to the progress so far is added, so with three dependencies
+                // unlocked one by one the progress goes 1, 2, 3.
                 int amount = achievement.AchievementDependencyList.Count(dependencyID =>
                 {
                     AchievementProgression dependencyProgression =
@@ -569,7 +568,7 @@ namespace LorvaTor.AchievementModule
                     return dependencyProgression != null && dependencyProgression.AchievementActivated;
                 });
 
-                UpdateAchievement(achievement.AchievementID, amount);
+                UpdateAchievement(achievement.AchievementID, amount - GetProgressAchievement(achievement.AchievementID));
             }
         }
 

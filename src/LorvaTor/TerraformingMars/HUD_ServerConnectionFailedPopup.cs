@@ -26,19 +26,16 @@ namespace LorvaTor.TerraformingMars
 
         #region Unity Methods
 
+        /// <summary>
+        /// The handler is subscribed here rather than in Start or OnEnable, because the object is
+        /// deactivated at once and Start would not run. It stays subscribed while the popup is
+        /// hidden, so a failure can reactivate it.
+        /// </summary>
         private void Awake()
         {
+            AsmodeeManager.Instance.ServerConnectionHandler.ServerConnection.FailedToConnectToServer += OnServerConnectionFailed;
             // Deactivate the popup by default.
             gameObject.SetActive(false);
-        }
-
-        /// <summary>
-        /// The handler is subscribed in Start rather than OnEnable, because Awake deactivates the
-        /// object. It stays subscribed while the popup is hidden, so a failure can reactivate it.
-        /// </summary>
-        private void Start()
-        {
-            AsmodeeManager.Instance.ServerConnectionHandler.ServerConnection.FailedToConnectToServer += OnServerConnectionFailed;
         }
 
         private void OnDestroy()

@@ -26,10 +26,6 @@ namespace LorvaTor.TutorialModule
 				// added.
 				BlockerHandlerInitialized = true;
 			}
-
-			// The flag is consumed here, so a second Initialize on the same asset will not hook
-			// the blocker.
-			AllowClickingOnBlocker = false;
 		}
 
 		public override void Cease()

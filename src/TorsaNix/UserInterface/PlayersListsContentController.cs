@@ -429,7 +429,7 @@ namespace TorsaNix.UserInterface
             // Success means code == null. The callback re-fetches the whole list rather than
             // editing it locally.
             CoreApplication.Instance.ScalableServerManager.GeneralWorkflow.AddBuddy((ErrorCode? code, Player buddy) => {
-                cell.CallBackRemoveBuddy(player, code == null);
+                cell.CallBackAddBuddy(player, code == null);
                 GetBuddiesList();
             }, player.WWWId);
             
@@ -442,7 +442,7 @@ namespace TorsaNix.UserInterface
         {
             CoreApplication.Instance.ScalableServerManager.GeneralWorkflow.RemoveBuddy((ErrorCode? code) =>
             {
-                cell.CallBackAddBuddy(player, code == null);
+                cell.CallBackRemoveBuddy(player, code == null);
                 GetBuddiesList();
             }, player.WWWId);
             
