@@ -37,7 +37,6 @@ public class ChatUser : MonoBehaviour
             // player they were added to.
             if (m_MonitorPresence)
             {
-                // Without a player yet, Initialize adds the presence handler to the first one.
                 if (player != null)
                     player.OnPresenceChanged -= UpdatePresence;
                 AsmodeeManager.Instance.ServerConnectionHandler.PlayerInLobbyListReceived -= UpdatePresence;
@@ -45,6 +44,7 @@ public class ChatUser : MonoBehaviour
             m_MonitorPresence = value;
             if (m_MonitorPresence)
             {
+                // Without a player yet, Initialize adds the presence handler to the first one.
                 if (player != null)
                     player.OnPresenceChanged += UpdatePresence;
                 AsmodeeManager.Instance.ServerConnectionHandler.PlayerInLobbyListReceived += UpdatePresence;
